@@ -1,0 +1,192 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using SolrenixConvert;
+
+
+namespace DanaToAmoozyar2
+{
+	public class IFrmP22 :  frmWizard
+	{
+
+		private System.ComponentModel.IContainer components;
+
+		private System.Windows.Forms.Label label1;
+
+		private System.Windows.Forms.TextBox txtPath;
+
+		private System.Windows.Forms.Button btnPath;
+
+		private System.Windows.Forms.OpenFileDialog OpenFileDialog1;
+
+		private IFrmP0 fmain;
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null)) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			label1 = new Label();
+			txtPath = new TextBox();
+			btnPath = new Button();
+			OpenFileDialog1 = new OpenFileDialog();
+			SuspendLayout();
+			//
+			//btnNext
+			//
+			btnNext.Enabled = false;
+			btnNext.Click += btnNext_Click;
+			btnPrevious.Click += btnPervious_Click;
+			//
+			//lblTitle
+			//
+			lblTitle.Location = new Point(352, 8);
+			lblTitle.Size = new Size(208, 18);
+			lblTitle.Text = StringDecryptor.Decrypt(72380);
+			//
+			//lblDesc
+			//
+			lblDesc.Location = new Point(133, 36);
+			lblDesc.Size = new Size(420, 18);
+			lblDesc.Text = StringDecryptor.Decrypt(72452);
+			//
+			//label1
+			//
+			label1.Location = new Point(35, 92);
+			label1.Name = StringDecryptor.Decrypt(72596);
+			label1.RightToLeft = RightToLeft.Yes;
+			label1.Size = new Size(519, 24);
+			label1.TabIndex = 6;
+			label1.Text = StringDecryptor.Decrypt(72612);
+			//
+			//txtPath
+			//
+			txtPath.Font = new Font(StringDecryptor.Decrypt(72706), 9f, FontStyle.Regular, GraphicsUnit.Point, 178);
+			txtPath.Location = new Point(182, 143);
+			txtPath.Name = StringDecryptor.Decrypt(72720);
+			txtPath.Size = new Size(337, 21);
+			txtPath.TabIndex = 9;
+			txtPath.TextChanged += txtPath_TextChanged;
+			//
+			//btnPath
+			//
+			btnPath.Location = new Point(102, 143);
+			btnPath.Name = StringDecryptor.Decrypt(72744);
+			btnPath.Size = new Size(74, 21);
+			btnPath.TabIndex = 10;
+			btnPath.Text = StringDecryptor.Decrypt(72766);
+			btnPath.UseVisualStyleBackColor = true;
+			btnPath.Click += btnPath_Click;
+			//
+			//OpenFileDialog1
+			//
+			OpenFileDialog1.Filter = StringDecryptor.Decrypt(72792);
+			OpenFileDialog1.InitialDirectory = StringDecryptor.Decrypt(72852);
+			OpenFileDialog1.Multiselect = true;
+			//
+			//IFrmP22
+			//
+			ClientSize = new Size(564, 430);
+			Controls.Add(btnPath);
+			Controls.Add(txtPath);
+			Controls.Add(label1);
+			Location = new Point(0, 0);
+			Name = StringDecryptor.Decrypt(72864);
+			FormClosed += IFrmP22_FormClosed;
+			Shown += IFrmP22_Shown;
+			Controls.SetChildIndex(btnCancel, 0);
+			Controls.SetChildIndex(btnNext, 0);
+			Controls.SetChildIndex(btnPrevious, 0);
+			Controls.SetChildIndex(label1, 0);
+			Controls.SetChildIndex(txtPath, 0);
+			Controls.SetChildIndex(btnPath, 0);
+			ResumeLayout(false);
+			PerformLayout();
+		}
+
+		#endregion
+
+		public IFrmP22(IFrmP0 fMain)
+		{
+			InitializeComponent();
+			fmain = fMain;
+		}
+
+		public string FileName {
+			get { return txtPath.Text; }
+		}
+
+		internal void ShowP12()
+		{
+			Show();
+		}
+
+		private void btnPervious_Click(object c, EventArgs e)
+		{
+			this.Hide();
+			fmain.Page1.Location = this.Location;
+			fmain.Page1.Show();
+		}
+
+		/// <summary>
+		/// Page3 is driven through its own Next handler, so this step is skipped past rather than
+		/// shown.
+		/// </summary>
+		private void btnNext_Click(object c, EventArgs e)
+		{
+			this.Hide();
+			fmain.Page3.Location = this.Location;
+			fmain.Page3.btnNext_Click();
+		}
+
+		/// <summary>
+		/// Closing this step ends the whole application, not just the wizard page.
+		/// </summary>
+		private void IFrmP22_FormClosed(object c, FormClosedEventArgs e)
+		{
+			Application.Exit();
+		}
+
+		private void btnPath_Click(Object c, EventArgs e)
+		{
+			// The picker only opens when the grade is not Amoozyar; with Multiselect on, only the
+			// first chosen file is kept.
+			if (Global.WhichGrade != Global.DanaAppGrades.Amoozyar && OpenFileDialog1.ShowDialog() == DialogResult.OK)
+				txtPath.Text = OpenFileDialog1.FileNames[0];
+		}
+
+		private void txtPath_TextChanged(Object c, EventArgs e)
+		{
+			// Next is enabled once any text appears but is never disabled again when the box is
+			// emptied.
+			if (txtPath.Text != "")
+				btnNext.Enabled = true;
+		}
+
+		private void IFrmP22_Shown(Object c, EventArgs e)
+		{
+			// When no last directory can be set, the user picks a file by hand; otherwise the last
+			// file is reused and the step advances on its own.
+			if(!RecentFiles.SetLastDirectoryUsed())
+				return;
+
+			txtPath.Text = RecentFiles.GetLastFileUsed();
+			btnNext_Click(null, null);
+		}
+	}
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Behsaman.M;
+using PajooheshConvert.UserControls;
+using Ionic.Zip;
+using LinqDana;
+using Message = System.Windows.Forms.Message;
+using Resources = Behsaman.M.Resources;
+
+namespace DanaToAmoozyar2
+{
+    public partial class frmDanaToAmoozyar2 : Form
+    {
+        /// <summary>
+        /// Treats -1 as the failure or "not set" value for an ID.
+        /// </summary>
+        static bool ok(long c) { return c != -1; }
+        #region Transfer Event Methods
+
+        void btnConvert_Click(object sender, EventArgs e)
+        {
+            // The transfer only runs when ConvertEnabled is set; otherwise the click has no effect
+            // and the form stays open.
+            if (!Settings.Default.ConvertEnabled)
+                return;
+
+            switch (PajooheshConvert.Global.WhichGrade)
+            {
+                case PajooheshConvert.Global.DanaAppGrades.Paie :
+                    #region برای کلاس های 1 الی 3
+                {
+                    ku.SelectedValue = mtsCyit1XP.SelectedValue = Cj8W7JIxZP.SelectedValue = 1;
+
+                    #region حلقه برای رشته
+
+
+                    // Every loop here starts at index 1 because index 0 of each combo is skipped.
+                    // Setting SelectedIndex on several combos together keeps their linked lists
+                    // pointing at the same row.
+                    for (int i = 1; i < AejWfmlX6C.Items.Count; i++)
+                    {
+                        #region انتخاب رشته
+                        vEeI0QI8mS.SelectedIndex = CFCC9NurS1.SelectedIndex = AejWfmlX6C.SelectedIndex = i;
+                        #endregion
+
+                        #region حلقه برای کلاس
+                        for (int j = 1; j < HoVWYf08Tv.Items.Count; j++)
+                        {
+                            #region انتحاب کلاس
+                            L4ZIQW78gW.SelectedIndex = gUyC17bxWy.SelectedIndex = HoVWYf08Tv.SelectedIndex = j;
+                            #endregion
+
+                            // Classes whose group combo has fewer than two items (only the
+                            // placeholder) are skipped, and nothing is created for them.
+                            if (VgfWvwewOV.Items.Count >= 2)
+                            {
+                                // Application.DoEvents lets the combo selection change handlers
+                                // refill dependent lists before they are read, and keeps the form
+                                // responsive during the long transfer.
+                                Application.DoEvents();
+
+                                #region تبدیل کلاس
+
+                                string groupNameTemp = AejWfmlX6C.Text;
+
+                                // A field with only one class (Items.Count == 2 counts the
+                                // placeholder plus one class) keeps the bare field name as the
+                                // group name. Otherwise the class text is appended, for example
+                                // "Field-ClassA".
+                                if (HoVWYf08Tv.Items.Count != 2) //تشخیص کلاسهای پایه از باقی
+                                    groupNameTemp += "-" + HoVWYf08Tv.Text;
+
+                                // The sort/order value is built from the loop indexes: field 2,
+                                // class 3 gives 23. It stays unique only while j is below 10.
+                                long newStudyGroupID = TransferManager.DanaMakeStudyGroup(long.Parse(Settings.Default.DanaAccountID), groupNameTemp, (i * 10 + j));
+
+                                long newClassCodeID = TransferManager.MakeClassCodeAsNewClass((long)jswWiMbvHp.SelectedValue, newStudyGroupID);
+
+                                #endregion
+
+                                #region انتخاب گروه
+                                VgfWvwewOV.SelectedIndex = 1;
+                                #endregion
+
+                                #region حلقه برای پایه
+                                for (int k = 1; k < HfeWSDo0dr.Items.Count; k++)
+                                {
+                                    #region انتخاب پایه
+                                    HfeWSDo0dr.SelectedIndex = k;
+                                    #endregion
+
+                                    // With three index levels the order value is i*100 + j*10 + k,
+                                    // so field 1, class 2, row 3 gives 123. It is unique only
+                                    // while j and k stay below 10.
+                                    long newClassroomGroupID = TransferManager.DanaMakeClassroomGroup(newClassCodeID, HfeWSDo0dr.Text, (i * 100 + j * 10 + k));
+
+                                    FillStudentsDataGridViewWithDanaStudents(bGgWrsD9lm, newClassCodeID, newClassroomGroupID,
+                                                                             true, true);
+                                }
+
+                                #endregion
+
+                                FillCourceDataGridViewWithDanaCourse(PVMCG2mpXv, newClassCodeID, 0, true);
+                                SelectedCourse =
+                                    PVMCG2mpXv.Rows.Cast<DataGridViewRow>()
+                                              .Select(c => Convert.ToInt32(c.Cells["clmCourseIDPVO"].Value))
+                                              .ToList();
+
+                                // Reset for each class before the course loop; the list holds five
+                                // entries with the last one set to -1, and ok() treats -1 as "not
+                                // set".
+                                SelectedExamGroups = new List<long>() { 0, 0, 0, 0, -1 };
+
+                                MakeGroupTabs();
+
+
+                                for (int l = 0; l < SelectedCourse.Count; l++)
+                                {
+                                    Application.DoEvents();
+
+                                    // The course index l doubles as a tab index, so QLhI8lqNXp
+                                    // must hold exactly one tab per entry of SelectedCourse in the
+                                    // same order. Each tab's first control is cast to
+                                    // DataGridView.
+                                    FillAcceptanceGroupsStdListDataGridView(SelectedCourse[l], SelectedExamGroups,
+                                                                            newClassCodeID,
+                                                                            (DataGridView)
+                                                                            QLhI8lqNXp.TabPages[l].Controls[0], true);
+                                }
+                            }
+                        }
+                        #endregion
+                    }
+                    #endregion
+
+                    #endregion
+                }
+                    break;
+                case PajooheshConvert.Global.DanaAppGrades.Guid :
+                    #region برای پایه های 4 الی 6
+                {
+                    for (int i = 1; i < vfnWDdC2oE.Items.Count; i++)
+                    {
+                        ubN8Lcwc66.SelectedIndex = xvuC8wj8g7.SelectedIndex = vfnWDdC2oE.SelectedIndex = i;
+                        Application.DoEvents();
+
+                        long newStudyGroupID = TransferManager.DanaMakeStudyGroup(long.Parse(Settings.Default.DanaAccountID), vfnWDdC2oE.Text, (i));
+
+                        long newClassCodeID = TransferManager.MakeClassCodeAsNewClass((long)H12W8ViSAl.SelectedValue, newStudyGroupID);
+
+                        #region حلقه برای پایه
+
+                        for (int j = 1; j < Jg0Wpuh9Os.Items.Count; j++)
+                        {
+                            Application.DoEvents();
+
+                            #region انتخاب پایه
+                            Jg0Wpuh9Os.SelectedIndex = j;
+                            #endregion
+
+                            long newClassroomGroupID = TransferManager.DanaMakeClassroomGroup(newClassCodeID, Jg0Wpuh9Os.Text, (i * 10 + j));
+
+                            FillStudentsDataGridViewWithDanaStudents(ZKTWWfCqdu, newClassCodeID, newClassroomGroupID,
+                                                                     true, true);
+                        }
+
+                        #endregion
+
+                        FillCourceDataGridViewWithDanaCourse(updCujkY4w, newClassCodeID, 0, true);
+                        // Course code 7991 is excluded from the exam transfer. Column 2 of the
+                        // grid holds the course code.
+                        SelectedCourse =
+                            updCujkY4w.Rows.Cast<DataGridViewRow>().Where(c => Convert.ToInt32(c.Cells[2].Value) != 7991).Select(
+                                c => Convert.ToInt32(c.Cells[2].Value)).ToList();
+
+                        SelectedExamGroups = new List<long>() { 0, 0, 0, 0, -1 };
+
+                        MakeExamTabs();
+
+                        for (int j = 0; j < SelectedCourse.Count; j++)
+                        {
+                            Application.DoEvents();
+
+                            // As in the lower grades, the course index j selects the matching tab
+                            // in Kiy8QiNrFi that MakeExamTabs created. The number of tabs and the
+                            // number of courses must agree.
+                            FillQuestionsDataGridView(SelectedCourse[j], SelectedExamGroups, newClassCodeID,
+                                                      (DataGridView)
+                                                      Kiy8QiNrFi.TabPages[j].Controls[0], true);
+                        }
+                    }
+
+                    #endregion
+                }
+                    break;
+
+                // These grade levels transfer nothing, but they still reach the ExitOnFinish check
+                // below.
+                case PajooheshConvert.Global.DanaAppGrades.Others : break;
+                case PajooheshConvert.Global.DanaAppGrades.ElmMoalem : break;
+                case PajooheshConvert.Global.DanaAppGrades.Medrese : break;
+            }
+
+            if (Settings.Default.ExitOnFinish)
+                Close();
+        }
+
+        #endregion
+
+    }
+}

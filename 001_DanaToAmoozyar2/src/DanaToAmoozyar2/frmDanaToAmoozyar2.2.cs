@@ -1,0 +1,755 @@
+using Behsaman;
+using DanaToAmoozyar2DAL;
+using LinqDana;
+using PajooheshConvert;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace DanaToAmoozyar2
+{
+    public partial class frmDanaToAmoozyar2 : Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadClassNumbers(int yearId, int gradeId, int fieldId, int termId, int schoolId)
+        {
+            // DanaConvert3 looks classes up across all school codes; the other setups use the
+            // single schoolId. The two calls also pass different flags (true against false).
+            if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
+            {
+                this.HfeWSDo0dr.DataSource = DanaHManager.KuBucsnvT(yearId, gradeId, fieldId, termId, Global.SchoolCodes, true);
+            }
+            else
+            {
+                this.HfeWSDo0dr.DataSource = Dana.p6ifYSmNU(yearId, gradeId, fieldId, termId, schoolId, false);
+            }
+            this.HfeWSDo0dr.Enabled = true;
+        }
+
+        /// <summary>
+        /// Index 0 is the placeholder entry. Choosing it disables the student grid instead of
+        /// loading it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ClassNumberCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.HfeWSDo0dr.SelectedIndex > 0)
+            {
+                // The class number is read as a double. The non-DanaConvert3 path turns it into an
+                // int with Convert.ToInt32, which rounds to the nearest even number on a tie: 2.5
+                // becomes 2 and 3.5 becomes 4.
+                this.LoadSourceStudents(Convert.ToInt32(this.w3UWXmJrYG.SelectedValue), Convert.ToInt32(this.Cj8W7JIxZP.SelectedValue), Convert.ToInt32(this.AejWfmlX6C.SelectedValue), Convert.ToInt32(this.HoVWYf08Tv.SelectedValue), Convert.ToInt32(this.VgfWvwewOV.SelectedValue), Convert.ToDouble(this.HfeWSDo0dr.SelectedValue));
+                this.bGgWrsD9lm.Enabled = true;
+                return;
+            }
+            this.bGgWrsD9lm.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadSourceStudents(int yearId, int gradeId, int fieldId, int termId, int schoolId, double classNumber)
+        {
+            this.bGgWrsD9lm.Enabled = true;
+            if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
+            {
+                this.bGgWrsD9lm.DataSource = DanaHManager.Le1c8bKtA(yearId, gradeId, fieldId, termId, classNumber, Global.SchoolCodes);
+            }
+            else
+            {
+                this.bGgWrsD9lm.DataSource = Dana.ILjGyH6sF(yearId, gradeId, fieldId, termId, schoolId, Convert.ToInt32(classNumber));
+            }
+            // Called directly after rebinding so it runs against the freshly loaded rows.
+            this.YgIDQ78ch(this.uGyW47w1LX, new EventArgs());
+        }
+
+        /// <summary>
+        /// Runs the checks first, then the transfer, then reloads the target list. The wait cursor
+        /// is restored before any dialog so prompts do not show a busy pointer.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TransferButton_Click(object sender, EventArgs e)
+        {
+            // When this check returns true, the handler leaves before touching the grid or the
+            // database.
+            if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(224))
+            {
+                return;
+            }
+            Cursor cursor = this.Cursor;
+            this.Cursor = Cursors.WaitCursor;
+            // Both states are read from the same grid before anything is written. This keeps the
+            // prompts consistent with the data as it was when the button was pressed.
+            short sourceState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetSourceExistenceState(this.bGgWrsD9lm) : Both.g4UAgDbqe(this.bGgWrsD9lm);
+            short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetTargetMembershipState(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue)) : Both.jf(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue));
+            this.Cursor = cursor;
+            // Always true on this path, so students missing from the target store are created
+            // rather than skipped.
+            bool createMissing = true;
+            bool replaceExisting = true;
+            // -1 means no row is checked. Only that case stops here; states 0, 1 and 2 all carry
+            // on to the target check.
+            if (sourceState == -1)
+            {
+                {
+                    MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56194), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56272), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                    return;
+                }
+            }
+            // State 1 (no checked student is in the class yet) asks nothing and keeps
+            // replaceExisting true. States 0 and 2 mean at least one student is already enrolled,
+            // so the user decides.
+            switch (targetState)
+            {
+                case -1:
+                    {
+                        MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56318), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56396), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                        return;
+                    }
+                case 0:
+                case 2:
+                    {
+                        replaceExisting = (DialogResult.Yes == MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56450), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56684), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+                        break;
+                    }
+            }
+            cursor = this.Cursor;
+            this.Cursor = Cursors.WaitCursor;
+            if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
+            {
+                if (!this.TransferStudents(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue), createMissing, replaceExisting))
+                {
+                    {
+                        MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56738), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56790), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                    }
+                }
+            }
+            else if (!Both.JRfjB5cox(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue), createMissing, replaceExisting))
+            {
+                {
+                    MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56836), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56888), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                }
+            }
+            // Reloaded whether or not the transfer succeeded, so the grid shows what actually
+            // reached the target, including a partial transfer.
+            this.LoadTargetStudents(Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue));
+            this.gZaWnIkGgY.Enabled = true;
+            this.Cursor = cursor;
+        }
+
+        /// <summary>
+        /// Moves every checked row into the given class and group, using the manager that matches
+        /// the current grade. It stops at the first failed assignment, so rows before it stay
+        /// transferred and rows after it are not attempted. A grade other than the three handled
+        /// here transfers nothing and still returns true.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool TransferStudents(DataGridView grid, long classId, long groupId, bool createMissing, bool replaceExisting)
+        {
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                // Column 0 must be a checkbox cell and column 2 must hold the student key. A null
+                // key throws on ToString.
+                if (!Convert.ToBoolean(((DataGridViewCheckBoxCell)row.Cells[0]).Value))
+                {
+                    continue;
+                }
+                long studentId = 0L;
+                switch (Global.WhichGrade)
+                {
+                    case Global.DanaAppGrades.DanaConvert4:
+                        {
+                            studentId = TransferManagerDabestan.V5kdlVVV2(row.Cells[2].Value.ToString());
+                            // An id of 0 means the student is not in the target yet. With
+                            // createMissing false, the break only leaves the switch, so that row
+                            // is skipped and the loop goes on.
+                            if (studentId == 0L)
+                            {
+                                if (!createMissing)
+                                {
+                                    break;
+                                }
+                                studentId = TransferManagerDabestan.lJwArL9lE(row.Cells[2].Value.ToString());
+                            }
+                            // The id from the create call is used as is. replaceExisting decides
+                            // what happens to a student already placed.
+                            if (!TransferManagerDabestan.dVwV9ikH3(studentId, classId, groupId, replaceExisting))
+                            {
+                                return false;
+                            }
+                            break;
+                        }
+                    case Global.DanaAppGrades.DanaConvert3:
+                        {
+                            studentId = TransferManager.baDVkppPy(row.Cells[2].Value.ToString());
+                            if (studentId == 0L)
+                            {
+                                if (!createMissing)
+                                {
+                                    break;
+                                }
+                                studentId = TransferManager.JRfjB5cox(row.Cells[2].Value.ToString());
+                            }
+                            if (!TransferManager.MDy8rYn7g(studentId, classId, groupId, replaceExisting))
+                            {
+                                return false;
+                            }
+                            break;
+                        }
+                    case Global.DanaAppGrades.DanaConvert5:
+                        {
+                            studentId = TransferManagerGuide.s76VLBqkl(row.Cells[2].Value.ToString());
+                            if (studentId == 0L)
+                            {
+                                if (!createMissing)
+                                {
+                                    break;
+                                }
+                                studentId = TransferManagerGuide.U81jffU8l(row.Cells[2].Value.ToString());
+                            }
+                            if (!TransferManagerGuide.Kso7RDmUQ(studentId, classId, groupId, replaceExisting))
+                            {
+                                return false;
+                            }
+                            break;
+                        }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Summarises the checked rows of the grid against the target class: -1 when no row is
+        /// checked, 0 when every checked student is already in the class, 1 when none is, and 2
+        /// when they are mixed. It returns 2 as soon as a mix is found, so later rows are not
+        /// queried.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private short GetTargetMembershipState(DataGridView grid, long classId)
+        {
+            short result = -1;
+            Global.DanaAppGrades whichGrade = Global.WhichGrade;
+            // The primary (DanaConvert4) and guidance (DanaConvert5) setups each have their own
+            // lookup; every other grade falls through to the TransferManager branch.
+            if (whichGrade != Global.DanaAppGrades.DanaConvert4)
+            {
+                if (whichGrade != Global.DanaAppGrades.DanaConvert5)
+                {
+                    IEnumerator rows = grid.Rows.GetEnumerator();
+                    using (rows as IDisposable)
+                    {
+                        while (rows.MoveNext())
+                        {
+                            DataGridViewRow row = (DataGridViewRow)rows.Current;
+                            if (Convert.ToBoolean(((DataGridViewCheckBoxCell)row.Cells[0]).Value))
+                            {
+                                // The third argument is always 0 here, so the check is made
+                                // against the class alone and not a particular group.
+                                if (TransferManager.pd(row.Cells[2].Value.ToString(), classId, 0L))
+                                {
+                                    // A "found" row after a "not found" row means the selection is
+                                    // mixed. For example, checked rows found, not found, found
+                                    // give 0, then 2, and the loop stops.
+                                    if (result == 1)
+                                    {
+                                        return 2;
+                                    }
+                                    result = 0;
+                                }
+                                else
+                                {
+                                    if (result == 0)
+                                    {
+                                        return 2;
+                                    }
+                                    result = 1;
+                                }
+                            }
+                        }
+                        // Still -1 if the loop met no checked row, which callers treat as "nothing
+                        // selected".
+                        return result;
+                    }
+                }
+                IEnumerator guideRows = grid.Rows.GetEnumerator();
+                using (guideRows as IDisposable)
+                {
+                    while (guideRows.MoveNext())
+                    {
+                        DataGridViewRow guideRow = (DataGridViewRow)guideRows.Current;
+                        if (Convert.ToBoolean(((DataGridViewCheckBoxCell)guideRow.Cells[0]).Value))
+                        {
+                            if (TransferManagerGuide.hOPqpmYXc(guideRow.Cells[2].Value.ToString(), classId, 0L))
+                            {
+                                if (result == 1)
+                                {
+                                    return 2;
+                                }
+                                result = 0;
+                            }
+                            else
+                            {
+                                if (result == 0)
+                                {
+                                    return 2;
+                                }
+                                result = 1;
+                            }
+                        }
+                    }
+                    return result;
+                }
+            }
+            IEnumerator primaryRows = grid.Rows.GetEnumerator();
+            using (primaryRows as IDisposable)
+            {
+                while (primaryRows.MoveNext())
+                {
+                    DataGridViewRow primaryRow = (DataGridViewRow)primaryRows.Current;
+                    if (Convert.ToBoolean(((DataGridViewCheckBoxCell)primaryRow.Cells[0]).Value))
+                    {
+                        if (TransferManagerDabestan.Le1c8bKtA(primaryRow.Cells[2].Value.ToString(), classId, 0L))
+                        {
+                            if (result == 1)
+                            {
+                                return 2;
+                            }
+                            result = 0;
+                        }
+                        else
+                        {
+                            if (result == 0)
+                            {
+                                return 2;
+                            }
+                            result = 1;
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Same -1/0/1/2 scheme as the target check, but it asks whether each checked student
+        /// already has an id in the TransferManager store. A positive id counts as existing; 0 or a
+        /// negative id counts as missing.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private short GetSourceExistenceState(DataGridView grid)
+        {
+            short result = -1;
+            IEnumerator rows = grid.Rows.GetEnumerator();
+            using (rows as IDisposable)
+            {
+                while (rows.MoveNext())
+                {
+                    DataGridViewRow row = (DataGridViewRow)rows.Current;
+                    if (Convert.ToBoolean(((DataGridViewCheckBoxCell)row.Cells[0]).Value))
+                    {
+                        if (TransferManager.baDVkppPy(row.Cells[2].Value.ToString()) > 0L)
+                        {
+                            if (result == 1)
+                            {
+                                return 2;
+                            }
+                            result = 0;
+                        }
+                        else
+                        {
+                            if (result == 0)
+                            {
+                                return 2;
+                            }
+                            result = 1;
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The target selectors form a cascade: year, grade, class, group. Returning any level to
+        /// index 0 clears every level below it and disables the target grid, so no stale class or
+        /// group id can reach a transfer.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TargetYearCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.jswWiMbvHp.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.lt, true);
+                this.SVaBr5SR4(this.RsEW0DQMCX, true);
+                this.SVaBr5SR4(this.wHfW5LGD9C, true);
+                this.gZaWnIkGgY.Enabled = false;
+                return;
+            }
+            this.LoadTargetGrades(Convert.ToInt64(this.jswWiMbvHp.SelectedValue));
+        }
+
+        /// <summary>
+        /// A new year invalidates the class and group, so both are reset here as well as refilled
+        /// below.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadTargetGrades(long yearId)
+        {
+            this.lt.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+            this.lt.Enabled = true;
+            this.SVaBr5SR4(this.RsEW0DQMCX, true);
+            this.SVaBr5SR4(this.wHfW5LGD9C, true);
+            this.gZaWnIkGgY.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TargetGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lt.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.RsEW0DQMCX, true);
+                this.SVaBr5SR4(this.wHfW5LGD9C, true);
+                this.gZaWnIkGgY.Enabled = false;
+                return;
+            }
+            this.LoadTargetClasses(Convert.ToInt64(this.jswWiMbvHp.SelectedValue), Convert.ToInt64(this.lt.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadTargetClasses(long yearId, long gradeId)
+        {
+            this.RsEW0DQMCX.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.Kso7RDmUQ(yearId, gradeId, true) : Amoozyar2.s76VLBqkl(yearId, gradeId));
+            this.RsEW0DQMCX.Enabled = true;
+            this.SVaBr5SR4(this.wHfW5LGD9C, true);
+            this.gZaWnIkGgY.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TargetClassCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.RsEW0DQMCX.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.wHfW5LGD9C, true);
+                this.gZaWnIkGgY.Enabled = false;
+                return;
+            }
+            this.LoadTargetGroups(Convert.ToInt64(this.RsEW0DQMCX.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadTargetGroups(long classId)
+        {
+            this.wHfW5LGD9C.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.Yd4bEMl9H(classId, true) : Amoozyar2.tvTD5QR6j(classId));
+            this.wHfW5LGD9C.Enabled = true;
+            this.gZaWnIkGgY.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TargetGroupCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.wHfW5LGD9C.SelectedIndex == 0)
+            {
+                this.gZaWnIkGgY.Enabled = false;
+                return;
+            }
+            this.LoadTargetStudents(Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue));
+        }
+
+        /// <summary>
+        /// This grid is enabled only after a real group is chosen or after a transfer. Its
+        /// DataSource is always the target class and group currently selected.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadTargetStudents(long classId, long groupId)
+        {
+            this.gZaWnIkGgY.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.lnIojlWT9(classId, groupId) : Amoozyar2.hOPqpmYXc(classId, groupId));
+            this.gZaWnIkGgY.Enabled = true;
+        }
+
+        /// <summary>
+        /// The guidance cascade mirrors the target one: each level at index 0 resets the levels
+        /// below it and disables the student grid.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceYearCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lr.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.vfnWDdC2oE, true);
+                this.SVaBr5SR4(this.Jg0Wpuh9Os, true);
+                this.ZKTWWfCqdu.Enabled = false;
+                return;
+            }
+            this.LoadGuidanceGrades(Convert.ToInt32(this.lr.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadGuidanceGrades(int yearId)
+        {
+            this.vfnWDdC2oE.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+            this.vfnWDdC2oE.Enabled = true;
+            this.SVaBr5SR4(this.Jg0Wpuh9Os, true);
+            this.ZKTWWfCqdu.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.vfnWDdC2oE.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.Jg0Wpuh9Os, true);
+                this.ZKTWWfCqdu.Enabled = false;
+                return;
+            }
+            this.LoadGuidanceClasses(Convert.ToInt32(this.lr.SelectedValue), Convert.ToInt32(this.vfnWDdC2oE.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadGuidanceClasses(int yearId, int gradeId)
+        {
+            // DanaConvert5 reads from its own manager filtered by school codes; other grades use
+            // the shared source.
+            this.Jg0Wpuh9Os.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.SVaBr5SR4(yearId, gradeId, true) : Dana.ssyu1u1Em(yearId, gradeId, true));
+            this.Jg0Wpuh9Os.Enabled = true;
+            this.ZKTWWfCqdu.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceClassCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.Jg0Wpuh9Os.SelectedIndex > 0)
+            {
+                this.LoadGuidanceStudents(Convert.ToInt32(this.lr.SelectedValue), Convert.ToInt32(this.vfnWDdC2oE.SelectedValue), Convert.ToInt32(this.Jg0Wpuh9Os.SelectedValue));
+                return;
+            }
+            this.ZKTWWfCqdu.Enabled = false;
+        }
+
+        /// <summary>
+        /// The grid is enabled before binding, and the follow-up handler runs after binding so it
+        /// sees the new rows.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadGuidanceStudents(int yearId, int gradeId, int classId)
+        {
+            this.ZKTWWfCqdu.Enabled = true;
+            this.ZKTWWfCqdu.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.baDVkppPy(yearId, gradeId, classId, Global.SchoolCodes) : Dana.stya59IIe(yearId, gradeId, classId));
+            this.fq0tDKiCY(this.KWaWoH9VWY, new EventArgs());
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceTransferButton_Click(object sender, EventArgs e)
+        {
+            // The transfer runs only when this check returns true; otherwise the click does
+            // nothing.
+            if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(228))
+            {
+                Cursor cursor = this.Cursor;
+                this.Cursor = Cursors.WaitCursor;
+                short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? this.GetTargetMembershipState(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue)) : Both.jf(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue));
+                this.Cursor = cursor;
+                bool replaceExisting = true;
+                switch (targetState)
+                {
+                    case -1:
+                        {
+                            MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56934), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57012), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                            return;
+                        }
+                    case 0:
+                    case 2:
+                        {
+                            replaceExisting = (DialogResult.Yes == MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57066), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57300), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+                            break;
+                        }
+                }
+                cursor = this.Cursor;
+                this.Cursor = Cursors.WaitCursor;
+                if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert5)
+                {
+                    // createMissing is passed as true, so there is no prompt for students absent
+                    // from the target.
+                    if (!this.TransferStudents(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue), true, replaceExisting))
+                    {
+                        {
+                            MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57354), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57406), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                        }
+                    }
+                }
+                else if (!Both.JRfjB5cox(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue), true, replaceExisting))
+                {
+                    {
+                        MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57452), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57504), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                    }
+                }
+                // Reloads only a grid that was already enabled, then enables it. On the first
+                // transfer the grid turns on without a reload here; a later group selection fills
+                // it.
+                if (this.CbeC344uaR.Enabled)
+                {
+                    this.LoadGuidanceTargetStudents(Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue));
+                }
+                this.CbeC344uaR.Enabled = true;
+                this.Cursor = cursor;
+            }
+        }
+
+        /// <summary>
+        /// Same cascade rules as the main target selectors, applied to the guidance target combos.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceTargetYearCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.H12W8ViSAl.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.lp, true);
+                this.SVaBr5SR4(this.lq, true);
+                this.SVaBr5SR4(this.V11WA7PY99, true);
+                this.CbeC344uaR.Enabled = false;
+                return;
+            }
+            this.LoadGuidanceTargetGrades(Convert.ToInt64(this.H12W8ViSAl.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadGuidanceTargetGrades(long yearId)
+        {
+            // DanaConvert5 uses AmoozyarManager; every other grade uses Amoozyar2. Both methods
+            // take the same year id.
+            this.lp.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+            this.lp.Enabled = true;
+            this.SVaBr5SR4(this.lq, true);
+            this.SVaBr5SR4(this.V11WA7PY99, true);
+            this.CbeC344uaR.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceTargetGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lp.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.lq, true);
+                this.SVaBr5SR4(this.V11WA7PY99, true);
+                this.CbeC344uaR.Enabled = false;
+                return;
+            }
+            this.LoadGuidanceTargetClasses(Convert.ToInt64(this.H12W8ViSAl.SelectedValue), Convert.ToInt64(this.lp.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadGuidanceTargetClasses(long yearId, long gradeId)
+        {
+            this.lq.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.Kso7RDmUQ(yearId, gradeId, true) : Amoozyar2.s76VLBqkl(yearId, gradeId));
+            this.lq.Enabled = true;
+            this.SVaBr5SR4(this.V11WA7PY99, true);
+            this.CbeC344uaR.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceTargetClassCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lq.SelectedIndex == 0)
+            {
+                this.SVaBr5SR4(this.V11WA7PY99, true);
+                this.CbeC344uaR.Enabled = false;
+                return;
+            }
+            this.LoadGuidanceTargetGroups(Convert.ToInt64(this.lq.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadGuidanceTargetGroups(long classId)
+        {
+            this.V11WA7PY99.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.Yd4bEMl9H(classId, true) : Amoozyar2.tvTD5QR6j(classId));
+            this.V11WA7PY99.Enabled = true;
+            this.CbeC344uaR.Enabled = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GuidanceTargetGroupCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.V11WA7PY99.SelectedIndex == 0)
+            {
+                this.CbeC344uaR.Enabled = false;
+                return;
+            }
+            this.LoadGuidanceTargetStudents(Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadGuidanceTargetStudents(long classId, long groupId)
+        {
+            this.CbeC344uaR.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.d1quGjdsC(classId, groupId) : Amoozyar2.hOPqpmYXc(classId, groupId));
+            this.CbeC344uaR.Enabled = true;
+        }
+
+        /// <summary>
+        /// Rejects any text int.TryParse cannot read, including an empty box and values past Int32
+        /// range such as "2147483648". The text is then replaced with a fixed value.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FirstNumberBox_Changed(object sender, EventArgs e)
+        {
+            int number;
+            if (!int.TryParse(this.lf.Text, out number))
+            {
+                {
+                    MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57550));
+                    this.lf.Text = elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57652);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SecondNumberBox_Changed(object sender, EventArgs e)
+        {
+            int number;
+            if (!int.TryParse(this.qYXCRXIXHd.Text, out number))
+            {
+                {
+                    MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57664));
+                    this.qYXCRXIXHd.Text = elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57766);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void IgnoredEventHandler(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Loads students for every class number found for the year, grade, field and term. If none
+        /// are found (null or empty), it returns at once and the grid keeps its previous content
+        /// and enabled state.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadAllClassStudents(int yearId, int gradeId, int fieldId, int termId)
+        {
+            List<double?> classNumbers = DanaHManager.QiVRdgLDl(yearId, gradeId, fieldId, termId, Global.SchoolCodes);
+            if (classNumbers == null || classNumbers.Count <= 0)
+            {
+                return;
+            }
+            this.PVMCG2mpXv.Enabled = true;
+            if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
+            {
+                // This call gets the class-number list instead of termId; the list was already
+                // filtered by term above.
+                this.PVMCG2mpXv.DataSource = DanaHManager.iLQU8QYZl(yearId, gradeId, fieldId, classNumbers.ToArray(), Global.SchoolCodes, false);
+            }
+            else
+            {
+                this.PVMCG2mpXv.DataSource = Dana.ZCYjcGacr(yearId, gradeId, fieldId, termId, false);
+            }
+            // Called after binding so the handler sees the new rows.
+            this.mu(this.IqICL9oa6V, new EventArgs());
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SecondIgnoredEventHandler(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,637 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using DanaToAmoozyar2;
+using LinqDana;
+using PajooheshConvert;
+
+
+namespace DanaToAmoozyar2
+{
+	public partial class frmDanaToAmoozyar2 : Form
+	{
+		private void FillDanaPeriods(int year)
+		{
+			if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
+			{
+				this.mtsCyit1XP.DataSource = DanaHManager.p4rpwF1Vb(year, true);
+			}
+			else
+			{
+				this.mtsCyit1XP.DataSource = Dana.DoreInDana(year);
+			}
+			this.mtsCyit1XP.Enabled = true;
+			// A new period list makes any lower choice stale, so grade and class are cleared, and
+			// the grid stays disabled until a class is picked.
+			this.SVaBr5SR4(this.CFCC9NurS1, true);
+			this.SVaBr5SR4(this.gUyC17bxWy, true);
+			this.PVMCG2mpXv.Enabled = false;
+		}
+
+		private void FillDanaGrades()
+		{
+			this.CFCC9NurS1.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+			this.CFCC9NurS1.Enabled = true;
+			this.SVaBr5SR4(this.gUyC17bxWy, true);
+			this.PVMCG2mpXv.Enabled = false;
+		}
+
+		private void DanaYear_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			// Index 0 is taken as the placeholder entry at the top of every cascading list.
+			// Choosing it clears and disables all lists below it, and keeps the transfer grid
+			// disabled.
+			if (this.iaDCwePEt4.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.mtsCyit1XP, true);
+				this.SVaBr5SR4(this.CFCC9NurS1, true);
+				this.SVaBr5SR4(this.gUyC17bxWy, true);
+				this.PVMCG2mpXv.Enabled = false;
+			}
+			else
+			{
+				this.FillDanaPeriods(Convert.ToInt32(this.iaDCwePEt4.SelectedValue));
+			}
+		}
+
+		private void DanaPeriod_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			this.jh.SetToolTip(this.mtsCyit1XP, this.mtsCyit1XP.Text);
+			if (this.mtsCyit1XP.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.CFCC9NurS1, true);
+				this.SVaBr5SR4(this.gUyC17bxWy, true);
+				this.PVMCG2mpXv.Enabled = false;
+			}
+			else if (this.CFCC9NurS1.SelectedIndex > 0 && this.CFCC9NurS1.SelectedIndex != -1)
+			{
+				this.FillDanaClasses(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue));
+			}
+			else
+			{
+				this.FillDanaGrades();
+			}
+		}
+
+		private void DanaGrade_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.CFCC9NurS1.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.gUyC17bxWy, true);
+				this.PVMCG2mpXv.Enabled = false;
+			}
+			else
+			{
+				this.FillDanaClasses(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue));
+			}
+		}
+
+		private void FillDanaClasses(int year, int period, int grade)
+		{
+			this.gUyC17bxWy.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.NkEibOD3K(year, period, grade, true) : Dana.hi(year, period, grade));
+			this.gUyC17bxWy.Enabled = true;
+			this.PVMCG2mpXv.Enabled = false;
+		}
+
+		private void DanaClass_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			this.eDZAITP6G8(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue), Convert.ToInt32(this.gUyC17bxWy.SelectedValue));
+		}
+
+		private void TransferStudents_Click(object sender, EventArgs e)
+		{
+			Cursor cursor = base.Cursor;
+			base.Cursor = Cursors.WaitCursor;
+			// The transfer state is worked out before the replace question is asked, because the
+			// answer is only needed when some ticked students already exist in the target group.
+			short num = (Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? this.GetTransferState(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue)) : Both.baDVkppPy(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue));
+			this.Cursor = cursor;
+			bool orginalOrNewFile = true;
+			short b = num;
+			// -1 means no row was ticked, so nothing is moved. For 0 (all found) and 2 (mixed) the
+			// user is asked whether existing entries are replaced. For 1 (all new) the flag stays
+			// true and no question is asked.
+			switch (b)
+			{
+			case -1:
+				return;
+			case 0:
+			case 2:
+				orginalOrNewFile = (DialogResult.Yes == MessageBox.Show("آیا تنهلان‌ها وارد شوند؟", "تعیین فایل اصل یا جدید", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+				break;
+			}
+			cursor = base.Cursor;
+			base.Cursor = Cursors.WaitCursor;
+			if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
+			{
+				// The bool result is not checked here. The target list is reloaded below in every
+				// case, so it shows whatever was actually moved.
+				this.TransferCheckedRows(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue), orginalOrNewFile);
+			}
+			else
+			{
+				Both.MDy8rYn7g(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue), orginalOrNewFile);
+			}
+			// The target student list is refreshed from the database, so the grid shows the
+			// students after the transfer and not the earlier selection.
+			this.FillAmoozyarStudents(Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue));
+			this.lh.Enabled = true;
+			this.Cursor = cursor;
+		}
+
+		/// <summary>
+		/// Transfers only the ticked rows, one at a time, and stops at the first failure with
+		/// false. Rows moved before the failure stay moved. The SchoolR path reads the student key
+		/// from the "Code" column and the other path reads it from column index 2, so the grid
+		/// layout has to match the mode.
+		/// </summary>
+		private bool TransferCheckedRows(DataGridView grid, long groupId, long classId, bool orginalOrNewFile)
+		{
+			foreach (DataGridViewRow dataGridViewRow in grid.Rows)
+			{
+				if (Convert.ToBoolean((dataGridViewRow.Cells[0] as DataGridViewCheckBoxCell).Value))
+				{
+					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
+					{
+						if (!TransferManager.ppRoIyd6c(dataGridViewRow.Cells["Code"].Value.ToString(), groupId, classId, orginalOrNewFile))
+						{
+							return false;
+						}
+					}
+					else if (!TransferManagerGuide.lnIojlWT9(dataGridViewRow.Cells[2].Value.ToString(), groupId, classId, orginalOrNewFile))
+					{
+						return false;
+					}
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Scans the ticked rows and says whether the chosen students already exist in the target
+		/// group: -1 when no row is ticked, 1 when every ticked student is missing there, 0 when
+		/// every ticked student was found, and 2 as soon as the two cases mix. For example, a found
+		/// row and then a missing row give 0 and then 2, and the scan stops early.
+		/// </summary>
+		private short GetTransferState(DataGridView grid, long groupId)
+		{
+			short num = -1;
+			foreach (object obj in grid.Rows)
+			{
+				DataGridViewRow dataGridViewRow = (DataGridViewRow)obj;
+				if (Convert.ToBoolean((dataGridViewRow.Cells[0] as DataGridViewCheckBoxCell).Value))
+				{
+					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
+					{
+						if (!TransferManager.xeCu8N0pX(dataGridViewRow.Cells["Code"].Value.ToString(), groupId))
+						{
+							// A missing student after one that was found makes the selection
+							// mixed, so the scan can stop here without checking the other rows.
+							if (num == 0)
+							{
+								return 2;
+							}
+							num = 1;
+						}
+						else
+						{
+							// This mirrors the branch above: a found student after a missing one
+							// also makes the selection mixed.
+							if (num == 1)
+							{
+								return 2;
+							}
+							num = 0;
+						}
+					}
+					else if (!TransferManagerGuide.d1quGjdsC(dataGridViewRow.Cells[2].Value.ToString(), groupId))
+					{
+						if (num == 0)
+						{
+							return 2;
+						}
+						num = 1;
+					}
+					else
+					{
+						if (num == 1)
+						{
+							return 2;
+						}
+						num = 0;
+					}
+				}
+			}
+			// This stays -1 only when the loop met no ticked row. Callers read -1 as "nothing to
+			// transfer".
+			return num;
+		}
+
+		private void AmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.ZewCUpLgBk.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.dwQCFRpeCQ, true);
+				this.SVaBr5SR4(this.q7PCE5GIrM, true);
+				this.SVaBr5SR4(this.iu7CahFDJC, true);
+				this.lh.Enabled = false;
+			}
+			else
+			{
+				this.FillAmoozyarBranches(Convert.ToInt64(this.ZewCUpLgBk.SelectedValue));
+			}
+		}
+
+		private void FillAmoozyarBranches(long yearId)
+		{
+			this.dwQCFRpeCQ.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+			this.dwQCFRpeCQ.Enabled = true;
+			this.SVaBr5SR4(this.q7PCE5GIrM, true);
+			this.SVaBr5SR4(this.iu7CahFDJC, true);
+			this.lh.Enabled = false;
+		}
+
+		private void AmoozyarBranch_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.dwQCFRpeCQ.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.q7PCE5GIrM, true);
+				this.SVaBr5SR4(this.iu7CahFDJC, true);
+				this.lh.Enabled = false;
+			}
+			else
+			{
+				this.FillAmoozyarGroups(Convert.ToInt64(this.ZewCUpLgBk.SelectedValue), Convert.ToInt64(this.dwQCFRpeCQ.SelectedValue));
+			}
+		}
+
+		private void FillAmoozyarGroups(long firstId, long secondId)
+		{
+			// Unlike the branch fill, this leaves the class list as it is. The group handler
+			// clears or refills it afterwards.
+			this.q7PCE5GIrM.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.Kso7RDmUQ(firstId, secondId, true) : Amoozyar2.s76VLBqkl(firstId, secondId));
+			this.q7PCE5GIrM.Enabled = true;
+		}
+
+		private void AmoozyarGroup_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.q7PCE5GIrM.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.iu7CahFDJC, true);
+				this.lh.Enabled = false;
+			}
+			else
+			{
+				// The class list is enabled before it is filled, and the fill enables it again as
+				// well.
+				this.iu7CahFDJC.Enabled = true;
+				this.FillAmoozyarClasses(Convert.ToInt64(this.dwQCFRpeCQ.SelectedValue), Convert.ToInt64(this.q7PCE5GIrM.SelectedValue));
+			}
+		}
+
+		private void FillAmoozyarClasses(long branchId, long groupId)
+		{
+			this.iu7CahFDJC.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.re(branchId, groupId, true) : Amoozyar2.rl(branchId, groupId));
+			this.iu7CahFDJC.Enabled = true;
+		}
+
+		private void AmoozyarClass_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			this.FillAmoozyarStudents(Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue));
+		}
+
+		private void FillAmoozyarStudents(long firstId, long secondId)
+		{
+			this.lh.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.rf(firstId, secondId, false) : Amoozyar2.rm(firstId, secondId, false));
+			this.lh.Enabled = true;
+		}
+
+		private void GuideYear_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.d3rCBQKsa7.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.xvuC8wj8g7, true);
+				this.updCujkY4w.Enabled = false;
+			}
+			else
+			{
+				this.FillGuideGrades(Convert.ToInt32(this.d3rCBQKsa7.SelectedValue));
+			}
+		}
+
+		private void FillGuideGrades(int year)
+		{
+			this.xvuC8wj8g7.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+			this.xvuC8wj8g7.Enabled = true;
+			this.updCujkY4w.Enabled = false;
+		}
+
+		private void GuideGrade_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.xvuC8wj8g7.SelectedIndex == 0)
+			{
+				this.updCujkY4w.Enabled = false;
+			}
+			else
+			{
+				this.FillGuideStudents(Convert.ToInt32(this.d3rCBQKsa7.SelectedValue), Convert.ToInt32(this.xvuC8wj8g7.SelectedValue));
+			}
+		}
+
+		private void FillGuideStudents(int year, int grade)
+		{
+			this.updCujkY4w.Enabled = true;
+			this.updCujkY4w.DataSource = DanaGManager.JRfjB5cox(year, grade, Global.SchoolCodes, false);
+			// The select-all handler is run by hand so the tick state of the new rows follows the
+			// current checkbox.
+			this.isrnFM3lb(this.yOFCch378i, new EventArgs());
+		}
+
+		private void TransferGuideStudents_Click(object sender, EventArgs e)
+		{
+			Cursor cursor = base.Cursor;
+			base.Cursor = Cursors.WaitCursor;
+			// This tab takes the local path for DanaG, while the student tab uses SchoolR.
+			// GetTransferState and TransferCheckedRows still branch on SchoolR inside, so for
+			// DanaG they take their non-SchoolR branch.
+			short num = (Global.WhichGrade == Global.DanaAppGrades.DanaG) ? this.GetTransferState(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue)) : Both.baDVkppPy(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue));
+			this.Cursor = cursor;
+			bool orginalOrNewFile = true;
+			short b = num;
+			switch (b)
+			{
+			case -1:
+				return;
+			case 0:
+			case 2:
+				orginalOrNewFile = (DialogResult.Yes == MessageBox.Show("آیا تنهلان‌ها وارد شوند؟", "تعیین فایل اصل یا جدید", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+				break;
+			}
+			cursor = base.Cursor;
+			base.Cursor = Cursors.WaitCursor;
+			this.xUOI3xRWPN.Enabled = true;
+			if (Global.WhichGrade == Global.DanaAppGrades.DanaG)
+			{
+				this.TransferCheckedRows(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), orginalOrNewFile);
+				// The target grid is reloaded straight after the transfer, so it shows the
+				// students now stored in the chosen group and class.
+				this.xUOI3xRWPN.DataSource = AmoozyarManager.rf(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), false);
+			}
+			else
+			{
+				Both.MDy8rYn7g(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), orginalOrNewFile);
+				this.xUOI3xRWPN.DataSource = Amoozyar2.yKnTTdgEu(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue));
+			}
+			this.Cursor = cursor;
+		}
+
+		private void GuideAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.ZBbIZnf3rm.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.aaWIm0UGCf, true);
+				this.SVaBr5SR4(this.kz, true);
+				this.SVaBr5SR4(this.a88I26K92Q, true);
+				this.xUOI3xRWPN.Enabled = false;
+			}
+			else
+			{
+				this.FillGuideAmoozyarBranches(Convert.ToInt64(this.ZBbIZnf3rm.SelectedValue));
+			}
+		}
+
+		private void FillGuideAmoozyarBranches(long yearId)
+		{
+			this.aaWIm0UGCf.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+			this.aaWIm0UGCf.Enabled = true;
+			this.SVaBr5SR4(this.kz, true);
+			this.SVaBr5SR4(this.a88I26K92Q, true);
+			this.xUOI3xRWPN.Enabled = false;
+		}
+
+		private void GuideAmoozyarBranch_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.aaWIm0UGCf.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.kz, true);
+				this.SVaBr5SR4(this.a88I26K92Q, true);
+				this.xUOI3xRWPN.Enabled = false;
+				return;
+			}
+			this.FillGuideAmoozyarGroups(Convert.ToInt64(this.ZBbIZnf3rm.SelectedValue), Convert.ToInt64(this.aaWIm0UGCf.SelectedValue));
+		}
+
+		private void FillGuideAmoozyarGroups(long firstId, long secondId)
+		{
+			this.kz.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.Kso7RDmUQ(firstId, secondId, true) : Amoozyar2.s76VLBqkl(firstId, secondId));
+			this.kz.Enabled = true;
+		}
+
+		private void GuideAmoozyarGroup_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.kz.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.a88I26K92Q, true);
+				this.xUOI3xRWPN.Enabled = false;
+				return;
+			}
+			this.a88I26K92Q.Enabled = true;
+			this.FillGuideAmoozyarClasses(Convert.ToInt64(this.aaWIm0UGCf.SelectedValue), Convert.ToInt64(this.kz.SelectedValue));
+		}
+
+		private void FillGuideAmoozyarClasses(long firstId, long secondId)
+		{
+			this.a88I26K92Q.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.re(firstId, secondId, true) : Amoozyar2.rl(firstId, secondId));
+			this.a88I26K92Q.Enabled = true;
+		}
+
+		private void GuideAmoozyarClass_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			this.FillGuideAmoozyarStudents(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue));
+		}
+
+		private void FillGuideAmoozyarStudents(long firstId, long secondId)
+		{
+			this.xUOI3xRWPN.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.rf(firstId, secondId, false) : Amoozyar2.rm(firstId, secondId, false));
+			this.xUOI3xRWPN.Enabled = true;
+		}
+
+		private void LoadSelection_Click(object sender, EventArgs e)
+		{
+			Cursor cursor = base.Cursor;
+			base.Cursor = Cursors.WaitCursor;
+			Both.jg(this.SxVIXCU0Ot, Convert.ToInt64(this.BGTWGbArFK.SelectedValue), Convert.ToInt32(this.t3iWmusU7F.SelectedValue), Convert.ToInt32(this.lw.SelectedValue));
+			// In DanaA mode the list is loaded with no year. In the other modes it is filtered by
+			// the selected year, with that id narrowed to Int32.
+			this.t6pINOVjWK.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaA) ? Amoozyar2.Yd4bEMl9H() : AmoozyarManager.tvTD5QR6j(Convert.ToInt32(this.BGTWGbArFK.SelectedValue), false));
+			this.Cursor = cursor;
+		}
+
+		private void ScoreYear_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.Su6Ikx8els.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.ku, true);
+				this.SVaBr5SR4(this.vEeI0QI8mS, true);
+				this.SVaBr5SR4(this.L4ZIQW78gW, true);
+				this.OgDI5xcfWD.Enabled = false;
+				this.RxS8PZGKyv.Visible = false;
+			}
+			else
+			{
+				this.FillScorePeriods(Convert.ToInt32(this.Su6Ikx8els.SelectedValue));
+			}
+		}
+
+		private void FillScorePeriods(int year)
+		{
+			if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
+			{
+				this.ku.DataSource = DanaHManager.p4rpwF1Vb(year, true);
+			}
+			else
+			{
+				this.ku.DataSource = Dana.DoreInDana(year);
+			}
+			this.ku.Enabled = true;
+			this.SVaBr5SR4(this.vEeI0QI8mS, true);
+			this.SVaBr5SR4(this.L4ZIQW78gW, true);
+			this.OgDI5xcfWD.Enabled = false;
+			this.RxS8PZGKyv.Visible = false;
+		}
+
+		private void ScorePeriod_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			this.jh.SetToolTip(this.ku, this.ku.Text);
+			if (this.ku.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.vEeI0QI8mS, true);
+				this.SVaBr5SR4(this.L4ZIQW78gW, true);
+				this.OgDI5xcfWD.Enabled = false;
+				this.RxS8PZGKyv.Visible = false;
+			}
+			else if (this.vEeI0QI8mS.SelectedIndex > 0)
+			{
+				this.FillScoreClasses(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue));
+			}
+			else
+			{
+				this.FillScoreGrades();
+			}
+		}
+
+		private void FillScoreClasses(int year, int period, int grade)
+		{
+			this.L4ZIQW78gW.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.NkEibOD3K(year, period, grade, true) : Dana.hi(year, period, grade));
+			this.L4ZIQW78gW.Enabled = true;
+			this.OgDI5xcfWD.Enabled = false;
+			this.RxS8PZGKyv.Visible = false;
+		}
+
+		private void FillScoreGrades()
+		{
+			this.vEeI0QI8mS.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+			this.vEeI0QI8mS.Enabled = true;
+			this.SVaBr5SR4(this.L4ZIQW78gW, true);
+			this.OgDI5xcfWD.Enabled = false;
+			this.RxS8PZGKyv.Visible = false;
+		}
+
+		private void ScoreGrade_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.vEeI0QI8mS.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.L4ZIQW78gW, true);
+				this.OgDI5xcfWD.Enabled = false;
+				this.RxS8PZGKyv.Visible = false;
+			}
+			else
+			{
+				this.FillScoreClasses(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue));
+			}
+		}
+
+		private void ScoreClass_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.L4ZIQW78gW.SelectedIndex > 0)
+			{
+				this.OgDI5xcfWD.Enabled = true;
+				return;
+			}
+			this.OgDI5xcfWD.Enabled = false;
+			this.RxS8PZGKyv.Visible = false;
+		}
+
+		private void LoadScores_Click(object sender, EventArgs e)
+		{
+			this.RxS8PZGKyv.Visible = false;
+			// The whole form is disabled while scores load. The loader receives this form, so the
+			// loader has to re-enable it when it finishes.
+			base.Enabled = false;
+			this.vCEuQKDVwd.hf(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue), this, DanaPManager.ScoreModels.Scor3);
+		}
+
+		private void TransferScores_Click(object sender, EventArgs e)
+		{
+			// A visible RxS8PZGKyv panel blocks the transfer. Every change higher up in the score
+			// lists hides it again.
+			if (!this.RxS8PZGKyv.Visible)
+			{
+				if (this.OgDI5xcfWD.Enabled && this.PGoIpjvOfR.Enabled)
+				{
+					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
+					{
+						// Both checks must pass before anything is sent: first on the target
+						// group, then on the source year, period, grade and class. The || stops at
+						// the first failing check.
+						if (!W4bu0Tnmxd.U81jffU8l(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.vCEuQKDVwd.keoqJQNOF(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
+						{
+							return;
+						}
+					}
+					else if (!rb1uTxPlAQ.JRfjB5cox(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.vCEuQKDVwd.keoqJQNOF(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
+					{
+						return;
+					}
+					List<long> selectedExamGroups = this.SelectedExamGroups;
+					// At least one exam group must pass the ok test, and at least one course must
+					// be selected. Otherwise the transfer returns without any message.
+					bool flag = selectedExamGroups.Any(ok);
+					if (!flag)
+					{
+						return;
+					}
+					if (this.SelectedCourse.Count == 0)
+					{
+						return;
+					}
+					this.Y2aAZOkcDP();
+				}
+			}
+		}
+
+		private void SelectAll_CheckedChanged(object sender, EventArgs e)
+		{
+			foreach (TabPage tabPage in this.QLhI8lqNXp.TabPages)
+			{
+				// Each tab page is assumed to hold its grid as its first control, and the cast
+				// throws if it does not.
+				this.JRfjB5cox((DataGridView)tabPage.Controls[0], this.kj.Checked);
+			}
+		}
+
+		private void ScoreAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.kr.SelectedIndex == 0)
+			{
+				this.SVaBr5SR4(this.QaBIlP9DV5, true);
+				this.SVaBr5SR4(this.TcfIODF1Uq, true);
+				this.RxS8PZGKyv.Visible = false;
+				return;
+			}
+			this.uqXA2UF0kI(Convert.ToInt64(this.kr.SelectedValue));
+		}
+	}
+}

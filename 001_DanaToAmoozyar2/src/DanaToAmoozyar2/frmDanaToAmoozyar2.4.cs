@@ -1,0 +1,734 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using AmoozyarE;
+using Behsaman;
+using PajooheshConvert;
+using ProgressService;
+using Ionic.Zip;
+using Microsoft.SqlServer.Management.Smo;
+using Microsoft.SqlServer.Management.Common;
+using System.Data.SqlClient;
+
+namespace DanaToAmoozyar2
+{
+    public partial class frmDanaToAmoozyar2 : Form
+    {
+        /// <summary>
+        /// Choosing a grade reloads the majors for that group, then resets the lesson list and
+        /// hides the progress panel so nothing from the previous grade stays on screen.
+        /// </summary>
+        void CboGradeSelectionChangeCommitted(long GroupId)
+        {
+            // Dana3 loads its majors through LinqDana; every other grade loads them through
+            // Amoozyar2.
+            if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                QaBIlP9DV5.DataSource = LinqDana.AmoozyarManager.FillcboMajors(GroupId, true);
+            else
+                QaBIlP9DV5.DataSource = Amoozyar2.FillcboMajors(GroupId);
+            QaBIlP9DV5.Enabled = true;
+            SetcboLessons(TcfIODF1Uq, true);
+            RxS8PZGKyv.Visible = false;
+        }
+
+        /// <summary>
+        /// Index 0 is the placeholder entry, so choosing it resets the lesson list instead of
+        /// loading lessons.
+        /// </summary>
+        void CboMajorsSelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (QaBIlP9DV5.SelectedIndex == 0)
+            {
+                SetcboLessons(TcfIODF1Uq, true);
+                RxS8PZGKyv.Visible = false;
+                return;
+            }
+            SetData(Convert.ToInt64(kr.SelectedValue), Convert.ToInt64(QaBIlP9DV5.SelectedValue));
+        }
+
+        /// <summary>
+        /// Fills the lesson combo for the chosen grade and major and hides the progress panel,
+        /// since any earlier results no longer match the selection.
+        /// </summary>
+        private void SetData(long GradeId, long MajorId)
+        {
+            TcfIODF1Uq.DataSource = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? LinqDana.AmoozyarManager.cboLessons(GradeId, MajorId, true) : Amoozyar2.cboLessons(GradeId, MajorId);
+            TcfIODF1Uq.Enabled = true;
+            RxS8PZGKyv.Visible = false;
+        }
+        /// <summary>
+        /// The button's enabled state follows the combo that raised the event, so the sender must
+        /// be a ComboBox.
+        /// </summary>
+        void CmbSelectionChangeCommitted(object sender, EventArgs e)
+        {
+            PGoIpjvOfR.Enabled = (sender as ComboBox).Enabled;
+        }
+
+        /// <summary>
+        /// The whole form is disabled here; nothing in this method enables it again.
+        /// </summary>
+        private void btnDesign_Click(object sender, EventArgs e)
+        {
+            RxS8PZGKyv.Visible = false;
+            Enabled = false;
+
+            // The lesson id comes from the lesson combo's selected value, so a lesson must be
+            // selected before this runs.
+            if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                W4bu0Tnmxd.StartOptions(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
+            else
+                rb1uTxPlAQ.StartOptions(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
+        }
+
+        /// <summary>
+        /// Despite its name, this handler expects a ComboBox sender; index 0 counts as no selection
+        /// and disables the button.
+        /// </summary>
+        void ChkCheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as ComboBox).SelectedIndex > 0)
+                PGoIpjvOfR.Enabled = true;
+            else
+            {
+                RxS8PZGKyv.Visible = false;
+                PGoIpjvOfR.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Builds one score tab per selected course in QLhI8lqNXp and, when a design exists, a
+        /// matching tab in I1f83KG8d4. Both tab controls are cleared first so that running this
+        /// again does not add duplicate tabs.
+        /// </summary>
+        void frm5840DanaCheckedChanged()
+        {
+            if (LP1.EFClasses.dcCommon.ValidDate(252))
+            {
+                // The previous cursor is saved here so it can be restored after the tabs are
+                // built.
+                Cursor CUR = Cursor;
+                Cursor = Cursors.WaitCursor;
+                QLhI8lqNXp.TabPages.Clear();
+                I1f83KG8d4.TabPages.Clear();
+                RxS8PZGKyv.Visible = true;
+                foreach (var c in SelectedCourse)
+                {
+                    var lis = Dana.FillExamData(Convert.ToInt32(Su6Ikx8els.SelectedValue), Convert.ToInt32(ku.SelectedValue), Convert.ToInt32(vEeI0QI8mS.SelectedValue), Convert.ToInt32(L4ZIQW78gW.SelectedValue), c, SelectedExamGroups);
+                    DataGridViewTextBoxColumn colStudentNo = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = "std_TvTag",
+                        HeaderText = "شماره داوطلبی",
+                        ReadOnly = true,
+                        Resizable = DataGridViewTriState.True,
+                        Width = 105
+                    };
+                    DataGridViewTextBoxColumn colName = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = "Name",
+                        HeaderText = "نام و نام خانوادگی",
+                        ReadOnly = true,
+                        Width = 80
+                    };
+                    DataGridViewTextBoxColumn colUnionCode = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = "cnkoto",
+                        HeaderText = "کد اتحادیه",
+                        DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                        ReadOnly = true,
+                        Width = 75
+                    };
+                    DataGridViewTextBoxColumn colRadif = new DataGridViewTextBoxColumn
+                    {
+                        HeaderText = "ردیف",
+                        DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                        ReadOnly = true,
+                        Width = 40
+                    };
+                    DataGridViewCheckBoxColumn colCheck = new DataGridViewCheckBoxColumn
+                    {
+                        HeaderText = "",
+                        Width = 40
+                    };
+                    var dgvData = new DataGridView
+                    {
+                        BackgroundColor = SystemColors.GrayText,
+                        AllowUserToAddRows = false,
+                        AllowUserToDeleteRows = false,
+                        ColumnHeadersDefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                        ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                    };
+                    // Column order is a contract. The checkbox is cell 0, the row number is cell
+                    // 1, the union code is cell 2, the name is cell 3 and the student number is
+                    // cell 4. S_100Send and S2_100Send read row.Cells[0], Cells[2] and Cells[c] by
+                    // position, so reordering these columns changes which values are sent.
+                    dgvData.Columns.AddRange(colCheck, colRadif, colUnionCode, colName, colStudentNo);
+                    var lstExamGp = new List<DalHigh.EnumExamModelType>();
+                    if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                    {
+                        try
+                        {
+                            // Any failure here is swallowed and leaves the list empty, so the
+                            // count check below catches it.
+                            lstExamGp = LinqDana.DanaHManager.DalHighEnumExamModelTypes();
+                        }
+                        catch { }
+                        // For Dana3, fewer than five exam-model types is treated as no internet
+                        // connection. The method then stops without building this tab or any tab
+                        // after it.
+                        if (lstExamGp.Count < 5)
+                        {
+                            MessageBox.Show("برای ارسال باید ابتدا اینترنت را فعال نمایید");
+                            return;
+                        }
+                    }
+
+
+                    if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                    {
+                        // SelectedExamGroups is positional, and -1 marks a group that is not
+                        // selected. Each selected group adds one score column after the five fixed
+                        // ones, in list order. The send methods depend on that same order.
+                        for (int i = 0; i < SelectedExamGroups.Count; i++)
+                        {
+                            if (SelectedExamGroups[i] != -1)
+                            {
+                                var GRP = new DataGridViewTextBoxColumn
+                                {
+                                    ReadOnly = true,
+                                    DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter }
+                                };
+                                switch (i)
+                                {
+                                    case 0:
+                                        GRP.DataPropertyName = "_T_35439";
+                                        // When the server list is long enough, its description is
+                                        // used; otherwise the built-in title is used. The server
+                                        // index used for each position is not the same as the
+                                        // position itself.
+                                        GRP.HeaderText = lstExamGp.Count > 0 ? lstExamGp[1].Description : "داوطلبان علوم انسانی (دبیرستانی)";
+                                        GRP.Width = 45;
+                                        break;
+                                    case 1:
+                                        GRP.DataPropertyName = "_T_35440";
+                                        GRP.HeaderText = lstExamGp.Count > 1 ? lstExamGp[2].Description : "دانش آموزان سال چهارم دیرستان";
+                                        GRP.Width = 40;
+                                        break;
+                                    case 2:
+                                        GRP.DataPropertyName = "_T_35441";
+                                        GRP.HeaderText = lstExamGp.Count > 2 ? lstExamGp[3].Description : "داوطلبان فاقد کارنامه (لیسانسه و...)";
+                                        GRP.Width = 45;
+                                        break;
+                                    case 3:
+                                        GRP.DataPropertyName = "_T_35442";
+                                        GRP.HeaderText = lstExamGp.Count > 3 ? lstExamGp[4].Description : "داوطلبان علوم تجربی (دبیرستانی)";
+                                        GRP.Width = 40;
+                                        break;
+                                    case 4:
+                                        GRP.DataPropertyName = "_T_35443";
+                                        GRP.HeaderText = lstExamGp.Count > 4 ? lstExamGp[0].Description : "داوطلبان زبان خارجه (دبیرستانی)";
+                                        GRP.Width = 45;
+                                        break;
+                                }
+                                dgvData.Columns.Add(GRP);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        // For the other grades only positions 1 to 5 get a property name and a
+                        // header. A column is still added for any other selected position.
+                        for (int i = 0; i < SelectedExamGroups.Count; i++)
+                        {
+                            if (SelectedExamGroups[i] != -1)
+                            {
+                                var GRP = new DataGridViewTextBoxColumn
+                                {
+                                    ReadOnly = true,
+                                    DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter }
+                                };
+                                switch (i)
+                                {
+                                    case 1:
+                                        GRP.DataPropertyName = "_T_35445";
+                                        GRP.HeaderText = "ریاضی";
+                                        GRP.Width = 45;
+                                        break;
+                                    case 2:
+                                        GRP.DataPropertyName = "_T_35446";
+                                        GRP.HeaderText = "انسانی";
+                                        GRP.Width = 40;
+                                        break;
+                                    case 3:
+                                        GRP.DataPropertyName = "_T_35447";
+                                        GRP.HeaderText = "فاقد کارنامه";
+                                        GRP.Width = 45;
+                                        break;
+                                    case 4:
+                                        GRP.DataPropertyName = "_T_35448";
+                                        GRP.HeaderText = "فنی و حرفه ای";
+                                        GRP.Width = 40;
+                                        break;
+                                    case 5:
+                                        GRP.DataPropertyName = "_T_35449";
+                                        GRP.HeaderText = "کاردانش";
+                                        GRP.Width = 45;
+                                        break;
+                                }
+                                dgvData.Columns.Add(GRP);
+                            }
+                        }
+                    }
+                    dgvData.Location = new System.Drawing.Point(6, 6);
+                    dgvData.RowTemplate.Height = 23;
+                    dgvData.Size = new System.Drawing.Size(455, 326);
+                    dgvData.TabIndex = 0;
+                    dgvData.RowHeadersVisible = false;
+                    // Row numbers are drawn in the paint handler, because the row-number column
+                    // has no bound property.
+                    dgvData.RowPostPaint += dgvData_RowPostPaint;
+                    dgvData.DataSource = lis;
+                    // The tab title comes from vCEuQKDVwd for course c.
+                    var tp = new TabPage(vCEuQKDVwd.ReturnTitle(c));
+                    tp.Controls.Add(dgvData);
+                    tp.Location = new System.Drawing.Point(4, 23);
+                    tp.Padding = new Padding(3);
+                    tp.Size = new System.Drawing.Size(467, 338);
+                    tp.TabIndex = 0;
+                    tp.UseVisualStyleBackColor = true;
+                    QLhI8lqNXp.TabPages.Add(tp);
+
+                    string title = "";
+                    // FillGvDesign fills title through ref. If title is still empty, there is no
+                    // design for this course and no second tab is created.
+                    DataTable dt = Amoozyar2.FillGvDesign(Convert.ToInt64(TcfIODF1Uq.SelectedValue), c, SelectedExamGroups, ref title);
+                    if (!(title == ""))
+                    {
+                        DataGridViewTextBoxColumn colStdNoData = new DataGridViewTextBoxColumn
+                        {
+                            DataPropertyName = "_StdNo",
+                            HeaderText = "شماره داوطلبی",
+                            ReadOnly = true,
+                            Resizable = DataGridViewTriState.True,
+                            Width = 105
+                        };
+                        DataGridViewTextBoxColumn colNameData = new DataGridViewTextBoxColumn
+                        {
+                            DataPropertyName = "Name",
+                            HeaderText = "نام و نام خانوادگی",
+                            ReadOnly = true,
+                            Width = 80
+                        };
+                        DataGridViewTextBoxColumn colRadifData = new DataGridViewTextBoxColumn
+                        {
+                            HeaderText = "ردیف",
+                            DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                            ReadOnly = true,
+                            Width = 40
+                        };
+                        var dgvDataSource = new DataGridView
+                        {
+                            BackgroundColor = SystemColors.GrayText,
+                            AllowUserToAddRows = false,
+                            AllowUserToDeleteRows = false,
+                            ColumnHeadersDefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                            ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                        };
+                        dgvDataSource.Columns.AddRange(colRadifData, colNameData, colStdNoData);
+
+                        for (int i = 0; i < SelectedExamGroups.Count; i++)
+                        {
+                            // Unlike the score grid, this grid also skips groups whose value is 0.
+                            if (SelectedExamGroups[i] != -1 && SelectedExamGroups[i] != 0)
+                            {
+                                //آیتم دیتا در اینجا درست میشبه
+                                var GRP = new DataGridViewTextBoxColumn
+                                {
+                                    ReadOnly = true,
+                                    DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                                    DataPropertyName = i.ToString(),
+                                    HeaderText = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? W4bu0Tnmxd.CreateGridView(i) : rb1uTxPlAQ.CreateGridView(i),
+                                    Width = 45
+                                };
+                                dgvDataSource.Columns.Add(GRP);
+                            }
+                        }
+                        dgvDataSource.Location = new System.Drawing.Point(6, 6);
+                        dgvDataSource.RowTemplate.Height = 23;
+                        dgvDataSource.Size = new System.Drawing.Size(455, 326);
+                        dgvDataSource.TabIndex = 0;
+                        dgvDataSource.RowHeadersVisible = false;
+                        dgvDataSource.RowPostPaint += dgvDataSource_RowPostPaint;
+                        dgvDataSource.DataSource = dt;
+                        // The title returned through ref is passed through Deserialize before it
+                        // is used as the tab caption.
+                        var tp1 = new TabPage(title.Deserialize());
+                        tp1.Controls.Add(dgvDataSource);
+                        tp1.Location = new System.Drawing.Point(4, 23);
+                        tp1.Padding = new Padding(3);
+                        tp1.Size = new System.Drawing.Size(467, 338);
+                        tp1.TabIndex = 0;
+                        tp1.UseVisualStyleBackColor = true;
+                        I1f83KG8d4.TabPages.Add(tp1);
+                    }
+
+                }
+
+
+                // Setting Checked to its current value raises no CheckedChanged event. So when kj
+                // is already checked, the handler is called directly; otherwise setting Checked to
+                // true raises the event.
+                if (kj.Checked)
+                    frm5840Absent_CheckedChanged(kj, new EventArgs());
+                else
+                    kj.Checked = true;
+
+
+                // Restores the cursor that was saved before the tabs were built.
+                Cursor = CUR;
+            }
+        }
+
+
+        /// <summary>
+        /// Starts the upload on the background worker. The confirmation answer does not cancel
+        /// anything; it is passed along as the flag We and the send starts either way.
+        /// </summary>
+        private void SendData(object sender, EventArgs e)
+        {
+            if (LP1.EFClasses.dcCommon.ValidDate(256))
+            {
+                Cursor CUR = Cursor;
+                bool We = (DialogResult.Yes == MessageBox.Show("در صورت تایید اطلاعات ارسال خواهد شد و ارسال مجدد آنها نیازمند تماس با شماره نگهبان زیر می باشد.\r\n این عملیات به چند دقیقه زمان نیاز دارد.", "شروع ارسال اطلاعات", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+                Cursor = Cursors.WaitCursor;
+                if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                {
+
+                    // The transfer state is reset before the worker starts so that counters from
+                    // an earlier run do not carry over.
+                    LinqDana.TransferManager.InitForm();
+
+                    S0Su5BK8Qr.Show();
+                    // The worker reads this list by position: grade tag, courses, title source,
+                    // exam groups, lesson id, tab control and send flag. Keep the order identical
+                    // in both branches and in the worker.
+                    var obj = new List<object>
+                        {
+                            "D3",
+                            SelectedCourse,
+                            vCEuQKDVwd,
+                            SelectedExamGroups,
+                            Convert.ToInt64(TcfIODF1Uq.SelectedValue),
+                            QLhI8lqNXp,
+                            We
+                        };
+                    // A BackgroundWorker throws if RunWorkerAsync is called while it is still
+                    // busy.
+                    jvhBJ5ddmb.RunWorkerAsync(obj);
+                }
+                else
+                {
+                    Both.InitForm();
+                    S0Su5BK8Qr.Show();
+                    var obj = new List<object>
+                        {
+                            "D1",
+                            SelectedCourse,
+                            vCEuQKDVwd,
+                            SelectedExamGroups,
+                            Convert.ToInt64(TcfIODF1Uq.SelectedValue),
+                            QLhI8lqNXp,
+                            We
+                        };
+                    jvhBJ5ddmb.RunWorkerAsync(obj);
+                }
+                // The cursor is restored right away because the work continues asynchronously.
+                Cursor = CUR;
+            }
+        }
+
+        /// <summary>
+        /// Sends one course's scores for each selected exam group. c starts at 4 and goes up once
+        /// per selected group, so it points at that group's score column in the grid. For example,
+        /// with groups [-1, 7, 0], i=1 reads cell 5 and i=2 reads cell 6.
+        /// </summary>
+        private void S_100Send(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
+        {
+            if (LP1.EFClasses.dcCommon.ValidDate(260))
+            {
+                return;
+            }
+
+            int c = 4;
+
+            for (int i = 0; i < lisExamGroup.Count; i++)
+            {
+                // Scores are checked against a maximum of 20. For the second group (i == 1) it is
+                // 40, but only outside Dana2 and Dana3 and for courses other than 219 and 112;
+                // that same case also sets IS5.
+                double maxdef = 20;
+                bool IS5 = false;
+
+                if (i == 1)
+                    if (Global.WhichGrade != Global.DanaAppGrades.Dana2 && Global.WhichGrade != Global.DanaAppGrades.Dana3 && courseCode != 219 && courseCode != 112)
+                    {
+                        maxdef = 40;
+                        IS5 = true;
+                    }
+
+                if (lisExamGroup[i] != -1)
+                {
+                    // A group value of 0 means its id must be looked up by title. The id found is
+                    // written back into lisExamGroup, so the caller's list is changed.
+                    if (lisExamGroup[i] == 0)
+                    {
+                        var title = "";
+                        var lstExamGp = new List<DalHigh.EnumExamModelType>();
+                        if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                        {
+                            lstExamGp = LinqDana.DanaHManager.DalHighEnumExamModelTypes();
+                        }
+                        switch (i)
+                        {
+                            case 0:
+                                if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                                {
+                                    title = lstExamGp.Count > 0 ? lstExamGp[1].Description : "داوطلبان علوم انسانی (دبیرستانی)";
+                                }
+                                else
+                                    title = Global.WhichGrade == Global.DanaAppGrades.Dana2 ? "داوطلبان پودمان 3 (خمد) تجربی" : "حرفه ای";
+                                break;
+                            case 1:
+                                if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                                {
+                                    title = lstExamGp.Count > 1 ? lstExamGp[2].Description : "دانش آموزان سال چهارم دیرستان";
+                                }
+                                else
+                                    title = Global.WhichGrade == Global.DanaAppGrades.Dana2 ? "داوطلبان پودمان 3 (خمد) ریاضی" : "تجربی";
+                                break;
+                            case 2:
+                                if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                                {
+                                    title = lstExamGp.Count > 2 ? lstExamGp[3].Description : "داوطلبان فاقد کارنامه (لیسانسه و...)";
+                                }
+                                else
+                                    title = Global.WhichGrade == Global.DanaAppGrades.Dana2 ? "داوطلبان پودمان 3 (خمد) انسانی" : "کاردانی";
+                                break;
+                            case 3:
+                                if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                                {
+                                    title = lstExamGp.Count > 3 ? lstExamGp[4].Description : "داوطلبان علوم تجربی (دبیرستانی)";
+                                }
+                                else
+                                    title = Global.WhichGrade == Global.DanaAppGrades.Dana2 ? "داوطلبان پودمان 3 (خمد) فنی و حرفه ای" : "متوسطه";
+                                break;
+                            case 4:
+                                if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
+                                {
+                                    title = lstExamGp.Count > 4 ? lstExamGp[0].Description : "داوطلبان زبان خارجه (دبیرستانی)";
+                                }
+                                else
+                                    title = Global.WhichGrade == Global.DanaAppGrades.Dana2 ? "داوطلبان پودمان 3 (خمد) کاردانش" : "حرفه ای";
+                                break;
+                        }
+
+                        // The title chosen above must match what CheckExamGroup expects for this
+                        // grade and position.
+                        lisExamGroup[i] = LinqDana.TransferManager.CheckExamGroup(sid, title);
+                    }
+
+                    // c must only advance for groups that are not -1 so that it stays in step with
+                    // the columns added in the grid.
+                    c++;
+                    var gpcode = LinqDana.TransferManager.Compare_Exam(sid, courseCode.ToString(),
+                        lisExamGroup[i], maxdef);
+
+                    // A result of -1 from Compare_Exam stops the remaining groups for this course
+                    // as well.
+                    if (gpcode == -1)
+                        return;
+                    if (TransferMode.SendAllRows())
+                    {
+                        // In send-all mode the rows are read from the bound DataTable, ignoring
+                        // the checkboxes. The score is taken from column c - 2 and the student
+                        // number from column 0.
+                        foreach (DataRow row in ((DataTable)dgv.DataSource).Rows)
+                        {
+                            // Scores of 0 and 99 are never sent.
+                            if (!((double)row[c - 2] == 0))
+                                if (!((double)row[c - 2] == 99))
+                                {
+                                    LinqDana.TransferManager.Insert_Student(sid, gpcode,
+                                       row[0].ToString(),
+                                       (double)row[c - 2], SendIt, IS5);
+                                }
+                        }
+                    }
+                    else
+                    {
+
+
+                        foreach (DataGridViewRow row in dgv.Rows)
+                        {
+                            // In this mode only rows whose checkbox in cell 0 is ticked are sent.
+                            // The student number is read from cell 2.
+                            if (Convert.ToBoolean(((DataGridViewCheckBoxCell)row.Cells[0]).Value))
+                            {
+                                if (
+                                    Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 0)
+                                    if (Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 99)
+                                    {
+                                        var existNo =
+                                               LinqDana.TransferManager.Insert_Student(sid, gpcode,
+                                                   ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
+                                                   Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
+                                        // Insert_Student returns -1 when the record already
+                                        // exists, 1 when inserted and 2 when updated. Any other
+                                        // value marks a student as not found but leaves the
+                                        // counters unchanged.
+                                        switch (existNo)
+                                        {
+                                            case -1:
+                                                LinqDana.TransferManager.Exist++;
+                                                break;
+                                            case 1:
+                                                LinqDana.TransferManager.Inserted++;
+                                                break;
+                                            case 2:
+                                                LinqDana.TransferManager.Updated++;
+                                                break;
+                                            default:
+                                                LinqDana.TransferManager.StdNotFound = true;
+                                                break;
+                                        }
+                                    }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same flow as S_100Send, but through TransferManagerGuide with fixed titles. Here the
+        /// maximum is always 20 and IS5 is always false.
+        /// </summary>
+        private void S2_100Send(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
+        {
+            if (!LP1.EFClasses.dcCommon.ValidDate(264))
+            {
+                return;
+            }
+
+            int c = 4;
+
+            for (int i = 0; i < lisExamGroup.Count; i++)
+            {
+
+                double maxdef = 20;
+                bool IS5 = false;
+
+
+                if (lisExamGroup[i] != -1)
+                {
+                    if (lisExamGroup[i] == 0)
+                    {
+                        var title = "";
+                        switch (i)
+                        {
+                            case 0:
+                                title = "علوم تجربی (داوطلبان سال چهارمیها، پنجمیها،دوره کاردانی و متوسطه آموزارو)";
+                                break;
+                            case 1:
+                                title = "ریاضی فیزیک (داوطلبان سال چهارمیها، پنجمیها،دوره کاردانی و متوسطه آموزارو)";
+                                break;
+                            case 2:
+                                title = "علوم انسانی (داوطلبان سال چهارمیها، پنجمیها،دوره کاردانی و متوسطه آموزارو)";
+                                break;
+                            case 3:
+                                title = "فاقد کارنامه (داوطلبان فاقد کارنامه)";
+                                break;
+                            case 4:
+                                title = "فنی و حرفه ای (داوطلبان سال چهارمیها، پنجمیها،دوره کاردانی و متوسطه آموزارو)";
+                                break;
+                        }
+
+                        // Group ids found by title are written back into the caller's list, as in
+                        // S_100Send.
+                        lisExamGroup[i] = LinqDana.TransferManagerGuide.CheckExamGroup(sid, title);
+                    }
+
+                    c++;
+                    var gpcode = LinqDana.TransferManagerGuide.Compare_Exam(sid, courseCode.ToString(),
+                        lisExamGroup[i], maxdef);
+
+                    if (gpcode == -1)
+                        return;
+                    if (TransferMode.SendAllRows())
+                    {
+                        foreach (DataRow row in ((DataTable)dgv.DataSource).Rows)
+                        {
+                            if (!((double)row[c - 2] == 0))
+                                if (!((double)row[c - 2] == 99))
+                                {
+                                    // In send-all mode this path calls TransferManager, not
+                                    // TransferManagerGuide, and its result updates no counters.
+                                    LinqDana.TransferManager.Insert_Student(sid, gpcode,
+                                       row[0].ToString(),
+                                       (double)row[c - 2], SendIt, IS5);
+                                }
+                        }
+                    }
+                    else
+                    {
+
+
+                        foreach (DataGridViewRow row in dgv.Rows)
+                        {
+                            if (Convert.ToBoolean(((DataGridViewCheckBoxCell)row.Cells[0]).Value))
+                            {
+                                if (
+                                    Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 0)
+                                    if (Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 99)
+                                    {
+                                        var existNo =
+                                               LinqDana.TransferManagerGuide.Insert_Student(sid, gpcode,
+                                                   ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
+                                                   Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
+                                        // Same return-code mapping as S_100Send, applied to the
+                                        // TransferManagerGuide counters.
+                                        switch (existNo)
+                                        {
+                                            case -1:
+                                                LinqDana.TransferManagerGuide.Exist++;
+                                                break;
+                                            case 1:
+                                                LinqDana.TransferManagerGuide.Inserted++;
+                                                break;
+                                            case 2:
+                                                LinqDana.TransferManagerGuide.Updated++;
+                                                break;
+                                            default:
+                                                LinqDana.TransferManagerGuide.StdNotFound = true;
+                                                break;
+                                        }
+                                    }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// UNDIhpZqXY is usable only while the progress panel is visible.
+        /// </summary>
+        private void ProgressPanelVisibleChanged(object sender, EventArgs e)
+        {
+            UNDIhpZqXY.Enabled = RxS8PZGKyv.Visible;
+        }
+    }
+}

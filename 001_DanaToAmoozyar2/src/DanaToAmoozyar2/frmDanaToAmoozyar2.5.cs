@@ -1,0 +1,705 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Data;
+
+namespace DanaToAmoozyar2
+{
+    public partial class frmDanaToAmoozyar2 : Form
+    {
+
+        /// <summary>
+        /// Index 0 is the placeholder entry. Picking it clears every combo below this one and hides
+        /// the results, so no grid is left built from a selection that no longer exists.
+        /// </summary>
+        void comboBoxEduLevel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxEduLevel.SelectedIndex == 0)
+            {
+                ResetComboBox(comboBoxEduYear, true);
+                ResetComboBox(comboBoxPaye, true);
+                panelResult.Visible = false;
+                return;
+            }
+            LoadEduYears(Convert.ToInt32(comboBoxEduLevel.SelectedValue));
+        }
+        /// <summary>
+        /// The eduLevelId argument is not used; the year list comes from Dana.dtGrades whatever
+        /// level is picked. The caller only gets here when the selected index is not 0.
+        /// </summary>
+        void LoadEduYears(int eduLevelId) //combobox index !=0
+        {
+            comboBoxEduYear.DataSource = Both.GetGradeItems(Dana.dtGrades);
+            comboBoxEduYear.Enabled = true;
+            ResetComboBox(comboBoxPaye, true);
+            panelResult.Visible = false;
+        }
+
+        void comboBoxEduYear_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxEduYear.SelectedIndex == 0)
+            {
+                ResetComboBox(comboBoxPaye, true);
+                panelResult.Visible = false;
+                return;
+            }
+            LoadPayes(Convert.ToInt32(comboBoxEduLevel.SelectedValue), Convert.ToInt32(comboBoxEduYear.SelectedValue));
+        }
+        void buttonLoadDana_Click(object sender, EventArgs e)
+        {
+            panelResult.Visible = false;
+            // The form stays disabled after this method returns; it is the Load call's job to
+            // enable it again when loading ends, and the form stays locked if that never happens.
+            this.Enabled = false;
+            // Migration mode loads only the chosen level and year, while the other modes load
+            // everything and show the grade combo, which Migration replaces with a single "all"
+            // entry.
+            if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration)
+            {
+                danaSource.Migration(Convert.ToInt32(comboBoxEduLevel.SelectedValue), Convert.ToInt32(comboBoxEduYear.SelectedValue), this);
+            }
+            else
+            {
+                comboBoxPaye.Visible = labelPaye.Visible = true;
+                danaSource.LoadAll(this);
+            }
+        }
+        void LoadPayes(int eduLevelId, int eduYearId)
+        {
+            // In Migration mode the grade list is replaced by one "all" item with value 0, and
+            // that 0 is what LoadCourseScores later gets as the grade id.
+            if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
+                comboBoxPaye.DataSource = Dana.LoadPayes(eduLevelId, eduYearId, true);
+            else
+            {
+                comboBoxPaye.Items.Clear();
+                comboBoxPaye.Items.Add(new ComboItem<string, int>("همه ", 0));
+                comboBoxPaye.SelectedIndex = 0;
+            }
+            comboBoxPaye.Enabled = true;
+            panelResult.Visible = false;
+        }
+
+        void ReportSelection_Changed(object sender, EventArgs e)
+        {
+            // Once the result panel is visible, selection changes do not rebuild it; only a step
+            // that hides the panel again, such as changing a level, year or group combo, lets the
+            // next change rebuild the tabs.
+            if (panelResult.Visible == true)
+                return;
+
+            // All three controls must be enabled, meaning both sources are loaded and a grade can
+            // be picked, before any check runs. This keeps CheckGroup from being called with a
+            // SelectedValue that is not set yet.
+            if (buttonLoadDana.Enabled == false || buttonLoadAmoozyar.Enabled == false || comboBoxPaye.Enabled == false)
+                return;
+
+            if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
+            {
+                if (amoozyarSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                    return;
+            }
+            else
+            {
+                if (amoozyarLinqSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                    return;
+            }
+            // The preview is only built when at least one exam group equals the negative of
+            // NotUsedFieldValue. The sign matters: a stored NotUsedFieldValue itself does not pass
+            // this check.
+            bool hasNotUsedGroup = SelectedExamGroups.Any(examGroup => examGroup == -PajooheshConvert.Global.NotUsedFieldValue);
+            if (hasNotUsedGroup == false)
+                return;
+
+            if (SelectedCourse.Count == 0)
+                return;
+            ImportToExcel();
+        }
+        /// <summary>
+        /// Same gate as ReportSelection_Changed but without the visible-panel check, so an option
+        /// change rebuilds the tabs even while results are shown. In Amoozyar mode it also shows
+        /// the grade combo before the group check.
+        /// </summary>
+        void ReportOptions_Changed(object sender, EventArgs e)
+        {
+            if (buttonLoadDana.Enabled == false || buttonLoadAmoozyar.Enabled == false || comboBoxPaye.Enabled == false)
+                return;
+
+            if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
+            {
+                comboBoxPaye.Visible = labelPaye.Visible = true;
+                if (amoozyarSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                    return;
+            }
+            else
+            {
+                if (amoozyarLinqSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                    return;
+            }
+            bool hasNotUsedGroup = SelectedExamGroups.Any(examGroup => examGroup == -PajooheshConvert.Global.NotUsedFieldValue);
+            if (hasNotUsedGroup == false)
+                return;
+
+            if (SelectedCourse.Count == 0)
+                return;
+            ImportToExcel();
+        }
+
+        void checkBoxSelectAll_CheckedChanged(object sender, EventArgs e)
+        {
+            foreach (TabPage page in tabControl1.TabPages)
+            {
+                SetAllChecked((DataGridView)page.Controls[0], checkBoxSelectAll.Checked);
+            }
+        }
+        void comboBoxAmoozyarEduLevel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxAmoozyarEduLevel.SelectedIndex == 0)
+            {
+                ResetComboBox(comboBoxAmoozyarGradeGroup, true);
+                ResetComboBox(comboBoxAmoozyarGroup, true);
+                panelResult.Visible = false;
+                return;
+            }
+
+            LoadAmoozyarGradeGroups(Convert.ToInt64(comboBoxAmoozyarEduLevel.SelectedValue));
+        }
+
+        void LoadAmoozyarGradeGroups(long eduLevelId) //combobox index !=0
+        {
+            comboBoxAmoozyarGradeGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.LoadGradeGroups(eduLevelId, true) : Amoozyar2.LoadGradeGroups(eduLevelId);
+            comboBoxAmoozyarGradeGroup.Enabled = true;
+            ResetComboBox(comboBoxAmoozyarGroup, true);
+
+            panelResult.Visible = false;
+        }
+
+        void comboBoxAmoozyarGradeGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxAmoozyarGradeGroup.SelectedIndex == 0)
+            {
+                ResetComboBox(comboBoxAmoozyarGroup, true);
+                panelResult.Visible = false;
+                return;
+            }
+            LoadAmoozyarGroups(Convert.ToInt64(comboBoxAmoozyarEduLevel.SelectedValue), Convert.ToInt64(comboBoxAmoozyarGradeGroup.SelectedValue));
+        }
+
+        void LoadAmoozyarGroups(long eduLevelId, long gradeGroupId)
+        {
+            comboBoxAmoozyarGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.LoadGroups(eduLevelId, gradeGroupId, true) : Amoozyar2.LoadGroups(eduLevelId, gradeGroupId);
+
+            comboBoxAmoozyarGroup.Enabled = true;
+            panelResult.Visible = false;
+        }
+
+        /// <summary>
+        /// The load button follows the group combo's enabled state, so ResetComboBox on this combo
+        /// also turns the button off.
+        /// </summary>
+        void comboBoxAmoozyarGroup_EnabledChanged(object sender, EventArgs e)
+        {
+            buttonLoadAmoozyar.Enabled = (sender as ComboBox).Enabled;
+        }
+
+        void buttonLoadAmoozyar_Click(object sender, EventArgs e)
+        {
+            panelResult.Visible = false;
+            // This disables the whole form until the group load turns it back on.
+            this.Enabled = false;
+            if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
+            {
+                comboBoxPaye.Visible = labelPaye.Visible = true;
+                amoozyarSource.LoadGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue), this);
+            }
+            else
+            {
+                amoozyarLinqSource.LoadGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue), this);
+            }
+        }
+
+        void comboBoxAmoozyarGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+            // Index 0 is the placeholder group, so the load button only works once a real group is
+            // picked.
+            if ((sender as ComboBox).SelectedIndex > 0)
+                buttonLoadAmoozyar.Enabled = true;
+            else
+            {
+                panelResult.Visible = false;
+                buttonLoadAmoozyar.Enabled = false;
+            }
+        }
+        /// <summary>
+        /// Rebuilds both tab controls from scratch, one tab per selected course on the left and one
+        /// per class on the right, so each call drops every earlier grid, its rows and its check
+        /// marks before anything new is added.
+        /// </summary>
+        void ImportToExcel()
+        {
+            System.Windows.Forms.Cursor oldCursor = Cursor; Cursor = Cursors.WaitCursor;
+
+            tabControl1.TabPages.Clear();
+            tabControl2.TabPages.Clear();
+            panelResult.Visible = true;
+
+            foreach (int courseId in SelectedCourse)
+            {
+                DataGridView danaGrid;
+                TabPage danaPage;
+                #region همه درس
+
+                DataGridViewTextBoxColumn columnName = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = LangManager.Current.Texts.Get(15),
+                    HeaderText = LangManager.Current.Texts.Get(35),
+                    ReadOnly = true,
+                    Resizable = DataGridViewTriState.True,
+                    Width = 105
+                };
+                DataGridViewTextBoxColumn columnFamily = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = LangManager.Current.Texts.Get(16),
+                    HeaderText = LangManager.Current.Texts.Get(38),
+                    ReadOnly = true,
+                    Width = 80
+                };
+                DataGridViewTextBoxColumn columnCode = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = LangManager.Current.Texts.Get(17),
+                    HeaderText = LangManager.Current.Texts.Get(42),
+                    DefaultCellStyle =
+                    {
+                        Alignment = DataGridViewContentAlignment.MiddleCenter
+                    },
+                    ReadOnly = true,
+                    Width = 75
+                };
+                DataGridViewTextBoxColumn columnRow = new DataGridViewTextBoxColumn
+                {
+                    HeaderText = LangManager.Current.Texts.Get(45),
+                    DefaultCellStyle =
+                    {
+                        Alignment = DataGridViewContentAlignment.MiddleCenter
+                    },
+                    ReadOnly = true,
+                    Width = 40
+                };
+                DataGridViewCheckBoxColumn columnSelect = new DataGridViewCheckBoxColumn
+                {
+                    HeaderText = "",
+                    Width = 40
+                };
+                danaGrid = new DataGridView
+                {
+                    BackgroundColor = SystemColors.GrayText,
+                    AllowUserToAddRows = false,
+                    AllowUserToDeleteRows = false,
+                    ColumnHeadersDefaultCellStyle =
+                    {
+                        Alignment = DataGridViewContentAlignment.MiddleCenter
+                    },
+                    ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                };
+                // The order here sets the on-screen order. The check box column stays at index 0
+                // and the row number column at index 1, which code reading or painting the grids
+                // by column index depends on.
+                danaGrid.Columns.AddRange(new DataGridViewColumn[] {
+            columnSelect,columnRow,
+            columnCode, columnFamily,
+            columnName
+            });
+                #endregion
+
+                #region امتحانات
+                DataGridViewTextBoxColumn examColumn;
+                for (int examIndex = 0; examIndex < SelectedExamGroups.Count; examIndex++)
+                {
+                    // Entries equal to -1 get no column, but examIndex still counts them, so the
+                    // switch below picks the header by position in SelectedExamGroups and not by
+                    // how many columns were added. Positions above 4 fall through the switch and
+                    // get a column with no binding or header.
+                    if (SelectedExamGroups[examIndex] != -1)
+                    {
+                        examColumn = new DataGridViewTextBoxColumn
+                        {
+                            ReadOnly = true,
+                            DefaultCellStyle =
+                            {
+                                Alignment = DataGridViewContentAlignment.MiddleCenter
+                            }
+                        };
+                        if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Dana)
+                            switch (examIndex)
+                            {
+                                case 0:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(18);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(47);
+                                    examColumn.Width = 45;
+                                    break;
+                                case 1:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(19);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(52);
+                                    examColumn.Width = 40;
+                                    break;
+                                case 2:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(20);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(57);
+                                    examColumn.Width = 45;
+                                    break;
+                                case 3:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(21);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(60);
+                                    examColumn.Width = 40;
+                                    break;
+                                case 4:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(22);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(62);
+                                    examColumn.Width = 45;
+                                    break;
+                            }
+                        else
+                            switch (examIndex)
+                            {
+                                case 0:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(23);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(64);
+                                    examColumn.Width = 45;
+                                    break;
+                                case 1:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(24);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(66);
+                                    examColumn.Width = 40;
+                                    break;
+                                case 2:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(25);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(68);
+                                    examColumn.Width = 45;
+                                    break;
+                                case 3:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(26);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(70);
+                                    examColumn.Width = 40;
+                                    break;
+                                case 4:
+                                    examColumn.DataPropertyName = LangManager.Current.Texts.Get(27);
+                                    examColumn.HeaderText = LangManager.Current.Texts.Get(72);
+                                    examColumn.Width = 45;
+                                    break;
+                            }
+                        danaGrid.Columns.Add(examColumn);
+                    }
+                }
+                #endregion
+
+                #region data
+                danaGrid.Location = new Point(6, 6);
+                danaGrid.RowTemplate.Height = 23;
+                danaGrid.Size = new Size(455, 322);
+                danaGrid.TabIndex = 0;
+                danaGrid.RowHeadersVisible = false;
+                // AutoGenerateColumns is turned off so only the hand-built columns appear;
+                // otherwise every column of the data source would be added next to them.
+                danaGrid.AutoGenerateColumns = false;
+                // RowPostPaint draws on each row after it is painted, which fits the row number
+                // column having no DataPropertyName to bind to.
+                danaGrid.RowPostPaint += danaGrid_RowPostPaint;
+                if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
+                {
+                    danaGrid.DataSource = Dana.LoadCourseScores(Convert.ToInt32(comboBoxEduLevel.SelectedValue),
+                        Convert.ToInt32(comboBoxEduYear.SelectedValue),
+                        Convert.ToInt32(comboBoxPaye.SelectedValue),
+                        courseId, SelectedExamGroups);
+                }
+                else
+                {
+                    danaGrid.DataSource = LinqDana.DanaGManager.LoadCourseScores(Convert.ToInt32(comboBoxEduLevel.SelectedValue), Convert.ToInt32(comboBoxEduYear.SelectedValue),
+                        Convert.ToInt32(comboBoxPaye.SelectedValue), courseId, SelectedExamGroups);
+                }
+                #endregion
+
+
+                // The tab title comes from danaSource, so the course names shown are the ones the
+                // last Load on that source fetched.
+                danaPage = new TabPage(danaSource.GetCourseName(courseId));
+                danaPage.Controls.Add(danaGrid);
+                danaPage.Location = new Point(4, 23);
+                danaPage.Padding = new Padding(3);
+                danaPage.Size = new Size(467, 338);
+                danaPage.TabIndex = 0;
+                danaPage.UseVisualStyleBackColor = true;
+                tabControl1.TabPages.Add(danaPage);
+
+                string className = string.Empty;
+
+                DataTable amoozyarTable = Amoozyar2.LoadGroupScores(
+                    Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue),
+                    courseId, SelectedExamGroups, ref className);
+
+                // The class tab is skipped when LoadGroupScores hands back the class title built
+                // from NotUsedFieldValue, so tabControl2 can hold fewer pages than tabControl1 and
+                // its page indexes need not match course indexes.
+                if (className != "کلاس " + PajooheshConvert.Global.NotUsedFieldValue)
+                {
+                    DataGridViewTextBoxColumn amoozyarColumnName = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = LangManager.Current.Texts.Get(28),
+                        HeaderText = LangManager.Current.Texts.Get(74),
+                        ReadOnly = true,
+                        Resizable = DataGridViewTriState.True,
+                        Width = 105
+                    };
+                    DataGridViewTextBoxColumn amoozyarColumnFamily = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = LangManager.Current.Texts.Get(29),
+                        HeaderText = LangManager.Current.Texts.Get(76),
+                        ReadOnly = true,
+                        Width = 80
+                    };
+                    DataGridViewTextBoxColumn amoozyarColumnRow = new DataGridViewTextBoxColumn
+                    {
+                        HeaderText = LangManager.Current.Texts.Get(30),
+                        DefaultCellStyle =
+                        {
+                            Alignment = DataGridViewContentAlignment.MiddleCenter
+                        },
+                        ReadOnly = true,
+                        Width = 40
+                    };
+                    DataGridView AmoozyarDataGridView = new DataGridView
+                    {
+                        BackgroundColor = SystemColors.GrayText,
+                        AllowUserToAddRows = false,
+                        AllowUserToDeleteRows = false,
+                        ColumnHeadersDefaultCellStyle =
+                        {
+                            Alignment = DataGridViewContentAlignment.MiddleCenter
+                        },
+                        ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                    };
+                    AmoozyarDataGridView.Columns.AddRange(new DataGridViewColumn[] {
+
+            amoozyarColumnRow, amoozyarColumnFamily,
+            amoozyarColumnName
+            });
+                    for (int examIndex = 0; examIndex < SelectedExamGroups.Count; examIndex++)
+                    {
+                        // Unlike the left grid, which skips only -1, this grid also skips exam
+                        // groups equal to 0, so the two grids can show a different number of exam
+                        // columns for the same selection.
+                        if (SelectedExamGroups[examIndex] != -1 && SelectedExamGroups[examIndex] != 0)
+                        {
+                            examColumn = new DataGridViewTextBoxColumn
+                            {
+                                ReadOnly = true,
+                                DefaultCellStyle =
+                                {
+                                    Alignment = DataGridViewContentAlignment.MiddleCenter
+                                },
+                                DataPropertyName = examIndex.ToString(),
+                                HeaderText = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar ? amoozyarSource.GetExamTitle(examIndex) : amoozyarLinqSource.GetExamTitle(examIndex),
+                                Width = 45
+                            };
+                            AmoozyarDataGridView.Columns.Add(examColumn);
+                        }
+                    }
+
+
+                    #region data
+                    AmoozyarDataGridView.Location = new Point(6, 6);
+                    AmoozyarDataGridView.RowTemplate.Height = 23;
+                    AmoozyarDataGridView.Size = new Size(455, 322);
+                    AmoozyarDataGridView.TabIndex = 0;
+                    AmoozyarDataGridView.RowHeadersVisible = false;
+                    AmoozyarDataGridView.RowPostPaint += amoozyarGrid_RowPostPaint;
+                    AmoozyarDataGridView.DataSource = amoozyarTable;
+
+                    #endregion
+                    TabPage amoozyarPage = new TabPage(className);
+                    amoozyarPage.Controls.Add(AmoozyarDataGridView);
+                    amoozyarPage.Location = new Point(4, 23);
+                    amoozyarPage.Padding = new Padding(3);
+                    amoozyarPage.Size = new Size(467, 338);
+                    amoozyarPage.TabIndex = 0;
+                    amoozyarPage.UseVisualStyleBackColor = true;
+                    tabControl2.TabPages.Add(amoozyarPage);
+                }
+            }
+            // Setting Checked to true only raises CheckedChanged when the value actually changes,
+            // so when it is already true the handler is called by hand to tick the new grids;
+            // either way every row ends up ticked after a rebuild.
+            if (checkBoxSelectAll.Checked == true)
+                checkBoxSelectAll_CheckedChanged(buttonSelectAll, new EventArgs());
+            else
+                checkBoxSelectAll.Checked = true;
+            Cursor = oldCursor;
+        }
+        void btnSichingSend_Click(object sender, EventArgs e)
+        {
+            // The wait cursor set here is not put back in this method.
+            System.Windows.Forms.Cursor oldCursor = this.Cursor;
+            Cursor = Cursors.WaitCursor;
+            // The answer is only recorded and passed to the worker as its last argument; the
+            // transfer still starts when the user picks No, so the worker decides what No means.
+            bool userAccepted = DialogResult.Yes == MessageBox.Show(LangManager.Current.Texts.Get(77), LangManager.Current.Texts.Get(190), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1,
+                MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+            // The worker reads these arguments by position: message text, courses, source, exam
+            // groups, group id, the course tab control and the user's answer. Both branches must
+            // keep this order.
+            List<object> workerArgs = new List<object>();
+            if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration)
+            {
+                LinqDana.TransferManagerGuide.Prepare();
+                progressForm.Show();
+                workerArgs.Add(LangManager.Current.Texts.Get(119));
+                workerArgs.Add(SelectedCourse);
+                workerArgs.Add(danaSource);
+                workerArgs.Add(SelectedExamGroups);
+                workerArgs.Add(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue));
+                // The tab control itself is passed so the worker can read the ticked rows from its
+                // grids. That means touching UI controls from the worker thread.
+                workerArgs.Add(tabControl1);
+                workerArgs.Add(userAccepted);
+                Amoozyar2BackgroundWorker.RunWorkerAsync(workerArgs);
+            }
+            else
+            {
+                Both.PrepareTransfer();
+                progressForm.Show();
+                workerArgs.Add(LangManager.Current.Texts.Get(158));
+                workerArgs.Add(SelectedCourse);
+                workerArgs.Add(danaSource);
+                workerArgs.Add(SelectedExamGroups);
+                workerArgs.Add(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue));
+                workerArgs.Add(tabControl1);
+                workerArgs.Add(userAccepted);
+                Amoozyar2BackgroundWorker.RunWorkerAsync(workerArgs);
+            }
+        }
+
+
+
+        /// <summary>
+        /// Sending is only possible while a preview is shown, so every place that hides panelResult
+        /// also turns the send button off.
+        /// </summary>
+        void panelResult_VisibleChanged(object sender, EventArgs e)
+        {
+            btnSichingSend.Enabled = panelResult.Visible;
+        }
+
+        void comboBoxTransferEduLevel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxTransferEduLevel.SelectedIndex == 0)
+            {
+                ResetComboBox(comboBoxTransferEduYear, true);
+                ResetComboBox(comboBoxTransferPaye, true);
+                dataGridViewTransferClasses.Enabled = false;
+                return;
+            }
+            LoadTransferEduYears();
+        }
+
+        void LoadTransferEduYears()
+        {
+            comboBoxTransferEduYear.DataSource = Both.GetGradeItems(Dana.dtGrades);
+            comboBoxTransferEduYear.Enabled = true;
+            ResetComboBox(comboBoxTransferPaye, true);
+            dataGridViewTransferClasses.Enabled = false;
+        }
+
+
+        /// <summary>
+        /// Clearing the year clears comboBoxTransferSection, but comboBoxTransferPaye keeps its
+        /// items even though the next step loads grades into it.
+        /// </summary>
+        void comboBoxTransferEduYear_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxTransferEduYear.SelectedIndex == 0)
+            {
+                ResetComboBox(comboBoxTransferSection, true);
+                dataGridViewTransferClasses.Enabled = false;
+                return;
+            }
+            LoadTransferPayes(Convert.ToInt32(comboBoxTransferEduLevel.SelectedValue), Convert.ToInt32(comboBoxTransferEduYear.SelectedValue));
+        }
+        void LoadTransferPayes(int eduLevelId, int eduYearId)
+        {
+            // The grade list is limited to the configured school codes. Each new list resets the
+            // classes grid to disabled until a real grade is picked.
+            comboBoxTransferPaye.DataSource = LinqDana.DanaPManager.LoadPayes(eduLevelId, eduYearId, PajooheshConvert.Global.SchoolCodes, true, false);
+            comboBoxTransferPaye.Enabled = true;
+            dataGridViewTransferClasses.Enabled = false;
+        }
+
+
+
+        void comboBoxTransferPaye_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxTransferPaye.SelectedIndex > 0)
+            {
+                this.LoadTransferClasses(Convert.ToInt32(comboBoxTransferEduLevel.SelectedValue), Convert.ToInt32(comboBoxTransferEduYear.SelectedValue),
+                    Convert.ToInt32(comboBoxTransferPaye.SelectedValue));
+                return;
+            }
+
+            dataGridViewTransferClasses.Enabled = false;
+        }
+        /// <summary>
+        /// The grid is turned on before binding, and every class is ticked by default right after
+        /// the new rows are bound.
+        /// </summary>
+        void LoadTransferClasses(int eduLevelId, int eduYearId, int payeId)
+        {
+            dataGridViewTransferClasses.Enabled = true;
+            dataGridViewTransferClasses.DataSource = LinqDana.DanaPManager.LoadClasses(eduLevelId, eduYearId, payeId,
+                PajooheshConvert.Global.SchoolCodes);
+            buttonCheckAllClasses_Click(buttonCheckAllClasses, new EventArgs());
+        }
+
+
+        void buttonUncheckAllClasses_Click(object sender, EventArgs e)
+        {
+            SetAllChecked(dataGridViewTransferClasses, false);
+        }
+        void buttonCheckAllClasses_Click(object sender, EventArgs e)
+        {
+            SetAllChecked(dataGridViewTransferClasses, true);
+        }
+
+        /// <summary>
+        /// Transfer needs both an enabled class grid and an enabled group list; every path that
+        /// turns either off should raise this handler so the button follows.
+        /// </summary>
+        void TransferState_Changed(object sender, EventArgs e)
+        {
+            if (dataGridViewTransferClasses.Enabled == true && listTransferGroups.Enabled == true)
+            {
+                buttonTransfer.Enabled = true;
+                return;
+            }
+            buttonTransfer.Enabled = false;
+        }
+
+
+        /// <summary>
+        /// Index 0 clears the whole target chain below the level and turns off the group list,
+        /// which also blocks the transfer button.
+        /// </summary>
+        void comboBoxTransferAmoozyarLevel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxTransferAmoozyarLevel.SelectedIndex == 0)
+            {
+                ResetComboBox(comboBoxTransferAmoozyarYear, true);
+                ResetComboBox(comboBoxTransferAmoozyarGradeGroup, true);
+                ResetComboBox(comboBoxTransferAmoozyarGroup, true);
+                listTransferGroups.Enabled = false;
+                return;
+            }
+            LoadTransferAmoozyarYears(Convert.ToInt64(comboBoxTransferAmoozyarLevel.SelectedValue));
+        }
+    }
+}

@@ -1,0 +1,491 @@
+using PajooheshConvert;
+using LinqDana;
+using ProgressService;
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace DanaToAmoozyar2
+{
+    public partial class frmDanaToAmoozyar2 : Form
+    {
+        #region Event Handles
+        #region Archive and subject and exam ID selection index change
+
+        private void ExamSelectionChanged(object sender, EventArgs e)
+        {
+            KHtBioRVoJ.Enabled = false;
+
+            // Tabs are built only when every selector is ready, at least one exam group is not -1,
+            // and at least one course is selected; otherwise the transfer button stays disabled.
+            if (eelByXXcup.Enabled &&
+                GNHBFbhXc1.Enabled &&
+                WZIuieaGrj.JRfjB5cox(Convert.ToInt64(rruBUEG0pT.SelectedValue)) &&
+                SelectedExamGroups.Any(u => u != -1) &&
+                SelectedCourse.Count != 0)
+            {
+                ShowCountTabs();
+            }
+        }
+
+        private void ShowCountTabs()
+        {
+            Cursor OldCursor = Cursor;
+            Cursor = Cursors.WaitCursor;
+
+            // Both tab controls are cleared before rebuilding so that tabs from a previous
+            // selection never stay beside the new ones.
+            vd6BsK6mIJ.TabPages.Clear();
+            fLeBQM6e6r.TabPages.Clear();
+
+            // The transfer button is enabled only after the count tabs are built; every selection
+            // change elsewhere disables it again.
+            KHtBioRVoJ.Enabled = true;
+
+            foreach (var subject in SelectedCourse)
+            {
+                #region Desc1
+
+                var DT = Dana.hj(Convert.ToInt32(V5UBXHrgeA.SelectedValue),
+                                 Convert.ToInt32(jn.SelectedValue),
+                                 0,
+                                 subject,
+                                 SelectedExamGroups,
+                                 DanaPManager.ScoreModels.Desc1);
+
+                var IDCol = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = "پایه",
+                    HeaderText = "پایه",
+                    ReadOnly = true,
+                    Resizable = DataGridViewTriState.True,
+                    Width = 105
+                };
+                var CCol = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = "کد شیفت",
+                    HeaderText = "کد شیفت",
+                    ReadOnly = true,
+                    Width = 80
+                };
+                var KiosksCol = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = "محل برگزاری",
+                    HeaderText = "محل برگزاری",
+                    DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                    ReadOnly = true,
+                    Width = 75
+                };
+                // This count column has no DataPropertyName, so its value does not come from the
+                // bound table.
+                var HCCol = new DataGridViewTextBoxColumn
+                {
+                    HeaderText = "تعداد",
+                    DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                    ReadOnly = true,
+                    Width = 40
+                };
+                var tc = new DataGridViewCheckBoxColumn
+                {
+                    HeaderText = "",
+                    Width = 40,
+                };
+                var CountDG = new DataGridView
+                {
+                    BackgroundColor = SystemColors.GrayText,
+                    AllowUserToAddRows = false,
+                    AllowUserToDeleteRows = false,
+
+                    ColumnHeadersDefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                    ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                };
+                CountDG.Columns.AddRange(tc, HCCol, KiosksCol, CCol, IDCol);
+                // The position of each exam group in the list decides its column pair: index 0, 1
+                // and 2 map to fixed column names, and an entry of -1 means that group is not
+                // selected and adds no columns.
+                for (int i = 0; i < SelectedExamGroups.Count; i++)
+                {
+                    if (SelectedExamGroups[i] != -1)
+                    {
+                        // The group's own column is hidden and only its attendance column is
+                        // shown, so each selected group adds two columns, of which one is visible.
+                        var s = new DataGridViewTextBoxColumn
+                        {
+                            ReadOnly = true,
+                            DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                            Visible = false
+                        };
+                        var w = new DataGridViewTextBoxColumn
+                        {
+                            ReadOnly = true,
+                            DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter }
+                        };
+                        // An index above 2 matches no case, so its two columns are still added but
+                        // with no data binding or header.
+                        switch (i)
+                        {
+                            case 0:
+                                s.DataPropertyName = "نوبت دوم";
+                                s.HeaderText = "نوبت دوم";
+                                s.Width = 65;
+                                w.DataPropertyName = "حضور دوم";
+                                w.HeaderText = "حضور دوم";
+                                w.Width = 65;
+                                break;
+                            case 1:
+                                s.DataPropertyName = "خلوت";
+                                s.HeaderText = "خلوت";
+                                s.Width = 65;
+                                w.DataPropertyName = "حضور خلوت";
+                                w.HeaderText = "حضور خلوت";
+                                w.Width = 65;
+                                break;
+                            case 2:
+                                s.DataPropertyName = "نوبت جبرانی";
+                                s.HeaderText = "نوبت جبرانی";
+                                s.Width = 65;
+                                w.DataPropertyName = "حضور جبرانی";
+                                w.HeaderText = "حضور جبرانی";
+                                w.Width = 65;
+                                break;
+                        }
+                        CountDG.Columns.Add(s);
+                        CountDG.Columns.Add(w);
+                    }
+                }
+
+                CountDG.Location = new Point(6, 6);
+                CountDG.RowTemplate.Height = 23;
+                CountDG.Size = new Size(455, 326);
+                CountDG.TabIndex = 0;
+                CountDG.RowHeadersVisible = false;
+                CountDG.RowPostPaint += ms;
+
+                // The data source is set after all columns are added, so the bound columns take
+                // their data through DataPropertyName.
+                CountDG.DataSource = DT;
+
+                var tp = new TabPage(vCEuQKDVwd.MabBwAmnS(subject))
+                {
+                    Controls = { CountDG },
+                    Location = new Point(4, 23),
+                    Padding = new Padding(3),
+                    Size = new Size(467, 338),
+                    TabIndex = 0,
+                    UseVisualStyleBackColor = true
+                };
+                fLeBQM6e6r.TabPages.Add(tp);
+
+                #endregion
+
+                #region Desc3
+
+                var depDesc = "";
+                var dt3 = Amoozyar2.Uq3yQOTZu(Convert.ToInt64(rruBUEG0pT.SelectedValue),
+                                              subject,
+                                              SelectedExamGroups,
+                                              DanaPManager.ScoreModels.Desc1,
+                                              ref depDesc);
+
+                // The four-underscore description means no second table for this course; in that
+                // case no tab is added to the second tab control for it.
+                if (depDesc != "____")
+                {
+                    var IDCol3 = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = "پایه",
+                        HeaderText = "پایه",
+                        ReadOnly = true,
+                        Resizable = DataGridViewTriState.True,
+                        Width = 105
+                    };
+                    var CCol3 = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = "کد شیفت",
+                        HeaderText = "کد شیفت",
+                        ReadOnly = true,
+                        Width = 80
+                    };
+                    var TedaadCol = new DataGridViewTextBoxColumn
+                    {
+                        HeaderText = "تعداد",
+                        DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                        ReadOnly = true,
+                        Width = 40
+                    };
+                    var CountDG3 = new DataGridView
+                    {
+                        BackgroundColor = SystemColors.GrayText,
+                        AllowUserToAddRows = false,
+                        AllowUserToDeleteRows = false,
+
+                        ColumnHeadersDefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                        ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                    };
+                    CountDG3.Columns.AddRange(TedaadCol, CCol3, IDCol3);
+                    for (int i = 0; i < SelectedExamGroups.Count; i++)
+                    {
+                        // This grid also skips groups whose value is 0, not only -1, so it can
+                        // have fewer columns than the first grid for the same selection.
+                        if (SelectedExamGroups[i] != -1 && SelectedExamGroups[i] != 0)
+                        {
+                            var s = new DataGridViewTextBoxColumn
+                            {
+                                ReadOnly = true,
+                                DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                                DataPropertyName = i.ToString(),
+                                HeaderText = Global.WhichGrade == Global.DanaAppGrades.Grade4 ? W4bu0Tnmxd.AQyxXASuw(i) : rb1uTxPlAQ.qj(i)
+                            };
+                            // The Grade5dabestan header replaces the header chosen on the line
+                            // above; for other grades the Grade4 check decides.
+                            if (Global.WhichGrade == Global.DanaAppGrades.Grade5dabestan)
+                            {
+                                s.HeaderText = WZIuieaGrj.D3RgKwkl1(i);
+                            }
+                            s.Width = 65;
+                            CountDG3.Columns.Add(s);
+                        }
+                    }
+
+                    CountDG3.Location = new Point(6, 6);
+                    CountDG3.RowTemplate.Height = 23;
+                    CountDG3.Size = new Size(455, 326);
+                    CountDG3.TabIndex = 0;
+                    CountDG3.RowHeadersVisible = false;
+                    CountDG3.RowPostPaint += dQbCyl3GQ;
+
+                    CountDG3.DataSource = dt3;
+
+                    var tp3 = new TabPage(depDesc)
+                    {
+                        Controls = { CountDG3 },
+                        Location = new Point(4, 23),
+                        Padding = new Padding(3),
+                        Size = new Size(467, 338),
+                        TabIndex = 0,
+                        UseVisualStyleBackColor = true
+                    };
+                    vd6BsK6mIJ.TabPages.Add(tp3);
+                }
+
+                #endregion
+            }
+
+            // Re-runs the select-all handler for the new tabs. If the box is already checked,
+            // setting Checked to true raises no CheckedChanged, so the handler is called directly;
+            // otherwise setting it raises the event once.
+            if (KomBO6rQB9.Checked)
+                SelectAllCheckBox_CheckedChanged(KomBO6rQB9, new EventArgs());
+            else
+                KomBO6rQB9.Checked = true;
+
+            // The cursor saved at the start is restored only on the normal path; an exception
+            // thrown while building leaves the wait cursor in place.
+            Cursor = OldCursor;
+        }
+
+        private void SelectAllCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            foreach (TabPage item in fLeBQM6e6r.TabPages)
+            {
+                // Each tab page in this control holds exactly one DataGridView as its first
+                // control, added by ShowCountTabs; a page built any other way would make this cast
+                // fail.
+                JRfjB5cox((DataGridView)item.Controls[0], KomBO6rQB9.Checked);
+            }
+        }
+        #endregion
+
+        #region ZardBord
+        private void TransferButton_Click(object sender, EventArgs e)
+        {
+            JPBualVkXr = Cursor;
+            // The answer is recorded, not acted on here: the transfer starts whether the user
+            // picks Yes or No, and the answer goes to the worker as the last item of the argument
+            // list.
+            var Answer = DialogResult.Yes == MessageBox.Show(@"آیا برای انتقال اطمینان دارید؟",
+                                                                            "آمفا ایران",
+                                                                            MessageBoxButtons.YesNo,
+                                                                            MessageBoxIcon.Question,
+                                                                            MessageBoxDefaultButton.Button1,
+                                                                            MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+
+            Cursor = Cursors.WaitCursor;
+
+            LinqDana.TransferManagerDabestan.jIq3f8GLJ();
+            S0Su5BK8Qr.Show();
+            // The worker reads its arguments by position from this list, so the order of items
+            // must match what the worker expects, with the mode string "EnterGroup" first.
+            var bw = new List<object> { "EnterGroup", SelectedCourse, vCEuQKDVwd, SelectedExamGroups, Convert.ToInt64(rruBUEG0pT.SelectedValue), fLeBQM6e6r, Answer };
+
+            // RunWorkerAsync throws if the worker is still busy, so a second click during a
+            // transfer fails here.
+            jvhBJ5ddmb.RunWorkerAsync(bw);
+        }
+        #endregion
+
+        private void CheckAllMenuItem_Click(object sender, EventArgs e)
+        {
+            // Acts only on the selected tab of the first tab control; tabs of the second control
+            // are not affected.
+            JRfjB5cox((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], true);
+        }
+
+        private void UncheckAllMenuItem_Click(object sender, EventArgs e)
+        {
+            JRfjB5cox((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], false);
+        }
+
+        private void ArchiveComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is the placeholder entry; picking it resets and disables the dependent
+            // period and exam lists instead of loading data.
+            if (FL0BNoErMc.SelectedIndex == 0)
+            {
+                SVaBr5SR4(t7tBrPGFq9, true);
+                SVaBr5SR4(rruBUEG0pT, true);
+
+                KHtBioRVoJ.Enabled = false;
+                KHtBioRVoJ.Enabled = false;
+                return;
+            }
+            // Picking a new archive reloads the periods, which clears the exam list and disables
+            // the transfer button.
+            LoadTimes(Convert.ToInt64(FL0BNoErMc.SelectedValue));
+        }
+
+        private void LoadTimes(long ArchiveID)
+        {
+            t7tBrPGFq9.DataSource = AmoozyarManager.hOPqpmYXc(ArchiveID, true);
+            t7tBrPGFq9.Enabled = true;
+            SVaBr5SR4(rruBUEG0pT, true);
+            KHtBioRVoJ.Enabled = false;
+        }
+
+        private void TimesComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (t7tBrPGFq9.SelectedIndex == 0)
+            {
+                SVaBr5SR4(rruBUEG0pT, true);
+                KHtBioRVoJ.Enabled = false;
+                return;
+            }
+            // Exams depend on both the archive and the period, so both selected values are passed.
+            LoadExams(Convert.ToInt64(FL0BNoErMc.SelectedValue), Convert.ToInt64(t7tBrPGFq9.SelectedValue));
+        }
+
+        private void LoadExams(long ArchiveID, long TimesID)
+        {
+            rruBUEG0pT.DataSource = AmoozyarManager.Kso7RDmUQ(ArchiveID, TimesID, true); ;
+            rruBUEG0pT.Enabled = true;
+            KHtBioRVoJ.Enabled = false;
+        }
+        #region Exmine Selection
+
+        private void ExamComboBox_EnabledChanged(object sender, EventArgs e)
+        {
+            GNHBFbhXc1.Enabled = (sender as ComboBox).Enabled;
+        }
+
+        private void SelectExamGroupsButton_Click(object sender, EventArgs e)
+        {
+            // The whole form is disabled while the group picker opens with this form as its owner;
+            // the picker is expected to enable it again.
+            Enabled = false;
+            WZIuieaGrj.baDVkppPy(Convert.ToInt64(rruBUEG0pT.SelectedValue), 1, this);
+            KHtBioRVoJ.Enabled = false;
+        }
+
+        private void ExamComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Groups can be picked only after a real exam is chosen, since index 0 is the
+            // placeholder.
+            GNHBFbhXc1.Enabled = (sender as ComboBox).SelectedIndex > 0;
+            KHtBioRVoJ.Enabled = false;
+        }
+        #endregion
+
+        private void YearComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (KBacDB3dKM.SelectedIndex == 0)
+            {
+                SVaBr5SR4(fmdcoWxIZY, true);
+
+                SVaBr5SR4(ma, true);
+                B7ocg3DYnP.Enabled = false;
+                return;
+            }
+            LoadRounds(Convert.ToInt32(KBacDB3dKM.SelectedValue));
+        }
+
+        private void LoadRounds(int Year)
+        {
+            fmdcoWxIZY.DataSource = DanaPManager.pn(Year, true);
+            fmdcoWxIZY.Enabled = true;
+
+            SVaBr5SR4(ma, true);
+            B7ocg3DYnP.Enabled = false;
+        }
+
+        private void LoadScoreTimes()
+        {
+            ma.DataSource = DanaPManager.g4UAgDbqe(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(fmdcoWxIZY.SelectedValue), DanaPManager.ScoreModels.Scor3);
+            ma.Enabled = true;
+            SLYcCGE7wh.Enabled = false;
+            me.Enabled = true;
+            B7ocg3DYnP.Enabled = true;
+        }
+
+        private void RoundComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (fmdcoWxIZY.SelectedIndex == 0)
+            {
+                SVaBr5SR4(ma, true);
+                B7ocg3DYnP.Enabled = false;
+                return;
+            }
+            LoadScoreTimes();
+        }
+
+        private void SelectCoursesButton_Click(object sender, EventArgs e)
+        {
+            SLYcCGE7wh.Enabled = false;
+            // The form stays disabled until the course picker returns control to it.
+            Enabled = false;
+            vCEuQKDVwd.hf(Convert.ToInt32(KBacDB3dKM.SelectedValue), -1, Convert.ToInt32(ma.SelectedValue), -1, this, DanaPManager.ScoreModels.Scor3);
+        }
+
+        private void ScoreExamSelectionChanged(object sender, EventArgs e)
+        {
+            SLYcCGE7wh.Enabled = false;
+
+            // This condition mirrors ExamSelectionChanged but uses the score-side selectors.
+            if (B7ocg3DYnP.Enabled && GlAWznpfrD.Enabled &&
+                WZIuieaGrj.JRfjB5cox(Convert.ToInt64(iwQcBc84vb.SelectedValue)) &&
+                SelectedExamGroups.Any(u => u != -1) &&
+                SelectedCourse.Count != 0)
+            {
+                IE6q4he2tG();
+            }
+        }
+
+        private void ScoreTimeComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // This checks -1, meaning no selection, not the index-0 placeholder that the other
+            // combo boxes check for.
+            if (ma.SelectedIndex == -1)
+            {
+                SLYcCGE7wh.Enabled = false;
+                B7ocg3DYnP.Enabled = false;
+            }
+            else
+            {
+                B7ocg3DYnP.Enabled = true;
+                SLYcCGE7wh.Enabled = false;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,555 @@
+using Behsaman;
+using LinqDana;
+using LinqDana.DanaPManager;
+using PajooheshConvert;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DanaToAmoozyar2
+{
+    public partial class frmDanaToAmoozyar2 : Form
+    {
+        /// <summary>
+        /// The source tabs (t1Zc5QAB1r) get exactly one page per selected course, in SelectedCourse
+        /// order. Later steps index these pages by course position, so that order must hold.
+        /// </summary>
+        private void PrepareCourseTables()
+        {
+            Cursor oldCursor = this.Cursor;
+            this.Cursor = Cursors.WaitCursor;
+            t1Zc5QAB1r.TabPages.Clear();
+            SDxcn9TRM1.TabPages.Clear();
+            SLYcCGE7wh.Enabled = true;
+            foreach (int ideh in SelectedCourse)
+            {
+                DataTable dt3 = Dana.GetTableLimited2(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(ma.SelectedValue), 0, ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3);
+                DataGridViewTextBoxColumn dgvClmnLName = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = "Family",
+                    HeaderText = "نام خانوادگی",
+                    ReadOnly = true,
+                    Resizable = DataGridViewTriState.True,
+                    Width = 105
+                };
+                DataGridViewTextBoxColumn dgvClmnFName = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = "FName",
+                    HeaderText = "نام پدر",
+                    ReadOnly = true,
+                    Width = 80
+                };
+                DataGridViewTextBoxColumn dgvClmnNValue = new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = "Numeh",
+                    HeaderText = "نمره دانش آموز",
+                    DefaultCellStyle = {Alignment = DataGridViewContentAlignment.MiddleCenter},
+                    ReadOnly = true,
+                    Width = 75
+                };
+                DataGridViewTextBoxColumn dgvClmnNVal = new DataGridViewTextBoxColumn
+                {
+                    HeaderText = "نمره مبنا",
+                    DefaultCellStyle = {Alignment = DataGridViewContentAlignment.MiddleCenter},
+                    ReadOnly = true,
+                    Width = 40
+                };
+                DataGridViewCheckBoxColumn chk = new DataGridViewCheckBoxColumn
+                {
+                    HeaderText = "",
+                    Width = 40
+                };
+
+                DataGridView dgv = new DataGridView
+                {
+                    BackgroundColor = SystemColors.GrayText,
+                    AllowUserToAddRows = false,
+                    AllowUserToDeleteRows = false,
+                    ColumnHeadersDefaultCellStyle = {Alignment = DataGridViewContentAlignment.MiddleCenter},
+                    ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                };
+                dgv.Columns.AddRange(chk, dgvClmnNVal, dgvClmnNValue, dgvClmnFName,dgvClmnLName);
+                // Group columns are added only for groups that are not -1. Position 0, 1 or 2
+                // decides which bound fields are used, and a group count above 3 adds unnamed,
+                // unbound columns.
+                for (int gb = 0; gb < SelectedExamGroups.Count; gb++)
+                {
+                    if (SelectedExamGroups[gb] != -1) //رد انتخاب شده
+                    {
+                        DataGridViewTextBoxColumn dgvClmnCode = new DataGridViewTextBoxColumn
+                        {
+                            ReadOnly = true,
+                            DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                            Visible = false
+                        };
+                        DataGridViewTextBoxColumn dgvClmnExamdgvClmnND = new DataGridViewTextBoxColumn
+                        {
+                            ReadOnly = true,
+                            DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter }
+                        };
+                        switch (gb)
+                        {
+                            case 0:
+                                dgvClmnCode.DataPropertyName = "Codegk1";
+                                dgvClmnCode.HeaderText = "کد محک";
+                                dgvClmnCode.Width = 65;
+                                dgvClmnExamdgvClmnND.DataPropertyName = "ND";
+                                dgvClmnExamdgvClmnND.HeaderText = "نمره مبنای محک";
+                                dgvClmnExamdgvClmnND.Width = 65;
+                                break;
+                            case 1:
+                                dgvClmnCode.DataPropertyName = "Codegk2";
+                                dgvClmnCode.HeaderText = "کد گروه 2";
+                                dgvClmnCode.Width = 65;
+                                dgvClmnExamdgvClmnND.DataPropertyName = "ND2";
+                                dgvClmnExamdgvClmnND.HeaderText = "نمره مبنا گروه 2";
+                                dgvClmnExamdgvClmnND.Width = 65;
+                                break;
+                            case 2:
+                                dgvClmnCode.DataPropertyName = "Codegk3";
+                                dgvClmnCode.HeaderText = "کد گروه 3";
+                                dgvClmnCode.Width = 65;
+                                dgvClmnExamdgvClmnND.DataPropertyName = "ND3";
+                                dgvClmnExamdgvClmnND.HeaderText = "نمره مبنا گروه 3";
+                                dgvClmnExamdgvClmnND.Width = 65;
+                                break;
+                        }
+                        dgv.Columns.Add(dgvClmnCode);
+                        dgv.Columns.Add(dgvClmnExamdgvClmnND);
+                    }
+                }
+                
+                dgv.Location = new Point(6, 6);
+                dgv.RowTemplate.Height = 23;
+                dgv.Size = new Size(455, 326);
+                dgv.TabIndex = 0;
+                dgv.RowHeadersVisible = false;
+                dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(Dgv_RowPostPaint);
+                // The DataSource is set after all columns exist, so the bound columns pick up
+                // their DataPropertyName fields.
+                dgv.DataSource = dt3;
+
+                var tabPage = new TabPage(vCEuQKDVwd.GetCourseName(ideh));
+                tabPage.Controls.Add(dgv);
+                tabPage.Location = new Point(4, 23);
+                tabPage.Padding = new Padding(3);
+                tabPage.Size = new Size(467, 338);
+                tabPage.TabIndex = 0;
+                tabPage.UseVisualStyleBackColor = true;
+                t1Zc5QAB1r.TabPages.Add(tabPage);
+
+                //**************************** Data2 *********************
+                string dataSrc = TablesNames.TableName;
+                DataTable dtAmoozyar2 = Amoozyar2.SelectAmoozyar2Table(Convert.ToInt64(iwQcBc84vb.SelectedValue),
+                    ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3, ref dataSrc);
+                // A target tab is added only when the lookup returns a non-empty source name. The
+                // target tab control can therefore have fewer pages than the source, and its page
+                // index does not always match the course index.
+                if (dataSrc != "")
+                {
+                    DataGridViewTextBoxColumn dgvColsT2NCode = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = "Code",
+                        HeaderText = "کد دانش آموز",
+                        ReadOnly = true,
+                        Resizable = DataGridViewTriState.True,
+                        Width = 105
+                    };
+                    DataGridViewTextBoxColumn dgvColsT2NValue = new DataGridViewTextBoxColumn
+                    {
+                        DataPropertyName = "Numeh",
+                        HeaderText = "نمره دانش آموز",
+                        ReadOnly = true,
+                        Width = 80
+                    };
+                    DataGridViewTextBoxColumn dgvColsT2NVal = new DataGridViewTextBoxColumn
+                    {
+                        HeaderText = "نمره مبنا",
+                        DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                        ReadOnly = true,
+                        Width = 40
+                    };
+                    DataGridView dgv2 = new DataGridView
+                    {
+                        BackgroundColor = SystemColors.GrayText,
+                        AllowUserToAddRows = false,
+                        AllowUserToDeleteRows = false,
+                        ColumnHeadersDefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                        ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
+                    };
+                    dgv2.Columns.AddRange(dgvColsT2NVal, dgvColsT2NValue, dgvColsT2NCode);
+
+                    for (int gb = 0; gb < SelectedExamGroups.Count; gb++)
+                    {
+                        // On the target side, 0 is skipped as well as -1, because a group marked 0
+                        // has not been created in the target yet.
+                        if (SelectedExamGroups[gb] != -1 && SelectedExamGroups[gb] != 0) //رد انتخاب شده
+                        {
+                            // The target table's columns are named by group position ("0", "1",
+                            // "2"), not by group id.
+                            DataGridViewTextBoxColumn dgvClmnGroup = new DataGridViewTextBoxColumn
+                            {
+                                ReadOnly = true,
+                                DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
+                                DataPropertyName = gb.ToString(),
+                                HeaderText = Global.WhichGrade == Global.DanaAppGrades.Dabestan ? W4bu0Tnmxd.ExamGroupName(gb) : rb1uTxPlAQ.ExamGroupName(gb)
+                            };
+                            // For Soumiye the header from the other branch is replaced.
+                            if (Global.WhichGrade == Global.DanaAppGrades.Soumiye)
+                            {
+                                dgvClmnGroup.HeaderText = WZIuieaGrj.ExamGroupName(gb);
+                            }
+                            dgvClmnGroup.Width = 65;
+                            dgv2.Columns.Add(dgvClmnGroup);
+                        }
+                    }
+                    dgv2.Location = new Point(6, 6);
+                    dgv2.RowTemplate.Height = 23;
+                    dgv2.Size = new Size(455, 326);
+                    dgv2.TabIndex = 0;
+                    dgv2.RowHeadersVisible = false;
+                    dgv2.RowPostPaint += new DataGridViewRowPostPaintEventHandler(Dgv2_RowPostPaint);
+                    dgv2.DataSource = dtAmoozyar2;
+
+                    var tabPage2 = new TabPage(dataSrc);
+                    tabPage2.Controls.Add(dgv2);
+                    tabPage2.Location = new Point(4, 23);
+                    tabPage2.Padding = new Padding(3);
+                    tabPage2.Size = new Size(467, 338);
+                    tabPage2.TabIndex = 0;
+                    tabPage2.UseVisualStyleBackColor = true;
+                    SDxcn9TRM1.TabPages.Add(tabPage2);
+                }
+            }
+            // Setting Checked to true when it is already true raises no CheckedChanged. In that
+            // case the handler is called directly, so the new grids still get their checkboxes
+            // set.
+            if (IJYcRCay7t.Checked)
+            {
+                checkBoxShowAllLines_CheckedChanged(IJYcRCay7t, new EventArgs());
+            }
+            else
+            {
+                IJYcRCay7t.Checked = true;
+            }
+            this.Cursor = oldCursor;
+        }
+
+        private void checkBoxShowAllLines_CheckedChanged(object sender, EventArgs e)
+        {
+            foreach (TabPage tpg in t1Zc5QAB1r.TabPages)
+            {
+                // Each tab is expected to hold its grid as its first control.
+                SetCheckBoxChecking((DataGridView)tpg.Controls[0], IJYcRCay7t.Checked);
+            }
+        }
+
+        private void BtnTransfer_Click(object sender, EventArgs e)
+        {
+            JPBualVkXr = Cursor;
+            // The user is asked before the wait cursor is set, so the dialog shows with the normal
+            // cursor.
+            bool downloadImage = DialogResult.Yes == MessageBox.Show(@"آیا تصاویر به همراه داده های نمره منتقل شوند؟", "انتقال تصاویر", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+            this.Cursor = Cursors.WaitCursor;
+            // The not-found table is emptied before the worker starts, so results from an earlier
+            // run do not mix in.
+            TransferManagerDabestan.EmptyStudentsNotFoundTable();
+            S0Su5BK8Qr.Show();
+            // The order of these arguments is the order that DoWork casts them back by index.
+            // "Desc" selects the Scor3 path.
+            List<object> args = new List<object> { "Desc", SelectedCourse, vCEuQKDVwd, SelectedExamGroups, Convert.ToInt64(iwQcBc84vb.SelectedValue), t1Zc5QAB1r, downloadImage };
+            jvhBJ5ddmb.RunWorkerAsync(args);
+        }
+
+        private void TransferStudentInfoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetCheckBoxChecking((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], true);
+        }
+
+        private void CancelSelectedStudentsTransferToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetCheckBoxChecking((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], false);
+        }
+
+        private void cmbbEducationGrade_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is the "none" entry. Choosing it clears the dependent combos and disables
+            // the button that prepares the tables.
+            if (hiyc8Eagqt.SelectedIndex == 0)
+            {
+                FillCombobox(RTjcVO4eBJ, true);
+                FillCombobox(iwQcBc84vb, true);
+                SLYcCGE7wh.Enabled = false;
+            }
+            else
+            {
+                FillEducField(Convert.ToInt64(hiyc8Eagqt.SelectedValue));
+            }
+        }
+
+        private void FillEducField(long IdEdGrade)
+        {
+            RTjcVO4eBJ.DataSource = AmoozyarManager.GetEducationFields1(IdEdGrade, true);
+            RTjcVO4eBJ.Enabled = true;
+            FillCombobox(iwQcBc84vb, true);
+            // Changing the grade invalidates any prepared tables and group choices, so both
+            // buttons are disabled until new choices are made.
+            SLYcCGE7wh.Enabled = false;
+            GlAWznpfrD.Enabled = false;
+        }
+
+        private void CmbbEduField_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (RTjcVO4eBJ.SelectedIndex == 0)
+            {
+                FillCombobox(iwQcBc84vb, true);
+                SLYcCGE7wh.Enabled = false;
+            }
+            else
+            {
+                FillSal(Convert.ToInt64(hiyc8Eagqt.SelectedValue), Convert.ToInt64(RTjcVO4eBJ.SelectedValue));
+            }
+        }
+
+        private void FillSal(long EdGradeid,long EdFieldid)
+        {
+            iwQcBc84vb.DataSource = AmoozyarManager.Get_DovomTable2(EdGradeid, EdFieldid, true);
+            iwQcBc84vb.Enabled = true;
+            XRBcxrtgXu.Enabled = true;
+        }
+
+        private void CmbbSal_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // SelectedIndex is -1 when the year list is empty or has no selection. Group selection
+            // stays disabled until a year is chosen.
+            if (iwQcBc84vb.SelectedIndex < 0)
+            {
+                GlAWznpfrD.Enabled = false;
+            }
+            else
+            {
+                GlAWznpfrD.Enabled = true;
+            }
+            SLYcCGE7wh.Enabled = false;
+        }
+
+        private void BtnExamGroupSelection_Click(object sender, EventArgs e)
+        {
+            // The form is disabled while group selection runs. The call receives this form so that
+            // it can re-enable it and hand back the chosen groups.
+            Enabled = false;
+            WZIuieaGrj.GetExamGrps(Convert.ToInt64(iwQcBc84vb.SelectedValue), 3, this);
+            SLYcCGE7wh.Enabled = false;
+        }
+
+        private void BtnPrepare_Click(object sender, EventArgs e)
+        {
+            if (iwQcBc84vb.SelectedIndex < 0)
+            {
+                GlAWznpfrD.Enabled = false;
+            }
+            else
+            {
+                GlAWznpfrD.Enabled = true;
+            }
+            SLYcCGE7wh.Enabled = false;
+
+        }
+
+        private void DownloadTransferAndSaveStudents(int IdInparvaresh, string KdInParv, List<long> lisExamGroup, long Idsal, DataGridView dgv, bool DownImage, LinqDana.DanaPManager.ScoreModels Scr)
+        {
+            // New exam groups created below get a base score of 20.
+            double baseNum = 20;
+            // k is the column cursor. Each group that is not -1 adds one to k before its rows are
+            // read, so the score cell is (k*2)-4. The first selected group reads cell 6, the
+            // second cell 8 and the third cell 10. These are the "ND" columns in the grid that
+            // PrepareCourseTables builds: checkbox, base, score, father's name and family name
+            // take cells 0 to 4, then each selected group adds a code column and an ND column. The
+            // grid layout and this arithmetic must change together.
+            int k = 4;
+            for (int l = 0; l < lisExamGroup.Count; l++)
+            {
+                bool mohasebeyeTedadRedi = false;
+                long IdGKTransferd = 0;
+                // -1 marks a group the user deselected. It adds no columns and does not advance k.
+                if (lisExamGroup[l] != -1) //رد انتخاب شده
+                {
+                    // 0 means the group does not exist in the target yet, so it is looked up or
+                    // created by name. The new id is written back into lisExamGroup. This is the
+                    // shared list of selected groups, so later courses see a positive id, reuse
+                    // the group and skip this branch.
+                    if (lisExamGroup[l] == 0)
+                    {
+                        string GroupName = "";
+                        // The group name depends only on the group's position (1st, 2nd, 3rd). Any
+                        // position above 2 would search with an empty name.
+                        switch (l)
+                        {
+                            case 0:
+                                GroupName = "گروه محک";
+                                break;
+                            case 1:
+                                GroupName = "گروه دوم";
+                                break;
+                            case 2:
+                                GroupName = "گروه سوم";
+                                break;
+                        }
+                        // Only the Scor3 model also creates a base-score record for the course.
+                        // The other model creates the group alone, and IdGKTransferd stays 0 for
+                        // it.
+                        if(Scr== LinqDana.DanaPManager.ScoreModels.Scor3)
+                        {
+                            lisExamGroup[l] = TransferManagerDabestan.SearchOrCreateNewExamGroup(Idsal, GroupName);
+                            IdGKTransferd = TransferManagerDabestan.SearchOrCreateNewGroupKBaseNum(Idsal, IdInparvaresh.ToString(), lisExamGroup[l], baseNum);
+                        }
+                        else
+                        {
+                            lisExamGroup[l] = TransferManagerDabestan.SearchOrCreateNewExamGroup2(Idsal, GroupName);
+                        }
+                    }
+                    // For Scor3, the base-score id for an existing or just-created group is always
+                    // reread from the target. This overrides the value returned by the create call
+                    // above.
+                    if (lisExamGroup[l]>0 && Scr == LinqDana.DanaPManager.ScoreModels.Scor3)
+                    {
+                        IdGKTransferd = AmoozyarManager.Get_ND(lisExamGroup[l], IdInparvaresh);
+                    }
+                    k++;
+                    foreach (DataGridViewRow gvRow in dgv.Rows)
+                    {
+                        // Only ticked rows are sent. A score of 0 or 99 is skipped, so those
+                        // values are never written to the target.
+                        if (Convert.ToBoolean(((DataGridViewCheckBoxCell)gvRow.Cells[0]).Value) && (Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value) != 0 && Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value) != 99))
+                        {
+                            // Cell 2 is passed as the student identifier. The score is the value
+                            // read at the column cursor. mohasebeyeTedadRedi is always false here.
+                            short returnVal = Scr == LinqDana.DanaPManager.ScoreModels.Scor3?
+                                TransferManagerDabestan.FindAndUpdateNumehCch(IdInparvaresh, Idsal, lisExamGroup[l], IdGKTransferd, ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi): TransferManagerDabestan.FindAndUpdateNumehCch2(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi);
+                            // -1 means the score already exists, 1 means inserted and 2 means
+                            // updated. Any other return value marks that at least one student was
+                            // not found. The counters are static and accumulate across courses and
+                            // groups.
+                            switch (returnVal)
+                            {
+                                case -1:
+                                    TransferManagerDabestan.Exist++;
+                                    break;
+
+                                case 1:
+                                    TransferManagerDabestan.Inserted++;
+                                    break;
+
+                                case 2:
+                                    TransferManagerDabestan.Updated++;
+                                    break;
+
+                                default:
+                                    TransferManagerDabestan.StdNotFound = true;
+                                    break;
+                            }
+                            // This runs for every transferred row, whatever the result. l + 1
+                            // gives the 1-based group position.
+                            TransferManagerDabestan.WStudentsNotFound(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToInt32(V5UBXHrgeA.SelectedValue), Convert.ToInt32(ht9BfFwmJW.SelectedValue), l + 1, DownImage, mohasebeyeTedadRedi);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            List<object> args = (List<object>)e.Argument;
+            // Each key runs one transfer mode. The result string tells the completion handler
+            // which mode finished. Cancellation is checked only before the Desc modes start, not
+            // during them.
+            switch (args[0].ToString())
+            {
+                case "Desc":
+                    {
+                        if (jvhBJ5ddmb.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            e.Result = "cancelled";
+                            return;
+                        }
+                        DownLoadandImport4((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Scor3);
+                        e.Result = "done";
+                        break;
+                    }
+
+                case "DescSch":
+                    {
+                        if (jvhBJ5ddmb.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            e.Result = "cancelled";
+                            return;
+                        }
+                        DownLoadandImport4((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Desc1);
+                        e.Result = "doneSch";
+                        break;
+                    }
+
+                case "Accept":
+                    {
+                        ActualDownloadAndTransfer((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        e.Result = "AcceptResult";
+                        break;
+                    }
+
+                case "Ok":
+                    {
+                        UpdateOnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        e.Result = "OkResult";
+                        break;
+                    }
+
+                case "Ok2Scor1":
+                    {
+                        UpdateBothOnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        e.Result = "OkResult";
+                        break;
+                    }
+
+                case "Ok2Scor2":
+                    {
+                        Update2OnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        e.Result = "OkResult";
+                        break;
+                    }
+            }
+        }
+
+        private void UpdateBothOnlyExcept(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
+        {
+            // The first report sends the total step count (courses + 1) in the slot that later
+            // reports use for the current step.
+            List<object> progress = new List<object> { "", lCourses.Count + 1, "" };
+            jvhBJ5ddmb.ReportProgress(0, progress);
+            for (int i = 0; i < lCourses.Count; i++)
+            {
+                progress = new List<object> { "", i + 1, "" + courses.GetCourseName(lCourses[i]) };
+                jvhBJ5ddmb.ReportProgress(0, progress);
+                // The course at position i uses the grid on tab i of the source tab control, so
+                // tabs and courses must stay in the same order.
+                Both.TransferCourseScores(lCourses[i], courses.GetCourseName(lCourses[i]), lExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
+            }
+        }
+
+        private void UpdateOnlyExcept(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
+        {
+            List<object> progress = new List<object> { "", lCourses.Count + 1, "" };
+            jvhBJ5ddmb.ReportProgress(0, progress);
+            for (int i = 0; i < lCourses.Count; i++)
+            {
+                progress = new List<object> { "", i + 1, "" + courses.GetCourseName(lCourses[i]) };
+                jvhBJ5ddmb.ReportProgress(0, progress);
+                UpdateCourseOnlyExcept(SelectedCourse[i], SelectedExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
+            }
+        }
+    }
+}

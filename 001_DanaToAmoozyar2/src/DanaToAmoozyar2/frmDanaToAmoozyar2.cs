@@ -1,0 +1,607 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Behsaman.DatabaseFramework;
+using Behsaman.TextBoxes;
+using DanaToAmoozyar2.DynamicCodes;
+using LinqDana;
+using Microsoft.SqlServer.Management.Common;
+using Microsoft.SqlServer.Management.Smo;
+using PajooheshConvert;
+using ProgressService;
+
+namespace DanaToAmoozyar2
+{
+	public partial class frmDanaToAmoozyar2 : Form
+	{
+		public List<int> SelectedCourse { get; set; }
+		public List<Int64> SelectedExamGroups { get; set; }
+
+		private void frmDanaToAmoozyar2_Load(object c, EventArgs e)
+	    {
+            // Bitter.CreateBitter gates the whole load; when it returns false the form stays with
+            // every tab in place and no data bound.
+            if (Bitter.CreateBitter(208))
+            {
+                // Grades and course types must be built before FillComboBoxes, which binds
+                // Dana.dtGrades and the course-type table into the combos.
+                Dana.MakeGrades();
+                Dana.MakeCoursesType();
+                cbCoursesType.DataSource = Dana.dtCoursesType;
+                FillComboBoxes();
+                // Each school level removes the tabs that do not apply to it, so only its own tabs
+                // stay; removing a page that is already gone has no effect.
+                switch (Global.WhichGrade)
+                {
+                    case Global.DanaAppGrades.p_1:
+                    case Global.DanaAppGrades.p_4:
+                        tabVariz.TabPages.Remove(tabPValP);
+                        tabVariz.TabPages.Remove(tabPPP);
+                        tabVariz.TabPages.Remove(tabPPPTalar);
+                        tabVariz.TabPages.Remove(tabGH);
+                        tabVariz.TabPages.Remove(tabGHTalar);
+                        tabVariz.TabPages.Remove(tabGHDabestan);
+                        tabVariz.TabPages.Remove(tabGHDabestanTalar);
+                        tabVariz.TabPages.Remove(tabGG);
+                        break;
+                    case Global.DanaAppGrades.p_5:
+                        tabVariz.TabPages.Remove(tabPValP);
+                        tabVariz.TabPages.Remove(tabPPP);
+                        tabVariz.TabPages.Remove(tabPPPTalar);
+                        tabVariz.TabPages.Remove(tabGGTalar);
+                        tabVariz.TabPages.Remove(tabGhGo);
+                        tabVariz.TabPages.Remove(tabGP);
+                        tabVariz.TabPages.Remove(tabGhGoTalar);
+                        break;
+                    case Global.DanaAppGrades.p_6:
+                        tabVariz.TabPages.Remove(tabGGTalar);
+                        tabVariz.TabPages.Remove(tabGhGo);
+                        tabVariz.TabPages.Remove(tabGHDabestanTalar);
+                        tabVariz.TabPages.Remove(tabGhGoTalar);
+                        tabVariz.TabPages.Remove(tabGH);
+                        tabVariz.TabPages.Remove(tabGHTalar);
+                        tabVariz.TabPages.Remove(tabGHDabestan);
+                        tabVariz.TabPages.Remove(tabGG);
+                        break;
+                    default:
+                        tabVariz.TabPages.Remove(tabGGTalar);
+                        tabVariz.TabPages.Remove(tabGhGo);
+                        tabVariz.TabPages.Remove(tabGP);
+                        tabVariz.TabPages.Remove(tabGhGoTalar);
+                        tabVariz.TabPages.Remove(tabGHDabestanTalar);
+                        tabVariz.TabPages.Remove(tabGH);
+                        tabVariz.TabPages.Remove(tabGHTalar);
+                        tabVariz.TabPages.Remove(tabGHDabestan);
+                        tabVariz.TabPages.Remove(tabGG);
+                        break;
+                }
+            } else {
+                return;
+            }
+	    }
+
+	    private void FormClosedFunction(object c,FormClosedEventArgs e)
+	    {
+            // Starts the updater executable from the application's startup folder; the path is
+            // fixed, so the updater must sit beside this program or Process.Start throws before
+            // the process ends.
+            Process.Start(Application.StartupPath + "\\DanaToAmoozyar2Update.exe");
+            // Killing the current process ends it at once, so no later Closing or Closed handlers,
+            // finally blocks or pending writes run; Application.Exit below is never reached once
+            // Kill succeeds.
+            Process.GetCurrentProcess().Kill();
+            Application.Exit();
+	    }
+
+	    private void SetComboBox(ComboBox c, bool e)
+	    {
+	        // Resets a combo to its first item (the empty row that Both.AddEmptyRow adds) when it
+	        // has any selection, and leaves it at -1 when nothing is selected, so an empty or
+	        // unbound combo never gets an index that is out of range.
+	        c.SelectedIndex = c.SelectedIndex != -1 ? 0 : -1;
+	        // When the flag is true the combo is also disabled, so the user must choose again
+	        // upstream before it can be used.
+	        if (e)
+	        {
+	            c.Enabled = false;
+	        }
+	    }
+
+	    internal void dataGridCheckBoxes(DataGridView c, bool e)
+	    {
+	        // A disabled grid is left untouched, so the check-all and uncheck-all boxes have no
+	        // effect until the grid has been enabled by a completed selection chain.
+	        if(!c.Enabled) return;
+	        // Assumes column 0 of every row is a DataGridViewCheckBoxCell; any other cell type
+	        // makes the cast yield null and the assignment throws.
+	        foreach (DataGridViewRow item in c.Rows)
+	        {
+	            (item.Cells[0] as DataGridViewCheckBoxCell).Value = e;
+	        }
+	    }
+
+	    public frmDanaToAmoozyar2()
+		{
+                // The child selection forms are created once here and reused for the life of this
+                // form, so they keep their state between openings.
+                frmProgressBar = new frmProgressBar();
+                frmSelectCourse = new frmCourses();
+                frmExamGroupSelection = new ExamGroupSelection();
+                frmWinExamGroupSelection = new WinExamGroupSelection();
+                frmExamGroupSelectionDabestan = new ExamGroupSelectionDabestan();
+                frmWinExamGroupSelectionDabestan = new ExamGroupSelectionWinDabestan();
+                SelectedCourse = new List<int>();
+                // InitializeComponent runs after the fields above are set, so designer-wired
+                // handlers that fire during initialization already see a non-null SelectedCourse
+                // and child forms.
+                InitializeComponent();
+		}
+
+	    private void FillComboBoxes()
+	    {
+	        // The gate is inverted compared with the load and the later handlers: here a true
+	        // result skips all filling.
+	        if (Bitter.CreateBitter(212)) return;
+            switch (Global.WhichGrade)
+	        {
+	            case Global.DanaAppGrades.p_4:
+	                // p_4 reads its years through the DanaHManager source, while p_1 to p_3 use
+	                // Dana and Amoozyar2; both then select the last year found.
+	                DataTable dthYears = LinqDana.DanaHManager.Years(true);
+	                int iYears = LinqDana.DanaHManager.FindLastYearIndex(dthYears);
+
+	                // Each combo gets its own AddEmptyRow result, so index 0 is the empty row
+	                // everywhere and a real year starts at index 1.
+	                cbDHsSaltGrades.DataSource = Both.AddEmptyRow(dthYears);
+	                cbDHsSaltGrades.SelectedIndex = iYears;
+	                // Setting SelectedIndex may not raise the handler when the value does not
+	                // change, so each handler is called directly to fill the dependent combos and
+	                // grids.
+	                cbDanaGrd_SelectedValueChanged(new object(),EventArgs.Empty);
+
+	                cbDHSalt.DataSource = Both.AddEmptyRow(dthYears);
+	                cbDHSalt.SelectedIndex = iYears;
+	                DHSalt_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbDHsSaltGradesExar.DataSource = Both.AddEmptyRow(dthYears);
+	                cbDHsSaltGradesExar.SelectedIndex = iYears;
+	                cbDHsSaltGradesExar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbDHPYearTalar.DataSource = Both.AddEmptyRow(dthYears);
+	                cbDHPYearTalar.SelectedIndex = iYears;
+	                cbDHPYearTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                DataTable dthYearsAmooz = LinqDana.AmoozyarManager.YearsInAmooz(true);
+	                int iYearsAmooz = LinqDana.AmoozyarManager.FindLastYearIndex(dthYearsAmooz);
+
+	                cbAmoozSal.DataSource = Both.AddEmptyRow(dthYearsAmooz);
+	                cbAmoozSal.SelectedIndex = iYearsAmooz;
+	                cbAmoozSal_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbAmoozGrd.DataSource = Both.AddEmptyRow(dthYearsAmooz);
+	                cbAmoozGrd.SelectedIndex = iYearsAmooz;
+	                cbAmoozGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbAmoozConfirmGrd.DataSource = Both.AddEmptyRow(dthYearsAmooz);
+	                cbAmoozConfirmGrd.SelectedIndex = iYearsAmooz;
+	                cbDAmoozConfirmGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(dthYearsAmooz);
+	                cbDAmoozerPishBinyTalaar.SelectedIndex = iYearsAmooz;
+	                cbDAmoozerPishBinyTalaar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                // This grid is filled from the selected value of cbDAmoozerPishBinyTalaar, so
+	                // it must come after that combo's index is set; with the empty row selected,
+	                // Convert.ToInt32 of a DBNull value gives 0.
+	                dgvDAmozerGhTkol.DataSource = LinqDana.AmoozyarManager.ExamGroupsYear(Convert.ToInt32(cbDAmoozerPishBinyTalaar.SelectedValue),false);
+	                break;
+
+                case Global.DanaAppGrades.p_5:
+                    DataTable dtpDanaYearsGrad12 = LinqDana.DanaPManager.Years(true);
+	                cbPGradDB.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
+	                // Here the last item is taken instead of FindLastYearIndex; with the empty row
+	                // added, a table of 3 years gives 4 items and index 3.
+	                cbPGradDB.SelectedIndex = cbPGradDB.Items.Count - 1;
+	                cbPGradFarmN.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
+	                cbPGradFarmN.SelectedIndex = cbPGradFarmN.Items.Count - 1;
+
+	                cbPGNYearFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+
+
+                    cbPGNYearDabestanFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
+                    // The index is read from cbPGradFarmN's count; it is valid only while both
+                    // combos are bound to the same table and so hold the same number of items.
+                    cbPGNYearDabestanFarm.SelectedIndex = cbPGradFarmN.Items.Count - 1;
+
+                    cbPGNDabestanYearFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+
+
+	                cbPGNGheleHTalarFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
+	                cbPGNGheleHTalarFarm.SelectedIndex = cbPGNGheleHTalarFarm.Items.Count - 1;
+
+	                cbPGNGheleTalarYearHFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                
+                    cbPGNDabestanGheleYearFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
+                    cbPGNDabestanGheleYearFarm.SelectedIndex = cbPGNDabestanGheleYearFarm.Items.Count - 1;
+
+                    cbPGNDabestanGheleYearFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+
+                
+	                DataTable dtAmoozyarpYearsGrad1 = LinqDana.AmoozyarManager.YearsInAmooz(true);
+	                int iAmoozyarpYearGrad1 = LinqDana.AmoozyarManager.FindLastYearIndex(dtAmoozyarpYearsGrad1);
+	                cbPGNGradYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
+	                cbPGNGradYear.SelectedIndex = iAmoozyarpYearGrad1;
+	                cbPGNGradYear_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbPGNConfirmYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
+	                cbPGNConfirmYear.SelectedIndex = iAmoozyarpYearGrad1;
+	                cbDPGradExam_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbPGNPishBinyYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
+	                cbPGNPishBinyYear.SelectedIndex = iAmoozyarpYearGrad1;
+	                cbPGNPishBinyYear_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbPGNGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
+	                cbPGNGhTalarYear.SelectedIndex = iAmoozyarpYearGrad1;
+	                cbPGNGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbPGNConfirmGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
+	                cbPGNConfirmGhTalarYear.SelectedIndex = iAmoozyarpYearGrad1;
+	                cbPGNConfirmGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                // This combo is bound straight to ExamGroups without AddEmptyRow, so index 0
+	                // is a real group and not a blank choice.
+	                cbPGNXamGroupsYear.DataSource = LinqDana.AmoozyarManager.ExamGroups(true);
+	                break;
+
+                case Global.DanaAppGrades.p_6:
+	                DataTable dtgDanaYearsGrad3 = LinqDana.DanaGManager.Years(true);
+	                cbDHPYearTalar.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
+	                cbDHPYearTalar.SelectedIndex = cbDHPYearTalar.Items.Count - 1;
+	                cbDHPYearTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                // For p_6 this combo is filled with Dana year rows and not with course types,
+	                // and its selection is taken from the end of the list.
+	                cbGNCoursesType.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
+	                cbGNCoursesType.SelectedIndex = cbGNCoursesType.Items.Count - 1;
+	                cbGNCoursesType_SelectedValueChanged(new object(), EventArgs.Empty);
+
+
+	                dcbGNGhTalarDan.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
+	                dcbGNGhTalarDan.SelectedIndex = dcbGNGhTalarDan.Items.Count - 1;
+	                dcbGNGhTalarDan_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbGNConfirmGrdDan.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
+	                cbGNConfirmGrdDan.SelectedIndex = cbGNConfirmGrdDan.Items.Count - 1;
+	                cbGNConfirmGrdDan_SelectedValueChanged(new object(), EventArgs.Empty);
+
+
+	                DataTable dtgAmoozyarYearsGrad3 = LinqDana.AmoozyarManager.YearsInAmooz(true);
+	                int igAmoozyarYearGrad3 = LinqDana.AmoozyarManager.FindLastYearIndex(dtgAmoozyarYearsGrad3);
+	                cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
+	                cbDAmoozerPishBinyTalaar.SelectedIndex = igAmoozyarYearGrad3;
+	                cbDAmoozerPishBinyTalaar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                cbGNSalAmoozyar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
+	                cbGNSalAmoozyar.SelectedIndex = igAmoozyarYearGrad3;
+	                cbGNSalAmoozyar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbDAmoozerGhTalarYear.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
+	                cbDAmoozerGhTalarYear.SelectedIndex = igAmoozyarYearGrad3;
+	                cbDAmoozerGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                dcbDAmoozerConfirmGrdGhTalar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
+	                dcbDAmoozerConfirmGrdGhTalar.SelectedIndex = igAmoozyarYearGrad3;
+	                dcbDAmoozerConfirmGrdGhTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                dgvDAmozerGhTkol.DataSource = LinqDana.AmoozyarManager.ExamGroupsYear(Convert.ToInt32(cbDAmoozerPishBinyTalaar.SelectedValue), false);
+	                updGhAmoozyar.AutoGenerateColumns = false;
+	                break;
+	            case Global.DanaAppGrades.p_1:
+	            case Global.DanaAppGrades.p_2:
+	            case Global.DanaAppGrades.p_3:
+	                // For the lowest levels these controls are hidden before any data is bound.
+	                dfDoreonFDana.Visible = dfDoreonFDanaGhTlr.Visible = tabDanaGhTDabestan.Visible = dcbGNGhTalarDan.Visible = false;
+
+	                DataTable dtDanaYears = Dana.YearsInDana();
+	                int iDanaYears = Dana.FindLastYearIndex(dtDanaYears);
+
+	                cbDHsSaltGrades.DataSource = Both.AddEmptyRow(dtDanaYears);
+	                cbDHsSaltGrades.SelectedIndex = iDanaYears;
+	                cbDanaGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbDHSalt.DataSource = Both.AddEmptyRow(dtDanaYears);
+	                cbDHSalt.SelectedIndex = iDanaYears;
+	                DHSalt_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbDHsSaltGradesExar.DataSource = Both.AddEmptyRow(dtDanaYears);
+	                cbDHsSaltGradesExar.SelectedIndex = iDanaYears;
+	                cbDHsSaltGradesExar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbGNCoursesType.DataSource = Both.AddEmptyRow(dtDanaYears);
+	                cbGNCoursesType.SelectedIndex = iDanaYears;
+	                cbGNCoursesType_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbGNConfirmGrdDan.DataSource = Both.AddEmptyRow(dtDanaYears);
+	                cbGNConfirmGrdDan.SelectedIndex = iDanaYears;
+	                cbGNConfirmGrdDan_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                // Unconfirmed records are read with 0 and an empty string, so this grid is
+	                // filled before any year is chosen.
+	                updGhAmoozyar.DataSource = Dana.ReadUnconfirmedGTalars(0, string.Empty, false);
+
+	                DataTable dtAmoozyarYears = Amoozyar2.YearsInAmooz2();
+	                int iAmoozyarYears = LinqDana.AmoozyarManager.FindLastYearIndex(dtAmoozyarYears);
+
+	                cbAmoozSal.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
+	                cbAmoozSal.SelectedIndex = iAmoozyarYears;
+	                cbAmoozSal_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbAmoozGrd.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
+	                cbAmoozGrd.SelectedIndex = iAmoozyarYears;
+	                cbAmoozGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbAmoozConfirmGrd.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
+	                cbAmoozConfirmGrd.SelectedIndex = iAmoozyarYears;
+	                cbDAmoozConfirmGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbGNSalAmoozyar.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
+	                cbGNSalAmoozyar.SelectedIndex = iAmoozyarYears;
+	                cbGNSalAmoozyar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                cbDAmoozerGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
+	                cbDAmoozerGhTalarYear.SelectedIndex = iAmoozyarYears;
+	                cbDAmoozerGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                dcbDAmoozerConfirmGrdGhTalar.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
+	                dcbDAmoozerConfirmGrdGhTalar.SelectedIndex = iAmoozyarYears;
+	                dcbDAmoozerConfirmGrdGhTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+
+	                dgvDAmozerGhTkol.DataSource = Amoozyar2.ReadExamGroupsDabestanByCourse();
+
+	                break;
+	        }
+	    }
+
+	    /// <summary>
+	    /// Column 1 is written as a 1-based row number each time a row is painted; row index 4
+	    /// shows 5. Writing the cell can cause another paint, so this cell must not feed back into
+	    /// layout.
+	    /// </summary>
+	    private void updGhAmoozyar_RowPostPaint(object c, DataGridViewRowPostPaintEventArgs e)
+	    {
+	        (c as DataGridView).Rows[e.RowIndex].Cells[1].Value = e.RowIndex + 1;
+	    }
+
+	    /// <summary>
+	    /// Same numbering as above, but in column 0.
+	    /// </summary>
+	    private void dgvDateRead_RowPostPaint(object c, DataGridViewRowPostPaintEventArgs e)
+	    {
+	        (c as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
+	    }
+
+	    private void dataGridView5_EnabledChanged(object c, EventArgs e)
+	    {
+	        // The exam-select grid follows this grid's enabled state, so it is usable only when
+	        // this grid is.
+	        dgbPPExamSelect.Enabled = (c as DataGridView).Enabled;
+	    }
+
+	    private void btnDAGhTalarConfirm_EnabledChanged(object c, EventArgs e)
+	    {
+	        // The confirm button is enabled only when both grids are enabled, meaning both
+	        // selection chains have been completed.
+	        if (dgvReadDanaGoza.Enabled && dgvDabestanGhTalarDan.Enabled)
+	        {
+	            btnDanaConfimedGhTalar.Enabled = true;
+	        }
+	        else
+	        {
+	            btnDanaConfimedGhTalar.Enabled = false;
+	        }
+	    }
+
+	    private void btnDAmoozerGhalak_EnabledChanged(object c, EventArgs e)
+	    {
+	        if (dgvGhTalarDabestanReadMotaghayyer.Enabled && dgvDateReadAmozGTk.Enabled)
+	        {
+	            btnDAmozerGhalak.Enabled = true;
+	        }
+	        else
+	        {
+	            btnDAmozerGhalak.Enabled = false;
+	        }
+	    }
+
+	    private void btnGHTalarConfirm_EnabledChanged(object c, EventArgs e)
+	    {
+	        if (updGhAmoozyar.Enabled && dgvDAmozerGhKol.Enabled)
+	        {
+	            btnGhTalarConfirm.Enabled = true;
+	        }
+	        else
+	        {
+	            btnGhTalarConfirm.Enabled = false;
+	        }
+	    }
+
+	    private void checkBox48_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvPDabesanReadmotagha, false);
+	    }
+
+	    private void checkBox47_CheckedChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvPDabesanReadmotagha, true);
+	    }
+
+	    private void checkBox46_CheckedChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvReadDanaGoza, false);
+	    }
+
+	    private void checkBox45_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvReadDanaGoza, true);
+	    }
+
+	    private void checkBox44_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvPDaneshamooz, false);
+	    }
+
+	    private void checkBox43_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvPDaneshamooz, true);
+	    }
+
+	    private void chGhALLPres_CheckChanged(object c, EventArgs e)
+	    {
+	        // Uses the first control of the selected tab; that control must be a DataGridView, or
+	        // the cast gives null and the call throws.
+	        dataGridCheckBoxes((tabPressure.SelectedTab.Controls[0] as DataGridView), true);
+	    }
+
+	    private void chGhAlNCheckPres_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes((tabPressure.SelectedTab.Controls[0] as DataGridView), false);
+	    }
+
+	    private void chGhUnCheckDab_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvGhTalarDabestanReadMotaghayyer, false);
+	    }
+
+	    private void chGhAllDab_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(dgvGhTalarDabestanReadMotaghayyer, true);
+	    }
+
+	    private void chGhAllAmoozyar_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(updGhAmoozyar, true);
+	    }
+
+	    private void chGhUnCheckAmoozyar_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes(updGhAmoozyar, false);
+	    }
+
+	    private void chGhAllPresDab_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes((tabPressureDabestan.SelectedTab.Controls[0] as DataGridView), true);
+	    }
+
+	    private void chGhUnCheckPresDab_CheckChanged(object c, EventArgs e)
+	    {
+	        dataGridCheckBoxes((tabPressureDabestan.SelectedTab.Controls[0] as DataGridView), false);
+	    }
+
+		private void cbDanaGrd_SelectedValueChanged(object c, EventArgs e)
+		{
+			// Index 0 is the empty row: every combo further down the chain is reset and disabled
+			// and the grid is turned off, so no stale choice stays behind.
+			if (cbDHsSaltGrades.SelectedIndex == 0) { SetComboBox(cbDanaCourseType,true); SetComboBox(cbDanaCourse,true);SetComboBox(cbDanaXamGrooh,true);SetComboBox(cbDanaXam,true);SetComboBox(cbDanaAram,true);dgvReadDanaGoza.Enabled = false;return; }
+
+			FillComboDanaCourseType(Convert.ToInt32(cbDHsSaltGrades.SelectedValue));
+		}
+
+		private void FillComboDanaCourseType(int Gradyear)
+		{
+            // p_4 takes course types from DanaHManager, and all other levels take them from
+            // Dana.DoreInDana for the year.
+            cbDanaCourseType.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.CourseTypesInDana(Gradyear, true) : Dana.DoreInDana(Gradyear);
+
+			cbDanaCourseType.Enabled = true;
+			// Rebinding this level resets everything below it, so the chain is always refilled
+			// from the top down.
+			SetComboBox(cbDanaCourse, true);SetComboBox(cbDanaXamGrooh, true);SetComboBox(cbDanaXam, true);SetComboBox(cbDanaAram, true);dgvReadDanaGoza.Enabled = false;
+		}
+
+		private void cbDanaCourseType_SelectedValueChanged(object c, EventArgs e)
+		{
+	        // When the gate fails, the tooltip and the dependent combos are not updated.
+	        if (!Bitter.CreateBitter(216)) return;
+            toolTip.SetToolTip(cbDanaCourseType,cbDanaCourseType.Text);
+
+	        if (cbDanaCourseType.SelectedIndex == 0 ) { SetComboBox(cbDanaCourse, true); SetComboBox(cbDanaXamGrooh, true); SetComboBox(cbDanaXam, true); SetComboBox(cbDanaAram, true); dgvReadDanaGoza.Enabled = false; return; }
+
+			// If a course is already chosen, exam groups are refilled at once with that course and
+			// the course list is not rebound; otherwise the course combo is filled from the start.
+			if(cbDanaCourse.SelectedIndex > 0){FillCbDanaXamGrooh(Convert.ToInt32(cbDHsSaltGrades.SelectedValue),Convert.ToInt32(cbDanaCourseType.SelectedValue),Convert.ToInt32(cbDanaCourse.SelectedValue));return;}
+            FillCbDanaCourse();
+		}
+
+	    private void FillCbDanaCourse()
+	    {
+	        // The course list is the grade table built in Load, not something picked by year or
+	        // type, so it has to exist before this runs.
+	        cbDanaCourse.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+	        cbDanaCourse.Enabled = true;
+	        SetComboBox(cbDanaXamGrooh, true); SetComboBox(cbDanaXam, true); SetComboBox(cbDanaAram, true); dgvReadDanaGoza.Enabled = false;
+	    }
+
+	    private void cbDanaCourse_SelectedValueChanged(object c, EventArgs e)
+		{
+			if(cbDanaCourse.SelectedIndex == 0) { SetComboBox(cbDanaXamGrooh,true);SetComboBox(cbDanaXam,true);SetComboBox(cbDanaAram,true);dgvReadDanaGoza.Enabled = false;return;}
+			FillCbDanaXamGrooh(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue),Convert.ToInt32(cbDanaCourse.SelectedValue));
+		}
+
+		private void FillCbDanaXamGrooh(int Gradyear,int csType,int Grade)
+		{
+            cbDanaXamGrooh.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.ExamGroupInDana(Gradyear, csType, Grade, true) : Dana.CoursesInDana(Gradyear, csType, Grade);
+
+			cbDanaXamGrooh.Enabled = true;
+			SetComboBox(cbDanaXam ,true);SetComboBox(cbDanaAram,true);dgvReadDanaGoza.Enabled = false;
+		}
+
+		private void cbDanaXamGrooh_SelectedValueChanged(object c, EventArgs e)
+		{
+	        if (!Bitter.CreateBitter(220)) return;
+	        if (Global.WhichGrade == Global.DanaAppGrades.p_4)
+	        {
+	            toolTip.SetToolTip(cbDanaXamGrooh, cbDanaXamGrooh.Text);
+	            // For p_4 a blank group resets only the last combo; cbDanaXam keeps its binding
+	            // and state.
+	            if (cbDanaXamGrooh.SelectedIndex > 0){ FillCbDanaXam(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue), Convert.ToInt32(cbDanaCourse.SelectedValue), Convert.ToInt32(cbDanaXamGrooh.SelectedValue));}
+                else{SetComboBox(cbDanaAram, true);dgvReadDanaGoza.Enabled = false;}
+	        }
+	        else
+	        {
+                if (cbDanaXamGrooh.SelectedIndex > 0) { FillCbDanaXam(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue), Convert.ToInt32(cbDanaCourse.SelectedValue), Convert.ToInt32(cbDanaXamGrooh.SelectedValue)); }
+                else { SetComboBox(cbDanaXam, true); SetComboBox(cbDanaAram, true); dgvReadDanaGoza.Enabled = false; }
+
+                // For the other levels the exam combo and its label are shown again, so they
+                // become visible on any change of group.
+                cbDanaXam.Show();lblDarDarasMzAlk.Show();
+	        }
+		}
+
+		private void FillCbDanaXam(int Gradyear, int cstype, int Grade, int groh)
+		{
+		    // p_4 asks for exam names using only grade and group; the other levels use the full
+		    // year, type, grade and group key.
+		    cbDanaXam.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.ExamNameInDana(Grade, groh, true) : Dana.SubCoursesInDana(Gradyear, cstype, Grade, groh, true);
+
+		    cbDanaXam.Enabled = true;dgvReadDanaGoza.Enabled = false;
+		}
+
+		private void cbDanaXam_SelectedValueChanged(object c, EventArgs e)
+		{
+	        toolTip.SetToolTip(cbDanaXam, cbDanaXam.Text);
+	        // A real exam fills the last combo; the empty row disables it and the grid.
+	        if (cbDanaXam.SelectedIndex > 0)
+	        {
+                FillCbDanaAram(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue), Convert.ToInt32(cbDanaCourse.SelectedValue), Convert.ToInt32(cbDanaXamGrooh.SelectedValue), Convert.ToInt32(cbDanaXam.SelectedValue));
+	        }
+            else
+	        {
+	            SetComboBox(cbDanaAram, true);
+	            dgvReadDanaGoza.Enabled = false;
+	        }
+		}
+	}
+
+}

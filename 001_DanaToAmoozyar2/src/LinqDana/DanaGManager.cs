@@ -1,0 +1,145 @@
+using System;
+using System.Data;
+using System.Linq;
+using Behsaman;
+using DanaToAmoozyar2;
+using DanaToAmoozyar2.DalGuide;
+
+namespace LinqDana
+{
+    public class DanaGManager
+    {
+        internal static DataTable GetTimesFor__semester(bool date)
+        {
+            var dbGDana = Generals.DbGeneral.dbGDana;
+
+            var _times = (from t in dbGDana.Times
+                         select t.TimeYear).Distinct().Select(y => new {Desc = y.ToString(), TimeYear = y}).ToList();
+
+            // When requested, a "سال" placeholder row with TimeYear 0 is put first; an anonymous
+            // type with the same member names and types in the same order is the same type, so
+            // Insert compiles against the projected list.
+            if (date)
+                _times.Insert(0, new {Desc = "سال", TimeYear = 0});
+
+
+            return _times.ToDataTable();
+        }
+
+        internal static object GetStudentsFor_Semester_Class_Lesson(int yearId, int gradeId, int classId, int[] listCodes)
+        {
+            var codes = listCodes.ToList();
+
+            var dbGDana = Generals.DbGeneral.dbGDana;
+            var results = (from his in dbGDana.Histories
+                           join stu in dbGDana.Students on his.StudentCode equals stu.StudentCode
+                           where his.TimeYear == yearId &&
+                                 his.Grade == gradeId &&
+                                 codes.Contains((int) his.SchoolCode) &&
+                                 his.ClassCode == classId
+                           select new {his, stu}).Select(std => new {std.stu.NationalCode, std.stu.FirstName, std.stu.LastName}).ToList();
+
+            // Sorting happens on the raw names in memory, before Persian character normalisation,
+            // so names differing only in character variants may sort apart.
+            return results.OrderBy(std => std.LastName).ThenBy(std => std.FirstName).Select(std => new
+            {
+                std.NationalCode,
+                FirstName = std.FirstName.GetStandardFarsiCharcaters(),
+                LastName = std.LastName.GetStandardFarsiCharcaters()
+            }).ToSortableList();
+        }
+
+        internal static object GetClassesFor_Semester_Grade(int yearId, int gradeId, bool date)
+        {
+            var dbGDana = Generals.DbGeneral.dbGDana;
+            var _classes =  (from c in dbGDana.ClassGroups
+                           where c.TimeYear == yearId &&
+                                 c.Grade == gradeId
+                           orderby c.ClassCode
+                           select new { Desc = c.ClassName, c.ClassCode }).Select(ms => new { ms.Desc, ClassNo = ms.ClassCode }).ToList();
+            // The "همه کلاسها" row uses ClassNo 0 and goes before the ClassCode-ordered classes.
+            if (date)
+                _classes.Insert(0, new { Desc = "همه کلاسها", ClassNo = 0 });
+
+            return _classes.ToSortableList();
+        }
+
+        internal static object GetLessonsFor_Semester_Grade(int yearId, int gradeId, int[] listCodes, bool date)
+        {
+            // SchoolCode is compared as long here, so the int school codes are widened first; an
+            // empty array yields no lessons rather than all of them.
+            var codes = listCodes.Select(code => Convert.ToInt64(code)).ToList();
+
+            var dbGDana = Generals.DbGeneral.dbGDana;
+
+            var results = (from c in dbGDana.Courses
+                           join cg in dbGDana.CourseGroups on c.CourseCode equals cg.CourseCode
+                           where cg.TimeYear == yearId &&
+                                 codes.Contains((long) cg.SchoolCode) &&
+                                 cg.Grade == gradeId
+                           orderby c.CourseCode
+                           select new {c, cg}).Select(or => new
+                           {Title = or.c.CourseName, Serial = or.c.CourseCode}).Distinct().OrderBy(or =>or.Serial.ToString()).ToList();
+
+            // The "همه دروس" row with Serial 0 is added after sorting so it always stays first.
+            if (date)
+                results.Insert(0, new
+                {
+                    Title = "همه دروس",
+                    Serial = 0
+                });
+
+            return results.ToSortableList();
+        }
+
+        internal static object GetTeachersFor_Semester_Dore(int yearId, int doreId)
+        {
+            var dbGDana = Generals.DbGeneral.dbGDana;
+            var results = (from t in dbGDana.Teachers
+                           join cg in dbGDana.CourseGroups on (long?)t.TeacherCode equals cg.TeacherCode
+                           where cg.TimeYear == yearId &&
+                                 cg.TimeDore == doreId
+                           select new { t, cg }).Select(std => new
+                           {
+                               std.t.TeacherCode,
+                               std.t.FirstName,
+                               std.t.LastName
+                           }).GroupBy(t => new { t.TeacherCode, t.FirstName, t.LastName }).Select(sc => new
+                           {
+                               sc.Key.TeacherCode,
+                               sc.Key.FirstName,
+                               sc.Key.LastName
+                           }).ToList();
+
+            var std = results;
+
+            var items = (from elemant in std
+                         select new { elemant.TeacherCode, FirstName = elemant.FirstName.GetStandardFarsiCharcaters(), LastName = elemant.LastName.GetStandardFarsiCharcaters(),  }).OrderBy(e=>e.LastName).ThenBy(e=>e.FirstName).ToList();
+
+            return items.ToSortableList();
+        }
+
+        internal static object GetDoresFor_Semester(int YearID, bool date)
+        {
+            var dbGDana = Generals.DbGeneral.dbGDana;
+
+            var results = (from t in dbGDana.Times
+                          where t.TimeYear == YearID
+                          select new {t.Description, t.TimeDore}).Select(s => new
+                          {
+                              s.Description,
+                              s.TimeDore
+                          }).ToList();
+
+            if (date)
+                results.Insert(0, new
+                {
+                    Description = "همه دوره‌ها",
+                    TimeDore = 0
+                });
+
+            // Unlike the other lists this one is returned as a plain list, not a sortable one.
+            return results;
+        }
+    }
+}

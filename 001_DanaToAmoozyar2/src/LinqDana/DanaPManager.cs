@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Data;
+using DanaToAmoozyar2.Dal;
+using Behsaman;
+
+namespace LinqDana
+{
+
+    public class DanaPManager
+    {
+
+       /// <summary>
+       /// These numbers are stored in Majors.ScoreModel, so they must not be renumbered.
+       /// </summary>
+       public enum ScoreModels
+        {
+            Desc1 = 1,
+            Desc2 = 2,
+            Scor3 = 3
+        }
+    
+
+        internal static object GetAllExam(int yearId, int doreId, ScoreModels scoreModel)
+        {
+            var myDbDana = Generals.DbGeneral.dbPDana;
+
+            var query = from cg in myDbDana.ClassGroups
+                        join m in myDbDana.Majors
+                        on cg.MajorCode
+                        equals m.MajorCode
+                        where cg.TimeYear == yearId
+                        && cg.TimeDore == doreId
+                        && m.ScoreModel.Value == (int)scoreModel
+                        orderby cg.Grade
+                        select new
+                            {
+                                // Grade.Value throws if a matched class group has no grade. Any
+                                // grade not listed below falls through to the last title.
+                                Serial = cg.Grade.Value,
+                                Title =
+                                    (cg.Grade == 1
+                                         ? "پایه اول"
+                                         : cg.Grade == 2 ? "پایه دوم" : cg.Grade == 4 ? "پایه چهارم" : cg.Grade == 8 ? "پیش دانشگاهی" : cg.Grade == 16 ? "فراگیر" : cg.Grade == 32 ? "اقامت گاه نیمه منفی دو" : "تجربی")
+                            };
+
+            // Each class group yields a row, so without Distinct every grade would repeat once per
+            // class. Anonymous-type equality compares both Serial and Title, so one row per grade
+            // remains.
+            return query.Distinct().ToList();
+        }
+
+        internal static DataTable GetAllDore(bool allExams)
+        {
+            var myDBDana = Generals.DbGeneral.dbPDana;
+            var times=(from t in myDBDana.Times
+                              select t.TimeYear).Distinct().Select(time => new {Desc=time.ToString(CultureInfo.InvariantCulture),TimeYear=time}).ToList();
+            
+            // The sentinel row has TimeYear 0 and goes first. Its property names and types must
+            // match the query's projection exactly, or it becomes a different anonymous type and
+            // cannot be inserted.
+            if (allExams)
+                times.Insert(0,new {Desc=Consts.AllDores,TimeYear=0});
+
+            return times.ToDataTable();
+        }
+
+        internal static object GetDoreInYear(int yearId, bool allExams)
+        {
+            var myDBDana = Generals.DbGeneral.dbPDana;
+            var list = (from t in myDBDana.Times
+                        where t.TimeYear == yearId
+                        select new
+                            {
+                                Description = t.Description,
+                                TimeDore = t.TimeDore
+                            }).ToList();
+
+            // Same sentinel rule: TimeDore 0 at the top, with the same property names and types as
+            // the projection.
+            if (allExams)
+                list.Insert(0,new {Description=Consts.AllDores,TimeDore=0 });
+
+            return list;
+        }
+
+        internal static object GetClassInGradeInYear(int yearId, int gradeId, int[] schoolCodes, bool allSelect, bool IsTherapeutic)
+        {
+            var myDBDana = Generals.DbGeneral.dbPDana;
+            var query = (from cg in myDBDana.ClassGroups
+                         where cg.Grade == gradeId && cg.TimeYear == yearId && schoolCodes.Contains(cg.SchoolCode)
+                         orderby cg.ClassCode
+                         select new
+                             {
+                                 Desc = cg.ClassName,
+                                 ClassNo = cg.ClassCode
+                             }).ToList();
+
+            // Both branches must build the same anonymous shape, with ClassNo 0 as the "all"
+            // marker. Only the caption differs between helpers and classes.
+            if (allSelect)
+                query.Insert(0, IsTherapeutic ? new { Desc = Consts.AllHelpers, ClassNo = 0 } : new { Desc = Consts.AllClasses, ClassNo = 0 });
+
+            return query;
+        }
+
+
+
+        internal static object GetStdsInYear(int yearId, int gradeId, int classId, int[] schoolCodes)
+        {
+            var myDBDana = Generals.DbGeneral.dbPDana;
+            var query = (from h in myDBDana.Histories
+                         join s in myDBDana.Students
+                         on h.StudentCode equals s.StudentCode
+                         where h.TimeYear == yearId && h.Grade == gradeId && h.ClassCode == classId &&
+                         (!h.SchoolCode.HasValue || schoolCodes.Contains(h.SchoolCode.Value))
+                         select new
+                             {
+                                 NationalCode=h.Student.NationalCode,
+                                 FirstName = h.Student.FirstName,
+                                 LastName = h.Student.LastName
+                             }).ToList();
+
+            // The sort runs in memory on the raw names, and the names are normalized only
+            // afterwards. Two names that differ only in character forms may therefore not sort
+            // together.
+            return query.OrderBy(t => t.LastName).ThenBy(t => t.FirstName).Select(t => new {t.NationalCode, FirstName = t.FirstName.GetStandardFarsiCharcaters(), LastName = t.LastName.GetStandardFarsiCharcaters()}).ToSortableList();
+        }
+
+
+        internal static object GetClassTeachersInGrade(int yearId, int gradeId, int[] schoolsCode)
+        {
+            var myDb = Generals.DbGeneral.dbPDana;
+            var classGroups = from c in myDb.ClassGroups
+                               where c.TimeYear == yearId && c.Grade == gradeId && schoolsCode.Contains(c.SchoolCode)
+                               select c;
+
+
+            var teachers = myDb.Teachers;
+
+            var query = from cls in classGroups
+                        join teacher in teachers
+                        on (long)Convert.ToInt64(cls.TeacherCode) equals teacher.TeacherCode
+                        
+                        orderby cls.ClassCode
+
+                        select new 
+                            {
+                                cls.ClassName,
+                                cls.ClassCode,
+                                teacher.TeacherCode,
+                                TeacherLName=teacher.LastName,
+                                TeacherFName=teacher.FirstName
+                            };
+
+            return query.ToSortableList();
+        }
+
+
+        internal static object GetALLScoringModels()
+        {
+            var myDBDana = Generals.DbGeneral.dbPDana;
+            // There is one row per major, so the same ScoreModelId can appear more than once.
+            return (from modelMajor in myDBDana.Majors
+                    select new
+                        {
+                            ScoreModelId = modelMajor.ScoreModel,
+                            Title = modelMajor.MajorName
+                        }).OrderBy(s => s.ScoreModelId).ToList();
+        }
+
+
+        /// <summary>
+        /// This returns every matching score row and does no averaging. The result is empty when
+        /// nothing matches.
+        /// </summary>
+        internal static List<TopicScore> GetAvgOfHist(int yearId, int doreId, int courseCode, long stdCode,int examModel)
+        {
+           return (from mhs in Generals.DbGeneral.dbPDana.TopicScores
+                   where mhs.TimeYear == yearId 
+                   && mhs.TimeDore == doreId 
+                   && mhs.CourseCode == courseCode 
+                   && mhs.StudentCode == stdCode
+                   && mhs.ExamModel ==examModel 
+                   select mhs).ToList();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Data.SqlClient;
+using System.ComponentModel.Design;
+
+namespace DanaToAmoozyar2DAL
+{
+    public static class DALDefaultValues
+    {
+        public static DateTime DefaultDate
+        {
+            get
+            {
+                return new DateTime(1, 1, 1, 1, 1, 1, 1);
+            }
+        }
+    }
+}
