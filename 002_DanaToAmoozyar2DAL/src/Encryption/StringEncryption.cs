@@ -1,6 +1,7 @@
 using System;
 using System.Security;
 using System.Security.Cryptography;
+using DanaToAmoozyar2.Encryption;
 
 namespace DanaToAmoozyar2DAL.Encryption
 {
@@ -24,7 +25,7 @@ namespace DanaToAmoozyar2DAL.Encryption
         {
             // Instantiate Encryptor with user supplied initialization vector. 
 
-            Encryptor oT = new Encryptor(AlgID, PrivateKey);
+            Encryptor oT = new Encryptor((DanaToAmoozyar2.Encryption.EncryptionAlgorithm)AlgID, PrivateKey);
             sText = oT.Encrypt(sText);
 
             // Return Encrypted string in Base64. Also return the initialization vector used to encrypt.
@@ -70,7 +71,7 @@ namespace DanaToAmoozyar2DAL.Encryption
             IV = System.Convert.FromBase64String(sInitializationVector);
 
             // Instantiate Decryptor with user supplied initialization vector. 
-            Decryptor oT = new Decryptor(AlgID, IV);
+            Decryptor oT = new Decryptor((DanaToAmoozyar2.Encryption.EncryptionAlgorithm)AlgID, IV);
 
             // Return Decrpyted string.
 

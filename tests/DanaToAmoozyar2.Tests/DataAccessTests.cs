@@ -1,0 +1,90 @@
+using System;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Security.Cryptography;
+using CipherHelpers;
+using DanaToAmoozyar2DAL;
+using DanaToAmoozyar2DAL.Encryption;
+using Xunit;
+using AppAlgorithm = DanaToAmoozyar2.Encryption.EncryptionAlgorithm;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DanaToAmoozyar2.Tests
+{
+    public class DataAccessTests
+    {
+        [Theory]
+        [InlineData(EncryptionAlgorithm.DES)]
+        [InlineData(EncryptionAlgorithm.Rc2)]
+        [InlineData(EncryptionAlgorithm.Rijndael)]
+        [InlineData(EncryptionAlgorithm.TripleDes)]
+        public void SavedTextIsReadBackWithItsPassPhraseAndVector(EncryptionAlgorithm algorithm)
+        {
+            string saved = "رمز عبور 123";
+            string iv = StringEncryption.Encrypt(ref saved, "عبارت عبور", algorithm);
+            Assert.NotEqual("رمز عبور 123", saved);
+            Assert.Equal("رمز عبور 123", StringEncryption.Decrypt(saved, "عبارت عبور", iv, algorithm));
+
+            string helperSaved = "123456";
+            string helperIv = CipherHelper.EncryptInPlaceWithIV(ref helperSaved, "pass", (AppAlgorithm)algorithm);
+            Assert.Equal("123456", CipherHelper.DecryptWithIV(helperSaved, "pass", helperIv, (AppAlgorithm)algorithm));
+        }
+
+        [Fact]
+        public void SavedTextIsNotReadBackWithAnotherPassPhraseOrFromBrokenText()
+        {
+            string saved = "123456";
+            string iv = CipherHelper.EncryptInPlaceWithKey(ref saved, "first");
+            string read;
+            try { read = CipherHelper.DecryptWithIV(saved, "second", iv, AppAlgorithm.DES); }
+            catch (CryptographicException) { read = null; }
+            Assert.NotEqual("123456", read);
+            Assert.Throws<FormatException>(() => CipherHelper.DecryptWithIV("not base64!", "first", iv, AppAlgorithm.DES));
+        }
+
+        private static string Connection(string field)
+        {
+            return (string)typeof(GeneralDAL).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        [Fact]
+        public void ConnectionIsBuiltForTheServerUserPasswordAndSchoolThatPreJobsHolds()
+        {
+            PajooheshConvert.Global.SetSchool(4, true, new[] { 11240 });
+            PreJobs.ServerName = @"SCHOOLPC\SQL2008";
+            PreJobs.Username = "admin";
+            PreJobs.Password = "p@ss";
+            GeneralDAL.UpdateConnection();
+
+            var work = new SqlConnectionStringBuilder(Connection("m_strConnectionString"));
+            Assert.Equal(@"SCHOOLPC\SQL2008", work.DataSource);
+            Assert.Equal("Dana_11240", work.InitialCatalog);
+            Assert.Equal("admin", work.UserID);
+            Assert.Equal("p@ss", work.Password);
+            var master = new SqlConnectionStringBuilder(Connection("m_strMasterCtr"));
+            Assert.Equal(@"SCHOOLPC\SQL2008", master.DataSource);
+            Assert.Equal("", master.InitialCatalog);
+            Assert.Equal("admin", master.UserID);
+            Assert.Equal("p@ss", master.Password);
+        }
+
+        [Fact]
+        public void AskingForADatabaseWithNoServerListeningLeavesTheConnectionError()
+        {
+            PajooheshConvert.Global.SetSchool(4, true, new[] { 11240 });
+            PreJobs.ServerName = "127.0.0.1,1";
+            PreJobs.Username = "sa";
+            PreJobs.Password = "123456";
+            GeneralDAL.Exeption = "";
+            GeneralDAL.IsFirstTime = true;
+            GeneralDAL.UpdateConnection();
+
+            PreJobs.ExistDB("Amoozyar_2");
+
+            Assert.NotEqual("", GeneralDAL.Exeption);
+            Assert.False(GeneralDAL.UseMasterDB);
+            GeneralDAL.IsFirstTime = false;
+        }
+    }
+}
