@@ -111,9 +111,9 @@ namespace LinqDana
                                sc.Key.LastName
                            }).ToList();
 
-            var std = results;
+            var teachers = results;
 
-            var items = (from elemant in std
+            var items = (from elemant in teachers
                          select new { elemant.TeacherCode, FirstName = elemant.FirstName.GetStandardFarsiCharcaters(), LastName = elemant.LastName.GetStandardFarsiCharcaters(),  }).OrderBy(e=>e.LastName).ThenBy(e=>e.FirstName).ToList();
 
             return items.ToSortableList();

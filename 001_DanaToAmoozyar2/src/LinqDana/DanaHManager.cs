@@ -8,7 +8,6 @@ using System.Data;
 using DanaToAmoozyar2.Properties;
 using PajooheshConvert;
 using System.Data.SqlClient;
-using Ionic.Zip;
 
 namespace LinqDana
 {

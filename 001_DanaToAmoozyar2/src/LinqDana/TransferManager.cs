@@ -3,12 +3,8 @@ using System.Linq;
 using DanaToAmoozyar2.Dal;
 using Behsaman;
 using DanaToAmoozyar2.DalHigh;
-using Behsaman.PersianControls;
-using MDF;
 using System.Data;
 using System.IO;
-using DanaToAmoozyar2.Services.HighDanaService;
-using DanaToAmoozyar2.Services.DanaService;
 
 
 namespace LinqDana
@@ -505,7 +501,7 @@ namespace LinqDana
                 if (oldCourse == null)
                     return false;
 
-                DalHigh.HighDanaDbDataContext highDb =
+                DanaToAmoozyar2.DalHigh.HighDanaDbDataContext highDb =
                     Generals.DbGeneral.dbHDana;
                 DanaToAmoozyar2.DalHigh.Course user = highDb.Courses.FirstOrDefault
                         (c => c.CourseCode == Convert.ToInt32(courseCode));

@@ -6,11 +6,8 @@ using DanaToAmoozyar2.Dal;
 using System.IO;
 using System.Data;
 using Behsaman;
-using Microsoft.SqlServer.Management.Smo;
-using Microsoft.SqlServer.Management.Common;
 using DanaToAmoozyar2u;
 using System.Windows.Forms;
-using Ionic.Zip;
 
 namespace LinqDana
 {
@@ -331,17 +328,17 @@ namespace LinqDana
             last = string.Empty;
             if (string.IsNullOrEmpty(no))
                 return false;
-            // Accepts an 11-character value starting with "9." as it is, and a 10-character value
-            // starting with "." by putting "9" in front. Example: ".123456789" becomes
-            // "9.123456789". Anything else returns false with last set to empty.
-            if (no.Length == 11 && no[0].ToString() == "9" && no[1].ToString() == ".")
+            // Accepts an 11-character value starting with "09" as it is, and a 10-character value
+            // starting with "9" by putting "0" in front. Example: "9121234567" becomes
+            // "09121234567". Anything else returns false with last set to empty.
+            if (no.Length == 11 && no[0].ToString() == "0" && no[1].ToString() == "9")
             {
                 last = no;
                 return true;
             }
-            else if (no[0].ToString() == "." && no.Length == 10)
+            else if (no[0].ToString() == "9" && no.Length == 10)
             {
-                last = "9" + no;
+                last = "0" + no;
                 return true;
             }
 
@@ -352,7 +349,7 @@ namespace LinqDana
         /// </summary>
         /// <param name="c">عدد شماره سمت</param>
         /// <returns>معادل فارسی سمت</returns>
-        private static string JobCodeToTitle(this int c)
+        internal static string JobCodeToTitle(this int c)
         {
                 // Maps the source job code to its title. Codes not listed here give an empty
                 // string.
@@ -1144,9 +1141,7 @@ namespace LinqDana
                     Convert.ToInt64(p.tblStudentsInfo.NationalNo).ToString() == nationalNo);
             if (tempStdRegInfo == null)
             {
-                // This sets the flag on TransferManager, not on this class's own StdNotFound,
-                // which the topic loop below sets.
-                TransferManager.StdNotFound = true;
+                StdNotFound = true;
                 return;
             }
 
@@ -1155,12 +1150,12 @@ namespace LinqDana
                     && p.tblLevelsRegRef == levelID);
             if (courseRegTemp == null)
             {
-                TransferManager.StdNotFound = true;
+                StdNotFound = true;
                 return;
             }
 
             var topicsResults = DanaPManager
-                .ppRoIyd6c(danaYear, danaPeriod, Convert.ToInt32(courseCode),
+                .GetAvgOfHist(danaYear, danaPeriod, Convert.ToInt32(courseCode),
                     Convert.ToInt64(tempStdRegInfo.tblStudentsInfo.StdNo), danaLevelCode);
 
 
