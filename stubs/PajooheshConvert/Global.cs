@@ -67,4 +67,12 @@ namespace PajooheshConvert
     {
         Other, Employee, Worker, Farmer, Free, Military, Teacher, Retired, HomeMaker
     }
+
+    public static class ExtensionMethods
+    {
+        public static Behsaman.PersianDate ToPersianDate(System.DateTime date)
+        {
+            return new Behsaman.PersianDate(date);
+        }
+    }
 }

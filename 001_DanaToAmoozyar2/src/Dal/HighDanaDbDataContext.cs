@@ -110,6 +110,12 @@ namespace DanaToAmoozyar2.DalHigh
         [Column] public int TimeYear { get; set; }
         [Column] public int TimeDore { get; set; }
         [Column] public double? GroupCode { get; set; }
+        [Column] public int CourseCode { get; set; }
+        [Column] public double? Score1 { get; set; }
+        [Column] public double? Score2 { get; set; }
+        [Column] public double? Score3 { get; set; }
+        [Column] public double? Score4 { get; set; }
+        [Column] public double? Score5 { get; set; }
     }
 
     [Table(Name = "dbo.Student")]

@@ -185,7 +185,7 @@ namespace DanaToAmoozyar2
             // also sends ItemResults there, but later groups in ItemResults mode go to
             // Amoozyar2DB.
             if (Global.WhichGrade == Global.DanaAppGrades.DanaPreview || Global.WhichGrade == Global.DanaAppGrades.DanaCounselor)
-                tblCourses = LinqDana.AmoozyarManager.CoursesInAmooz2(carRefNo, courseRefNo.ToString());
+                tblCourses = LinqDana.AmoozyarManager.GetTblCourse(carRefNo, courseRefNo.ToString());
             else
                 tblCourses = Amoozyar2DB.CoursesInAmooz2(carRefNo, courseRefNo.ToString());
 
@@ -232,21 +232,21 @@ namespace DanaToAmoozyar2
                     // so this relies on every group query returning the same students in the same
                     // order; a shorter result table throws IndexOutOfRange here.
                     for (int i = 0; i < tblLastResult.Rows.Count; i++)
-                        if (Convert.IsDBNull(temp.Rows[i][1])) tblLastResult.Rows[i][p.ToString()] = 1002;
-                        else tblLastResult.Rows[i][p.ToString()] = temp.Rows[i][1];
+                        if (Convert.IsDBNull(temp.Rows[i][7])) tblLastResult.Rows[i][p.ToString()] = 1002;
+                        else tblLastResult.Rows[i][p.ToString()] = temp.Rows[i][7];
                 }
             }
 
             if (tblLastResult.Rows.Count == 0)
                 return tblLastResult;
 
-            // Drop students who have no result in any group. Checking starts at column 2 because
-            // the first two columns are not results. When a row is removed, i steps back so the
+            // Drop students who have no result in any group. Checking starts at column 7 because
+            // the first seven columns are not results. When a row is removed, i steps back so the
             // row that moved up is checked too.
             for (int i = 0; i < tblLastResult.Rows.Count; i++)
             {
                 bool isRemove = true;
-                for (int j = 2; j < tblLastResult.Columns.Count; j++)
+                for (int j = 7; j < tblLastResult.Columns.Count; j++)
                 {
                     if (Global.WhichGrade == Global.DanaAppGrades.ItemResults)
                     {
@@ -284,7 +284,7 @@ namespace DanaToAmoozyar2
             bool isItemResults = Global.WhichGrade == Global.DanaAppGrades.ItemResults;
 
             if (fromDana)
-                tblCourses = LinqDana.AmoozyarManager.CoursesInAmooz2(carRefNo, courseRefNo.ToString());
+                tblCourses = LinqDana.AmoozyarManager.GetTblCourse(carRefNo, courseRefNo.ToString());
             else
                 tblCourses = Amoozyar2DB.CoursesInAmooz2(carRefNo, courseRefNo.ToString());
 
@@ -328,20 +328,20 @@ namespace DanaToAmoozyar2
                     // query must return the same students in the same order and at least as many
                     // rows.
                     for (int i = 0; i < tblLastResult.Rows.Count; i++)
-                        if (Convert.IsDBNull(groupResult.Rows[i][1])) tblLastResult.Rows[i][p.ToString()] = 1002;
-                        else tblLastResult.Rows[i][p.ToString()] = groupResult.Rows[i][1];
+                        if (Convert.IsDBNull(groupResult.Rows[i][7])) tblLastResult.Rows[i][p.ToString()] = 1002;
+                        else tblLastResult.Rows[i][p.ToString()] = groupResult.Rows[i][7];
                 }
             }
 
             if (tblLastResult.Rows.Count == 0)
                 return tblLastResult;
 
-            // Drop students who have no result in any group. Columns from index 2 on are checked,
+            // Drop students who have no result in any group. Columns from index 7 on are checked,
             // and i steps back after each removal so the next row is not skipped.
             for (int i = 0; i < tblLastResult.Rows.Count; i++)
             {
                 bool isRemove = true;
-                for (int j = 2; j < tblLastResult.Columns.Count; j++)
+                for (int j = 7; j < tblLastResult.Columns.Count; j++)
                 {
                     if (isItemResults)
                     {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using Rallenor;
 using DanaToAmoozyar2DAL;
 using PajooheshConvert;
 
@@ -160,11 +159,11 @@ namespace DanaToAmoozyar2
             for (int i = 0; i < Dt.Rows.Count; i++)
             {  
                 // From month 7 of the Persian calendar the current year is matched on ID against
-                // year minus 1300, otherwise on Name against year minus 1301; e.g. month 8 of 1402
-                // matches ID 102. Name is cast to int here, so it must hold an int.
+                // year minus 1300, otherwise against year minus 1301; e.g. month 8 of 1402
+                // matches ID 102.
                 if (ExtensionMethods.ToPersianDate(DateTime.Now).Month > 6 ?
                     (int)Dt.Rows[i]["ID"] == ExtensionMethods.ToPersianDate(DateTime.Now).Year - 1300 :
-                    (int)Dt.Rows[i]["Name"] == ExtensionMethods.ToPersianDate(DateTime.Now).Year - 1301)
+                    (int)Dt.Rows[i]["ID"] == ExtensionMethods.ToPersianDate(DateTime.Now).Year - 1301)
                     return i;
             }
             // Index 0 is the "all" row when the table came from YearsInDana, so no match selects

@@ -374,5 +374,67 @@ namespace LinqDana
             }
             return 0;
         }
+
+        /// <summary>
+        /// The students of a level registration with their grade in the exam of a course
+        /// registration in an exam group: _StdNo, Name, FName, LName, NationalNo, ClassTitle,
+        /// StdRegSerial and Grade (null when there is none), in the same order on every call.
+        /// </summary>
+        internal static DataTable ResultsInAmooz2(long levelId, long courseRegId, long examGroupId)
+        {
+            Dictionary<long, double> grades = GetExamGrades(courseRegId, examGroupId);
+            return GetStudentsWithResults(levelId, reg => grades.ContainsKey(reg) ? grades[reg] : (double?)null);
+        }
+
+        /// <summary>
+        /// The same table with each result as text: the grade for the numeric model, and the
+        /// student's descriptive grades of the course's topics for the descriptive models.
+        /// </summary>
+        internal static DataTable ScoreResultsInAmooz2(long levelId, long courseRegId, long examGroupId, DanaPManager.ScoreModels scoreModel)
+        {
+            if (scoreModel == DanaPManager.ScoreModels.Scor3)
+            {
+                Dictionary<long, double> grades = GetExamGrades(courseRegId, examGroupId);
+                return GetStudentsWithResults(levelId, reg => grades.ContainsKey(reg) ? grades[reg].ToString() : string.Empty);
+            }
+
+            AmoozyarDbDataContext myLinq = Generals.DbGeneral.dbAmoozyar;
+            var results = (from r in myLinq.tblDescriptiveCoursesResults
+                           join t in myLinq.tblDescriptiveCoursesTopics on r.tblDescriptiveCoursesTopicsRef equals (long?)t.Serial
+                           where r.tblDescriptiveExamGroupsRef == examGroupId && r.tblCoursesRegRef == courseRegId
+                           orderby t.DisplayOrder
+                           select new { r.tblStudentsRegInfoRef, r.Grade }).ToList();
+            return GetStudentsWithResults(levelId, reg => string.Join(" ", results.Where(r => r.tblStudentsRegInfoRef == reg).Select(r => r.Grade)));
+        }
+
+        private static Dictionary<long, double> GetExamGrades(long courseRegId, long examGroupId)
+        {
+            AmoozyarDbDataContext myLinq = Generals.DbGeneral.dbAmoozyar;
+            return (from r in myLinq.tblExamsResults
+                    where r.tblExam.tblCoursesRegRef == courseRegId && r.tblExam.tblExamsGroupsRef == examGroupId
+                    select new { r.tblStudentsRegInfoRef, r.Grade }).ToList()
+                .GroupBy(r => r.tblStudentsRegInfoRef).ToDictionary(g => g.Key, g => g.First().Grade);
+        }
+
+        private static DataTable GetStudentsWithResults<T>(long levelId, Func<long, T> result)
+        {
+            AmoozyarDbDataContext myLinq = Generals.DbGeneral.dbAmoozyar;
+            var students = (from sr in myLinq.tblStudentsRegInfos
+                            join c in myLinq.tblClasses on sr.tblClassesRef equals c.Serial
+                            where sr.tblLevelsRegRef == levelId
+                            orderby sr.tblStudentsInfo.LName, sr.tblStudentsInfo.FName, sr.Serial
+                            select new { sr.tblStudentsInfo.StdNo, sr.tblStudentsInfo.FName, sr.tblStudentsInfo.LName, sr.tblStudentsInfo.NationalNo, ClassTitle = c.Title, sr.Serial }).ToList();
+            return students.Select(s => new
+            {
+                _StdNo = s.StdNo,
+                Name = (s.LName + " " + s.FName).Deserialize(),
+                FName = s.FName.Deserialize(),
+                LName = s.LName.Deserialize(),
+                s.NationalNo,
+                ClassTitle = s.ClassTitle.Deserialize(),
+                StdRegSerial = s.Serial,
+                Grade = result(s.Serial)
+            }).ToDataTable();
+        }
     }
 }

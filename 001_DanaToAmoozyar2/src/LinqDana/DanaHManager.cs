@@ -385,5 +385,25 @@ namespace LinqDana
             var types = from type in db.EnumExamModelTypes orderby type.Code descending select type;
             return types.ToList();
         }
+
+        /// <summary>
+        /// The scores of a course for the students of a grade and major (0 for every major):
+        /// StudentCode, FirstName and LastName, then the course's five group scores.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DataTable ResultsInDana(int yearId, int doreId, int gradeId, int majorId, int courseId, int[] schoolCodes)
+        {
+            List<long> listCodes = schoolCodes.Select(code => Convert.ToInt64(code)).ToList();
+            HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
+            var results = from cs in db.CourseScores
+                          join h in db.Histories on cs.StudentCode equals h.StudentCode
+                          where cs.TimeYear == yearId && cs.TimeDore == doreId && cs.CourseCode == courseId
+                                && h.Timeyear == yearId && h.TimeDore == doreId && h.Grade == gradeId
+                                && (majorId == 0 || h.MajorCode == majorId)
+                                && listCodes.Contains((long)h.SchoolCode.Value)
+                          orderby h.Student.LastName, h.Student.FirstName
+                          select new { cs.StudentCode, h.Student.FirstName, h.Student.LastName, cs.Score1, cs.Score2, cs.Score3, cs.Score4, cs.Score5 };
+            return GetDataTable(results, db);
+        }
     }
 }

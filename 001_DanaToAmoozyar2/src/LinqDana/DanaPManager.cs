@@ -186,5 +186,56 @@ namespace LinqDana
                    && mhs.ExamModel ==examModel 
                    select mhs).ToList();
         }
+
+        /// <summary>
+        /// The topic scores of a course for the students of a grade (0 for every grade):
+        /// StudentCode, Family and FName (father's name), then for each score model the
+        /// student's average topic score and the number of topics it averages.
+        /// </summary>
+        internal static DataTable ResultsInDana(int yearId, int doreId, int gradeId, int courseCode)
+        {
+            return GetScoreTable(yearId, doreId, gradeId, courseCode, null);
+        }
+
+        /// <summary>The same table for the students whose class follows the score model.</summary>
+        internal static DataTable ResultsByScoreModel(int yearId, int doreId, int gradeId, int courseCode, ScoreModels scoreModel)
+        {
+            return GetScoreTable(yearId, doreId, gradeId, courseCode, (int)scoreModel);
+        }
+
+        private static DataTable GetScoreTable(int yearId, int doreId, int gradeId, int courseCode, int? scoreModel)
+        {
+            var myDbDana = Generals.DbGeneral.dbPDana;
+            var scores = (from ts in myDbDana.TopicScores
+                          join h in myDbDana.Histories on new { ts.StudentCode, ts.TimeYear } equals new { h.StudentCode, h.TimeYear }
+                          join cg in myDbDana.ClassGroups on new { h.TimeYear, h.ClassCode } equals new { cg.TimeYear, cg.ClassCode }
+                          join m in myDbDana.Majors on cg.MajorCode equals m.MajorCode
+                          where ts.TimeYear == yearId && ts.TimeDore == doreId && ts.CourseCode == courseCode
+                                && cg.TimeDore == doreId && (gradeId == 0 || h.Grade == gradeId)
+                                && (scoreModel == null || m.ScoreModel == scoreModel)
+                          select new { ts.StudentCode, h.Student.LastName, h.Student.FatherName, ts.ExamModel, ts.Val }).ToList();
+
+            DataTable table = new DataTable();
+            table.Columns.Add("StudentCode", typeof(long));
+            table.Columns.Add("Family", typeof(string));
+            table.Columns.Add("FName", typeof(string));
+            foreach (int model in Enum.GetValues(typeof(ScoreModels)))
+            {
+                table.Columns.Add("Numeh" + model, typeof(double));
+                table.Columns.Add("Topics" + model, typeof(int));
+            }
+            foreach (var student in scores.GroupBy(s => new { s.StudentCode, s.LastName, s.FatherName }).OrderBy(s => s.Key.LastName))
+            {
+                List<object> row = new List<object> { student.Key.StudentCode, student.Key.LastName.GetStandardFarsiCharcaters(), student.Key.FatherName.GetStandardFarsiCharcaters() };
+                foreach (int model in Enum.GetValues(typeof(ScoreModels)))
+                {
+                    List<double> values = student.Where(s => s.ExamModel == model && s.Val.HasValue).Select(s => s.Val.Value).ToList();
+                    row.Add(values.Count == 0 ? 0 : values.Average());
+                    row.Add(values.Count);
+                }
+                table.Rows.Add(row.ToArray());
+            }
+            return table;
+        }
     }
 }
