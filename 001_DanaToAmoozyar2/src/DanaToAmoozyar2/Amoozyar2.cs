@@ -363,5 +363,27 @@ namespace DanaToAmoozyar2
             }
             return tblLastResult;
         }
+
+        /// <summary>The exam groups of every year, for the grid of exam groups beside the courses.</summary>
+        internal static object ReadExamGroupsDabestanByCourse()
+        {
+            return LinqDana.AmoozyarManager.ExamGroupsYear(0, false);
+        }
+
+        /// <summary>
+        /// The exam groups of a level registration for the exam-group picker: DanaGroupId and
+        /// GroupTitle, and "شماره گروه امتحانی", which the picker looks its picks up by.
+        /// </summary>
+        internal static DataTable GetExamGroups(long levelRegID)
+        {
+            DataTable groups = Amoozyar2DB.ExamGroupsInAmooz2(levelRegID);
+            DataTable res = new DataTable();
+            res.Columns.Add("DanaGroupId", typeof(long));
+            res.Columns.Add("GroupTitle", typeof(string));
+            res.Columns.Add("شماره گروه امتحانی", typeof(long), "DanaGroupId");
+            foreach (DataRow row in groups.Rows)
+                res.Rows.Add(Convert.ToInt64(row["Serial"]), row["Title"].ToString().Deserialize());
+            return res;
+        }
     }
 }

@@ -61,9 +61,9 @@ namespace DanaToAmoozyar2
 
                 // Each combo box gets its own copy, because ChangeDataTable removes and adds rows
                 // per list.
-                var r = Both.CopyExamGroups(_examGroupTable);
-                var s = Both.CopyExamGroups(_examGroupTable);
-                var q = Both.CopyExamGroups(_examGroupTable);
+                var r = Both.AddEmptyRow(_examGroupTable);
+                var s = Both.AddEmptyRow(_examGroupTable);
+                var q = Both.AddEmptyRow(_examGroupTable);
 
                 cbxSecondGroupM.DataSource = r;
                 cbxSecondGroupR.DataSource = s;
@@ -80,9 +80,9 @@ namespace DanaToAmoozyar2
             cbxSecondGroupP.Text = "گروه آزمایشی دوم";
             // Seeds the buffers from the first selection, so the first SelectedIndexChanged has a
             // previous value to put back.
-            _selectedExamGroups[0] = Convert.ToInt64(cbxSecondGroupM.SelectedValue);
+            _selectedExamGroups[0] = Convert.ToInt64(cbxSecondGroupP.SelectedValue);
             _selectedExamGroups[1] = Convert.ToInt64(cbxSecondGroupR.SelectedValue);
-            _selectedExamGroups[2] = Convert.ToInt64(cbxSecondGroupP.SelectedValue);
+            _selectedExamGroups[2] = Convert.ToInt64(cbxSecondGroupM.SelectedValue);
         }
 
         internal bool CheckIfNewExam(long examid)
@@ -108,8 +108,8 @@ namespace DanaToAmoozyar2
         private void ExamGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             var cbx = sender as ComboBox;
-            // Tag picks the slot in _selectedExamGroups: P is "0", R is "1", M is "2". btnOk_Click
-            // reads slot 0 as R's pick and slot 2 as P's pick, so keep tags and slots aligned.
+            // Tag picks the slot in _selectedExamGroups: P is "0", R is "1", M is "2"; btnOk_Click
+            // and GetStreamName read the slots in the same order.
             var lastBuffer = _selectedExamGroups[Convert.ToInt32(cbx.Tag)];
             var newBuffer = Convert.ToInt64(cbx.SelectedValue);
             _selectedExamGroups[Convert.ToInt32(cbx.Tag)] = newBuffer;
@@ -178,11 +178,11 @@ namespace DanaToAmoozyar2
 
             // -1 marks a slot whose checkbox is off; the combo keeps its value but the caller
             // ignores it.
-            if (!cbxOtherGroupr.Checked)
+            if (!cbxOtherGroupp.Checked)
                 tempExamGroup[0] = -1;
             if (!cbxOtherGroupm.Checked)
                 tempExamGroup[1] = -1;
-            if (!cbxOtherGroupp.Checked)
+            if (!cbxOtherGroupr.Checked)
                 tempExamGroup[2] = -1;
             // Hidden, not closed, so Initialize can show it again with its state kept.
             Hide();
@@ -208,11 +208,11 @@ namespace DanaToAmoozyar2
             switch (streamRowIndex)
             {
                 case 0:
-                    return cbxSecondGroupM.SelectedIndex != 0 ? cbxSecondGroupM.Text : "بنیه زمینه اجتماعی";
+                    return cbxSecondGroupP.SelectedIndex != 0 ? cbxSecondGroupP.Text : "بنیه زمینه اجتماعی";
                 case 1:
                     return cbxSecondGroupR.SelectedIndex != 0 ? cbxSecondGroupR.Text : "بنیه مطالعاتی";
                 case 2:
-                    return cbxSecondGroupP.SelectedIndex != 0 ? cbxSecondGroupP.Text : "بنیه جسمانی";
+                    return cbxSecondGroupM.SelectedIndex != 0 ? cbxSecondGroupM.Text : "بنیه جسمانی";
                 default:
                     return "";
             }

@@ -243,18 +243,18 @@ namespace DanaToAmoozyar2
             if (!IsSameDaoteban(tghSerial) || mustRebind)
             {
                 if (QuestionType == 3)
-                    groupTable = LinqDana.AmoozyarManager.GetAllExamsGroup(tghSerial, true).ToDataTable();
+                    groupTable = LinqDana.AmoozyarManager.GetTblExamsGroup(tghSerial, true).ToDataTable();
                 else
-                    groupTable = LinqDana.AmoozyarManager.GetAllDescriptiveExamsGroup(tghSerial, true).ToDataTable();
+                    groupTable = LinqDana.AmoozyarManager.GetTblDescriptiveExamsGroup(tghSerial, true).ToDataTable();
 
                 chkExam.Checked = false;
                 chkCourse.Checked = false;
                 chkOptional.Checked = false;
                 this.tghSerial = tghSerial;
                 
-                DataTable table = Both.CopyTable(groupTable);
-                DataTable table2 = Both.CopyTable(groupTable);
-                DataTable table3 = Both.CopyTable(groupTable);
+                DataTable table = Both.AddEmptyRow(groupTable);
+                DataTable table2 = Both.AddEmptyRow(groupTable);
+                DataTable table3 = Both.AddEmptyRow(groupTable);
                 cmbExam.DataSource = table;
                 cmbCourse.DataSource = table2;
                 cmbOptional.DataSource = table3;
@@ -285,9 +285,9 @@ namespace DanaToAmoozyar2
             cmbCourse.Text = "تعیین نشده";
             cmbOptional.Text = "تعیین نشده";
 
-            selectedGroups[0] = Convert.ToInt64(cmbExam.SelectedValue);
+            selectedGroups[0] = Convert.ToInt64(cmbOptional.SelectedValue);
             selectedGroups[1] = Convert.ToInt64(cmbCourse.SelectedValue);
-            selectedGroups[2] = Convert.ToInt64(cmbOptional.SelectedValue);
+            selectedGroups[2] = Convert.ToInt64(cmbExam.SelectedValue);
         }
 
         internal bool IsSameDaoteban(long tghSerial)
@@ -368,11 +368,11 @@ namespace DanaToAmoozyar2
             foreach (long l in selectedGroups)
                 list.Add(l);
 
-            if (!chkCourse.Checked)
+            if (!chkOptional.Checked)
                 list[0] = -1L;
             if (!chkExam.Checked)
                 list[1] = -1L;
-            if (!chkOptional.Checked)
+            if (!chkCourse.Checked)
                 list[2] = -1L;
 
             this.Hide();
@@ -395,11 +395,11 @@ namespace DanaToAmoozyar2
             switch (i)
             {
                 case 0:
-                    return cmbExam.SelectedIndex != 0 ? cmbExam.Text : "";
+                    return cmbOptional.SelectedIndex != 0 ? cmbOptional.Text : "";
                 case 1:
                     return cmbCourse.SelectedIndex != 0 ? cmbCourse.Text : "";
                 case 2:
-                    return cmbOptional.SelectedIndex != 0 ? cmbOptional.Text : "";
+                    return cmbExam.SelectedIndex != 0 ? cmbExam.Text : "";
             }
             return "";
         }

@@ -269,6 +269,7 @@ namespace DanaToAmoozyar2
         public WinExamGroupSelection()
         {
             this.InitializeComponent();
+            selectedGroups = new List<long> { 0, 0, 0, 0, 0 };
         }
 
         frmDanaToAmoozyar2 mainForm;
@@ -284,7 +285,7 @@ namespace DanaToAmoozyar2
             {
                 try
                 {
-                    List<DanaToAmoozyar2.DalHigh.EnumExamModelType> modelTypes = LinqDana.DanaHManager.gp();
+                    List<DanaToAmoozyar2.DalHigh.EnumExamModelType> modelTypes = LinqDana.DanaHManager.GetExamModelTypes();
                     if (modelTypes.Count >= 3) {
                         chkGroup2.Text = modelTypes[2].Description + (" (ACT)");
                     }
@@ -334,12 +335,12 @@ namespace DanaToAmoozyar2
             this.Show();
             if (!IsLoadedFor(serial) || mustRebind)
             {
-                allGroups = ToDataTable(LinqDana.AmoozyarManager.Uq3yQOTZu(serial, true));
-                cmbGroup1.DataSource = Both.dQbCyl3GQ(allGroups);
-                cmbGroup3.DataSource = Both.dQbCyl3GQ(allGroups);
-                cmbGroup2.DataSource = Both.dQbCyl3GQ(allGroups);
-                cmbGroup4.DataSource = Both.dQbCyl3GQ(allGroups);
-                cmbGroup5.DataSource = Both.dQbCyl3GQ(allGroups);
+                allGroups = ToDataTable(LinqDana.AmoozyarManager.GetTblExamsGroup(serial, true));
+                cmbGroup1.DataSource = Both.AddEmptyRow(allGroups);
+                cmbGroup3.DataSource = Both.AddEmptyRow(allGroups);
+                cmbGroup2.DataSource = Both.AddEmptyRow(allGroups);
+                cmbGroup4.DataSource = Both.AddEmptyRow(allGroups);
+                cmbGroup5.DataSource = Both.AddEmptyRow(allGroups);
                 chkGroup1.Checked = false;
                 chkGroup3.Checked = false;
                 chkGroup4.Checked = false;
@@ -373,7 +374,7 @@ namespace DanaToAmoozyar2
             {
                 try
                 {
-                    List<DanaToAmoozyar2.DalHigh.EnumExamModelType> modelTypes = LinqDana.DanaHManager.gp();
+                    List<DanaToAmoozyar2.DalHigh.EnumExamModelType> modelTypes = LinqDana.DanaHManager.GetExamModelTypes();
                     cmbGroup1.Text = modelTypes.Count > 1 ? modelTypes[1].Description.Serialize().Deserialize() : ("عمومی روزانه ");
                     cmbGroup3.Text = modelTypes.Count > 3 ? modelTypes[3].Description.Serialize().Deserialize() : ("عمومی روزانه 2");
                     cmbGroup2.Text = modelTypes.Count > 2 ? modelTypes[2].Description.Serialize().Deserialize() : ("عمومی روزانه 5");
@@ -527,7 +528,7 @@ namespace DanaToAmoozyar2
             {
                 try
                 {
-                    modelTypes = LinqDana.DanaHManager.gp();
+                    modelTypes = LinqDana.DanaHManager.GetExamModelTypes();
                 }
                 catch { }
             }

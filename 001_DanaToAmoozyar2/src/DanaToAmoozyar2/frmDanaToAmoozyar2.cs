@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Behsaman.DatabaseFramework;
-using Behsaman.TextBoxes;
 using DanaToAmoozyar2.DynamicCodes;
 using LinqDana;
-using Microsoft.SqlServer.Management.Common;
-using Microsoft.SqlServer.Management.Smo;
 using PajooheshConvert;
 using ProgressService;
 
@@ -133,6 +129,7 @@ namespace DanaToAmoozyar2
                 frmExamGroupSelectionDabestan = new ExamGroupSelectionDabestan();
                 frmWinExamGroupSelectionDabestan = new ExamGroupSelectionWinDabestan();
                 SelectedCourse = new List<int>();
+                SelectedExamGroups = new List<long>();
                 // InitializeComponent runs after the fields above are set, so designer-wired
                 // handlers that fire during initialization already see a non-null SelectedCourse
                 // and child forms.
@@ -141,16 +138,14 @@ namespace DanaToAmoozyar2
 
 	    private void FillComboBoxes()
 	    {
-	        // The gate is inverted compared with the load and the later handlers: here a true
-	        // result skips all filling.
-	        if (Bitter.CreateBitter(212)) return;
+	        if (!Bitter.CreateBitter(212)) return;
             switch (Global.WhichGrade)
 	        {
 	            case Global.DanaAppGrades.p_4:
 	                // p_4 reads its years through the DanaHManager source, while p_1 to p_3 use
 	                // Dana and Amoozyar2; both then select the last year found.
-	                DataTable dthYears = LinqDana.DanaHManager.Years(true);
-	                int iYears = LinqDana.DanaHManager.FindLastYearIndex(dthYears);
+	                DataTable dthYears = LinqDana.DanaHManager.GetYears(true);
+	                int iYears = LinqDana.DanaHManager.GetCurrentYearIndex(dthYears);
 
 	                // Each combo gets its own AddEmptyRow result, so index 0 is the empty row
 	                // everywhere and a real year starts at index 1.
@@ -173,8 +168,8 @@ namespace DanaToAmoozyar2
 	                cbDHPYearTalar.SelectedIndex = iYears;
 	                cbDHPYearTalar_SelectedValueChanged(new object(), EventArgs.Empty);
 
-	                DataTable dthYearsAmooz = LinqDana.AmoozyarManager.YearsInAmooz(true);
-	                int iYearsAmooz = LinqDana.AmoozyarManager.FindLastYearIndex(dthYearsAmooz);
+	                DataTable dthYearsAmooz = LinqDana.AmoozyarManager.GetTblYears(true);
+	                int iYearsAmooz = LinqDana.AmoozyarManager.GetCurrentYearIndex(dthYearsAmooz);
 
 	                cbAmoozSal.DataSource = Both.AddEmptyRow(dthYearsAmooz);
 	                cbAmoozSal.SelectedIndex = iYearsAmooz;
@@ -193,13 +188,12 @@ namespace DanaToAmoozyar2
 	                cbDAmoozerPishBinyTalaar_SelectedValueChanged(new object(), EventArgs.Empty);
 
 	                // This grid is filled from the selected value of cbDAmoozerPishBinyTalaar, so
-	                // it must come after that combo's index is set; with the empty row selected,
-	                // Convert.ToInt32 of a DBNull value gives 0.
+	                // it must come after that combo's index is set; the empty row's value is 0.
 	                dgvDAmozerGhTkol.DataSource = LinqDana.AmoozyarManager.ExamGroupsYear(Convert.ToInt32(cbDAmoozerPishBinyTalaar.SelectedValue),false);
 	                break;
 
                 case Global.DanaAppGrades.p_5:
-                    DataTable dtpDanaYearsGrad12 = LinqDana.DanaPManager.Years(true);
+                    DataTable dtpDanaYearsGrad12 = LinqDana.DanaPManager.GetAllDore(true);
 	                cbPGradDB.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
 	                // Here the last item is taken instead of FindLastYearIndex; with the empty row
 	                // added, a table of 3 years gives 4 items and index 3.
@@ -230,8 +224,8 @@ namespace DanaToAmoozyar2
                     cbPGNDabestanGheleYearFarm_SelectedValueChanged(new object(), EventArgs.Empty);
 
                 
-	                DataTable dtAmoozyarpYearsGrad1 = LinqDana.AmoozyarManager.YearsInAmooz(true);
-	                int iAmoozyarpYearGrad1 = LinqDana.AmoozyarManager.FindLastYearIndex(dtAmoozyarpYearsGrad1);
+	                DataTable dtAmoozyarpYearsGrad1 = LinqDana.AmoozyarManager.GetTblYears(true);
+	                int iAmoozyarpYearGrad1 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtAmoozyarpYearsGrad1);
 	                cbPGNGradYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNGradYear.SelectedIndex = iAmoozyarpYearGrad1;
 	                cbPGNGradYear_SelectedValueChanged(new object(), EventArgs.Empty);
@@ -254,11 +248,11 @@ namespace DanaToAmoozyar2
 
 	                // This combo is bound straight to ExamGroups without AddEmptyRow, so index 0
 	                // is a real group and not a blank choice.
-	                cbPGNXamGroupsYear.DataSource = LinqDana.AmoozyarManager.ExamGroups(true);
+	                cbPGNXamGroupsYear.DataSource = LinqDana.AmoozyarManager.GetTblGrades(true);
 	                break;
 
                 case Global.DanaAppGrades.p_6:
-	                DataTable dtgDanaYearsGrad3 = LinqDana.DanaGManager.Years(true);
+	                DataTable dtgDanaYearsGrad3 = LinqDana.DanaGManager.GetTimesFor__semester(true);
 	                cbDHPYearTalar.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
 	                cbDHPYearTalar.SelectedIndex = cbDHPYearTalar.Items.Count - 1;
 	                cbDHPYearTalar_SelectedValueChanged(new object(), EventArgs.Empty);
@@ -279,8 +273,8 @@ namespace DanaToAmoozyar2
 	                cbGNConfirmGrdDan_SelectedValueChanged(new object(), EventArgs.Empty);
 
 
-	                DataTable dtgAmoozyarYearsGrad3 = LinqDana.AmoozyarManager.YearsInAmooz(true);
-	                int igAmoozyarYearGrad3 = LinqDana.AmoozyarManager.FindLastYearIndex(dtgAmoozyarYearsGrad3);
+	                DataTable dtgAmoozyarYearsGrad3 = LinqDana.AmoozyarManager.GetTblYears(true);
+	                int igAmoozyarYearGrad3 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtgAmoozyarYearsGrad3);
 	                cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                cbDAmoozerPishBinyTalaar.SelectedIndex = igAmoozyarYearGrad3;
 	                cbDAmoozerPishBinyTalaar_SelectedValueChanged(new object(), EventArgs.Empty);
@@ -305,7 +299,7 @@ namespace DanaToAmoozyar2
 	                dfDoreonFDana.Visible = dfDoreonFDanaGhTlr.Visible = tabDanaGhTDabestan.Visible = dcbGNGhTalarDan.Visible = false;
 
 	                DataTable dtDanaYears = Dana.YearsInDana();
-	                int iDanaYears = Dana.FindLastYearIndex(dtDanaYears);
+	                int iDanaYears = Dana.CurrentYearIndex(dtDanaYears);
 
 	                cbDHsSaltGrades.DataSource = Both.AddEmptyRow(dtDanaYears);
 	                cbDHsSaltGrades.SelectedIndex = iDanaYears;
@@ -329,10 +323,10 @@ namespace DanaToAmoozyar2
 
 	                // Unconfirmed records are read with 0 and an empty string, so this grid is
 	                // filled before any year is chosen.
-	                updGhAmoozyar.DataSource = Dana.ReadUnconfirmedGTalars(0, string.Empty, false);
+	                updGhAmoozyar.DataSource = Dana.CoursesInAmoz(0, string.Empty, false);
 
 	                DataTable dtAmoozyarYears = Amoozyar2.YearsInAmooz2();
-	                int iAmoozyarYears = LinqDana.AmoozyarManager.FindLastYearIndex(dtAmoozyarYears);
+	                int iAmoozyarYears = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtAmoozyarYears);
 
 	                cbAmoozSal.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                cbAmoozSal.SelectedIndex = iAmoozyarYears;
@@ -512,7 +506,7 @@ namespace DanaToAmoozyar2
 		{
             // p_4 takes course types from DanaHManager, and all other levels take them from
             // Dana.DoreInDana for the year.
-            cbDanaCourseType.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.CourseTypesInDana(Gradyear, true) : Dana.DoreInDana(Gradyear);
+            cbDanaCourseType.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.GetDores(Gradyear, true) : Dana.DoreInDana(Gradyear);
 
 			cbDanaCourseType.Enabled = true;
 			// Rebinding this level resets everything below it, so the chain is always refilled
@@ -551,7 +545,7 @@ namespace DanaToAmoozyar2
 
 		private void FillCbDanaXamGrooh(int Gradyear,int csType,int Grade)
 		{
-            cbDanaXamGrooh.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.ExamGroupInDana(Gradyear, csType, Grade, true) : Dana.CoursesInDana(Gradyear, csType, Grade);
+            cbDanaXamGrooh.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.GetMajors(Gradyear, csType, Grade, true) : Dana.GradesMajorsInDana(Gradyear, csType, Grade);
 
 			cbDanaXamGrooh.Enabled = true;
 			SetComboBox(cbDanaXam ,true);SetComboBox(cbDanaAram,true);dgvReadDanaGoza.Enabled = false;
@@ -583,7 +577,7 @@ namespace DanaToAmoozyar2
 		{
 		    // p_4 asks for exam names using only grade and group; the other levels use the full
 		    // year, type, grade and group key.
-		    cbDanaXam.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.ExamNameInDana(Grade, groh, true) : Dana.SubCoursesInDana(Gradyear, cstype, Grade, groh, true);
+		    cbDanaXam.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.GetMajorCourses(Grade, groh, true) : Dana.CoursesInDana(Gradyear, cstype, Grade, groh, true);
 
 		    cbDanaXam.Enabled = true;dgvReadDanaGoza.Enabled = false;
 		}

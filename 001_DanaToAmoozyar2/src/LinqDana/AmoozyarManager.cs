@@ -436,5 +436,18 @@ namespace LinqDana
                 Grade = result(s.Serial)
             }).ToDataTable();
         }
+
+        /// <summary>The exam groups of every level registration of a year (0 for every year).</summary>
+        internal static List<tblExamsGroup> ExamGroupsYear(long yearID, bool isAll)
+        {
+            AmoozyarDbDataContext myLinq = Generals.DbGeneral.dbAmoozyar;
+            List<tblExamsGroup> query = (from eg in myLinq.tblExamsGroups
+                                         join lr in myLinq.tblLevelsRegs on eg.tblLevelsRegRef equals lr.Serial
+                                         where yearID == 0 || lr.tblYearsRef == yearID
+                                         select eg).ToList().Deserialize().ToList();
+            if (isAll)
+                query.Insert(0, new tblExamsGroup { Serial = 0, Title = "همه" });
+            return query;
+        }
     }
 }

@@ -35,3 +35,16 @@ internal static class AppBootstrap
         DanaToAmoozyar2.Runtime.RuntimeInitializer.Initialize();
     }
 }
+
+namespace DanaToAmoozyar2.DynamicCodes
+{
+    internal static class Bitter
+    {
+        /// <summary>A numbered runtime check; true lets the method around it do its job.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool CreateBitter(int id)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PajooheshConvert;
+using Xunit;
+
+namespace DanaToAmoozyar2.Tests
+{
+    public class MainFormTests
+    {
+        internal static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>The main form of a school whose grade fills no list from a database, shown.</summary>
+        internal static frmDanaToAmoozyar2 OpenMainForm()
+        {
+            Global.SetSchool((short)Global.DanaAppGrades.Dana, true, new[] { 11240 });
+            Dana.dtGrades = new DataTable();
+            Dana.dtCoursesType = new DataTable();
+            var form = new frmDanaToAmoozyar2();
+            form.Show();
+            return form;
+        }
+
+        [Fact]
+        public void LoadLeavesTheTabsOfTheGrade()
+        {
+            var form = OpenMainForm();
+            var tabs = Field<TabControl>(form, "tabVariz").TabPages.Cast<TabPage>().Select(t => t.Name);
+            Assert.Equal(new[] { "tabPValP", "tabPPP", "tabPPPTalar" }, tabs);
+            Assert.Equal(4, Field<ComboBox>(form, "cbCoursesType").Items.Count);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ChoosingTheEmptyYearResetsAndDisablesTheDanaListsBelow()
+        {
+            var form = OpenMainForm();
+            var below = new[] { "cbDanaCourseType", "cbDanaCourse", "cbDanaXamGrooh", "cbDanaXam", "cbDanaAram" }.Select(n => Field<ComboBox>(form, n)).ToList();
+            var grid = Field<DataGridView>(form, "dgvReadDanaGoza");
+            below.ForEach(c => c.Enabled = true);
+            grid.Enabled = true;
+
+            var years = new DataTable();
+            years.Columns.Add("ID", typeof(int));
+            years.Columns.Add("Name", typeof(string));
+            years.Rows.Add(1402, "1402");
+            Field<ComboBox>(form, "cbDHsSaltGrades").DataSource = Both.AddEmptyRow(years);
+
+            Assert.All(below, c => Assert.False(c.Enabled));
+            Assert.False(grid.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void CheckAllAndUncheckAllMarkEveryRowOfAnEnabledGridOnly()
+        {
+            var form = OpenMainForm();
+            var grid = Field<DataGridView>(form, "dgvReadDanaGoza");
+            grid.Rows.Add(3);
+            Func<bool[]> marks = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
+
+            Field<CheckBox>(form, "checkBox45").Checked = true;
+            Assert.Equal(new[] { false, false, false }, marks());
+
+            grid.Enabled = true;
+            Field<CheckBox>(form, "checkBox45").Checked = false;
+            Assert.Equal(new[] { true, true, true }, marks());
+            Field<CheckBox>(form, "checkBox46").Checked = true;
+            Assert.Equal(new[] { false, false, false }, marks());
+            form.Hide();
+        }
+
+        [Fact]
+        public void ConfirmButtonsFollowBothOfTheirGrids()
+        {
+            var form = OpenMainForm();
+            var button = Field<Button>(form, "btnDanaConfimedGhTalar");
+            Field<DataGridView>(form, "dgvReadDanaGoza").Enabled = true;
+            Assert.False(button.Enabled);
+            Field<DataGridView>(form, "dgvDabestanGhTalarDan").Enabled = true;
+            Assert.True(button.Enabled);
+            Field<DataGridView>(form, "dgvReadDanaGoza").Enabled = false;
+            Assert.False(button.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ExamGroupPickerHandsTheChosenGroupsWithMinusOneForUncheckedRows()
+        {
+            var form = OpenMainForm();
+            var picker = new ExamGroupSelection();
+            var groups = new DataTable();
+            groups.Columns.Add("DanaGroupId", typeof(long));
+            groups.Columns.Add("GroupTitle", typeof(string));
+            groups.Columns.Add("شماره گروه امتحانی", typeof(long), "DanaGroupId");
+            groups.Rows.Add(31L, "ریاضی");
+            groups.Rows.Add(32L, "تجربی");
+            typeof(ExamGroupSelectionDabestan).GetField("_examGroupTable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(picker, groups);
+            typeof(ExamGroupSelectionDabestan).GetField("_examIdBuffer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(picker, 5L);
+            foreach (var name in new[] { "cbxSecondGroupM", "cbxSecondGroupR", "cbxSecondGroupP" })
+                Field<ComboBox>(picker, name).DataSource = Both.AddEmptyRow(groups);
+
+            picker.Initialize(5, form);
+            Field<CheckBox>(picker, "cbxOtherGroupp").Checked = true;
+            Field<ComboBox>(picker, "cbxSecondGroupP").SelectedIndex = 2;
+            Field<Button>(picker, "btnOk").PerformClick();
+
+            Assert.Equal(new List<long> { 32, -1, -1 }, form.SelectedExamGroups);
+            Assert.False(picker.Visible);
+            var otherList = (DataTable)Field<ComboBox>(picker, "cbxSecondGroupM").DataSource;
+            Assert.DoesNotContain(otherList.Rows.Cast<DataRow>(), r => (long)r["DanaGroupId"] == 32);
+            form.Hide();
+        }
+    }
+}
