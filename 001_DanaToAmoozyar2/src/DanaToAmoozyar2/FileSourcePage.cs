@@ -216,7 +216,7 @@ namespace DanaToAmoozyar2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnPathBrowseBtn_Click(object sender, EventArgs e)
 		{
-			if (ResourceStrings.Check(192))
+			if (!ResourceStrings.Check(192))
 			{
 				return;
 			}

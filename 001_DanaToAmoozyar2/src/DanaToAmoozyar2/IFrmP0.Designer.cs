@@ -281,7 +281,7 @@ namespace DanaToAmoozyar2
         private Label lblUsername;
         private TextBox txtServer;
         public IFrmP1 Page1;
-        public IFrmP2 Page2;
+        public FileSourcePage Page2;
         public IFrmP22 Page22;
         public IFrmP25 Page25;
         public IFrmP3 Page3;

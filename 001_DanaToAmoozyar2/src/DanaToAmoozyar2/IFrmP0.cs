@@ -10,7 +10,7 @@ using System.Drawing;
 
 namespace DanaToAmoozyar2
 {
-    public partial class IFrmP0 : DanaToAmoozyar2.frmWizard
+    public partial class IFrmP0 : DanaToAmoozyar2.frmWizard, IWizardHost
     {
         public IFrmP0()
         {
@@ -19,7 +19,7 @@ namespace DanaToAmoozyar2
                 InitializeComponent();
                 this.lblUpgradeNote.Text = string.Format("در صورتی که نسخه آموزیار شما نسبت به قبل ارتقاء داشته است، به ترتیب یکی از حصارهای شماره: {0} را بر روی صفحه خود مشاهده می نمایید:", lockNumbers);
                 this.Page1 = new IFrmP1(this);
-                this.Page2 = new IFrmP2(this);
+                this.Page2 = new FileSourcePage(this);
                 this.Page22 = new IFrmP22(this);
                 this.Page25 = new IFrmP25(this);
                 this.Page3 = new IFrmP3(this);
@@ -37,11 +37,11 @@ namespace DanaToAmoozyar2
             StreamReader reader = new StreamReader(System.Windows.Forms.Application.StartupPath + "\\" + "گR وZARAèx”†ƒ7V");
             string iv = reader.ReadLine();
             string line = reader.ReadLine();
-            line = Encryption.Decrypt(line, "گR وZARAÀx2—†ƒ7V", iv, Encryption.EncryptionAlgorithm.TripleDes);
+            line = CipherHelpers.CipherHelper.DecryptWithIV(line, "گR وZARAÀx2—†ƒ7V", iv, Encryption.EncryptionAlgorithm.TripleDes);
             string lockNumbers = line;
             iv = reader.ReadLine();
             line = reader.ReadLine();
-            line = Encryption.Decrypt(line, "گR وZARAÿx·—†ƒ7V", iv, Encryption.EncryptionAlgorithm.TripleDes);
+            line = CipherHelpers.CipherHelper.DecryptWithIV(line, "گR وZARAÿx·—†ƒ7V", iv, Encryption.EncryptionAlgorithm.TripleDes);
             string[] parts = line.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int[] schoolCodes = new int[parts.Length];
             for (int i = 0; i < parts.Length; i++)
@@ -56,7 +56,7 @@ namespace DanaToAmoozyar2
             }
             iv = reader.ReadLine();
             line = reader.ReadLine();
-            line = Encryption.Decrypt(line, "گR وZARAÉx†ƒ7V", iv, Encryption.EncryptionAlgorithm.TripleDes);
+            line = CipherHelpers.CipherHelper.DecryptWithIV(line, "گR وZARAÉx†ƒ7V", iv, Encryption.EncryptionAlgorithm.TripleDes);
             short grade = Convert.ToInt16(line);
             switch (grade)
             {
@@ -109,7 +109,7 @@ namespace DanaToAmoozyar2
                 key.SetValue("Server", this.txtServer.Text);
                 key.SetValue("user", this.txtUsername.Text);
                 string password = this.txtPassword.Text;
-                string passwordKey = Encryption.Encrypt(ref password, "‹6R¤zZ\"4", Encryption.EncryptionAlgorithm.DES);
+                string passwordKey = CipherHelpers.CipherHelper.EncryptInPlaceWithIV(ref password, "‹6R¤zZ\"4", Encryption.EncryptionAlgorithm.DES);
                 key.SetValue("Password", password);
                 key.SetValue("Scheme", this.txtDatabase.Text);
                 key.SetValue("Key", passwordKey);
@@ -127,6 +127,7 @@ namespace DanaToAmoozyar2
                 {
                     MessageBox.Show("نرم افزار آموزیار یافت نشد", "خطا!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.RightAlign | System.Windows.Forms.MessageBoxOptions.RtlReading);
                     this.Close();
+                    return;
                 }
                 this.Page1.Location = this.Location;
                 this.Page1.Show();
@@ -151,7 +152,7 @@ namespace DanaToAmoozyar2
             if (password != "123456")
             {
                 string passwordKey = key.GetValue("Key", "‹6R¤zZ\"4").ToString();
-                password = Encryption.Decrypt(password, "گR وZARAÔxc—†ƒ7V", passwordKey, Encryption.EncryptionAlgorithm.DES);
+                password = CipherHelpers.CipherHelper.DecryptWithIV(password, "‹6R¤zZ\"4", passwordKey, Encryption.EncryptionAlgorithm.DES);
             }
             txtPassword.Text = password;
             txtDatabase.Text = key.GetValue("Scheme", "Amoozyar_2").ToString();
@@ -176,5 +177,9 @@ namespace DanaToAmoozyar2
                 return;
             }
         }
+
+        IFrmP1 IWizardHost.Page1 { get { return Page1; } }
+
+        IFrmP25 IWizardHost.Page25 { get { return Page25; } }
     }
 }

@@ -187,12 +187,12 @@ namespace DanaToAmoozyar2
                     (int)Global.WhichGrade == (int)Global.DanaAppGrades.Raahnamaei)
                 {
                     mainPage.Page22.Location = Location;
-                    mainPage.Page22.ShowPage();
+                    mainPage.Page22.ShowP12();
                 }
                 else
                 {
                     mainPage.Page2.Location = Location;
-                    mainPage.Page2.ShowPage();
+                    mainPage.Page2.ShowForGrade();
                 }
             }
             else

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using SolrenixConvert;
+using PajooheshConvert;
 
 
 namespace DanaToAmoozyar2
@@ -144,14 +144,15 @@ namespace DanaToAmoozyar2
 		}
 
 		/// <summary>
-		/// Page3 is driven through its own Next handler, so this step is skipped past rather than
-		/// shown.
+		/// Page3 restores the chosen backup and converts; the file is remembered for the next
+		/// automatic run.
 		/// </summary>
 		private void btnNext_Click(object c, EventArgs e)
 		{
 			this.Hide();
+			RecentFiles.SetLastFileUsed(txtPath.Text);
 			fmain.Page3.Location = this.Location;
-			fmain.Page3.btnNext_Click();
+			fmain.Page3.Execute();
 		}
 
 		/// <summary>

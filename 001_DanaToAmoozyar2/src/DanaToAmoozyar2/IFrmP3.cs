@@ -224,14 +224,14 @@ namespace DanaToAmoozyar2
             {
 
                 // The Perso script runs only for the three converter grades, and only when a
-                // destination database name is set. Every "Use Perso" in it is replaced by that
-                // name followed by a semicolon.
+                // destination database name is set. Every "Use Perso" in it is turned into a Use
+                // of that database.
                 if (PreJobs.DestinationDB != "" && Global.WhichGrade != Global.DanaAppGrades.AdvanceHighSchool && Global.WhichGrade != Global.DanaAppGrades.highSchools && Global.WhichGrade != Global.DanaAppGrades.ConsultTeacher)
                 {
                     var script = System.IO.File.ReadAllText(Application.StartupPath + @"/Perso.SQL");
-                    script = script.Trim().Replace("Use Perso", PreJobs.DestinationDB + ";");
+                    script = script.Trim().Replace("Use Perso", "Use [" + PreJobs.DestinationDB + "];");
                     Microsoft.SqlServer.Management.Smo.Server server = new Microsoft.SqlServer.Management.Smo.Server();
-                    server.ConnectionContext.ConnectionString = @"server=" + PreJobs.ServerName + "; user id=sa; pwd=YOUR_PASSWORD; Trusted_Connection=True; database=Amoozeshi_" + Global.SchoolCodes[0].ToString() + ";";
+                    server.ConnectionContext.ConnectionString = @"server=" + PreJobs.ServerName + "; user id=sa; pwd=YOUR_PASSWORD; Trusted_Connection=True; database=Dana_" + Global.SchoolCodes[0].ToString() + ";";
                     {
                         server.ConnectionContext.ExecuteNonQuery(script);
                     }

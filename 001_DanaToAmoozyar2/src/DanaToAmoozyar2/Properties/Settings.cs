@@ -17,5 +17,13 @@ namespace DanaToAmoozyar2.Properties
         {
             get { return (string)this["ALLSelect"]; }
         }
+
+        /// <summary>Whether the wizard goes on to the transfer by itself once the conversion ends.</summary>
+        [global::System.Configuration.ApplicationScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("True")]
+        public bool ContinueEx
+        {
+            get { return (bool)this["ContinueEx"]; }
+        }
     }
 }

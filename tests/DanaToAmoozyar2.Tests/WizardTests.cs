@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using CipherHelpers;
+using DanaToAmoozyar2DAL;
+using Microsoft.Win32;
+using PajooheshConvert;
+using Xunit;
+using static DanaToAmoozyar2.Tests.MainFormTests;
+
+namespace DanaToAmoozyar2.Tests
+{
+    public class WizardTests
+    {
+        /// <summary>
+        /// The first page as its constructor leaves it once the transfer-info file has been read:
+        /// the test sets the school itself, since no such file is made here. The data-file and
+        /// backup-file pages are left out: their file dialogs' filters are hidden strings, which
+        /// a dialog refuses.
+        /// </summary>
+        private static IFrmP0 FirstPage(Global.DanaAppGrades grade)
+        {
+            Global.SetSchool((short)grade, true, new[] { 11240 });
+            var page = (IFrmP0)FormatterServices.GetUninitializedObject(typeof(IFrmP0));
+            typeof(frmWizard).GetConstructor(Type.EmptyTypes).Invoke(page, null);
+            Invoke(page, "InitializeComponent");
+            page.Page1 = new IFrmP1(page);
+            page.Page25 = new IFrmP25(page);
+            page.Page3 = new IFrmP3(page);
+            return page;
+        }
+
+        private static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Runs the action, closing each message box it shows; returns their captions.</summary>
+        private static List<string> CloseMessageBoxes(Action action)
+        {
+            var captions = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    captions.Add(box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return captions;
+        }
+
+        [Fact]
+        public void SavedConnectionIsReadBackIntoTheFirstPage()
+        {
+            var page = FirstPage(Global.DanaAppGrades.HighVaSampad);
+            string password = "p@ss 1";
+            string iv = CipherHelper.EncryptInPlaceWithIV(ref password, "‹6R¤zZ\"4", DanaToAmoozyar2.Encryption.EncryptionAlgorithm.DES);
+            RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DanaToAmoozyar");
+            key.SetValue("Server", "SCHOOLPC\\SQL2008");
+            key.SetValue("user", "admin");
+            key.SetValue("Password", password);
+            key.SetValue("Key", iv);
+            key.SetValue("Scheme", "Amoozyar_2_School");
+
+            Invoke(page, "LoadConnectionSettings");
+
+            Assert.Equal("SCHOOLPC\\SQL2008", Field<TextBox>(page, "txtServer").Text);
+            Assert.Equal("admin", Field<TextBox>(page, "txtUsername").Text);
+            Assert.Equal("p@ss 1", Field<TextBox>(page, "txtPassword").Text);
+            Assert.Equal("Amoozyar_2_School", Field<TextBox>(page, "txtDatabase").Text);
+        }
+
+        [Fact]
+        public void NextWithNoServerListeningShowsTheConnectionErrorAndStaysOnThePage()
+        {
+            var page = FirstPage(Global.DanaAppGrades.HighVaSampad);
+            Field<TextBox>(page, "txtServer").Text = "127.0.0.1,1";
+            Field<TextBox>(page, "txtDatabase").Text = "Amoozyar_2";
+
+            var captions = CloseMessageBoxes(() => Invoke(page, "btnNext_Click", null, EventArgs.Empty));
+
+            Assert.Equal(new[] { "استثنا" }, captions);
+            Assert.False(page.Page1.Visible);
+            Assert.Equal("", GeneralDAL.Exeption);
+        }
+
+        [Fact]
+        public void ConversionStartsByCreatingTheWorkDatabaseAndStopsAtTheServer()
+        {
+            var page = FirstPage(Global.DanaAppGrades.workersAgent);
+            PreJobs.ServerName = "127.0.0.1,1";
+            GeneralDAL.IsFirstTime = false;
+            GeneralDAL.UpdateConnection();
+
+            Assert.ThrowsAny<SqlException>(() => page.Page3.Execute());
+            Assert.Equal("پایگاه داده مورد نظر در حال ایجاد است", Field<RichTextBox>(page.Page3, "rtTxtMsg").Text);
+            page.Page3.Hide();
+        }
+    }
+}
