@@ -41,7 +41,7 @@ namespace DanaToAmoozyar2.Tests
         }
 
         /// <summary>Runs the action, closing each message box it shows; returns their captions.</summary>
-        private static List<string> CloseMessageBoxes(Action action)
+        internal static List<string> CloseMessageBoxes(Action action)
         {
             var captions = new List<string>();
             var timer = new Timer { Interval = 100 };

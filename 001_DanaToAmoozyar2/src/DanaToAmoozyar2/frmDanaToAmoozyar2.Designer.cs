@@ -642,6 +642,19 @@ namespace DanaToAmoozyar2
             this.tabPPP.PerformLayout();
             this.tabPValP.ResumeLayout(false);
             this.tabPValP.PerformLayout();
+            this.jvhBJ5ddmb = new System.ComponentModel.BackgroundWorker();
+            this.jvhBJ5ddmb.WorkerReportsProgress = true;
+            this.jvhBJ5ddmb.WorkerSupportsCancellation = true;
+            // The parts .2 to .10 of the form add their own controls.
+            InitializePart2();
+            InitializePart3();
+            InitializePart4();
+            InitializePart5();
+            InitializePart6();
+            InitializePart7();
+            InitializePart8();
+            InitializePart9();
+            InitializePart10();
             this.tabVariz.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -655,6 +668,17 @@ namespace DanaToAmoozyar2
         private ExamGroupSelectionDabestan frmExamGroupSelectionDabestan;
         private ExamGroupSelectionWinDabestan frmWinExamGroupSelectionDabestan;
         private System.Windows.Forms.ToolTip toolTip;
+        private System.ComponentModel.BackgroundWorker jvhBJ5ddmb;
+
+        partial void InitializePart2();
+        partial void InitializePart3();
+        partial void InitializePart4();
+        partial void InitializePart5();
+        partial void InitializePart6();
+        partial void InitializePart7();
+        partial void InitializePart8();
+        partial void InitializePart9();
+        partial void InitializePart10();
         private System.Windows.Forms.TabControl tabVariz;
         private System.Windows.Forms.TabPage tabPValP;
         private System.Windows.Forms.ComboBox cbPGradDB;
