@@ -19,7 +19,7 @@ namespace PajooheshConvert
             secondary = 3, p_3 = secondary, Rahnamaee = secondary, RaahnamaVirtual = secondary,
             // High school database.
             HighVaSampad = 4, p_4 = HighVaSampad, highSchools = HighVaSampad, App4 = HighVaSampad, SchoolR = HighVaSampad,
-            DanaConvert3 = HighVaSampad, Dana3 = HighVaSampad, مکتب = HighVaSampad, Paie = HighVaSampad,
+            DanaConvert3 = HighVaSampad, Dana3 = HighVaSampad, مکتب = HighVaSampad, Paie = HighVaSampad, دوره_ابتدایی = HighVaSampad,
             // Primary school database.
             Primary = 5, p_5 = Primary, AdvanceHighSchool = Primary, DanaConvert4 = Primary,
             // Guidance school database.
@@ -27,7 +27,7 @@ namespace PajooheshConvert
             دوره_متوسطه = Raahnamaei, Guid = Raahnamaei, Migration = Raahnamaei,
             Amoozyar, App1, App2, App5, App7, Dana, Dana2, DanaA, DanaCounselor, DanaPreview, ElmMoalem, Grade4,
             Grade5dabestan, ItemResults, KetabKhaneh, KetabKhanehDore2, Medrese, Others, PiramoonEmtehani, Soumiye,
-            آمادگی, دوره_ابتدایی, دوره_پیش_دانشگاهی
+            آمادگی, دوره_پیش_دانشگاهی
         }
 
         /// <summary>The value that marks a field or group as not used.</summary>

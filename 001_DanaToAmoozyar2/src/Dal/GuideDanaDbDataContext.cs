@@ -16,6 +16,7 @@ namespace DanaToAmoozyar2.DalGuide
         public Table<Course> Courses { get { return GetTable<Course>(); } }
         public Table<CourseGroup> CourseGroups { get { return GetTable<CourseGroup>(); } }
         public Table<Teacher> Teachers { get { return GetTable<Teacher>(); } }
+        public Table<CourseScore> CourseScores { get { return GetTable<CourseScore>(); } }
     }
 
     [Table(Name = "dbo.Time")]
@@ -95,6 +96,20 @@ namespace DanaToAmoozyar2.DalGuide
         [Column] public int Grade { get; set; }
         [Column] public int? SchoolCode { get; set; }
         [Column] public long? TeacherCode { get; set; }
+    }
+
+    /// <summary>A student's scores in a course of a year, one per exam group (as in the high-school database).</summary>
+    [Table(Name = "dbo.CourseScore")]
+    public partial class CourseScore
+    {
+        [Column] public long StudentCode { get; set; }
+        [Column] public int TimeYear { get; set; }
+        [Column] public int CourseCode { get; set; }
+        [Column] public double? Score1 { get; set; }
+        [Column] public double? Score2 { get; set; }
+        [Column] public double? Score3 { get; set; }
+        [Column] public double? Score4 { get; set; }
+        [Column] public double? Score5 { get; set; }
     }
 
     [Table(Name = "dbo.Teacher")]

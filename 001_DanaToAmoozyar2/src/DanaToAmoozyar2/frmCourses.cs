@@ -22,7 +22,7 @@ namespace DanaToAmoozyar2
         private Button btnOk;
 
         private frmDanaToAmoozyar2 parent;
-        // Year, period, grade and major of the loaded list; null while nothing is loaded.
+        // Year, period, grade, major and score model of the loaded list; null while nothing is loaded.
         private int[] loadedFor;
         // Read by the transfer workers off the UI thread, so titles are kept apart from the grid.
         private readonly Dictionary<int, string> courseTitles = new Dictionary<int, string>();
@@ -35,17 +35,17 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// Loads the courses of the selection unless they are loaded already (the checks then stay),
         /// and shows the picker. The caller has disabled the parent; OK or closing enables it again.
-        /// The score model is not needed by the lists that exist (the primary-school list is not
-        /// there yet; that grade uses Dana.CoursesInDana).
+        /// The score model picks the primary-school list (DanaPManager.po); the other lists do not
+        /// use it.
         /// </summary>
         internal void ShowFor(int year, int dore, int grade, int major, frmDanaToAmoozyar2 parent, LinqDana.DanaPManager.ScoreModels scoreModel)
         {
             this.parent = parent;
-            if (!IsLoadedFor(year, dore, grade, major))
+            if (!IsLoadedFor(year, dore, grade, major) || loadedFor[4] != (int)scoreModel)
             {
                 try
                 {
-                    LoadCourses(year, dore, grade, major);
+                    LoadCourses(year, dore, grade, major, scoreModel);
                 }
                 catch
                 {
@@ -67,7 +67,7 @@ namespace DanaToAmoozyar2
             return courseTitles.TryGetValue(courseId, out title) ? title : "";
         }
 
-        private void LoadCourses(int year, int dore, int grade, int major)
+        private void LoadCourses(int year, int dore, int grade, int major, LinqDana.DanaPManager.ScoreModels scoreModel)
         {
             loadedFor = null;
             dgvCourses.Rows.Clear();
@@ -80,6 +80,11 @@ namespace DanaToAmoozyar2
                     courses = LinqDana.DanaHManager.GetMajorCourses(grade, major, false);
                     idName = "CourseID";
                     titleName = "Description";
+                    break;
+                case Global.DanaAppGrades.Primary:
+                    courses = LinqDana.DanaPManager.po(year, dore, grade, (short)scoreModel);
+                    idName = "CourseCode";
+                    titleName = "Title";
                     break;
                 case Global.DanaAppGrades.Raahnamaei:
                     courses = LinqDana.DanaGManager.GetLessonsFor_Semester_Grade(year, grade, Global.SchoolCodes, false);
@@ -102,7 +107,7 @@ namespace DanaToAmoozyar2
                 courseTitles[id] = title;
                 dgvCourses.Rows.Add(false, id, title);
             }
-            loadedFor = new[] { year, dore, grade, major };
+            loadedFor = new[] { year, dore, grade, major, (int)scoreModel };
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -20,11 +20,11 @@ namespace DanaToAmoozyar2
             // single schoolId. The two calls also pass different flags (true against false).
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                this.HfeWSDo0dr.DataSource = DanaHManager.KuBucsnvT(yearId, gradeId, fieldId, termId, Global.SchoolCodes, true);
+                this.HfeWSDo0dr.DataSource = DanaHManager.GetGroups(yearId, gradeId, fieldId, termId, Global.SchoolCodes, true);
             }
             else
             {
-                this.HfeWSDo0dr.DataSource = Dana.p6ifYSmNU(yearId, gradeId, fieldId, termId, schoolId, false);
+                this.HfeWSDo0dr.DataSource = Dana.GroupsInDana(yearId, gradeId, fieldId, termId, schoolId, false);
             }
             this.HfeWSDo0dr.Enabled = true;
         }
@@ -54,14 +54,14 @@ namespace DanaToAmoozyar2
             this.bGgWrsD9lm.Enabled = true;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                this.bGgWrsD9lm.DataSource = DanaHManager.Le1c8bKtA(yearId, gradeId, fieldId, termId, classNumber, Global.SchoolCodes);
+                this.bGgWrsD9lm.DataSource = DanaHManager.GetGroupStudents(yearId, gradeId, fieldId, termId, classNumber, Global.SchoolCodes);
             }
             else
             {
-                this.bGgWrsD9lm.DataSource = Dana.ILjGyH6sF(yearId, gradeId, fieldId, termId, schoolId, Convert.ToInt32(classNumber));
+                this.bGgWrsD9lm.DataSource = Dana.StudentsInDana(yearId, gradeId, fieldId, termId, schoolId, Convert.ToInt32(classNumber));
             }
             // Called directly after rebinding so it runs against the freshly loaded rows.
-            this.YgIDQ78ch(this.uGyW47w1LX, new EventArgs());
+            this.SourceSelectAll_CheckedChanged(this.uGyW47w1LX, new EventArgs());
         }
 
         /// <summary>
@@ -71,9 +71,7 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TransferButton_Click(object sender, EventArgs e)
         {
-            // When this check returns true, the handler leaves before touching the grid or the
-            // database.
-            if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(224))
+            if (!elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(224))
             {
                 return;
             }
@@ -81,8 +79,8 @@ namespace DanaToAmoozyar2
             this.Cursor = Cursors.WaitCursor;
             // Both states are read from the same grid before anything is written. This keeps the
             // prompts consistent with the data as it was when the button was pressed.
-            short sourceState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetSourceExistenceState(this.bGgWrsD9lm) : Both.g4UAgDbqe(this.bGgWrsD9lm);
-            short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetTargetMembershipState(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue)) : Both.jf(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue));
+            short sourceState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetSourceExistenceState(this.bGgWrsD9lm) : Both.StudentsExistState(this.bGgWrsD9lm);
+            short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetTargetMembershipState(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue)) : Both.StudentsRegState(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue));
             this.Cursor = cursor;
             // Always true on this path, so students missing from the target store are created
             // rather than skipped.
@@ -125,7 +123,7 @@ namespace DanaToAmoozyar2
                     }
                 }
             }
-            else if (!Both.JRfjB5cox(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue), createMissing, replaceExisting))
+            else if (!Both.RegisterStudents(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue), createMissing, replaceExisting))
             {
                 {
                     MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56836), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56888), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
@@ -160,7 +158,7 @@ namespace DanaToAmoozyar2
                 {
                     case Global.DanaAppGrades.DanaConvert4:
                         {
-                            studentId = TransferManagerDabestan.V5kdlVVV2(row.Cells[2].Value.ToString());
+                            studentId = TransferManagerDabestan.StudentSerialByNationalCode(row.Cells[2].Value.ToString());
                             // An id of 0 means the student is not in the target yet. With
                             // createMissing false, the break only leaves the switch, so that row
                             // is skipped and the loop goes on.
@@ -170,11 +168,11 @@ namespace DanaToAmoozyar2
                                 {
                                     break;
                                 }
-                                studentId = TransferManagerDabestan.lJwArL9lE(row.Cells[2].Value.ToString());
+                                studentId = TransferManagerDabestan.StudentSerialReturn(row.Cells[2].Value.ToString());
                             }
                             // The id from the create call is used as is. replaceExisting decides
                             // what happens to a student already placed.
-                            if (!TransferManagerDabestan.dVwV9ikH3(studentId, classId, groupId, replaceExisting))
+                            if (!TransferManagerDabestan.StudentSerialReturn(studentId, classId, groupId, replaceExisting))
                             {
                                 return false;
                             }
@@ -182,16 +180,16 @@ namespace DanaToAmoozyar2
                         }
                     case Global.DanaAppGrades.DanaConvert3:
                         {
-                            studentId = TransferManager.baDVkppPy(row.Cells[2].Value.ToString());
+                            studentId = TransferManager.GetStudentSerial(row.Cells[2].Value.ToString());
                             if (studentId == 0L)
                             {
                                 if (!createMissing)
                                 {
                                     break;
                                 }
-                                studentId = TransferManager.JRfjB5cox(row.Cells[2].Value.ToString());
+                                studentId = TransferManager.CreateStudent(row.Cells[2].Value.ToString());
                             }
-                            if (!TransferManager.MDy8rYn7g(studentId, classId, groupId, replaceExisting))
+                            if (!TransferManager.CreateStudentYearReg(studentId, classId, groupId, replaceExisting))
                             {
                                 return false;
                             }
@@ -199,16 +197,16 @@ namespace DanaToAmoozyar2
                         }
                     case Global.DanaAppGrades.DanaConvert5:
                         {
-                            studentId = TransferManagerGuide.s76VLBqkl(row.Cells[2].Value.ToString());
+                            studentId = TransferManagerGuide.GetStudentSerial(row.Cells[2].Value.ToString());
                             if (studentId == 0L)
                             {
                                 if (!createMissing)
                                 {
                                     break;
                                 }
-                                studentId = TransferManagerGuide.U81jffU8l(row.Cells[2].Value.ToString());
+                                studentId = TransferManagerGuide.InsertStudent(row.Cells[2].Value.ToString());
                             }
-                            if (!TransferManagerGuide.Kso7RDmUQ(studentId, classId, groupId, replaceExisting))
+                            if (!TransferManagerGuide.UpdateStudent(studentId, classId, groupId, replaceExisting))
                             {
                                 return false;
                             }
@@ -236,7 +234,7 @@ namespace DanaToAmoozyar2
             {
                 if (whichGrade != Global.DanaAppGrades.DanaConvert5)
                 {
-                    IEnumerator rows = grid.Rows.GetEnumerator();
+                    IEnumerator rows = ((IEnumerable)grid.Rows).GetEnumerator();
                     using (rows as IDisposable)
                     {
                         while (rows.MoveNext())
@@ -246,7 +244,7 @@ namespace DanaToAmoozyar2
                             {
                                 // The third argument is always 0 here, so the check is made
                                 // against the class alone and not a particular group.
-                                if (TransferManager.pd(row.Cells[2].Value.ToString(), classId, 0L))
+                                if (TransferManager.CreateClassRegister(row.Cells[2].Value.ToString(), classId, 0L))
                                 {
                                     // A "found" row after a "not found" row means the selection is
                                     // mixed. For example, checked rows found, not found, found
@@ -272,7 +270,7 @@ namespace DanaToAmoozyar2
                         return result;
                     }
                 }
-                IEnumerator guideRows = grid.Rows.GetEnumerator();
+                IEnumerator guideRows = ((IEnumerable)grid.Rows).GetEnumerator();
                 using (guideRows as IDisposable)
                 {
                     while (guideRows.MoveNext())
@@ -280,7 +278,7 @@ namespace DanaToAmoozyar2
                         DataGridViewRow guideRow = (DataGridViewRow)guideRows.Current;
                         if (Convert.ToBoolean(((DataGridViewCheckBoxCell)guideRow.Cells[0]).Value))
                         {
-                            if (TransferManagerGuide.hOPqpmYXc(guideRow.Cells[2].Value.ToString(), classId, 0L))
+                            if (TransferManagerGuide.IsStdReged(guideRow.Cells[2].Value.ToString(), classId, 0L))
                             {
                                 if (result == 1)
                                 {
@@ -301,7 +299,7 @@ namespace DanaToAmoozyar2
                     return result;
                 }
             }
-            IEnumerator primaryRows = grid.Rows.GetEnumerator();
+            IEnumerator primaryRows = ((IEnumerable)grid.Rows).GetEnumerator();
             using (primaryRows as IDisposable)
             {
                 while (primaryRows.MoveNext())
@@ -309,7 +307,7 @@ namespace DanaToAmoozyar2
                     DataGridViewRow primaryRow = (DataGridViewRow)primaryRows.Current;
                     if (Convert.ToBoolean(((DataGridViewCheckBoxCell)primaryRow.Cells[0]).Value))
                     {
-                        if (TransferManagerDabestan.Le1c8bKtA(primaryRow.Cells[2].Value.ToString(), classId, 0L))
+                        if (TransferManagerDabestan.StudentRegExists(primaryRow.Cells[2].Value.ToString(), classId, 0L))
                         {
                             if (result == 1)
                             {
@@ -340,7 +338,7 @@ namespace DanaToAmoozyar2
         private short GetSourceExistenceState(DataGridView grid)
         {
             short result = -1;
-            IEnumerator rows = grid.Rows.GetEnumerator();
+            IEnumerator rows = ((IEnumerable)grid.Rows).GetEnumerator();
             using (rows as IDisposable)
             {
                 while (rows.MoveNext())
@@ -348,7 +346,7 @@ namespace DanaToAmoozyar2
                     DataGridViewRow row = (DataGridViewRow)rows.Current;
                     if (Convert.ToBoolean(((DataGridViewCheckBoxCell)row.Cells[0]).Value))
                     {
-                        if (TransferManager.baDVkppPy(row.Cells[2].Value.ToString()) > 0L)
+                        if (TransferManager.GetStudentSerial(row.Cells[2].Value.ToString()) > 0L)
                         {
                             if (result == 1)
                             {
@@ -380,9 +378,9 @@ namespace DanaToAmoozyar2
         {
             if (this.jswWiMbvHp.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.lt, true);
-                this.SVaBr5SR4(this.RsEW0DQMCX, true);
-                this.SVaBr5SR4(this.wHfW5LGD9C, true);
+                this.SetComboBox(this.lt, true);
+                this.SetComboBox(this.RsEW0DQMCX, true);
+                this.SetComboBox(this.wHfW5LGD9C, true);
                 this.gZaWnIkGgY.Enabled = false;
                 return;
             }
@@ -396,10 +394,10 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetGrades(long yearId)
         {
-            this.lt.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+            this.lt.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
             this.lt.Enabled = true;
-            this.SVaBr5SR4(this.RsEW0DQMCX, true);
-            this.SVaBr5SR4(this.wHfW5LGD9C, true);
+            this.SetComboBox(this.RsEW0DQMCX, true);
+            this.SetComboBox(this.wHfW5LGD9C, true);
             this.gZaWnIkGgY.Enabled = false;
         }
 
@@ -408,8 +406,8 @@ namespace DanaToAmoozyar2
         {
             if (this.lt.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.RsEW0DQMCX, true);
-                this.SVaBr5SR4(this.wHfW5LGD9C, true);
+                this.SetComboBox(this.RsEW0DQMCX, true);
+                this.SetComboBox(this.wHfW5LGD9C, true);
                 this.gZaWnIkGgY.Enabled = false;
                 return;
             }
@@ -419,9 +417,9 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetClasses(long yearId, long gradeId)
         {
-            this.RsEW0DQMCX.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.Kso7RDmUQ(yearId, gradeId, true) : Amoozyar2.s76VLBqkl(yearId, gradeId));
+            this.RsEW0DQMCX.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
             this.RsEW0DQMCX.Enabled = true;
-            this.SVaBr5SR4(this.wHfW5LGD9C, true);
+            this.SetComboBox(this.wHfW5LGD9C, true);
             this.gZaWnIkGgY.Enabled = false;
         }
 
@@ -430,7 +428,7 @@ namespace DanaToAmoozyar2
         {
             if (this.RsEW0DQMCX.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.wHfW5LGD9C, true);
+                this.SetComboBox(this.wHfW5LGD9C, true);
                 this.gZaWnIkGgY.Enabled = false;
                 return;
             }
@@ -440,7 +438,7 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetGroups(long classId)
         {
-            this.wHfW5LGD9C.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.Yd4bEMl9H(classId, true) : Amoozyar2.tvTD5QR6j(classId));
+            this.wHfW5LGD9C.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
             this.wHfW5LGD9C.Enabled = true;
             this.gZaWnIkGgY.Enabled = false;
         }
@@ -463,7 +461,7 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetStudents(long classId, long groupId)
         {
-            this.gZaWnIkGgY.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.lnIojlWT9(classId, groupId) : Amoozyar2.hOPqpmYXc(classId, groupId));
+            this.gZaWnIkGgY.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblStudentsRegInfoSequence(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
             this.gZaWnIkGgY.Enabled = true;
         }
 
@@ -476,8 +474,8 @@ namespace DanaToAmoozyar2
         {
             if (this.lr.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.vfnWDdC2oE, true);
-                this.SVaBr5SR4(this.Jg0Wpuh9Os, true);
+                this.SetComboBox(this.vfnWDdC2oE, true);
+                this.SetComboBox(this.Jg0Wpuh9Os, true);
                 this.ZKTWWfCqdu.Enabled = false;
                 return;
             }
@@ -487,9 +485,9 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceGrades(int yearId)
         {
-            this.vfnWDdC2oE.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+            this.vfnWDdC2oE.DataSource = Both.AddEmptyRow(Dana.dtGrades);
             this.vfnWDdC2oE.Enabled = true;
-            this.SVaBr5SR4(this.Jg0Wpuh9Os, true);
+            this.SetComboBox(this.Jg0Wpuh9Os, true);
             this.ZKTWWfCqdu.Enabled = false;
         }
 
@@ -498,7 +496,7 @@ namespace DanaToAmoozyar2
         {
             if (this.vfnWDdC2oE.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.Jg0Wpuh9Os, true);
+                this.SetComboBox(this.Jg0Wpuh9Os, true);
                 this.ZKTWWfCqdu.Enabled = false;
                 return;
             }
@@ -510,7 +508,7 @@ namespace DanaToAmoozyar2
         {
             // DanaConvert5 reads from its own manager filtered by school codes; other grades use
             // the shared source.
-            this.Jg0Wpuh9Os.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.SVaBr5SR4(yearId, gradeId, true) : Dana.ssyu1u1Em(yearId, gradeId, true));
+            this.Jg0Wpuh9Os.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetClassesFor_Semester_Grade(yearId, gradeId, true) : Dana.ClassInAmooz(yearId, gradeId, true));
             this.Jg0Wpuh9Os.Enabled = true;
             this.ZKTWWfCqdu.Enabled = false;
         }
@@ -534,8 +532,8 @@ namespace DanaToAmoozyar2
         private void LoadGuidanceStudents(int yearId, int gradeId, int classId)
         {
             this.ZKTWWfCqdu.Enabled = true;
-            this.ZKTWWfCqdu.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.baDVkppPy(yearId, gradeId, classId, Global.SchoolCodes) : Dana.stya59IIe(yearId, gradeId, classId));
-            this.fq0tDKiCY(this.KWaWoH9VWY, new EventArgs());
+            this.ZKTWWfCqdu.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetStudentsFor_Semester_Class_Lesson(yearId, gradeId, classId, Global.SchoolCodes) : Dana.StudentsInAmooz(yearId, gradeId, classId));
+            this.GuidanceSelectAll_CheckedChanged(this.KWaWoH9VWY, new EventArgs());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -547,7 +545,7 @@ namespace DanaToAmoozyar2
             {
                 Cursor cursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
-                short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? this.GetTargetMembershipState(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue)) : Both.jf(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue));
+                short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? this.GetTargetMembershipState(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue)) : Both.StudentsRegState(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue));
                 this.Cursor = cursor;
                 bool replaceExisting = true;
                 switch (targetState)
@@ -577,7 +575,7 @@ namespace DanaToAmoozyar2
                         }
                     }
                 }
-                else if (!Both.JRfjB5cox(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue), true, replaceExisting))
+                else if (!Both.RegisterStudents(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue), true, replaceExisting))
                 {
                     {
                         MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57452), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57504), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
@@ -603,9 +601,9 @@ namespace DanaToAmoozyar2
         {
             if (this.H12W8ViSAl.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.lp, true);
-                this.SVaBr5SR4(this.lq, true);
-                this.SVaBr5SR4(this.V11WA7PY99, true);
+                this.SetComboBox(this.lp, true);
+                this.SetComboBox(this.lq, true);
+                this.SetComboBox(this.V11WA7PY99, true);
                 this.CbeC344uaR.Enabled = false;
                 return;
             }
@@ -617,10 +615,10 @@ namespace DanaToAmoozyar2
         {
             // DanaConvert5 uses AmoozyarManager; every other grade uses Amoozyar2. Both methods
             // take the same year id.
-            this.lp.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+            this.lp.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
             this.lp.Enabled = true;
-            this.SVaBr5SR4(this.lq, true);
-            this.SVaBr5SR4(this.V11WA7PY99, true);
+            this.SetComboBox(this.lq, true);
+            this.SetComboBox(this.V11WA7PY99, true);
             this.CbeC344uaR.Enabled = false;
         }
 
@@ -629,8 +627,8 @@ namespace DanaToAmoozyar2
         {
             if (this.lp.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.lq, true);
-                this.SVaBr5SR4(this.V11WA7PY99, true);
+                this.SetComboBox(this.lq, true);
+                this.SetComboBox(this.V11WA7PY99, true);
                 this.CbeC344uaR.Enabled = false;
                 return;
             }
@@ -640,9 +638,9 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceTargetClasses(long yearId, long gradeId)
         {
-            this.lq.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.Kso7RDmUQ(yearId, gradeId, true) : Amoozyar2.s76VLBqkl(yearId, gradeId));
+            this.lq.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
             this.lq.Enabled = true;
-            this.SVaBr5SR4(this.V11WA7PY99, true);
+            this.SetComboBox(this.V11WA7PY99, true);
             this.CbeC344uaR.Enabled = false;
         }
 
@@ -651,7 +649,7 @@ namespace DanaToAmoozyar2
         {
             if (this.lq.SelectedIndex == 0)
             {
-                this.SVaBr5SR4(this.V11WA7PY99, true);
+                this.SetComboBox(this.V11WA7PY99, true);
                 this.CbeC344uaR.Enabled = false;
                 return;
             }
@@ -661,7 +659,7 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceTargetGroups(long classId)
         {
-            this.V11WA7PY99.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.Yd4bEMl9H(classId, true) : Amoozyar2.tvTD5QR6j(classId));
+            this.V11WA7PY99.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
             this.V11WA7PY99.Enabled = true;
             this.CbeC344uaR.Enabled = false;
         }
@@ -680,7 +678,7 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceTargetStudents(long classId, long groupId)
         {
-            this.CbeC344uaR.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.d1quGjdsC(classId, groupId) : Amoozyar2.hOPqpmYXc(classId, groupId));
+            this.CbeC344uaR.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblStudentsRegInfo(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
             this.CbeC344uaR.Enabled = true;
         }
 
@@ -722,13 +720,14 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// Loads students for every class number found for the year, grade, field and term. If none
         /// are found (null or empty), it returns at once and the grid keeps its previous content
-        /// and enabled state.
+        /// and enabled state. The class numbers come from the high-school database, so only the
+        /// DanaConvert3 path looks them up; the work database's list takes the major instead.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadAllClassStudents(int yearId, int gradeId, int fieldId, int termId)
         {
-            List<double?> classNumbers = DanaHManager.QiVRdgLDl(yearId, gradeId, fieldId, termId, Global.SchoolCodes);
-            if (classNumbers == null || classNumbers.Count <= 0)
+            List<double?> classNumbers = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetGroupCodes(yearId, gradeId, fieldId, termId, Global.SchoolCodes) : null;
+            if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3 && (classNumbers == null || classNumbers.Count <= 0))
             {
                 return;
             }
@@ -737,19 +736,170 @@ namespace DanaToAmoozyar2
             {
                 // This call gets the class-number list instead of termId; the list was already
                 // filtered by term above.
-                this.PVMCG2mpXv.DataSource = DanaHManager.iLQU8QYZl(yearId, gradeId, fieldId, classNumbers.ToArray(), Global.SchoolCodes, false);
+                this.PVMCG2mpXv.DataSource = DanaHManager.GetCourses(yearId, gradeId, fieldId, classNumbers.ToArray(), Global.SchoolCodes, false);
             }
             else
             {
-                this.PVMCG2mpXv.DataSource = Dana.ZCYjcGacr(yearId, gradeId, fieldId, termId, false);
+                this.PVMCG2mpXv.DataSource = Dana.CoursesInDana(yearId, gradeId, fieldId, termId, false);
             }
             // Called after binding so the handler sees the new rows.
-            this.mu(this.IqICL9oa6V, new EventArgs());
+            this.CourseSelectAll_CheckedChanged(this.IqICL9oa6V, new EventArgs());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SecondIgnoredEventHandler(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Keeps the high-school students tab for the high-school grades and the guidance one for
+        /// the guidance grades, and fills their year lists from the sources FillComboBoxes uses for
+        /// the same grades.
+        /// </summary>
+        private void StudentTransferTabs_Load(object sender, EventArgs e)
+        {
+            switch (Global.WhichGrade)
+            {
+                case Global.DanaAppGrades.p_1:
+                case Global.DanaAppGrades.p_4:
+                    this.tabVariz.TabPages.Remove(this.tabGuidanceStudents);
+                    this.w3UWXmJrYG.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
+                    this.jswWiMbvHp.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+                    break;
+                case Global.DanaAppGrades.p_3:
+                case Global.DanaAppGrades.p_6:
+                    this.tabVariz.TabPages.Remove(this.tabHighStudents);
+                    this.lr.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
+                    this.H12W8ViSAl.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+                    break;
+                default:
+                    this.tabVariz.TabPages.Remove(this.tabHighStudents);
+                    this.tabVariz.TabPages.Remove(this.tabGuidanceStudents);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The source cascade: year, period, grade, major, course, then the class numbers
+        /// (LoadClassNumbers) and the students. Index 0 of any level resets the levels below it
+        /// and disables the student grid.
+        /// </summary>
+        private void SourceYearCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.w3UWXmJrYG.SelectedIndex == 0)
+            {
+                this.SetComboBox(this.Cj8W7JIxZP, true);
+                this.SetComboBox(this.AejWfmlX6C, true);
+                this.SetComboBox(this.HoVWYf08Tv, true);
+                this.SetComboBox(this.VgfWvwewOV, true);
+                this.SetComboBox(this.HfeWSDo0dr, true);
+                this.bGgWrsD9lm.Enabled = false;
+                return;
+            }
+            this.LoadSourcePeriods(Convert.ToInt32(this.w3UWXmJrYG.SelectedValue));
+        }
+
+        private void LoadSourcePeriods(int yearId)
+        {
+            this.Cj8W7JIxZP.DataSource = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetDores(yearId, true) : Dana.DoreInDana(yearId);
+            this.Cj8W7JIxZP.Enabled = true;
+            this.SetComboBox(this.AejWfmlX6C, true);
+            this.SetComboBox(this.HoVWYf08Tv, true);
+            this.SetComboBox(this.VgfWvwewOV, true);
+            this.SetComboBox(this.HfeWSDo0dr, true);
+            this.bGgWrsD9lm.Enabled = false;
+        }
+
+        private void SourcePeriodCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.Cj8W7JIxZP.SelectedIndex == 0)
+            {
+                this.SetComboBox(this.AejWfmlX6C, true);
+                this.SetComboBox(this.HoVWYf08Tv, true);
+                this.SetComboBox(this.VgfWvwewOV, true);
+                this.SetComboBox(this.HfeWSDo0dr, true);
+                this.bGgWrsD9lm.Enabled = false;
+                return;
+            }
+            this.LoadSourceGrades();
+        }
+
+        private void LoadSourceGrades()
+        {
+            this.AejWfmlX6C.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            this.AejWfmlX6C.Enabled = true;
+            this.SetComboBox(this.HoVWYf08Tv, true);
+            this.SetComboBox(this.VgfWvwewOV, true);
+            this.SetComboBox(this.HfeWSDo0dr, true);
+            this.bGgWrsD9lm.Enabled = false;
+        }
+
+        private void SourceGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.AejWfmlX6C.SelectedIndex == 0)
+            {
+                this.SetComboBox(this.HoVWYf08Tv, true);
+                this.SetComboBox(this.VgfWvwewOV, true);
+                this.SetComboBox(this.HfeWSDo0dr, true);
+                this.bGgWrsD9lm.Enabled = false;
+                return;
+            }
+            this.LoadSourceMajors(Convert.ToInt32(this.w3UWXmJrYG.SelectedValue), Convert.ToInt32(this.Cj8W7JIxZP.SelectedValue), Convert.ToInt32(this.AejWfmlX6C.SelectedValue));
+        }
+
+        private void LoadSourceMajors(int yearId, int periodId, int gradeId)
+        {
+            this.HoVWYf08Tv.DataSource = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetMajors(yearId, periodId, gradeId, true) : Dana.GradesMajorsInDana(yearId, periodId, gradeId);
+            this.HoVWYf08Tv.Enabled = true;
+            this.SetComboBox(this.VgfWvwewOV, true);
+            this.SetComboBox(this.HfeWSDo0dr, true);
+            this.bGgWrsD9lm.Enabled = false;
+        }
+
+        private void SourceMajorCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.HoVWYf08Tv.SelectedIndex == 0)
+            {
+                this.SetComboBox(this.VgfWvwewOV, true);
+                this.SetComboBox(this.HfeWSDo0dr, true);
+                this.bGgWrsD9lm.Enabled = false;
+                return;
+            }
+            this.LoadSourceCourses(Convert.ToInt32(this.w3UWXmJrYG.SelectedValue), Convert.ToInt32(this.Cj8W7JIxZP.SelectedValue), Convert.ToInt32(this.AejWfmlX6C.SelectedValue), Convert.ToInt32(this.HoVWYf08Tv.SelectedValue));
+        }
+
+        private void LoadSourceCourses(int yearId, int periodId, int gradeId, int majorId)
+        {
+            this.VgfWvwewOV.DataSource = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetMajorCourses(gradeId, majorId, true) : Dana.CoursesInDana(yearId, periodId, gradeId, majorId, true);
+            this.VgfWvwewOV.Enabled = true;
+            this.SetComboBox(this.HfeWSDo0dr, true);
+            this.bGgWrsD9lm.Enabled = false;
+        }
+
+        private void SourceCourseCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.VgfWvwewOV.SelectedIndex == 0)
+            {
+                this.SetComboBox(this.HfeWSDo0dr, true);
+                this.bGgWrsD9lm.Enabled = false;
+                return;
+            }
+            this.LoadClassNumbers(Convert.ToInt32(this.w3UWXmJrYG.SelectedValue), Convert.ToInt32(this.Cj8W7JIxZP.SelectedValue), Convert.ToInt32(this.AejWfmlX6C.SelectedValue), Convert.ToInt32(this.HoVWYf08Tv.SelectedValue), Convert.ToInt32(this.VgfWvwewOV.SelectedValue));
+        }
+
+        private void SourceSelectAll_CheckedChanged(object sender, EventArgs e)
+        {
+            this.dataGridCheckBoxes(this.bGgWrsD9lm, this.uGyW47w1LX.Checked);
+        }
+
+        private void GuidanceSelectAll_CheckedChanged(object sender, EventArgs e)
+        {
+            this.dataGridCheckBoxes(this.ZKTWWfCqdu, this.KWaWoH9VWY.Checked);
+        }
+
+        private void CourseSelectAll_CheckedChanged(object sender, EventArgs e)
+        {
+            this.dataGridCheckBoxes(this.PVMCG2mpXv, this.IqICL9oa6V.Checked);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace DanaToAmoozyar2
 		{
 			if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 			{
-				this.mtsCyit1XP.DataSource = DanaHManager.p4rpwF1Vb(year, true);
+				this.mtsCyit1XP.DataSource = DanaHManager.GetDores(year, true);
 			}
 			else
 			{
@@ -25,16 +25,16 @@ namespace DanaToAmoozyar2
 			this.mtsCyit1XP.Enabled = true;
 			// A new period list makes any lower choice stale, so grade and class are cleared, and
 			// the grid stays disabled until a class is picked.
-			this.SVaBr5SR4(this.CFCC9NurS1, true);
-			this.SVaBr5SR4(this.gUyC17bxWy, true);
+			this.SetComboBox(this.CFCC9NurS1, true);
+			this.SetComboBox(this.gUyC17bxWy, true);
 			this.PVMCG2mpXv.Enabled = false;
 		}
 
 		private void FillDanaGrades()
 		{
-			this.CFCC9NurS1.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+			this.CFCC9NurS1.DataSource = Both.AddEmptyRow(Dana.dtGrades);
 			this.CFCC9NurS1.Enabled = true;
-			this.SVaBr5SR4(this.gUyC17bxWy, true);
+			this.SetComboBox(this.gUyC17bxWy, true);
 			this.PVMCG2mpXv.Enabled = false;
 		}
 
@@ -45,9 +45,9 @@ namespace DanaToAmoozyar2
 			// disabled.
 			if (this.iaDCwePEt4.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.mtsCyit1XP, true);
-				this.SVaBr5SR4(this.CFCC9NurS1, true);
-				this.SVaBr5SR4(this.gUyC17bxWy, true);
+				this.SetComboBox(this.mtsCyit1XP, true);
+				this.SetComboBox(this.CFCC9NurS1, true);
+				this.SetComboBox(this.gUyC17bxWy, true);
 				this.PVMCG2mpXv.Enabled = false;
 			}
 			else
@@ -58,11 +58,11 @@ namespace DanaToAmoozyar2
 
 		private void DanaPeriod_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.jh.SetToolTip(this.mtsCyit1XP, this.mtsCyit1XP.Text);
+			this.toolTip.SetToolTip(this.mtsCyit1XP, this.mtsCyit1XP.Text);
 			if (this.mtsCyit1XP.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.CFCC9NurS1, true);
-				this.SVaBr5SR4(this.gUyC17bxWy, true);
+				this.SetComboBox(this.CFCC9NurS1, true);
+				this.SetComboBox(this.gUyC17bxWy, true);
 				this.PVMCG2mpXv.Enabled = false;
 			}
 			else if (this.CFCC9NurS1.SelectedIndex > 0 && this.CFCC9NurS1.SelectedIndex != -1)
@@ -79,7 +79,7 @@ namespace DanaToAmoozyar2
 		{
 			if (this.CFCC9NurS1.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.gUyC17bxWy, true);
+				this.SetComboBox(this.gUyC17bxWy, true);
 				this.PVMCG2mpXv.Enabled = false;
 			}
 			else
@@ -90,14 +90,14 @@ namespace DanaToAmoozyar2
 
 		private void FillDanaClasses(int year, int period, int grade)
 		{
-			this.gUyC17bxWy.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.NkEibOD3K(year, period, grade, true) : Dana.hi(year, period, grade));
+			this.gUyC17bxWy.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetMajors(year, period, grade, true) : Dana.GradesMajorsInDana(year, period, grade));
 			this.gUyC17bxWy.Enabled = true;
 			this.PVMCG2mpXv.Enabled = false;
 		}
 
 		private void DanaClass_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.eDZAITP6G8(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue), Convert.ToInt32(this.gUyC17bxWy.SelectedValue));
+			this.LoadAllClassStudents(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue), Convert.ToInt32(this.gUyC17bxWy.SelectedValue));
 		}
 
 		private void TransferStudents_Click(object sender, EventArgs e)
@@ -106,7 +106,7 @@ namespace DanaToAmoozyar2
 			base.Cursor = Cursors.WaitCursor;
 			// The transfer state is worked out before the replace question is asked, because the
 			// answer is only needed when some ticked students already exist in the target group.
-			short num = (Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? this.GetTransferState(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue)) : Both.baDVkppPy(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue));
+			short num = (Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? this.GetTransferState(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue)) : Both.CoursesExistState(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue));
 			this.Cursor = cursor;
 			bool orginalOrNewFile = true;
 			short b = num;
@@ -132,7 +132,7 @@ namespace DanaToAmoozyar2
 			}
 			else
 			{
-				Both.MDy8rYn7g(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue), orginalOrNewFile);
+				Both.RegisterCourses(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue), orginalOrNewFile);
 			}
 			// The target student list is refreshed from the database, so the grid shows the
 			// students after the transfer and not the earlier selection.
@@ -155,12 +155,12 @@ namespace DanaToAmoozyar2
 				{
 					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 					{
-						if (!TransferManager.ppRoIyd6c(dataGridViewRow.Cells["Code"].Value.ToString(), groupId, classId, orginalOrNewFile))
+						if (!TransferManager.CourseUpdate(dataGridViewRow.Cells["Code"].Value.ToString(), groupId, classId, orginalOrNewFile))
 						{
 							return false;
 						}
 					}
-					else if (!TransferManagerGuide.lnIojlWT9(dataGridViewRow.Cells[2].Value.ToString(), groupId, classId, orginalOrNewFile))
+					else if (!TransferManagerGuide.CourseInsert(dataGridViewRow.Cells[2].Value.ToString(), groupId, classId, orginalOrNewFile))
 					{
 						return false;
 					}
@@ -185,7 +185,7 @@ namespace DanaToAmoozyar2
 				{
 					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 					{
-						if (!TransferManager.xeCu8N0pX(dataGridViewRow.Cells["Code"].Value.ToString(), groupId))
+						if (!TransferManager.CourseExist(dataGridViewRow.Cells["Code"].Value.ToString(), Generals.DbGeneral.dbAmoozyar.tblLevelsRegs.Single(l => l.Serial == groupId).tblLevelsRef))
 						{
 							// A missing student after one that was found makes the selection
 							// mixed, so the scan can stop here without checking the other rows.
@@ -206,7 +206,7 @@ namespace DanaToAmoozyar2
 							num = 0;
 						}
 					}
-					else if (!TransferManagerGuide.d1quGjdsC(dataGridViewRow.Cells[2].Value.ToString(), groupId))
+					else if (!TransferManagerGuide.CourseIsDefined(dataGridViewRow.Cells[2].Value.ToString(), Generals.DbGeneral.dbAmoozyar.tblLevelsRegs.Single(l => l.Serial == groupId).tblLevelsRef))
 					{
 						if (num == 0)
 						{
@@ -233,9 +233,9 @@ namespace DanaToAmoozyar2
 		{
 			if (this.ZewCUpLgBk.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.dwQCFRpeCQ, true);
-				this.SVaBr5SR4(this.q7PCE5GIrM, true);
-				this.SVaBr5SR4(this.iu7CahFDJC, true);
+				this.SetComboBox(this.dwQCFRpeCQ, true);
+				this.SetComboBox(this.q7PCE5GIrM, true);
+				this.SetComboBox(this.iu7CahFDJC, true);
 				this.lh.Enabled = false;
 			}
 			else
@@ -246,10 +246,10 @@ namespace DanaToAmoozyar2
 
 		private void FillAmoozyarBranches(long yearId)
 		{
-			this.dwQCFRpeCQ.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+			this.dwQCFRpeCQ.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
 			this.dwQCFRpeCQ.Enabled = true;
-			this.SVaBr5SR4(this.q7PCE5GIrM, true);
-			this.SVaBr5SR4(this.iu7CahFDJC, true);
+			this.SetComboBox(this.q7PCE5GIrM, true);
+			this.SetComboBox(this.iu7CahFDJC, true);
 			this.lh.Enabled = false;
 		}
 
@@ -257,8 +257,8 @@ namespace DanaToAmoozyar2
 		{
 			if (this.dwQCFRpeCQ.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.q7PCE5GIrM, true);
-				this.SVaBr5SR4(this.iu7CahFDJC, true);
+				this.SetComboBox(this.q7PCE5GIrM, true);
+				this.SetComboBox(this.iu7CahFDJC, true);
 				this.lh.Enabled = false;
 			}
 			else
@@ -271,7 +271,7 @@ namespace DanaToAmoozyar2
 		{
 			// Unlike the branch fill, this leaves the class list as it is. The group handler
 			// clears or refills it afterwards.
-			this.q7PCE5GIrM.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.Kso7RDmUQ(firstId, secondId, true) : Amoozyar2.s76VLBqkl(firstId, secondId));
+			this.q7PCE5GIrM.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
 			this.q7PCE5GIrM.Enabled = true;
 		}
 
@@ -279,7 +279,7 @@ namespace DanaToAmoozyar2
 		{
 			if (this.q7PCE5GIrM.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.iu7CahFDJC, true);
+				this.SetComboBox(this.iu7CahFDJC, true);
 				this.lh.Enabled = false;
 			}
 			else
@@ -293,7 +293,7 @@ namespace DanaToAmoozyar2
 
 		private void FillAmoozyarClasses(long branchId, long groupId)
 		{
-			this.iu7CahFDJC.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.re(branchId, groupId, true) : Amoozyar2.rl(branchId, groupId));
+			this.iu7CahFDJC.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesType(branchId, groupId, true) : Amoozyar2.GradeTypeInAmooz2(branchId, groupId));
 			this.iu7CahFDJC.Enabled = true;
 		}
 
@@ -304,7 +304,7 @@ namespace DanaToAmoozyar2
 
 		private void FillAmoozyarStudents(long firstId, long secondId)
 		{
-			this.lh.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.rf(firstId, secondId, false) : Amoozyar2.rm(firstId, secondId, false));
+			this.lh.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
 			this.lh.Enabled = true;
 		}
 
@@ -312,7 +312,7 @@ namespace DanaToAmoozyar2
 		{
 			if (this.d3rCBQKsa7.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.xvuC8wj8g7, true);
+				this.SetComboBox(this.xvuC8wj8g7, true);
 				this.updCujkY4w.Enabled = false;
 			}
 			else
@@ -323,7 +323,7 @@ namespace DanaToAmoozyar2
 
 		private void FillGuideGrades(int year)
 		{
-			this.xvuC8wj8g7.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+			this.xvuC8wj8g7.DataSource = Both.AddEmptyRow(Dana.dtGrades);
 			this.xvuC8wj8g7.Enabled = true;
 			this.updCujkY4w.Enabled = false;
 		}
@@ -343,10 +343,10 @@ namespace DanaToAmoozyar2
 		private void FillGuideStudents(int year, int grade)
 		{
 			this.updCujkY4w.Enabled = true;
-			this.updCujkY4w.DataSource = DanaGManager.JRfjB5cox(year, grade, Global.SchoolCodes, false);
+			this.updCujkY4w.DataSource = DanaGManager.GetLessonsFor_Semester_Grade(year, grade, Global.SchoolCodes, false);
 			// The select-all handler is run by hand so the tick state of the new rows follows the
 			// current checkbox.
-			this.isrnFM3lb(this.yOFCch378i, new EventArgs());
+			this.LessonSelectAll_CheckedChanged(this.yOFCch378i, new EventArgs());
 		}
 
 		private void TransferGuideStudents_Click(object sender, EventArgs e)
@@ -356,7 +356,7 @@ namespace DanaToAmoozyar2
 			// This tab takes the local path for DanaG, while the student tab uses SchoolR.
 			// GetTransferState and TransferCheckedRows still branch on SchoolR inside, so for
 			// DanaG they take their non-SchoolR branch.
-			short num = (Global.WhichGrade == Global.DanaAppGrades.DanaG) ? this.GetTransferState(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue)) : Both.baDVkppPy(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue));
+			short num = (Global.WhichGrade == Global.DanaAppGrades.DanaG) ? this.GetTransferState(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue)) : Both.CoursesExistState(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue));
 			this.Cursor = cursor;
 			bool orginalOrNewFile = true;
 			short b = num;
@@ -377,12 +377,12 @@ namespace DanaToAmoozyar2
 				this.TransferCheckedRows(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), orginalOrNewFile);
 				// The target grid is reloaded straight after the transfer, so it shows the
 				// students now stored in the chosen group and class.
-				this.xUOI3xRWPN.DataSource = AmoozyarManager.rf(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), false);
+				this.xUOI3xRWPN.DataSource = AmoozyarManager.GetTblCoursesReg(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), false);
 			}
 			else
 			{
-				Both.MDy8rYn7g(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), orginalOrNewFile);
-				this.xUOI3xRWPN.DataSource = Amoozyar2.yKnTTdgEu(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue));
+				Both.RegisterCourses(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), orginalOrNewFile);
+				this.xUOI3xRWPN.DataSource = Amoozyar2.CourseInLevelInAmooz2(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), false);
 			}
 			this.Cursor = cursor;
 		}
@@ -391,9 +391,9 @@ namespace DanaToAmoozyar2
 		{
 			if (this.ZBbIZnf3rm.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.aaWIm0UGCf, true);
-				this.SVaBr5SR4(this.kz, true);
-				this.SVaBr5SR4(this.a88I26K92Q, true);
+				this.SetComboBox(this.aaWIm0UGCf, true);
+				this.SetComboBox(this.kz, true);
+				this.SetComboBox(this.a88I26K92Q, true);
 				this.xUOI3xRWPN.Enabled = false;
 			}
 			else
@@ -404,10 +404,10 @@ namespace DanaToAmoozyar2
 
 		private void FillGuideAmoozyarBranches(long yearId)
 		{
-			this.aaWIm0UGCf.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.hOPqpmYXc(yearId, true) : Amoozyar2.aYBAZ77WZ(yearId));
+			this.aaWIm0UGCf.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
 			this.aaWIm0UGCf.Enabled = true;
-			this.SVaBr5SR4(this.kz, true);
-			this.SVaBr5SR4(this.a88I26K92Q, true);
+			this.SetComboBox(this.kz, true);
+			this.SetComboBox(this.a88I26K92Q, true);
 			this.xUOI3xRWPN.Enabled = false;
 		}
 
@@ -415,8 +415,8 @@ namespace DanaToAmoozyar2
 		{
 			if (this.aaWIm0UGCf.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.kz, true);
-				this.SVaBr5SR4(this.a88I26K92Q, true);
+				this.SetComboBox(this.kz, true);
+				this.SetComboBox(this.a88I26K92Q, true);
 				this.xUOI3xRWPN.Enabled = false;
 				return;
 			}
@@ -425,7 +425,7 @@ namespace DanaToAmoozyar2
 
 		private void FillGuideAmoozyarGroups(long firstId, long secondId)
 		{
-			this.kz.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.Kso7RDmUQ(firstId, secondId, true) : Amoozyar2.s76VLBqkl(firstId, secondId));
+			this.kz.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
 			this.kz.Enabled = true;
 		}
 
@@ -433,7 +433,7 @@ namespace DanaToAmoozyar2
 		{
 			if (this.kz.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.a88I26K92Q, true);
+				this.SetComboBox(this.a88I26K92Q, true);
 				this.xUOI3xRWPN.Enabled = false;
 				return;
 			}
@@ -443,7 +443,7 @@ namespace DanaToAmoozyar2
 
 		private void FillGuideAmoozyarClasses(long firstId, long secondId)
 		{
-			this.a88I26K92Q.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.re(firstId, secondId, true) : Amoozyar2.rl(firstId, secondId));
+			this.a88I26K92Q.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesType(firstId, secondId, true) : Amoozyar2.GradeTypeInAmooz2(firstId, secondId));
 			this.a88I26K92Q.Enabled = true;
 		}
 
@@ -454,7 +454,7 @@ namespace DanaToAmoozyar2
 
 		private void FillGuideAmoozyarStudents(long firstId, long secondId)
 		{
-			this.xUOI3xRWPN.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.rf(firstId, secondId, false) : Amoozyar2.rm(firstId, secondId, false));
+			this.xUOI3xRWPN.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
 			this.xUOI3xRWPN.Enabled = true;
 		}
 
@@ -462,10 +462,10 @@ namespace DanaToAmoozyar2
 		{
 			Cursor cursor = base.Cursor;
 			base.Cursor = Cursors.WaitCursor;
-			Both.jg(this.SxVIXCU0Ot, Convert.ToInt64(this.BGTWGbArFK.SelectedValue), Convert.ToInt32(this.t3iWmusU7F.SelectedValue), Convert.ToInt32(this.lw.SelectedValue));
+			Both.RegisterTeachers(this.SxVIXCU0Ot, Convert.ToInt64(this.BGTWGbArFK.SelectedValue), Convert.ToInt32(this.t3iWmusU7F.SelectedValue), Convert.ToInt32(this.lw.SelectedValue));
 			// In DanaA mode the list is loaded with no year. In the other modes it is filtered by
 			// the selected year, with that id narrowed to Int32.
-			this.t6pINOVjWK.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaA) ? Amoozyar2.Yd4bEMl9H() : AmoozyarManager.tvTD5QR6j(Convert.ToInt32(this.BGTWGbArFK.SelectedValue), false));
+			this.t6pINOVjWK.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaA) ? Amoozyar2.PersonalsInAmooz2() : AmoozyarManager.GetTblPersonal(Convert.ToInt32(this.BGTWGbArFK.SelectedValue), false));
 			this.Cursor = cursor;
 		}
 
@@ -473,9 +473,9 @@ namespace DanaToAmoozyar2
 		{
 			if (this.Su6Ikx8els.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.ku, true);
-				this.SVaBr5SR4(this.vEeI0QI8mS, true);
-				this.SVaBr5SR4(this.L4ZIQW78gW, true);
+				this.SetComboBox(this.ku, true);
+				this.SetComboBox(this.vEeI0QI8mS, true);
+				this.SetComboBox(this.L4ZIQW78gW, true);
 				this.OgDI5xcfWD.Enabled = false;
 				this.RxS8PZGKyv.Visible = false;
 			}
@@ -489,26 +489,26 @@ namespace DanaToAmoozyar2
 		{
 			if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 			{
-				this.ku.DataSource = DanaHManager.p4rpwF1Vb(year, true);
+				this.ku.DataSource = DanaHManager.GetDores(year, true);
 			}
 			else
 			{
 				this.ku.DataSource = Dana.DoreInDana(year);
 			}
 			this.ku.Enabled = true;
-			this.SVaBr5SR4(this.vEeI0QI8mS, true);
-			this.SVaBr5SR4(this.L4ZIQW78gW, true);
+			this.SetComboBox(this.vEeI0QI8mS, true);
+			this.SetComboBox(this.L4ZIQW78gW, true);
 			this.OgDI5xcfWD.Enabled = false;
 			this.RxS8PZGKyv.Visible = false;
 		}
 
 		private void ScorePeriod_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.jh.SetToolTip(this.ku, this.ku.Text);
+			this.toolTip.SetToolTip(this.ku, this.ku.Text);
 			if (this.ku.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.vEeI0QI8mS, true);
-				this.SVaBr5SR4(this.L4ZIQW78gW, true);
+				this.SetComboBox(this.vEeI0QI8mS, true);
+				this.SetComboBox(this.L4ZIQW78gW, true);
 				this.OgDI5xcfWD.Enabled = false;
 				this.RxS8PZGKyv.Visible = false;
 			}
@@ -524,7 +524,7 @@ namespace DanaToAmoozyar2
 
 		private void FillScoreClasses(int year, int period, int grade)
 		{
-			this.L4ZIQW78gW.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.NkEibOD3K(year, period, grade, true) : Dana.hi(year, period, grade));
+			this.L4ZIQW78gW.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetMajors(year, period, grade, true) : Dana.GradesMajorsInDana(year, period, grade));
 			this.L4ZIQW78gW.Enabled = true;
 			this.OgDI5xcfWD.Enabled = false;
 			this.RxS8PZGKyv.Visible = false;
@@ -532,9 +532,9 @@ namespace DanaToAmoozyar2
 
 		private void FillScoreGrades()
 		{
-			this.vEeI0QI8mS.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+			this.vEeI0QI8mS.DataSource = Both.AddEmptyRow(Dana.dtGrades);
 			this.vEeI0QI8mS.Enabled = true;
-			this.SVaBr5SR4(this.L4ZIQW78gW, true);
+			this.SetComboBox(this.L4ZIQW78gW, true);
 			this.OgDI5xcfWD.Enabled = false;
 			this.RxS8PZGKyv.Visible = false;
 		}
@@ -543,7 +543,7 @@ namespace DanaToAmoozyar2
 		{
 			if (this.vEeI0QI8mS.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.L4ZIQW78gW, true);
+				this.SetComboBox(this.L4ZIQW78gW, true);
 				this.OgDI5xcfWD.Enabled = false;
 				this.RxS8PZGKyv.Visible = false;
 			}
@@ -570,7 +570,7 @@ namespace DanaToAmoozyar2
 			// The whole form is disabled while scores load. The loader receives this form, so the
 			// loader has to re-enable it when it finishes.
 			base.Enabled = false;
-			this.vCEuQKDVwd.hf(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue), this, DanaPManager.ScoreModels.Scor3);
+			this.frmSelectCourse.ShowFor(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue), this, DanaPManager.ScoreModels.Scor3);
 		}
 
 		private void TransferScores_Click(object sender, EventArgs e)
@@ -586,19 +586,19 @@ namespace DanaToAmoozyar2
 						// Both checks must pass before anything is sent: first on the target
 						// group, then on the source year, period, grade and class. The || stops at
 						// the first failing check.
-						if (!W4bu0Tnmxd.U81jffU8l(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.vCEuQKDVwd.keoqJQNOF(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
+						if (!frmExamGroupSelectionDabestan.CheckIfNewExam(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
 						{
 							return;
 						}
 					}
-					else if (!rb1uTxPlAQ.JRfjB5cox(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.vCEuQKDVwd.keoqJQNOF(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
+					else if (!frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
 					{
 						return;
 					}
 					List<long> selectedExamGroups = this.SelectedExamGroups;
 					// At least one exam group must pass the ok test, and at least one course must
 					// be selected. Otherwise the transfer returns without any message.
-					bool flag = selectedExamGroups.Any(ok);
+					bool flag = selectedExamGroups.Any(g => g != -1);
 					if (!flag)
 					{
 						return;
@@ -607,7 +607,7 @@ namespace DanaToAmoozyar2
 					{
 						return;
 					}
-					this.Y2aAZOkcDP();
+					this.frm5840DanaCheckedChanged();
 				}
 			}
 		}
@@ -618,20 +618,62 @@ namespace DanaToAmoozyar2
 			{
 				// Each tab page is assumed to hold its grid as its first control, and the cast
 				// throws if it does not.
-				this.JRfjB5cox((DataGridView)tabPage.Controls[0], this.kj.Checked);
+				this.dataGridCheckBoxes((DataGridView)tabPage.Controls[0], this.kj.Checked);
 			}
+		}
+
+		private void LessonSelectAll_CheckedChanged(object sender, EventArgs e)
+		{
+			this.dataGridCheckBoxes(this.updCujkY4w, this.yOFCch378i.Checked);
 		}
 
 		private void ScoreAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (this.kr.SelectedIndex == 0)
 			{
-				this.SVaBr5SR4(this.QaBIlP9DV5, true);
-				this.SVaBr5SR4(this.TcfIODF1Uq, true);
+				this.SetComboBox(this.QaBIlP9DV5, true);
+				this.SetComboBox(this.TcfIODF1Uq, true);
 				this.RxS8PZGKyv.Visible = false;
 				return;
 			}
-			this.uqXA2UF0kI(Convert.ToInt64(this.kr.SelectedValue));
+			this.CboGradeSelectionChangeCommitted(Convert.ToInt64(this.kr.SelectedValue));
+		}
+
+		/// <summary>
+		/// Keeps the course, score, lesson and teacher tabs of the grade, as the form's Load does for
+		/// its tabs, and fills the year list at the head of each of their cascades; the lists below
+		/// follow the user's choice.
+		/// </summary>
+		private void CourseScoreTabs_Load(object sender, EventArgs e)
+		{
+			switch (Global.WhichGrade)
+			{
+				case Global.DanaAppGrades.p_1:
+				case Global.DanaAppGrades.p_4:
+					this.tabVariz.TabPages.Remove(this.tabGuideLessons);
+					this.iaDCwePEt4.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
+					this.ZewCUpLgBk.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+					this.Su6Ikx8els.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
+					this.kr.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.Dana3) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+					this.t3iWmusU7F.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
+					this.BGTWGbArFK.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+					break;
+				case Global.DanaAppGrades.p_3:
+				case Global.DanaAppGrades.p_6:
+					this.tabVariz.TabPages.Remove(this.tabCourses);
+					this.tabVariz.TabPages.Remove(this.tabScores);
+					this.d3rCBQKsa7.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
+					this.ZBbIZnf3rm.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+					this.t3iWmusU7F.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
+					this.BGTWGbArFK.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+					break;
+				default:
+					this.tabVariz.TabPages.Remove(this.tabCourses);
+					this.tabVariz.TabPages.Remove(this.tabScores);
+					this.tabVariz.TabPages.Remove(this.tabGuideLessons);
+					this.tabVariz.TabPages.Remove(this.tabTeachers);
+					break;
+			}
 		}
 	}
 }

@@ -4,11 +4,9 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using AmoozyarE;
 using Behsaman;
 using PajooheshConvert;
 using ProgressService;
-using Ionic.Zip;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
 using System.Data.SqlClient;
@@ -26,11 +24,11 @@ namespace DanaToAmoozyar2
             // Dana3 loads its majors through LinqDana; every other grade loads them through
             // Amoozyar2.
             if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
-                QaBIlP9DV5.DataSource = LinqDana.AmoozyarManager.FillcboMajors(GroupId, true);
+                QaBIlP9DV5.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(GroupId, true);
             else
-                QaBIlP9DV5.DataSource = Amoozyar2.FillcboMajors(GroupId);
+                QaBIlP9DV5.DataSource = Amoozyar2.GradesRegInAmooz2(GroupId);
             QaBIlP9DV5.Enabled = true;
-            SetcboLessons(TcfIODF1Uq, true);
+            SetComboBox(TcfIODF1Uq, true);
             RxS8PZGKyv.Visible = false;
         }
 
@@ -42,7 +40,7 @@ namespace DanaToAmoozyar2
         {
             if (QaBIlP9DV5.SelectedIndex == 0)
             {
-                SetcboLessons(TcfIODF1Uq, true);
+                SetComboBox(TcfIODF1Uq, true);
                 RxS8PZGKyv.Visible = false;
                 return;
             }
@@ -55,7 +53,7 @@ namespace DanaToAmoozyar2
         /// </summary>
         private void SetData(long GradeId, long MajorId)
         {
-            TcfIODF1Uq.DataSource = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? LinqDana.AmoozyarManager.cboLessons(GradeId, MajorId, true) : Amoozyar2.cboLessons(GradeId, MajorId);
+            TcfIODF1Uq.DataSource = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? LinqDana.AmoozyarManager.GetTblLevelsReg(GradeId, MajorId, true) : Amoozyar2.LevelsRegInAmooz2(GradeId, MajorId);
             TcfIODF1Uq.Enabled = true;
             RxS8PZGKyv.Visible = false;
         }
@@ -79,9 +77,9 @@ namespace DanaToAmoozyar2
             // The lesson id comes from the lesson combo's selected value, so a lesson must be
             // selected before this runs.
             if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
-                W4bu0Tnmxd.StartOptions(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
+                frmExamGroupSelectionDabestan.Initialize(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
             else
-                rb1uTxPlAQ.StartOptions(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
+                frmExamGroupSelection.Initialize(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
         }
 
         /// <summary>
@@ -117,7 +115,7 @@ namespace DanaToAmoozyar2
                 RxS8PZGKyv.Visible = true;
                 foreach (var c in SelectedCourse)
                 {
-                    var lis = Dana.FillExamData(Convert.ToInt32(Su6Ikx8els.SelectedValue), Convert.ToInt32(ku.SelectedValue), Convert.ToInt32(vEeI0QI8mS.SelectedValue), Convert.ToInt32(L4ZIQW78gW.SelectedValue), c, SelectedExamGroups);
+                    var lis = Dana.ResultsInDana(Convert.ToInt32(Su6Ikx8els.SelectedValue), Convert.ToInt32(ku.SelectedValue), Convert.ToInt32(vEeI0QI8mS.SelectedValue), Convert.ToInt32(L4ZIQW78gW.SelectedValue), c, SelectedExamGroups);
                     DataGridViewTextBoxColumn colStudentNo = new DataGridViewTextBoxColumn
                     {
                         DataPropertyName = "std_TvTag",
@@ -173,7 +171,7 @@ namespace DanaToAmoozyar2
                         {
                             // Any failure here is swallowed and leaves the list empty, so the
                             // count check below catches it.
-                            lstExamGp = LinqDana.DanaHManager.DalHighEnumExamModelTypes();
+                            lstExamGp = LinqDana.DanaHManager.GetExamModelTypes();
                         }
                         catch { }
                         // For Dana3, fewer than five exam-model types is treated as no internet
@@ -289,10 +287,10 @@ namespace DanaToAmoozyar2
                     dgvData.RowHeadersVisible = false;
                     // Row numbers are drawn in the paint handler, because the row-number column
                     // has no bound property.
-                    dgvData.RowPostPaint += dgvData_RowPostPaint;
+                    dgvData.RowPostPaint += updGhAmoozyar_RowPostPaint;
                     dgvData.DataSource = lis;
                     // The tab title comes from vCEuQKDVwd for course c.
-                    var tp = new TabPage(vCEuQKDVwd.ReturnTitle(c));
+                    var tp = new TabPage(frmSelectCourse.GetCourseName(c));
                     tp.Controls.Add(dgvData);
                     tp.Location = new System.Drawing.Point(4, 23);
                     tp.Padding = new Padding(3);
@@ -304,7 +302,7 @@ namespace DanaToAmoozyar2
                     string title = "";
                     // FillGvDesign fills title through ref. If title is still empty, there is no
                     // design for this course and no second tab is created.
-                    DataTable dt = Amoozyar2.FillGvDesign(Convert.ToInt64(TcfIODF1Uq.SelectedValue), c, SelectedExamGroups, ref title);
+                    DataTable dt = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(TcfIODF1Uq.SelectedValue), c, SelectedExamGroups, ref title);
                     if (!(title == ""))
                     {
                         DataGridViewTextBoxColumn colStdNoData = new DataGridViewTextBoxColumn
@@ -350,7 +348,7 @@ namespace DanaToAmoozyar2
                                     ReadOnly = true,
                                     DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                                     DataPropertyName = i.ToString(),
-                                    HeaderText = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? W4bu0Tnmxd.CreateGridView(i) : rb1uTxPlAQ.CreateGridView(i),
+                                    HeaderText = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? frmExamGroupSelectionDabestan.GetStreamName(i) : frmExamGroupSelection.GetStreamName(i),
                                     Width = 45
                                 };
                                 dgvDataSource.Columns.Add(GRP);
@@ -361,7 +359,7 @@ namespace DanaToAmoozyar2
                         dgvDataSource.Size = new System.Drawing.Size(455, 326);
                         dgvDataSource.TabIndex = 0;
                         dgvDataSource.RowHeadersVisible = false;
-                        dgvDataSource.RowPostPaint += dgvDataSource_RowPostPaint;
+                        dgvDataSource.RowPostPaint += dgvDateRead_RowPostPaint;
                         dgvDataSource.DataSource = dt;
                         // The title returned through ref is passed through Deserialize before it
                         // is used as the tab caption.
@@ -382,7 +380,7 @@ namespace DanaToAmoozyar2
                 // is already checked, the handler is called directly; otherwise setting Checked to
                 // true raises the event.
                 if (kj.Checked)
-                    frm5840Absent_CheckedChanged(kj, new EventArgs());
+                    SelectAll_CheckedChanged(kj, new EventArgs());
                 else
                     kj.Checked = true;
 
@@ -409,9 +407,9 @@ namespace DanaToAmoozyar2
 
                     // The transfer state is reset before the worker starts so that counters from
                     // an earlier run do not carry over.
-                    LinqDana.TransferManager.InitForm();
+                    LinqDana.TransferManager.ResetCounters();
 
-                    S0Su5BK8Qr.Show();
+                    frmProgressBar.Show();
                     // The worker reads this list by position: grade tag, courses, title source,
                     // exam groups, lesson id, tab control and send flag. Keep the order identical
                     // in both branches and in the worker.
@@ -419,7 +417,7 @@ namespace DanaToAmoozyar2
                         {
                             "D3",
                             SelectedCourse,
-                            vCEuQKDVwd,
+                            frmSelectCourse,
                             SelectedExamGroups,
                             Convert.ToInt64(TcfIODF1Uq.SelectedValue),
                             QLhI8lqNXp,
@@ -431,13 +429,13 @@ namespace DanaToAmoozyar2
                 }
                 else
                 {
-                    Both.InitForm();
-                    S0Su5BK8Qr.Show();
+                    Both.PrepareTransfer();
+                    frmProgressBar.Show();
                     var obj = new List<object>
                         {
                             "D1",
                             SelectedCourse,
-                            vCEuQKDVwd,
+                            frmSelectCourse,
                             SelectedExamGroups,
                             Convert.ToInt64(TcfIODF1Uq.SelectedValue),
                             QLhI8lqNXp,
@@ -457,7 +455,7 @@ namespace DanaToAmoozyar2
         /// </summary>
         private void S_100Send(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
         {
-            if (LP1.EFClasses.dcCommon.ValidDate(260))
+            if (!LP1.EFClasses.dcCommon.ValidDate(260))
             {
                 return;
             }
@@ -489,7 +487,7 @@ namespace DanaToAmoozyar2
                         var lstExamGp = new List<DalHigh.EnumExamModelType>();
                         if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
                         {
-                            lstExamGp = LinqDana.DanaHManager.DalHighEnumExamModelTypes();
+                            lstExamGp = LinqDana.DanaHManager.GetExamModelTypes();
                         }
                         switch (i)
                         {
@@ -537,13 +535,13 @@ namespace DanaToAmoozyar2
 
                         // The title chosen above must match what CheckExamGroup expects for this
                         // grade and position.
-                        lisExamGroup[i] = LinqDana.TransferManager.CheckExamGroup(sid, title);
+                        lisExamGroup[i] = LinqDana.TransferManager.GetNewExamGroup(sid, title);
                     }
 
                     // c must only advance for groups that are not -1 so that it stays in step with
                     // the columns added in the grid.
                     c++;
-                    var gpcode = LinqDana.TransferManager.Compare_Exam(sid, courseCode.ToString(),
+                    var gpcode = LinqDana.TransferManager.GetNewExam(sid, courseCode.ToString(),
                         lisExamGroup[i], maxdef);
 
                     // A result of -1 from Compare_Exam stops the remaining groups for this course
@@ -561,7 +559,7 @@ namespace DanaToAmoozyar2
                             if (!((double)row[c - 2] == 0))
                                 if (!((double)row[c - 2] == 99))
                                 {
-                                    LinqDana.TransferManager.Insert_Student(sid, gpcode,
+                                    LinqDana.TransferManager.SaveGrade(sid, gpcode,
                                        row[0].ToString(),
                                        (double)row[c - 2], SendIt, IS5);
                                 }
@@ -582,7 +580,7 @@ namespace DanaToAmoozyar2
                                     if (Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 99)
                                     {
                                         var existNo =
-                                               LinqDana.TransferManager.Insert_Student(sid, gpcode,
+                                               LinqDana.TransferManager.SaveGrade(sid, gpcode,
                                                    ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
                                                    Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
                                         // Insert_Student returns -1 when the record already
@@ -658,11 +656,11 @@ namespace DanaToAmoozyar2
 
                         // Group ids found by title are written back into the caller's list, as in
                         // S_100Send.
-                        lisExamGroup[i] = LinqDana.TransferManagerGuide.CheckExamGroup(sid, title);
+                        lisExamGroup[i] = LinqDana.TransferManagerGuide.ExamGroupIsDefined(sid, title);
                     }
 
                     c++;
-                    var gpcode = LinqDana.TransferManagerGuide.Compare_Exam(sid, courseCode.ToString(),
+                    var gpcode = LinqDana.TransferManagerGuide.ExamIsDefined(sid, courseCode.ToString(),
                         lisExamGroup[i], maxdef);
 
                     if (gpcode == -1)
@@ -676,7 +674,7 @@ namespace DanaToAmoozyar2
                                 {
                                     // In send-all mode this path calls TransferManager, not
                                     // TransferManagerGuide, and its result updates no counters.
-                                    LinqDana.TransferManager.Insert_Student(sid, gpcode,
+                                    LinqDana.TransferManager.SaveGrade(sid, gpcode,
                                        row[0].ToString(),
                                        (double)row[c - 2], SendIt, IS5);
                                 }
@@ -695,7 +693,7 @@ namespace DanaToAmoozyar2
                                     if (Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 99)
                                     {
                                         var existNo =
-                                               LinqDana.TransferManagerGuide.Insert_Student(sid, gpcode,
+                                               LinqDana.TransferManagerGuide.TransferStdResult(sid, gpcode,
                                                    ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
                                                    Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
                                         // Same return-code mapping as S_100Send, applied to the

@@ -18,8 +18,8 @@ namespace DanaToAmoozyar2
         {
             if (comboBoxEduLevel.SelectedIndex == 0)
             {
-                ResetComboBox(comboBoxEduYear, true);
-                ResetComboBox(comboBoxPaye, true);
+                SetComboBox(comboBoxEduYear, true);
+                SetComboBox(comboBoxPaye, true);
                 panelResult.Visible = false;
                 return;
             }
@@ -31,9 +31,9 @@ namespace DanaToAmoozyar2
         /// </summary>
         void LoadEduYears(int eduLevelId) //combobox index !=0
         {
-            comboBoxEduYear.DataSource = Both.GetGradeItems(Dana.dtGrades);
+            comboBoxEduYear.DataSource = Both.AddEmptyRow(Dana.dtGrades);
             comboBoxEduYear.Enabled = true;
-            ResetComboBox(comboBoxPaye, true);
+            SetComboBox(comboBoxPaye, true);
             panelResult.Visible = false;
         }
 
@@ -41,7 +41,7 @@ namespace DanaToAmoozyar2
         {
             if (comboBoxEduYear.SelectedIndex == 0)
             {
-                ResetComboBox(comboBoxPaye, true);
+                SetComboBox(comboBoxPaye, true);
                 panelResult.Visible = false;
                 return;
             }
@@ -58,12 +58,12 @@ namespace DanaToAmoozyar2
             // entry.
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration)
             {
-                danaSource.Migration(Convert.ToInt32(comboBoxEduLevel.SelectedValue), Convert.ToInt32(comboBoxEduYear.SelectedValue), this);
+                frmSelectCourse.ShowFor(Convert.ToInt32(comboBoxEduLevel.SelectedValue), 0, Convert.ToInt32(comboBoxEduYear.SelectedValue), 0, this, LinqDana.DanaPManager.ScoreModels.Scor3);
             }
             else
             {
                 comboBoxPaye.Visible = labelPaye.Visible = true;
-                danaSource.LoadAll(this);
+                frmSelectCourse.ShowFor(0, 0, 0, 0, this, LinqDana.DanaPManager.ScoreModels.Scor3);
             }
         }
         void LoadPayes(int eduLevelId, int eduYearId)
@@ -71,7 +71,7 @@ namespace DanaToAmoozyar2
             // In Migration mode the grade list is replaced by one "all" item with value 0, and
             // that 0 is what LoadCourseScores later gets as the grade id.
             if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
-                comboBoxPaye.DataSource = Dana.LoadPayes(eduLevelId, eduYearId, true);
+                comboBoxPaye.DataSource = Dana.ClassInAmooz(eduLevelId, eduYearId, true);
             else
             {
                 comboBoxPaye.Items.Clear();
@@ -98,19 +98,16 @@ namespace DanaToAmoozyar2
 
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
             {
-                if (amoozyarSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                if (frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
                     return;
             }
             else
             {
-                if (amoozyarLinqSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                if (frmWinExamGroupSelection.IsLoadedFor(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
                     return;
             }
-            // The preview is only built when at least one exam group equals the negative of
-            // NotUsedFieldValue. The sign matters: a stored NotUsedFieldValue itself does not pass
-            // this check.
-            bool hasNotUsedGroup = SelectedExamGroups.Any(examGroup => examGroup == -PajooheshConvert.Global.NotUsedFieldValue);
-            if (hasNotUsedGroup == false)
+            bool hasUsedGroup = SelectedExamGroups.Any(examGroup => examGroup != -PajooheshConvert.Global.NotUsedFieldValue);
+            if (hasUsedGroup == false)
                 return;
 
             if (SelectedCourse.Count == 0)
@@ -130,16 +127,16 @@ namespace DanaToAmoozyar2
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
             {
                 comboBoxPaye.Visible = labelPaye.Visible = true;
-                if (amoozyarSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                if (frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
                     return;
             }
             else
             {
-                if (amoozyarLinqSource.CheckGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                if (frmWinExamGroupSelection.IsLoadedFor(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
                     return;
             }
-            bool hasNotUsedGroup = SelectedExamGroups.Any(examGroup => examGroup == -PajooheshConvert.Global.NotUsedFieldValue);
-            if (hasNotUsedGroup == false)
+            bool hasUsedGroup = SelectedExamGroups.Any(examGroup => examGroup != -PajooheshConvert.Global.NotUsedFieldValue);
+            if (hasUsedGroup == false)
                 return;
 
             if (SelectedCourse.Count == 0)
@@ -151,15 +148,15 @@ namespace DanaToAmoozyar2
         {
             foreach (TabPage page in tabControl1.TabPages)
             {
-                SetAllChecked((DataGridView)page.Controls[0], checkBoxSelectAll.Checked);
+                dataGridCheckBoxes((DataGridView)page.Controls[0], checkBoxSelectAll.Checked);
             }
         }
         void comboBoxAmoozyarEduLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (comboBoxAmoozyarEduLevel.SelectedIndex == 0)
             {
-                ResetComboBox(comboBoxAmoozyarGradeGroup, true);
-                ResetComboBox(comboBoxAmoozyarGroup, true);
+                SetComboBox(comboBoxAmoozyarGradeGroup, true);
+                SetComboBox(comboBoxAmoozyarGroup, true);
                 panelResult.Visible = false;
                 return;
             }
@@ -169,9 +166,9 @@ namespace DanaToAmoozyar2
 
         void LoadAmoozyarGradeGroups(long eduLevelId) //combobox index !=0
         {
-            comboBoxAmoozyarGradeGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.LoadGradeGroups(eduLevelId, true) : Amoozyar2.LoadGradeGroups(eduLevelId);
+            comboBoxAmoozyarGradeGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblGradesReg(eduLevelId, true) : Amoozyar2.GradesRegInAmooz2(eduLevelId);
             comboBoxAmoozyarGradeGroup.Enabled = true;
-            ResetComboBox(comboBoxAmoozyarGroup, true);
+            SetComboBox(comboBoxAmoozyarGroup, true);
 
             panelResult.Visible = false;
         }
@@ -180,7 +177,7 @@ namespace DanaToAmoozyar2
         {
             if (comboBoxAmoozyarGradeGroup.SelectedIndex == 0)
             {
-                ResetComboBox(comboBoxAmoozyarGroup, true);
+                SetComboBox(comboBoxAmoozyarGroup, true);
                 panelResult.Visible = false;
                 return;
             }
@@ -189,7 +186,7 @@ namespace DanaToAmoozyar2
 
         void LoadAmoozyarGroups(long eduLevelId, long gradeGroupId)
         {
-            comboBoxAmoozyarGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.LoadGroups(eduLevelId, gradeGroupId, true) : Amoozyar2.LoadGroups(eduLevelId, gradeGroupId);
+            comboBoxAmoozyarGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblLevelsReg(eduLevelId, gradeGroupId, true) : Amoozyar2.LevelsRegInAmooz2(eduLevelId, gradeGroupId);
 
             comboBoxAmoozyarGroup.Enabled = true;
             panelResult.Visible = false;
@@ -212,11 +209,11 @@ namespace DanaToAmoozyar2
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
             {
                 comboBoxPaye.Visible = labelPaye.Visible = true;
-                amoozyarSource.LoadGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue), this);
+                frmExamGroupSelection.Initialize(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue), this);
             }
             else
             {
-                amoozyarLinqSource.LoadGroup(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue), this);
+                frmWinExamGroupSelection.ShowSelection(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue), this);
             }
         }
 
@@ -406,10 +403,10 @@ namespace DanaToAmoozyar2
                 danaGrid.AutoGenerateColumns = false;
                 // RowPostPaint draws on each row after it is painted, which fits the row number
                 // column having no DataPropertyName to bind to.
-                danaGrid.RowPostPaint += danaGrid_RowPostPaint;
+                danaGrid.RowPostPaint += updGhAmoozyar_RowPostPaint;
                 if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
                 {
-                    danaGrid.DataSource = Dana.LoadCourseScores(Convert.ToInt32(comboBoxEduLevel.SelectedValue),
+                    danaGrid.DataSource = Dana.ResultsInAmoz(Convert.ToInt32(comboBoxEduLevel.SelectedValue),
                         Convert.ToInt32(comboBoxEduYear.SelectedValue),
                         Convert.ToInt32(comboBoxPaye.SelectedValue),
                         courseId, SelectedExamGroups);
@@ -422,9 +419,9 @@ namespace DanaToAmoozyar2
                 #endregion
 
 
-                // The tab title comes from danaSource, so the course names shown are the ones the
-                // last Load on that source fetched.
-                danaPage = new TabPage(danaSource.GetCourseName(courseId));
+                // The tab title comes from frmSelectCourse, so the course names shown are the ones
+                // the last Load on that source fetched.
+                danaPage = new TabPage(frmSelectCourse.GetCourseName(courseId));
                 danaPage.Controls.Add(danaGrid);
                 danaPage.Location = new Point(4, 23);
                 danaPage.Padding = new Padding(3);
@@ -435,14 +432,14 @@ namespace DanaToAmoozyar2
 
                 string className = string.Empty;
 
-                DataTable amoozyarTable = Amoozyar2.LoadGroupScores(
+                DataTable amoozyarTable = Amoozyar2.CourseResultsInAmooz2(
                     Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue),
                     courseId, SelectedExamGroups, ref className);
 
-                // The class tab is skipped when LoadGroupScores hands back the class title built
-                // from NotUsedFieldValue, so tabControl2 can hold fewer pages than tabControl1 and
-                // its page indexes need not match course indexes.
-                if (className != "کلاس " + PajooheshConvert.Global.NotUsedFieldValue)
+                // The class tab is skipped when CourseResultsInAmooz2 finds no course and leaves
+                // the title empty, so tabControl2 can hold fewer pages than tabControl1 and its
+                // page indexes need not match course indexes.
+                if (className != string.Empty)
                 {
                     DataGridViewTextBoxColumn amoozyarColumnName = new DataGridViewTextBoxColumn
                     {
@@ -500,7 +497,7 @@ namespace DanaToAmoozyar2
                                     Alignment = DataGridViewContentAlignment.MiddleCenter
                                 },
                                 DataPropertyName = examIndex.ToString(),
-                                HeaderText = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar ? amoozyarSource.GetExamTitle(examIndex) : amoozyarLinqSource.GetExamTitle(examIndex),
+                                HeaderText = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar ? frmExamGroupSelection.GetStreamName(examIndex) : frmWinExamGroupSelection.GetGroupTitle(examIndex),
                                 Width = 45
                             };
                             AmoozyarDataGridView.Columns.Add(examColumn);
@@ -514,7 +511,7 @@ namespace DanaToAmoozyar2
                     AmoozyarDataGridView.Size = new Size(455, 322);
                     AmoozyarDataGridView.TabIndex = 0;
                     AmoozyarDataGridView.RowHeadersVisible = false;
-                    AmoozyarDataGridView.RowPostPaint += amoozyarGrid_RowPostPaint;
+                    AmoozyarDataGridView.RowPostPaint += dgvDateRead_RowPostPaint;
                     AmoozyarDataGridView.DataSource = amoozyarTable;
 
                     #endregion
@@ -532,7 +529,7 @@ namespace DanaToAmoozyar2
             // so when it is already true the handler is called by hand to tick the new grids;
             // either way every row ends up ticked after a rebuild.
             if (checkBoxSelectAll.Checked == true)
-                checkBoxSelectAll_CheckedChanged(buttonSelectAll, new EventArgs());
+                checkBoxSelectAll_CheckedChanged(checkBoxSelectAll, new EventArgs());
             else
                 checkBoxSelectAll.Checked = true;
             Cursor = oldCursor;
@@ -552,31 +549,31 @@ namespace DanaToAmoozyar2
             List<object> workerArgs = new List<object>();
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration)
             {
-                LinqDana.TransferManagerGuide.Prepare();
-                progressForm.Show();
+                LinqDana.TransferManagerGuide.ResetCounters();
+                frmProgressBar.Show();
                 workerArgs.Add(LangManager.Current.Texts.Get(119));
                 workerArgs.Add(SelectedCourse);
-                workerArgs.Add(danaSource);
+                workerArgs.Add(frmSelectCourse);
                 workerArgs.Add(SelectedExamGroups);
                 workerArgs.Add(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue));
                 // The tab control itself is passed so the worker can read the ticked rows from its
                 // grids. That means touching UI controls from the worker thread.
                 workerArgs.Add(tabControl1);
                 workerArgs.Add(userAccepted);
-                Amoozyar2BackgroundWorker.RunWorkerAsync(workerArgs);
+                jvhBJ5ddmb.RunWorkerAsync(workerArgs);
             }
             else
             {
                 Both.PrepareTransfer();
-                progressForm.Show();
+                frmProgressBar.Show();
                 workerArgs.Add(LangManager.Current.Texts.Get(158));
                 workerArgs.Add(SelectedCourse);
-                workerArgs.Add(danaSource);
+                workerArgs.Add(frmSelectCourse);
                 workerArgs.Add(SelectedExamGroups);
                 workerArgs.Add(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue));
                 workerArgs.Add(tabControl1);
                 workerArgs.Add(userAccepted);
-                Amoozyar2BackgroundWorker.RunWorkerAsync(workerArgs);
+                jvhBJ5ddmb.RunWorkerAsync(workerArgs);
             }
         }
 
@@ -595,8 +592,8 @@ namespace DanaToAmoozyar2
         {
             if (comboBoxTransferEduLevel.SelectedIndex == 0)
             {
-                ResetComboBox(comboBoxTransferEduYear, true);
-                ResetComboBox(comboBoxTransferPaye, true);
+                SetComboBox(comboBoxTransferEduYear, true);
+                SetComboBox(comboBoxTransferPaye, true);
                 dataGridViewTransferClasses.Enabled = false;
                 return;
             }
@@ -605,22 +602,18 @@ namespace DanaToAmoozyar2
 
         void LoadTransferEduYears()
         {
-            comboBoxTransferEduYear.DataSource = Both.GetGradeItems(Dana.dtGrades);
+            comboBoxTransferEduYear.DataSource = Both.AddEmptyRow(Dana.dtGrades);
             comboBoxTransferEduYear.Enabled = true;
-            ResetComboBox(comboBoxTransferPaye, true);
+            SetComboBox(comboBoxTransferPaye, true);
             dataGridViewTransferClasses.Enabled = false;
         }
 
 
-        /// <summary>
-        /// Clearing the year clears comboBoxTransferSection, but comboBoxTransferPaye keeps its
-        /// items even though the next step loads grades into it.
-        /// </summary>
         void comboBoxTransferEduYear_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (comboBoxTransferEduYear.SelectedIndex == 0)
             {
-                ResetComboBox(comboBoxTransferSection, true);
+                SetComboBox(comboBoxTransferPaye, true);
                 dataGridViewTransferClasses.Enabled = false;
                 return;
             }
@@ -630,7 +623,7 @@ namespace DanaToAmoozyar2
         {
             // The grade list is limited to the configured school codes. Each new list resets the
             // classes grid to disabled until a real grade is picked.
-            comboBoxTransferPaye.DataSource = LinqDana.DanaPManager.LoadPayes(eduLevelId, eduYearId, PajooheshConvert.Global.SchoolCodes, true, false);
+            comboBoxTransferPaye.DataSource = LinqDana.DanaPManager.GetClassInGradeInYear(eduLevelId, eduYearId, PajooheshConvert.Global.SchoolCodes, true, false);
             comboBoxTransferPaye.Enabled = true;
             dataGridViewTransferClasses.Enabled = false;
         }
@@ -655,7 +648,7 @@ namespace DanaToAmoozyar2
         void LoadTransferClasses(int eduLevelId, int eduYearId, int payeId)
         {
             dataGridViewTransferClasses.Enabled = true;
-            dataGridViewTransferClasses.DataSource = LinqDana.DanaPManager.LoadClasses(eduLevelId, eduYearId, payeId,
+            dataGridViewTransferClasses.DataSource = LinqDana.DanaPManager.GetStdsInYear(eduLevelId, eduYearId, payeId,
                 PajooheshConvert.Global.SchoolCodes);
             buttonCheckAllClasses_Click(buttonCheckAllClasses, new EventArgs());
         }
@@ -663,11 +656,11 @@ namespace DanaToAmoozyar2
 
         void buttonUncheckAllClasses_Click(object sender, EventArgs e)
         {
-            SetAllChecked(dataGridViewTransferClasses, false);
+            dataGridCheckBoxes(dataGridViewTransferClasses, false);
         }
         void buttonCheckAllClasses_Click(object sender, EventArgs e)
         {
-            SetAllChecked(dataGridViewTransferClasses, true);
+            dataGridCheckBoxes(dataGridViewTransferClasses, true);
         }
 
         /// <summary>
@@ -693,13 +686,162 @@ namespace DanaToAmoozyar2
         {
             if (comboBoxTransferAmoozyarLevel.SelectedIndex == 0)
             {
-                ResetComboBox(comboBoxTransferAmoozyarYear, true);
-                ResetComboBox(comboBoxTransferAmoozyarGradeGroup, true);
-                ResetComboBox(comboBoxTransferAmoozyarGroup, true);
+                SetComboBox(comboBoxTransferAmoozyarYear, true);
+                SetComboBox(comboBoxTransferAmoozyarGradeGroup, true);
+                SetComboBox(comboBoxTransferAmoozyarGroup, true);
                 listTransferGroups.Enabled = false;
                 return;
             }
             LoadTransferAmoozyarYears(Convert.ToInt64(comboBoxTransferAmoozyarLevel.SelectedValue));
+        }
+
+        /// <summary>
+        /// The target cascade goes year, grade, level, class, then the students already in that
+        /// class. Each step resets the steps below it and turns the student list off, so the
+        /// transfer button stays off until a class is chosen.
+        /// </summary>
+        void LoadTransferAmoozyarYears(long eduLevelId) //combobox index !=0
+        {
+            comboBoxTransferAmoozyarYear.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(eduLevelId, true);
+            comboBoxTransferAmoozyarYear.Enabled = true;
+            SetComboBox(comboBoxTransferAmoozyarGradeGroup, true);
+            SetComboBox(comboBoxTransferAmoozyarGroup, true);
+            listTransferGroups.Enabled = false;
+        }
+
+        void comboBoxTransferAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxTransferAmoozyarYear.SelectedIndex == 0)
+            {
+                SetComboBox(comboBoxTransferAmoozyarGradeGroup, true);
+                SetComboBox(comboBoxTransferAmoozyarGroup, true);
+                listTransferGroups.Enabled = false;
+                return;
+            }
+            LoadTransferAmoozyarGradeGroups(Convert.ToInt64(comboBoxTransferAmoozyarLevel.SelectedValue), Convert.ToInt64(comboBoxTransferAmoozyarYear.SelectedValue));
+        }
+
+        void LoadTransferAmoozyarGradeGroups(long eduLevelId, long eduYearId)
+        {
+            comboBoxTransferAmoozyarGradeGroup.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(eduLevelId, eduYearId, true);
+            comboBoxTransferAmoozyarGradeGroup.Enabled = true;
+            SetComboBox(comboBoxTransferAmoozyarGroup, true);
+            listTransferGroups.Enabled = false;
+        }
+
+        void comboBoxTransferAmoozyarGradeGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxTransferAmoozyarGradeGroup.SelectedIndex == 0)
+            {
+                SetComboBox(comboBoxTransferAmoozyarGroup, true);
+                listTransferGroups.Enabled = false;
+                return;
+            }
+            LoadTransferAmoozyarGroups(Convert.ToInt64(comboBoxTransferAmoozyarGradeGroup.SelectedValue));
+        }
+
+        void LoadTransferAmoozyarGroups(long gradeGroupId)
+        {
+            comboBoxTransferAmoozyarGroup.DataSource = LinqDana.AmoozyarManager.GetTblClasses(gradeGroupId, true);
+            comboBoxTransferAmoozyarGroup.Enabled = true;
+            listTransferGroups.Enabled = false;
+        }
+
+        void comboBoxTransferAmoozyarGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxTransferAmoozyarGroup.SelectedIndex == 0)
+            {
+                listTransferGroups.Enabled = false;
+                return;
+            }
+            LoadTransferGroups(Convert.ToInt64(comboBoxTransferAmoozyarGradeGroup.SelectedValue), Convert.ToInt64(comboBoxTransferAmoozyarGroup.SelectedValue));
+        }
+
+        void LoadTransferGroups(long gradeGroupId, long groupId)
+        {
+            listTransferGroups.DataSource = LinqDana.AmoozyarManager.GetTblStudentsRegInfo(gradeGroupId, groupId);
+            listTransferGroups.Enabled = true;
+        }
+
+        /// <summary>
+        /// The primary-school transfer (DanaConvert4) of the ticked students into the chosen level
+        /// and class, through the student transfer of frmDanaToAmoozyar2.2.cs: the target check,
+        /// the same prompts as its other student transfers, the transfer, then the target list is
+        /// reloaded whether or not the transfer succeeded.
+        /// </summary>
+        void buttonTransfer_Click(object sender, EventArgs e)
+        {
+            long gradeGroupId = Convert.ToInt64(comboBoxTransferAmoozyarGradeGroup.SelectedValue);
+            long groupId = Convert.ToInt64(comboBoxTransferAmoozyarGroup.SelectedValue);
+            System.Windows.Forms.Cursor oldCursor = Cursor;
+            Cursor = Cursors.WaitCursor;
+            short targetState = GetTargetMembershipState(dataGridViewTransferClasses, gradeGroupId);
+            Cursor = oldCursor;
+            bool replaceExisting = true;
+            switch (targetState)
+            {
+                case -1:
+                    MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56318), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56396), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                    return;
+                case 0:
+                case 2:
+                    replaceExisting = DialogResult.Yes == MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56450), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56684), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+                    break;
+            }
+            Cursor = Cursors.WaitCursor;
+            if (!TransferStudents(dataGridViewTransferClasses, gradeGroupId, groupId, true, replaceExisting))
+                MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56738), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56790), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
+            LoadTransferGroups(gradeGroupId, groupId);
+            Cursor = oldCursor;
+        }
+
+        /// <summary>
+        /// Keeps the score report for the grades whose lists it reads (the data-file grades through
+        /// Dana and Amoozyar2, the guidance grade through the Linq managers) and the student
+        /// transfer for the primary-school grade, as the form's Load does for its tabs, and fills
+        /// the year list at the head of each cascade from the sources FillComboBoxes uses for the
+        /// same grades.
+        /// </summary>
+        void ReportTransferTabs_Load(object sender, EventArgs e)
+        {
+            switch (PajooheshConvert.Global.WhichGrade)
+            {
+                case PajooheshConvert.Global.DanaAppGrades.p_1:
+                case PajooheshConvert.Global.DanaAppGrades.p_2:
+                case PajooheshConvert.Global.DanaAppGrades.p_3:
+                case PajooheshConvert.Global.DanaAppGrades.p_6:
+                    tabVariz.TabPages.Remove(tabDabestanTransfer);
+                    comboBoxEduLevel.DataSource = Both.AddEmptyRow(PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
+                    comboBoxAmoozyarEduLevel.DataSource = Both.AddEmptyRow(PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
+                    break;
+                case PajooheshConvert.Global.DanaAppGrades.p_5:
+                    tabVariz.TabPages.Remove(tabScoreReport);
+                    comboBoxTransferEduLevel.DataSource = Both.AddEmptyRow(LinqDana.DanaPManager.GetAllDore(true));
+                    comboBoxTransferAmoozyarLevel.DataSource = Both.AddEmptyRow(LinqDana.AmoozyarManager.GetTblYears(true));
+                    break;
+                default:
+                    tabVariz.TabPages.Remove(tabScoreReport);
+                    tabVariz.TabPages.Remove(tabDabestanTransfer);
+                    break;
+            }
+        }
+    }
+
+    /// <summary>A combo item that shows its text and carries its value.</summary>
+    internal class ComboItem<TText, TValue>
+    {
+        public TText Text { get; private set; }
+        public TValue Value { get; private set; }
+
+        public ComboItem(TText text, TValue value)
+        {
+            Text = text;
+            Value = value;
+        }
+
+        public override string ToString()
+        {
+            return Text.ToString();
         }
     }
 }

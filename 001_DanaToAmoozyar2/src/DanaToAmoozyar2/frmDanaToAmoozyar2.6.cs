@@ -5,7 +5,6 @@ using System.Xml.XPath;
 
 using LinqDana;
 
-using Ionic.Zip;
 
 
 using System.Data.SqlClient;
@@ -21,18 +20,32 @@ namespace DanaToAmoozyar2
 
         /// <summary>
         /// The combos form a chain, and each level refills only the next one. Every level further
-        /// down is passed to SVaBr5SR4, and the grid is disabled until the last level is chosen.
+        /// down is passed to SetComboBox, and the grid is disabled until the last level is chosen.
         /// </summary>
         void NSkV0mPLhM(long parentId)
         {
-            WTojxauAWX.DataSource = LinqDana.AmoozyarManager.hOPqpmYXc(parentId, true);
+            WTojxauAWX.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
             WTojxauAWX.Enabled = true;
 
 
-            SVaBr5SR4(ju, true);
-            SVaBr5SR4(Zu2js6KZMM, true);
+            SetComboBox(ju, true);
+            SetComboBox(Zu2js6KZMM, true);
 
             rg0jevFSn5.Enabled = false;
+        }
+
+        void ClassTargetYear_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (ZMSj0i3ZXe.SelectedIndex == 0)
+            {
+                SetComboBox(WTojxauAWX, true);
+                SetComboBox(ju, true);
+                SetComboBox(Zu2js6KZMM, true);
+
+                rg0jevFSn5.Enabled = false;
+                return;
+            }
+            NSkV0mPLhM(Convert.ToInt64(ZMSj0i3ZXe.SelectedValue));
         }
 
         void QsmVF45UvK(object sender, EventArgs e)
@@ -41,8 +54,8 @@ namespace DanaToAmoozyar2
             // levels below and disables the grid instead of querying with that entry's value.
             if (WTojxauAWX.SelectedIndex == 0)
             {
-                SVaBr5SR4(ju, true);
-                SVaBr5SR4(Zu2js6KZMM, true);
+                SetComboBox(ju, true);
+                SetComboBox(Zu2js6KZMM, true);
 
                 rg0jevFSn5.Enabled = false;
                 return;
@@ -54,11 +67,11 @@ namespace DanaToAmoozyar2
 
         void nv(long parentId, long groupId)
         {
-            ju.DataSource = LinqDana.AmoozyarManager.Kso7RDmUQ(parentId, groupId, true);
+            ju.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
             ju.Enabled = true;
 
 
-            SVaBr5SR4(Zu2js6KZMM, true);
+            SetComboBox(Zu2js6KZMM, true);
 
             rg0jevFSn5.Enabled = false;
         }
@@ -67,7 +80,7 @@ namespace DanaToAmoozyar2
         {
             if (ju.SelectedIndex == 0)
             {
-                SVaBr5SR4(Zu2js6KZMM, true);
+                SetComboBox(Zu2js6KZMM, true);
 
                 rg0jevFSn5.Enabled = false;
                 return;
@@ -78,7 +91,7 @@ namespace DanaToAmoozyar2
 
         void xfEVk2cSci(long selectedId)
         {
-            Zu2js6KZMM.DataSource = LinqDana.AmoozyarManager.Yd4bEMl9H(selectedId, true);
+            Zu2js6KZMM.DataSource = LinqDana.AmoozyarManager.GetTblClasses(selectedId, true);
             Zu2js6KZMM.Enabled = true;
 
 
@@ -104,7 +117,7 @@ namespace DanaToAmoozyar2
             // AutoGenerateColumns is turned off before the source is set, so the grid keeps its
             // designer columns. The conversion code reads cells by column name and by column 0.
             rg0jevFSn5.AutoGenerateColumns = false;
-            rg0jevFSn5.DataSource = LinqDana.AmoozyarManager.d1quGjdsC(firstId, secondId);
+            rg0jevFSn5.DataSource = LinqDana.AmoozyarManager.GetTblStudentsRegInfo(firstId, secondId);
 
 
             rg0jevFSn5.Enabled = true;
@@ -115,7 +128,7 @@ namespace DanaToAmoozyar2
         {
             // The numeric codes passed to CmBAiLhoG differ in each handler, so each conversion is
             // gated on its own code.
-            if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(284)) return;
+            if (!elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(284)) return;
 
             // The previous cursor is saved and put back once the scan is done, because the prompt
             // that may follow should not show a wait cursor.
@@ -124,7 +137,7 @@ namespace DanaToAmoozyar2
 
             // The selection is scanned before anything is written. The result decides whether the
             // user is asked about forceCheck.
-            short result = MLtYNvZRJ(dkcja9Nd0c, Convert.ToInt64(ju.SelectedValue));
+            short result = GetTargetMembershipState(dkcja9Nd0c, Convert.ToInt64(ju.SelectedValue));
             this.Cursor = cTmp;
 
             bool forceCheck = true;
@@ -158,7 +171,7 @@ namespace DanaToAmoozyar2
             cTmp = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
-            if (!hsu1qpdU9(dkcja9Nd0c,
+            if (!TransferStudents(dkcja9Nd0c,
                     Convert.ToInt64(ju.SelectedValue), Convert.ToInt64(Zu2js6KZMM.SelectedValue), true, forceCheck))
                 MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده" + Environment.NewLine + "این مشکل احتمالا به دلیل نبود یا تغییر نام درس است", "خطا در تبدیل",
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
@@ -179,10 +192,10 @@ namespace DanaToAmoozyar2
 
         void BLdV4gEIT8(int yearCode)
         {
-            OH8j84rneM.DataSource = LinqDana.DanaPManager.pn(yearCode, true);
+            OH8j84rneM.DataSource = LinqDana.DanaPManager.GetDoreInYear(yearCode, true);
             OH8j84rneM.Enabled = true;
 
-            SVaBr5SR4(jq, true);
+            SetComboBox(jq, true);
 
             GvTjgQfBNT.Enabled = false;
         }
@@ -191,11 +204,11 @@ namespace DanaToAmoozyar2
         {
             if (glTjCiBigc.SelectedIndex == 0)
             {
-                SVaBr5SR4(OH8j84rneM, true);
+                SetComboBox(OH8j84rneM, true);
 
-                SVaBr5SR4(jq, true);
+                SetComboBox(jq, true);
 
-                SVaBr5SR4(F31WZUC73w, true);
+                SetComboBox(F31WZUC73w, true);
 
                 GvTjgQfBNT.Enabled = false;
                 return;
@@ -208,7 +221,7 @@ namespace DanaToAmoozyar2
 
         void fufVN26PrH()
         {
-            jq.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+            jq.DataSource = Both.AddEmptyRow(Dana.dtGrades);
             jq.Enabled = true;
 
             GvTjgQfBNT.Enabled = false;
@@ -218,9 +231,9 @@ namespace DanaToAmoozyar2
         {
             if (OH8j84rneM.SelectedIndex == 0)
             {
-                SVaBr5SR4(jq, true);
+                SetComboBox(jq, true);
 
-                SVaBr5SR4(F31WZUC73w, true);
+                SetComboBox(F31WZUC73w, true);
 
                 GvTjgQfBNT.Enabled = false;
                 return;
@@ -243,7 +256,7 @@ namespace DanaToAmoozyar2
                 return;
             }
 
-            F31WZUC73w.DataSource = LinqDana.DanaPManager.xeCu8N0pX();
+            F31WZUC73w.DataSource = LinqDana.DanaPManager.GetALLScoringModels();
             F31WZUC73w.Enabled = true;
 
             GvTjgQfBNT.Enabled = true;
@@ -276,19 +289,19 @@ namespace DanaToAmoozyar2
 
 
 
-            // Every reload of the grid is followed by JRfjB5cox with true. The two buttons below
+            // Every reload of the grid is followed by dataGridCheckBoxes with true. The two buttons below
             // call it with true and false.
-            JRfjB5cox(GvTjgQfBNT, true);
+            dataGridCheckBoxes(GvTjgQfBNT, true);
         }
 
         void WvHVyUw3R6(object sender, EventArgs e)
         {
-            JRfjB5cox(GvTjgQfBNT, true);
+            dataGridCheckBoxes(GvTjgQfBNT, true);
         }
 
         void JySV7FGjXb(object sender, EventArgs e)
         {
-            JRfjB5cox(GvTjgQfBNT, false);
+            dataGridCheckBoxes(GvTjgQfBNT, false);
 
         }
 
@@ -321,8 +334,8 @@ namespace DanaToAmoozyar2
         {
             if (jp.SelectedIndex == 0)
             {
-                SVaBr5SR4(Jf8B3wRC0P, true);
-                SVaBr5SR4(QSJjArIuQs, true);
+                SetComboBox(Jf8B3wRC0P, true);
+                SetComboBox(QSJjArIuQs, true);
 
                 return;
             }
@@ -332,11 +345,11 @@ namespace DanaToAmoozyar2
 
         void Gh2V69afJQ(long parentId)
         {
-            Jf8B3wRC0P.DataSource = LinqDana.AmoozyarManager.hOPqpmYXc(parentId, true);
+            Jf8B3wRC0P.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
             Jf8B3wRC0P.Enabled = true;
 
 
-            SVaBr5SR4(QSJjArIuQs, true);
+            SetComboBox(QSJjArIuQs, true);
 
             t10B2apiPM.Enabled = false;
         }
@@ -345,7 +358,7 @@ namespace DanaToAmoozyar2
         {
             if (Jf8B3wRC0P.SelectedIndex == 0)
             {
-                SVaBr5SR4(QSJjArIuQs, true);
+                SetComboBox(QSJjArIuQs, true);
 
                 t10B2apiPM.Enabled = false;
                 return;
@@ -357,7 +370,7 @@ namespace DanaToAmoozyar2
 
         void oSZVLgaIHI(long parentId, long groupId)
         {
-            QSJjArIuQs.DataSource = LinqDana.AmoozyarManager.Kso7RDmUQ(parentId, groupId, true);
+            QSJjArIuQs.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
             QSJjArIuQs.Enabled = true;
         }
 
@@ -377,7 +390,7 @@ namespace DanaToAmoozyar2
                 t10B2apiPM.Enabled = true;
                 // Passes 0 and false, the same values the session conversion passes to eolVbarNSh,
                 // which also uses 0.
-                t10B2apiPM.DataSource = LinqDana.AmoozyarManager.VQucJiQ7M(selectedId, 0, false);
+                t10B2apiPM.DataSource = LinqDana.AmoozyarManager.GetTblCoursesReg2(selectedId, 0, false);
             }
             else
                 t10B2apiPM.Enabled = false;
@@ -385,8 +398,6 @@ namespace DanaToAmoozyar2
 
         void G1UVmt4362(object sender, EventArgs e)
         {
-            // This handler runs only when the check returns true, which is the opposite of the
-            // early returns in the other two conversion handlers.
             if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(288))
             {
                 Cursor cTmp = this.Cursor;
@@ -443,7 +454,7 @@ namespace DanaToAmoozyar2
 
 
         /// <summary>
-        /// Converts ticked rows one at a time, in grid order, and stops at the first row pbGCMK6dv
+        /// Converts ticked rows one at a time, in grid order, and stops at the first row RegisterCourse
         /// rejects. Rows converted before that row are not rolled back here, so a false result can
         /// follow a partial conversion.
         /// </summary>
@@ -453,7 +464,7 @@ namespace DanaToAmoozyar2
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
-                    if (!LinqDana.TransferManagerDabestan.pBGCMK6dv(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61158)].Value.ToString(), targetId, forceCheck,
+                    if (!LinqDana.TransferManagerDabestan.RegisterCourse(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61158)].Value.ToString(), targetId, forceCheck,
                                                                         yearCode, secondCode, flag))
                         return false;
             }
@@ -461,7 +472,7 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Scans the ticked rows and sums up what KuBucsnvT reports for them against targetId. -1
+        /// Scans the ticked rows and sums up what CourseRegExists reports for them against targetId. -1
         /// means no row is ticked, 0 means every ticked row returned true, 1 means every ticked row
         /// returned false, and 2 means the answers were mixed. The scan returns 2 as soon as a row
         /// disagrees with the rows before it, so later rows are not queried after that. For
@@ -477,7 +488,7 @@ namespace DanaToAmoozyar2
 
 
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
-                    if (!LinqDana.TransferManagerDabestan.KuBucsnvT(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61184)].Value.ToString(), targetId))
+                    if (!LinqDana.TransferManagerDabestan.CourseRegExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61184)].Value.ToString(), targetId))
                     {
                         // A row answering false after an earlier true makes the ticked set mixed,
                         // so the scan can stop here.
@@ -506,7 +517,7 @@ namespace DanaToAmoozyar2
         {
             if (RAR8IXf40T.SelectedIndex == 0)
             {
-                SVaBr5SR4(iRTjKaFZdE, true);
+                SetComboBox(iRTjKaFZdE, true);
 
                 return;
             }
@@ -528,7 +539,7 @@ namespace DanaToAmoozyar2
 
         void r6yVdu3mWX()
         {
-            iRTjKaFZdE.DataSource = Both.dQbCyl3GQ(Dana.dtGrades);
+            iRTjKaFZdE.DataSource = Both.AddEmptyRow(Dana.dtGrades);
             iRTjKaFZdE.Enabled = true;
 
 
@@ -546,20 +557,20 @@ namespace DanaToAmoozyar2
             jy.Enabled = true;
             // The report-card grid is also filtered by the global SchoolCodes, not only by the
             // year and grade chosen here.
-            jy.DataSource = LinqDana.DanaPManager.MDy8rYn7g(yearCode, gradeCode, PajooheshConvert.Global.SchoolCodes);
+            jy.DataSource = LinqDana.DanaPManager.GetClassTeachersInGrade(yearCode, gradeCode, PajooheshConvert.Global.SchoolCodes);
 
 
-            JRfjB5cox(jy, true);
+            dataGridCheckBoxes(jy, true);
         }
 
         void qomV32tCZQ(object sender, EventArgs e)
         {
-            JRfjB5cox(jy, true);
+            dataGridCheckBoxes(jy, true);
         }
 
         void uBeVzqcJY6(object sender, EventArgs e)
         {
-            JRfjB5cox(jy, false);
+            dataGridCheckBoxes(jy, false);
 
         }
 
@@ -583,8 +594,8 @@ namespace DanaToAmoozyar2
         {
             if (ma7jwGnA2c.SelectedIndex == 0)
             {
-                SVaBr5SR4(jx, true);
-                SVaBr5SR4(mB4jMUV3mW, true);
+                SetComboBox(jx, true);
+                SetComboBox(mB4jMUV3mW, true);
 
                 w1gj6igt1n.Enabled = false;
                 return;
@@ -595,11 +606,11 @@ namespace DanaToAmoozyar2
 
         void epTqVR6moU(long parentId)
         {
-            jx.DataSource = LinqDana.AmoozyarManager.hOPqpmYXc(parentId, true);
+            jx.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
             jx.Enabled = true;
 
 
-            SVaBr5SR4(mB4jMUV3mW, true);
+            SetComboBox(mB4jMUV3mW, true);
 
             w1gj6igt1n.Enabled = false;
         }
@@ -608,7 +619,7 @@ namespace DanaToAmoozyar2
         {
             if (jx.SelectedIndex == 0)
             {
-                SVaBr5SR4(mB4jMUV3mW, true);
+                SetComboBox(mB4jMUV3mW, true);
 
                 w1gj6igt1n.Enabled = false;
                 return;
@@ -619,7 +630,7 @@ namespace DanaToAmoozyar2
 
         void JltqBvHZvl(long parentId, long groupId)
         {
-            mB4jMUV3mW.DataSource = LinqDana.AmoozyarManager.Kso7RDmUQ(parentId, groupId, true);
+            mB4jMUV3mW.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
             mB4jMUV3mW.Enabled = true;
 
             w1gj6igt1n.Enabled = false;
@@ -637,7 +648,7 @@ namespace DanaToAmoozyar2
         {
             if (selectedId > 0)
             {
-                w1gj6igt1n.DataSource = LinqDana.AmoozyarManager.eWUpMnAAc(selectedId);
+                w1gj6igt1n.DataSource = LinqDana.AmoozyarManager.GetTblDecriptiveTeachers(selectedId);
                 w1gj6igt1n.Enabled = true;
             }
             else
@@ -646,7 +657,7 @@ namespace DanaToAmoozyar2
 
         void rQAqII1PNh(object sender, EventArgs e)
         {
-            if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(292)) return;
+            if (!elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(292)) return;
 
             Cursor cTmp = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
@@ -669,7 +680,7 @@ namespace DanaToAmoozyar2
             }
 
             // The second scan does not depend on the target. Its prompt sets cardFlag, which is
-            // passed to Ram2pcd0u.
+            // passed to RegisterTeacher.
             short cardsResult = cZ8qWFhqTn(jy);
             this.Cursor = cTmp;
 
@@ -702,8 +713,8 @@ namespace DanaToAmoozyar2
 
 
         /// <summary>
-        /// For each ticked row, Ram2pcd0u runs first and its new id is passed on to gy. Swapping
-        /// the two calls would leave gy with no id to use. The loop stops at the first failure, and
+        /// For each ticked row, RegisterTeacher runs first and its new id is passed on to RegisterClass. Swapping
+        /// the two calls would leave RegisterClass with no id to use. The loop stops at the first failure, and
         /// rows converted before it stay converted.
         /// </summary>
         bool xLUqCheRd0(DataGridView grid, long targetId, bool cardFlag, bool forceCheck)
@@ -712,12 +723,12 @@ namespace DanaToAmoozyar2
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
                 {
-                    long newId = LinqDana.TransferManagerDabestan.Ram2pcd0u(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61608)].Value.ToString(), targetId, cardFlag);
-                    // Zero or a negative id counts as failure, and gy is not called for that row.
+                    long newId = LinqDana.TransferManagerDabestan.RegisterTeacher(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61608)].Value.ToString(), targetId, cardFlag);
+                    // Zero or a negative id counts as failure, and RegisterClass is not called for that row.
                     if (newId <= 0)
                         return false;
 
-                    if (!LinqDana.TransferManagerDabestan.gy(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61634)].Value.ToString(),
+                    if (!LinqDana.TransferManagerDabestan.RegisterClass(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61634)].Value.ToString(),
                                                              row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61656)].Value.ToString(),
                                                              newId, targetId, forceCheck))
                         return false;
@@ -728,7 +739,7 @@ namespace DanaToAmoozyar2
 
         /// <summary>
         /// Uses the same four results as rwUVPC2RXL, -1, 0, 1 and 2, but each ticked row is checked
-        /// with Adhn4tJ6C alone and no target id is passed.
+        /// with TeacherExists alone and no target id is passed.
         /// </summary>
         short cZ8qWFhqTn(DataGridView grid)
         {
@@ -737,7 +748,7 @@ namespace DanaToAmoozyar2
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
-                    if (!LinqDana.TransferManagerDabestan.Adhn4tJ6C(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61678)].Value.ToString()))
+                    if (!LinqDana.TransferManagerDabestan.TeacherExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61678)].Value.ToString()))
                     {
                         if (nRet == 0)
                             return 2;
@@ -754,7 +765,7 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Uses the same four results as rwUVPC2RXL, with QiVRdgLDl as the per-row check against
+        /// Uses the same four results as rwUVPC2RXL, with ClassExists as the per-row check against
         /// targetId.
         /// </summary>
         short h38qcPCkrG(DataGridView grid, long targetId)
@@ -764,7 +775,7 @@ namespace DanaToAmoozyar2
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
-                    if (!LinqDana.TransferManagerDabestan.QiVRdgLDl(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61704)].Value.ToString(), targetId))
+                    if (!LinqDana.TransferManagerDabestan.ClassExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61704)].Value.ToString(), targetId))
                     {
                         if (nRet == 0)
                             return 2;
@@ -789,19 +800,19 @@ namespace DanaToAmoozyar2
         {
             KHtBioRVoJ.Enabled = false;
 
-            // The whole form is disabled before it hands itself to hf as an argument. Nothing in
+            // The whole form is disabled before it hands itself to ShowFor as an argument. Nothing in
             // this file enables it again.
             this.Enabled = false;
             // -1 is passed for the second and fourth arguments, while the year and the chosen item
             // come from the combos.
-            vCEuQKDVwd.hf(Convert.ToInt32(V5UBXHrgeA.SelectedValue), -1,
+            frmSelectCourse.ShowFor(Convert.ToInt32(V5UBXHrgeA.SelectedValue), -1,
                 Convert.ToInt32(jn.SelectedValue), -1, this, LinqDana.DanaPManager.ScoreModels.Desc1);
         }
 
 
         void vl4qg4ZwQ5()
         {
-            jn.DataSource = LinqDana.DanaPManager.g4UAgDbqe(Convert.ToInt32(V5UBXHrgeA.SelectedValue),
+            jn.DataSource = LinqDana.DanaPManager.GetAllExam(Convert.ToInt32(V5UBXHrgeA.SelectedValue),
                   Convert.ToInt32(ht9BfFwmJW.SelectedValue),
                   LinqDana.DanaPManager.ScoreModels.Desc1);
             jn.Enabled = true;
@@ -815,7 +826,7 @@ namespace DanaToAmoozyar2
         {
             if (ht9BfFwmJW.SelectedIndex == 0)
             {
-                SVaBr5SR4(jn, true);
+                SetComboBox(jn, true);
                 eelByXXcup.Enabled = false;
                 return;
             }
@@ -839,10 +850,10 @@ namespace DanaToAmoozyar2
 
         void YknqoO4TTk(int yearCode)
         {
-            ht9BfFwmJW.DataSource = LinqDana.DanaPManager.pn(yearCode, true);
+            ht9BfFwmJW.DataSource = LinqDana.DanaPManager.GetDoreInYear(yearCode, true);
             ht9BfFwmJW.Enabled = true;
 
-            SVaBr5SR4(jn, true);
+            SetComboBox(jn, true);
 
             eelByXXcup.Enabled = false;
 
@@ -855,8 +866,8 @@ namespace DanaToAmoozyar2
         {
             if (V5UBXHrgeA.SelectedIndex == 0)
             {
-                SVaBr5SR4(ht9BfFwmJW, true);
-                SVaBr5SR4(jn, true);
+                SetComboBox(ht9BfFwmJW, true);
+                SetComboBox(jn, true);
 
                 eelByXXcup.Enabled = false;
 
@@ -870,6 +881,32 @@ namespace DanaToAmoozyar2
 
         #endregion
 
-
+        /// <summary>
+        /// The tabs of parts .6 and .7 read the primary-school Dana database: they stay for that
+        /// grade, with their year lists filled from the sources FillComboBoxes uses for it, and are
+        /// removed for the other grades.
+        /// </summary>
+        void PrimaryTransferTabs_Load(object sender, EventArgs e)
+        {
+            if (Global.WhichGrade != Global.DanaAppGrades.Primary)
+            {
+                tabVariz.TabPages.Remove(tabClassStudents);
+                tabVariz.TabPages.Remove(tabPrimaryCourses);
+                tabVariz.TabPages.Remove(tabPrimaryTeachers);
+                tabVariz.TabPages.Remove(tabDescriptiveScores);
+                tabVariz.TabPages.Remove(tabNumericScoresSource);
+                return;
+            }
+            System.Data.DataTable danaYears = LinqDana.DanaPManager.GetAllDore(true);
+            glTjCiBigc.DataSource = Both.AddEmptyRow(danaYears);
+            RAR8IXf40T.DataSource = Both.AddEmptyRow(danaYears);
+            V5UBXHrgeA.DataSource = Both.AddEmptyRow(danaYears);
+            KBacDB3dKM.DataSource = Both.AddEmptyRow(danaYears);
+            System.Data.DataTable amoozyarYears = LinqDana.AmoozyarManager.GetTblYears(true);
+            ZMSj0i3ZXe.DataSource = Both.AddEmptyRow(amoozyarYears);
+            jp.DataSource = Both.AddEmptyRow(amoozyarYears);
+            ma7jwGnA2c.DataSource = Both.AddEmptyRow(amoozyarYears);
+            FL0BNoErMc.DataSource = Both.AddEmptyRow(amoozyarYears);
+        }
     }
 }

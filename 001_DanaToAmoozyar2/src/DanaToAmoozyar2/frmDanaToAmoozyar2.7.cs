@@ -22,7 +22,7 @@ namespace DanaToAmoozyar2
             // and at least one course is selected; otherwise the transfer button stays disabled.
             if (eelByXXcup.Enabled &&
                 GNHBFbhXc1.Enabled &&
-                WZIuieaGrj.JRfjB5cox(Convert.ToInt64(rruBUEG0pT.SelectedValue)) &&
+                frmWinExamGroupSelectionDabestan.IsSameDaoteban(Convert.ToInt64(rruBUEG0pT.SelectedValue)) &&
                 SelectedExamGroups.Any(u => u != -1) &&
                 SelectedCourse.Count != 0)
             {
@@ -48,9 +48,9 @@ namespace DanaToAmoozyar2
             {
                 #region Desc1
 
-                var DT = Dana.hj(Convert.ToInt32(V5UBXHrgeA.SelectedValue),
+                var DT = Dana.ScoresInDana(Convert.ToInt32(V5UBXHrgeA.SelectedValue),
+                                 Convert.ToInt32(ht9BfFwmJW.SelectedValue),
                                  Convert.ToInt32(jn.SelectedValue),
-                                 0,
                                  subject,
                                  SelectedExamGroups,
                                  DanaPManager.ScoreModels.Desc1);
@@ -161,13 +161,13 @@ namespace DanaToAmoozyar2
                 CountDG.Size = new Size(455, 326);
                 CountDG.TabIndex = 0;
                 CountDG.RowHeadersVisible = false;
-                CountDG.RowPostPaint += ms;
+                CountDG.RowPostPaint += updGhAmoozyar_RowPostPaint;
 
                 // The data source is set after all columns are added, so the bound columns take
                 // their data through DataPropertyName.
                 CountDG.DataSource = DT;
 
-                var tp = new TabPage(vCEuQKDVwd.MabBwAmnS(subject))
+                var tp = new TabPage(frmSelectCourse.GetCourseName(subject))
                 {
                     Controls = { CountDG },
                     Location = new Point(4, 23),
@@ -183,7 +183,7 @@ namespace DanaToAmoozyar2
                 #region Desc3
 
                 var depDesc = "";
-                var dt3 = Amoozyar2.Uq3yQOTZu(Convert.ToInt64(rruBUEG0pT.SelectedValue),
+                var dt3 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(rruBUEG0pT.SelectedValue),
                                               subject,
                                               SelectedExamGroups,
                                               DanaPManager.ScoreModels.Desc1,
@@ -236,13 +236,13 @@ namespace DanaToAmoozyar2
                                 ReadOnly = true,
                                 DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                                 DataPropertyName = i.ToString(),
-                                HeaderText = Global.WhichGrade == Global.DanaAppGrades.Grade4 ? W4bu0Tnmxd.AQyxXASuw(i) : rb1uTxPlAQ.qj(i)
+                                HeaderText = Global.WhichGrade == Global.DanaAppGrades.Grade4 ? frmExamGroupSelectionDabestan.GetStreamName(i) : frmExamGroupSelection.GetStreamName(i)
                             };
                             // The Grade5dabestan header replaces the header chosen on the line
                             // above; for other grades the Grade4 check decides.
                             if (Global.WhichGrade == Global.DanaAppGrades.Grade5dabestan)
                             {
-                                s.HeaderText = WZIuieaGrj.D3RgKwkl1(i);
+                                s.HeaderText = frmWinExamGroupSelectionDabestan.Get(i);
                             }
                             s.Width = 65;
                             CountDG3.Columns.Add(s);
@@ -254,7 +254,7 @@ namespace DanaToAmoozyar2
                     CountDG3.Size = new Size(455, 326);
                     CountDG3.TabIndex = 0;
                     CountDG3.RowHeadersVisible = false;
-                    CountDG3.RowPostPaint += dQbCyl3GQ;
+                    CountDG3.RowPostPaint += dgvDateRead_RowPostPaint;
 
                     CountDG3.DataSource = dt3;
 
@@ -293,13 +293,13 @@ namespace DanaToAmoozyar2
                 // Each tab page in this control holds exactly one DataGridView as its first
                 // control, added by ShowCountTabs; a page built any other way would make this cast
                 // fail.
-                JRfjB5cox((DataGridView)item.Controls[0], KomBO6rQB9.Checked);
+                dataGridCheckBoxes((DataGridView)item.Controls[0], KomBO6rQB9.Checked);
             }
         }
         #endregion
 
         #region ZardBord
-        private void TransferButton_Click(object sender, EventArgs e)
+        private void DescriptiveTransferButton_Click(object sender, EventArgs e)
         {
             JPBualVkXr = Cursor;
             // The answer is recorded, not acted on here: the transfer starts whether the user
@@ -314,11 +314,11 @@ namespace DanaToAmoozyar2
 
             Cursor = Cursors.WaitCursor;
 
-            LinqDana.TransferManagerDabestan.jIq3f8GLJ();
-            S0Su5BK8Qr.Show();
+            LinqDana.TransferManagerDabestan.ResetCounters();
+            frmProgressBar.Show();
             // The worker reads its arguments by position from this list, so the order of items
             // must match what the worker expects, with the mode string "EnterGroup" first.
-            var bw = new List<object> { "EnterGroup", SelectedCourse, vCEuQKDVwd, SelectedExamGroups, Convert.ToInt64(rruBUEG0pT.SelectedValue), fLeBQM6e6r, Answer };
+            var bw = new List<object> { "EnterGroup", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(rruBUEG0pT.SelectedValue), fLeBQM6e6r, Answer };
 
             // RunWorkerAsync throws if the worker is still busy, so a second click during a
             // transfer fails here.
@@ -330,12 +330,12 @@ namespace DanaToAmoozyar2
         {
             // Acts only on the selected tab of the first tab control; tabs of the second control
             // are not affected.
-            JRfjB5cox((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], true);
+            dataGridCheckBoxes((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], true);
         }
 
         private void UncheckAllMenuItem_Click(object sender, EventArgs e)
         {
-            JRfjB5cox((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], false);
+            dataGridCheckBoxes((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], false);
         }
 
         private void ArchiveComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -344,8 +344,8 @@ namespace DanaToAmoozyar2
             // period and exam lists instead of loading data.
             if (FL0BNoErMc.SelectedIndex == 0)
             {
-                SVaBr5SR4(t7tBrPGFq9, true);
-                SVaBr5SR4(rruBUEG0pT, true);
+                SetComboBox(t7tBrPGFq9, true);
+                SetComboBox(rruBUEG0pT, true);
 
                 KHtBioRVoJ.Enabled = false;
                 KHtBioRVoJ.Enabled = false;
@@ -358,9 +358,9 @@ namespace DanaToAmoozyar2
 
         private void LoadTimes(long ArchiveID)
         {
-            t7tBrPGFq9.DataSource = AmoozyarManager.hOPqpmYXc(ArchiveID, true);
+            t7tBrPGFq9.DataSource = AmoozyarManager.GetTblGradesReg(ArchiveID, true);
             t7tBrPGFq9.Enabled = true;
-            SVaBr5SR4(rruBUEG0pT, true);
+            SetComboBox(rruBUEG0pT, true);
             KHtBioRVoJ.Enabled = false;
         }
 
@@ -368,7 +368,7 @@ namespace DanaToAmoozyar2
         {
             if (t7tBrPGFq9.SelectedIndex == 0)
             {
-                SVaBr5SR4(rruBUEG0pT, true);
+                SetComboBox(rruBUEG0pT, true);
                 KHtBioRVoJ.Enabled = false;
                 return;
             }
@@ -378,7 +378,7 @@ namespace DanaToAmoozyar2
 
         private void LoadExams(long ArchiveID, long TimesID)
         {
-            rruBUEG0pT.DataSource = AmoozyarManager.Kso7RDmUQ(ArchiveID, TimesID, true); ;
+            rruBUEG0pT.DataSource = AmoozyarManager.GetTblLevelsReg(ArchiveID, TimesID, true); ;
             rruBUEG0pT.Enabled = true;
             KHtBioRVoJ.Enabled = false;
         }
@@ -394,7 +394,7 @@ namespace DanaToAmoozyar2
             // The whole form is disabled while the group picker opens with this form as its owner;
             // the picker is expected to enable it again.
             Enabled = false;
-            WZIuieaGrj.baDVkppPy(Convert.ToInt64(rruBUEG0pT.SelectedValue), 1, this);
+            frmWinExamGroupSelectionDabestan.ShowMe(Convert.ToInt64(rruBUEG0pT.SelectedValue), 1, this);
             KHtBioRVoJ.Enabled = false;
         }
 
@@ -411,9 +411,9 @@ namespace DanaToAmoozyar2
         {
             if (KBacDB3dKM.SelectedIndex == 0)
             {
-                SVaBr5SR4(fmdcoWxIZY, true);
+                SetComboBox(fmdcoWxIZY, true);
 
-                SVaBr5SR4(ma, true);
+                SetComboBox(ma, true);
                 B7ocg3DYnP.Enabled = false;
                 return;
             }
@@ -422,16 +422,16 @@ namespace DanaToAmoozyar2
 
         private void LoadRounds(int Year)
         {
-            fmdcoWxIZY.DataSource = DanaPManager.pn(Year, true);
+            fmdcoWxIZY.DataSource = DanaPManager.GetDoreInYear(Year, true);
             fmdcoWxIZY.Enabled = true;
 
-            SVaBr5SR4(ma, true);
+            SetComboBox(ma, true);
             B7ocg3DYnP.Enabled = false;
         }
 
         private void LoadScoreTimes()
         {
-            ma.DataSource = DanaPManager.g4UAgDbqe(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(fmdcoWxIZY.SelectedValue), DanaPManager.ScoreModels.Scor3);
+            ma.DataSource = DanaPManager.GetAllExam(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(fmdcoWxIZY.SelectedValue), DanaPManager.ScoreModels.Scor3);
             ma.Enabled = true;
             SLYcCGE7wh.Enabled = false;
             me.Enabled = true;
@@ -442,7 +442,7 @@ namespace DanaToAmoozyar2
         {
             if (fmdcoWxIZY.SelectedIndex == 0)
             {
-                SVaBr5SR4(ma, true);
+                SetComboBox(ma, true);
                 B7ocg3DYnP.Enabled = false;
                 return;
             }
@@ -454,7 +454,7 @@ namespace DanaToAmoozyar2
             SLYcCGE7wh.Enabled = false;
             // The form stays disabled until the course picker returns control to it.
             Enabled = false;
-            vCEuQKDVwd.hf(Convert.ToInt32(KBacDB3dKM.SelectedValue), -1, Convert.ToInt32(ma.SelectedValue), -1, this, DanaPManager.ScoreModels.Scor3);
+            frmSelectCourse.ShowFor(Convert.ToInt32(KBacDB3dKM.SelectedValue), -1, Convert.ToInt32(ma.SelectedValue), -1, this, DanaPManager.ScoreModels.Scor3);
         }
 
         private void ScoreExamSelectionChanged(object sender, EventArgs e)
@@ -463,11 +463,11 @@ namespace DanaToAmoozyar2
 
             // This condition mirrors ExamSelectionChanged but uses the score-side selectors.
             if (B7ocg3DYnP.Enabled && GlAWznpfrD.Enabled &&
-                WZIuieaGrj.JRfjB5cox(Convert.ToInt64(iwQcBc84vb.SelectedValue)) &&
+                frmWinExamGroupSelectionDabestan.IsSameDaoteban(Convert.ToInt64(iwQcBc84vb.SelectedValue)) &&
                 SelectedExamGroups.Any(u => u != -1) &&
                 SelectedCourse.Count != 0)
             {
-                IE6q4he2tG();
+                PrepareCourseTables();
             }
         }
 

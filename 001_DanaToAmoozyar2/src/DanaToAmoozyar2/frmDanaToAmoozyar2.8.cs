@@ -1,6 +1,5 @@
 using Behsaman;
 using LinqDana;
-using LinqDana.DanaPManager;
 using PajooheshConvert;
 using System;
 using System.Collections.Generic;
@@ -26,7 +25,7 @@ namespace DanaToAmoozyar2
             SLYcCGE7wh.Enabled = true;
             foreach (int ideh in SelectedCourse)
             {
-                DataTable dt3 = Dana.GetTableLimited2(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(ma.SelectedValue), 0, ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3);
+                DataTable dt3 = Dana.ScoresInDana(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(fmdcoWxIZY.SelectedValue), Convert.ToInt32(ma.SelectedValue), ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3);
                 DataGridViewTextBoxColumn dgvClmnLName = new DataGridViewTextBoxColumn
                 {
                     DataPropertyName = "Family",
@@ -127,12 +126,12 @@ namespace DanaToAmoozyar2
                 dgv.Size = new Size(455, 326);
                 dgv.TabIndex = 0;
                 dgv.RowHeadersVisible = false;
-                dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(Dgv_RowPostPaint);
+                dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(updGhAmoozyar_RowPostPaint);
                 // The DataSource is set after all columns exist, so the bound columns pick up
                 // their DataPropertyName fields.
                 dgv.DataSource = dt3;
 
-                var tabPage = new TabPage(vCEuQKDVwd.GetCourseName(ideh));
+                var tabPage = new TabPage(frmSelectCourse.GetCourseName(ideh));
                 tabPage.Controls.Add(dgv);
                 tabPage.Location = new Point(4, 23);
                 tabPage.Padding = new Padding(3);
@@ -142,8 +141,8 @@ namespace DanaToAmoozyar2
                 t1Zc5QAB1r.TabPages.Add(tabPage);
 
                 //**************************** Data2 *********************
-                string dataSrc = TablesNames.TableName;
-                DataTable dtAmoozyar2 = Amoozyar2.SelectAmoozyar2Table(Convert.ToInt64(iwQcBc84vb.SelectedValue),
+                string dataSrc = "";
+                DataTable dtAmoozyar2 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(iwQcBc84vb.SelectedValue),
                     ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3, ref dataSrc);
                 // A target tab is added only when the lookup returns a non-empty source name. The
                 // target tab control can therefore have fewer pages than the source, and its page
@@ -195,12 +194,12 @@ namespace DanaToAmoozyar2
                                 ReadOnly = true,
                                 DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                                 DataPropertyName = gb.ToString(),
-                                HeaderText = Global.WhichGrade == Global.DanaAppGrades.Dabestan ? W4bu0Tnmxd.ExamGroupName(gb) : rb1uTxPlAQ.ExamGroupName(gb)
+                                HeaderText = Global.WhichGrade == Global.DanaAppGrades.Dabestan ? frmExamGroupSelectionDabestan.GetStreamName(gb) : frmExamGroupSelection.GetStreamName(gb)
                             };
                             // For Soumiye the header from the other branch is replaced.
                             if (Global.WhichGrade == Global.DanaAppGrades.Soumiye)
                             {
-                                dgvClmnGroup.HeaderText = WZIuieaGrj.ExamGroupName(gb);
+                                dgvClmnGroup.HeaderText = frmWinExamGroupSelectionDabestan.Get(gb);
                             }
                             dgvClmnGroup.Width = 65;
                             dgv2.Columns.Add(dgvClmnGroup);
@@ -211,7 +210,7 @@ namespace DanaToAmoozyar2
                     dgv2.Size = new Size(455, 326);
                     dgv2.TabIndex = 0;
                     dgv2.RowHeadersVisible = false;
-                    dgv2.RowPostPaint += new DataGridViewRowPostPaintEventHandler(Dgv2_RowPostPaint);
+                    dgv2.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dgvDateRead_RowPostPaint);
                     dgv2.DataSource = dtAmoozyar2;
 
                     var tabPage2 = new TabPage(dataSrc);
@@ -243,7 +242,7 @@ namespace DanaToAmoozyar2
             foreach (TabPage tpg in t1Zc5QAB1r.TabPages)
             {
                 // Each tab is expected to hold its grid as its first control.
-                SetCheckBoxChecking((DataGridView)tpg.Controls[0], IJYcRCay7t.Checked);
+                dataGridCheckBoxes((DataGridView)tpg.Controls[0], IJYcRCay7t.Checked);
             }
         }
 
@@ -256,22 +255,37 @@ namespace DanaToAmoozyar2
             this.Cursor = Cursors.WaitCursor;
             // The not-found table is emptied before the worker starts, so results from an earlier
             // run do not mix in.
-            TransferManagerDabestan.EmptyStudentsNotFoundTable();
-            S0Su5BK8Qr.Show();
+            TransferManagerDabestan.ResetCounters();
+            frmProgressBar.Show();
             // The order of these arguments is the order that DoWork casts them back by index.
             // "Desc" selects the Scor3 path.
-            List<object> args = new List<object> { "Desc", SelectedCourse, vCEuQKDVwd, SelectedExamGroups, Convert.ToInt64(iwQcBc84vb.SelectedValue), t1Zc5QAB1r, downloadImage };
+            List<object> args = new List<object> { "Desc", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(iwQcBc84vb.SelectedValue), t1Zc5QAB1r, downloadImage };
             jvhBJ5ddmb.RunWorkerAsync(args);
         }
 
         private void TransferStudentInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SetCheckBoxChecking((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], true);
+            dataGridCheckBoxes((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], true);
         }
 
         private void CancelSelectedStudentsTransferToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SetCheckBoxChecking((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], false);
+            dataGridCheckBoxes((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], false);
+        }
+
+        /// <summary>
+        /// The numeric scores go from the primary-school Dana database to Amoozyar
+        /// (TransferManagerDabestan): the other grades lose the tab, this one gets the Amoozyar
+        /// years that the cascade starts from.
+        /// </summary>
+        private void NumericScoresTab_Load(object sender, EventArgs e)
+        {
+            if (Global.WhichGrade != Global.DanaAppGrades.Primary)
+            {
+                tabVariz.TabPages.Remove(tabNumericScores);
+                return;
+            }
+            hiyc8Eagqt.DataSource = Both.AddEmptyRow(AmoozyarManager.GetTblYears(true));
         }
 
         private void cmbbEducationGrade_SelectedIndexChanged(object sender, EventArgs e)
@@ -280,8 +294,8 @@ namespace DanaToAmoozyar2
             // the button that prepares the tables.
             if (hiyc8Eagqt.SelectedIndex == 0)
             {
-                FillCombobox(RTjcVO4eBJ, true);
-                FillCombobox(iwQcBc84vb, true);
+                SetComboBox(RTjcVO4eBJ, true);
+                SetComboBox(iwQcBc84vb, true);
                 SLYcCGE7wh.Enabled = false;
             }
             else
@@ -292,9 +306,9 @@ namespace DanaToAmoozyar2
 
         private void FillEducField(long IdEdGrade)
         {
-            RTjcVO4eBJ.DataSource = AmoozyarManager.GetEducationFields1(IdEdGrade, true);
+            RTjcVO4eBJ.DataSource = AmoozyarManager.GetTblGradesReg(IdEdGrade, true);
             RTjcVO4eBJ.Enabled = true;
-            FillCombobox(iwQcBc84vb, true);
+            SetComboBox(iwQcBc84vb, true);
             // Changing the grade invalidates any prepared tables and group choices, so both
             // buttons are disabled until new choices are made.
             SLYcCGE7wh.Enabled = false;
@@ -305,7 +319,7 @@ namespace DanaToAmoozyar2
         {
             if (RTjcVO4eBJ.SelectedIndex == 0)
             {
-                FillCombobox(iwQcBc84vb, true);
+                SetComboBox(iwQcBc84vb, true);
                 SLYcCGE7wh.Enabled = false;
             }
             else
@@ -316,7 +330,7 @@ namespace DanaToAmoozyar2
 
         private void FillSal(long EdGradeid,long EdFieldid)
         {
-            iwQcBc84vb.DataSource = AmoozyarManager.Get_DovomTable2(EdGradeid, EdFieldid, true);
+            iwQcBc84vb.DataSource = AmoozyarManager.GetTblLevelsReg(EdGradeid, EdFieldid, true);
             iwQcBc84vb.Enabled = true;
             XRBcxrtgXu.Enabled = true;
         }
@@ -341,7 +355,7 @@ namespace DanaToAmoozyar2
             // The form is disabled while group selection runs. The call receives this form so that
             // it can re-enable it and hand back the chosen groups.
             Enabled = false;
-            WZIuieaGrj.GetExamGrps(Convert.ToInt64(iwQcBc84vb.SelectedValue), 3, this);
+            frmWinExamGroupSelectionDabestan.ShowMe(Convert.ToInt64(iwQcBc84vb.SelectedValue), 3, this);
             SLYcCGE7wh.Enabled = false;
         }
 
@@ -403,12 +417,12 @@ namespace DanaToAmoozyar2
                         // it.
                         if(Scr== LinqDana.DanaPManager.ScoreModels.Scor3)
                         {
-                            lisExamGroup[l] = TransferManagerDabestan.SearchOrCreateNewExamGroup(Idsal, GroupName);
-                            IdGKTransferd = TransferManagerDabestan.SearchOrCreateNewGroupKBaseNum(Idsal, IdInparvaresh.ToString(), lisExamGroup[l], baseNum);
+                            lisExamGroup[l] = TransferManagerDabestan.ExamsGroupSerial(Idsal, GroupName);
+                            IdGKTransferd = TransferManagerDabestan.ExamSerial(Idsal, IdInparvaresh.ToString(), lisExamGroup[l], baseNum);
                         }
                         else
                         {
-                            lisExamGroup[l] = TransferManagerDabestan.SearchOrCreateNewExamGroup2(Idsal, GroupName);
+                            lisExamGroup[l] = TransferManagerDabestan.DescriptiveExamGroupSerial(Idsal, GroupName);
                         }
                     }
                     // For Scor3, the base-score id for an existing or just-created group is always
@@ -416,7 +430,7 @@ namespace DanaToAmoozyar2
                     // above.
                     if (lisExamGroup[l]>0 && Scr == LinqDana.DanaPManager.ScoreModels.Scor3)
                     {
-                        IdGKTransferd = AmoozyarManager.Get_ND(lisExamGroup[l], IdInparvaresh);
+                        IdGKTransferd = AmoozyarManager.GetTblExam(lisExamGroup[l], IdInparvaresh);
                     }
                     k++;
                     foreach (DataGridViewRow gvRow in dgv.Rows)
@@ -428,7 +442,7 @@ namespace DanaToAmoozyar2
                             // Cell 2 is passed as the student identifier. The score is the value
                             // read at the column cursor. mohasebeyeTedadRedi is always false here.
                             short returnVal = Scr == LinqDana.DanaPManager.ScoreModels.Scor3?
-                                TransferManagerDabestan.FindAndUpdateNumehCch(IdInparvaresh, Idsal, lisExamGroup[l], IdGKTransferd, ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi): TransferManagerDabestan.FindAndUpdateNumehCch2(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi);
+                                TransferManagerDabestan.RegisterGrade(IdInparvaresh, Idsal, lisExamGroup[l], IdGKTransferd, ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi): TransferManagerDabestan.RegisterDescriptiveGrade(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi);
                             // -1 means the score already exists, 1 means inserted and 2 means
                             // updated. Any other return value marks that at least one student was
                             // not found. The counters are static and accumulate across courses and
@@ -453,7 +467,7 @@ namespace DanaToAmoozyar2
                             }
                             // This runs for every transferred row, whatever the result. l + 1
                             // gives the 1-based group position.
-                            TransferManagerDabestan.WStudentsNotFound(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToInt32(V5UBXHrgeA.SelectedValue), Convert.ToInt32(ht9BfFwmJW.SelectedValue), l + 1, DownImage, mohasebeyeTedadRedi);
+                            TransferManagerDabestan.ImportTopicScores(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? KBacDB3dKM : V5UBXHrgeA).SelectedValue), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? fmdcoWxIZY : ht9BfFwmJW).SelectedValue), l + 1, DownImage, mohasebeyeTedadRedi);
                         }
                     }
                 }
@@ -465,8 +479,16 @@ namespace DanaToAmoozyar2
             List<object> args = (List<object>)e.Argument;
             // Each key runs one transfer mode. The result string tells the completion handler
             // which mode finished. Cancellation is checked only before the Desc modes start, not
-            // during them.
-            switch (args[0].ToString())
+            // during them. The modes that the buttons post: "Desc" (BtnTransfer_Click), "EnterGroup"
+            // (.7, the layout of "DescSch"), "D3"/"D1" (.4's SendData) and the two hidden strings
+            // of .5's btnSichingSend_Click, which reset the same counters as "Ok2Scor2" and
+            // "Accept". Each result names the report of the counters its mode fills.
+            string mode = args[0].ToString();
+            if (mode == LangManager.Current.Texts.Get(119))
+                mode = "Ok2Scor2";
+            else if (mode == LangManager.Current.Texts.Get(158))
+                mode = "Accept";
+            switch (mode)
             {
                 case "Desc":
                     {
@@ -476,12 +498,13 @@ namespace DanaToAmoozyar2
                             e.Result = "cancelled";
                             return;
                         }
-                        DownLoadandImport4((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Scor3);
-                        e.Result = "done";
+                        ProcessManagudePre((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Scor3);
+                        e.Result = "WinDabestan";
                         break;
                     }
 
                 case "DescSch":
+                case "EnterGroup":
                     {
                         if (jvhBJ5ddmb.CancellationPending)
                         {
@@ -489,36 +512,38 @@ namespace DanaToAmoozyar2
                             e.Result = "cancelled";
                             return;
                         }
-                        DownLoadandImport4((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Desc1);
-                        e.Result = "doneSch";
+                        ProcessManagudePre((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Desc1);
+                        e.Result = "Dabestan";
                         break;
                     }
 
                 case "Accept":
                     {
-                        ActualDownloadAndTransfer((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
-                        e.Result = "AcceptResult";
+                        ProcessManagude((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        e.Result = "Azo2Dabestan";
                         break;
                     }
 
                 case "Ok":
+                case "D3":
                     {
                         UpdateOnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
-                        e.Result = "OkResult";
+                        e.Result = "G_H_O";
                         break;
                     }
 
                 case "Ok2Scor1":
+                case "D1":
                     {
                         UpdateBothOnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
-                        e.Result = "OkResult";
+                        e.Result = "AmoozyarAzo2";
                         break;
                     }
 
                 case "Ok2Scor2":
                     {
-                        Update2OnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
-                        e.Result = "OkResult";
+                        ProcessManagudeAll((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        e.Result = "Azo2";
                         break;
                     }
             }
@@ -526,13 +551,13 @@ namespace DanaToAmoozyar2
 
         private void UpdateBothOnlyExcept(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
         {
-            // The first report sends the total step count (courses + 1) in the slot that later
-            // reports use for the current step.
-            List<object> progress = new List<object> { "", lCourses.Count + 1, "" };
+            // The first report sets the bar's maximum (courses + 1); each course then reports its
+            // step, with the tags that backgroundWorker1_ProgressChanged reads.
+            List<object> progress = new List<object> { "Manage_Start", lCourses.Count + 1, "" };
             jvhBJ5ddmb.ReportProgress(0, progress);
             for (int i = 0; i < lCourses.Count; i++)
             {
-                progress = new List<object> { "", i + 1, "" + courses.GetCourseName(lCourses[i]) };
+                progress = new List<object> { "Progress", i + 1, "" + courses.GetCourseName(lCourses[i]) };
                 jvhBJ5ddmb.ReportProgress(0, progress);
                 // The course at position i uses the grid on tab i of the source tab control, so
                 // tabs and courses must stay in the same order.
@@ -542,13 +567,13 @@ namespace DanaToAmoozyar2
 
         private void UpdateOnlyExcept(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
         {
-            List<object> progress = new List<object> { "", lCourses.Count + 1, "" };
+            List<object> progress = new List<object> { "Manage_Start", lCourses.Count + 1, "" };
             jvhBJ5ddmb.ReportProgress(0, progress);
             for (int i = 0; i < lCourses.Count; i++)
             {
-                progress = new List<object> { "", i + 1, "" + courses.GetCourseName(lCourses[i]) };
+                progress = new List<object> { "Progress", i + 1, "" + courses.GetCourseName(lCourses[i]) };
                 jvhBJ5ddmb.ReportProgress(0, progress);
-                UpdateCourseOnlyExcept(SelectedCourse[i], SelectedExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
+                S_100Send(SelectedCourse[i], SelectedExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
             }
         }
     }

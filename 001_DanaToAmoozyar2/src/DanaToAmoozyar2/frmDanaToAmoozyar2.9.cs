@@ -31,12 +31,12 @@ namespace DanaToAmoozyar2
             {
                 // The value is i + 1, so the first course shows 1 and the last shows
                 // lCourses.Count.
-                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetTitle(lCourses[i]) };
+                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
                 jvhBJ5ddmb.ReportProgress(0, objs);
                 // Tab page i must belong to lCourses[i], and its first control must be a
                 // DataGridView, or the cast throws.
                 DataGridView dgv = (DataGridView)h.TabPages[i].Controls[0];
-                Both.Amoozyar2_G_H_O(lCourses[i], c.GetTitle(lCourses[i]), lExamGroups, e, dgv, m);
+                Both.TransferCourseScores(lCourses[i], c.GetCourseName(lCourses[i]), lExamGroups, e, dgv, m);
             }
         }
 
@@ -48,28 +48,28 @@ namespace DanaToAmoozyar2
             jvhBJ5ddmb.ReportProgress(0, objs);
             for (int i = 0; i < lCourses.Count; i++)
             {
-                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetTitle(lCourses[i]) };
+                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
                 jvhBJ5ddmb.ReportProgress(0, objs);
                 // Tab order must match the order of lCourses, because the grid is taken by the
                 // same index.
                 DataGridView dgv = (DataGridView)h.TabPages[i].Controls[0];
-                InsertToAmoozyar2(lCourses[i], c.GetTitle(lCourses[i]), lExamGroups, e, dgv, m, sm);
+                DownloadTransferAndSaveStudents(lCourses[i], c.GetCourseName(lCourses[i]), lExamGroups, e, dgv, m, sm);
             }
         }
 
         private void ProcessManagudeAll(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m)
         {
-            // The maximum is taken from lCourses, but the loop body reads SelectedCourse and
-            // Kiy8QiNrFi by the same index. Both must have at least lCourses.Count entries.
+            // The maximum is taken from lCourses, but the loop body reads SelectedCourse by the
+            // same index. It must have at least lCourses.Count entries.
             List<object> objs = new List<object>() { "Manage_Start", lCourses.Count + 1, "تنظیمات درسی" };
             jvhBJ5ddmb.ReportProgress(0, objs);
             for (int i = 0; i < lCourses.Count; i++)
             {
-                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetTitle(lCourses[i]) };
+                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
                 jvhBJ5ddmb.ReportProgress(0, objs);
-                // Each call uses the grid on the matching tab of Kiy8QiNrFi and the
-                // SelectedExamGroups field rather than the parameters.
-                InsertAll2AZO2(SelectedCourse[i], SelectedExamGroups, e, (DataGridView)Kiy8QiNrFi.TabPages[i].Controls[0], m);
+                // Each call uses the grid on the matching tab of h and the SelectedExamGroups
+                // field rather than the parameter.
+                S2_100Send(SelectedCourse[i], SelectedExamGroups, e, (DataGridView)h.TabPages[i].Controls[0], m);
             }
         }
 
@@ -86,13 +86,13 @@ namespace DanaToAmoozyar2
                 case "Manage_Start":
                     // Maximum is set before Value is reset, so later Progress values are checked
                     // against the new range.
-                    S0Su5BK8Qr.Maximum = (int)objs[1];
-                    S0Su5BK8Qr.Value = 0;
-                    S0Su5BK8Qr.Description = objs[2].ToString();
+                    frmProgressBar.Maximum = (int)objs[1];
+                    frmProgressBar.Value = 0;
+                    frmProgressBar.Description = objs[2].ToString();
                     break;
                 case "Progress":
-                    S0Su5BK8Qr.Value = (int)objs[1];
-                    S0Su5BK8Qr.Description = objs[2].ToString();
+                    frmProgressBar.Value = (int)objs[1];
+                    frmProgressBar.Description = objs[2].ToString();
                     break;
                 default:
                     break;
@@ -102,11 +102,11 @@ namespace DanaToAmoozyar2
 
         void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // A null result means no report is shown: the progress dialog is closed and nothing is
-            // reloaded.
-            if (e.Result == null)
+            // A cancelled or failed run, or a null result, shows no report: the progress dialog is
+            // closed and nothing is reloaded. Result is read only after a run that ended well.
+            if (e.Cancelled || e.Error != null || e.Result == null)
             {
-                S0Su5BK8Qr.Close();
+                frmProgressBar.Close();
                 return;
             }
             // The worker's result string chooses which counter source is reported and which lists
@@ -162,7 +162,7 @@ namespace DanaToAmoozyar2
             // Restores the saved cursor before the modal message box so the user does not see a
             // wait cursor while reading.
             Cursor = JPBualVkXr;
-            S0Su5BK8Qr.Close();
+            frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             // Saves the current cursor, then shows the wait cursor while the lists reload. The
             // last line of the method restores it.
@@ -172,9 +172,9 @@ namespace DanaToAmoozyar2
             ReloadData();
             // Primary grades rebind W4bu0Tnmxd; every other grade rebinds rb1uTxPlAQ.
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.دوره_ابتدایی)
-                W4bu0Tnmxd.MustRebind = true;
+                frmExamGroupSelectionDabestan.MustRebind = true;
             else
-                rb1uTxPlAQ.MustRebind = true;
+                frmExamGroupSelection.MustRebind = true;
             Cursor = JPBualVkXr;
         }
 
@@ -204,12 +204,12 @@ namespace DanaToAmoozyar2
             Cursor = JPBualVkXr;
             // Here the message box is shown before the progress dialog is closed.
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
-            S0Su5BK8Qr.Close();
+            frmProgressBar.Close();
             JPBualVkXr = Cursor;
             Cursor = Cursors.WaitCursor;
             // Reloads with ReloadAzo2Data and always rebinds rb1uTxPlAQ, whatever the grade.
             ReloadAzo2Data();
-            rb1uTxPlAQ.MustRebind = true;
+            frmExamGroupSelection.MustRebind = true;
             Cursor = JPBualVkXr;
         }
 
@@ -237,16 +237,16 @@ namespace DanaToAmoozyar2
             if (TransferManager.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در تنظیمات دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در تنظیمات دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
             Cursor = JPBualVkXr;
-            S0Su5BK8Qr.Close();
+            frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             JPBualVkXr = Cursor;
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
             ReloadData();
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.دوره_ابتدایی)
-                W4bu0Tnmxd.MustRebind = true;
+                frmExamGroupSelectionDabestan.MustRebind = true;
             else
-                rb1uTxPlAQ.MustRebind = true;
+                frmExamGroupSelection.MustRebind = true;
             Cursor = JPBualVkXr;
         }
 
@@ -274,14 +274,14 @@ namespace DanaToAmoozyar2
             if (Both.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در تنظیمات دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در تنظیمات دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
             // This path never sets the wait cursor. The final line still assigns the saved cursor.
-            S0Su5BK8Qr.Close();
+            frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             ReloadAzo2Data();
             // The آمادگی grade rebinds UlZuFBggWA; every other grade rebinds rb1uTxPlAQ.
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.آمادگی)
-                UlZuFBggWA.MustRebind = true;
+                frmWinExamGroupSelection.MustRebind = true;
             else
-                rb1uTxPlAQ.MustRebind = true;
+                frmExamGroupSelection.MustRebind = true;
             Cursor = JPBualVkXr;
         }
 
@@ -310,14 +310,14 @@ namespace DanaToAmoozyar2
             if (TransferManagerDabestan.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در جدول دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در جدول دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
             Cursor = JPBualVkXr;
-            S0Su5BK8Qr.Close();
+            frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             JPBualVkXr = Cursor;
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
             ReloadDabestanData();
             // Both Dabestan paths rebind the same control, WZIuieaGrj.
-            WZIuieaGrj.MustRebind = true;
+            frmWinExamGroupSelectionDabestan.MustRebind = true;
             Cursor = JPBualVkXr;
         }
 
@@ -345,14 +345,45 @@ namespace DanaToAmoozyar2
             if (TransferManagerDabestan.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در جدول دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در جدول دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
             Cursor = JPBualVkXr;
-            S0Su5BK8Qr.Close();
+            frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             JPBualVkXr = Cursor;
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
             ReloadWinDabestanData();
-            WZIuieaGrj.MustRebind = true;
+            frmWinExamGroupSelectionDabestan.MustRebind = true;
             Cursor = JPBualVkXr;
+        }
+
+        #endregion
+
+        #region Reload
+
+        // After a report, the tabs of the send that ran are built again from the same choices,
+        // so their target grids show what the target now holds.
+
+        /// <summary>The score tabs of .4 (the "D3" and "D1" sends).</summary>
+        private void ReloadData()
+        {
+            frm5840DanaCheckedChanged();
+        }
+
+        /// <summary>The score tabs of .5 (its send's two modes).</summary>
+        private void ReloadAzo2Data()
+        {
+            ImportToExcel();
+        }
+
+        /// <summary>The descriptive score tabs of .7 ("DescSch", "EnterGroup").</summary>
+        private void ReloadDabestanData()
+        {
+            ShowCountTabs();
+        }
+
+        /// <summary>The numeric score tabs ("Desc").</summary>
+        private void ReloadWinDabestanData()
+        {
+            PrepareCourseTables();
         }
 
         #endregion
@@ -363,7 +394,7 @@ namespace DanaToAmoozyar2
             // two-argument overload, and the student list stays disabled until a class is chosen.
             if (t3iWmusU7F.SelectedIndex == 0)
             {
-                FillcbClasses(lw, true);
+                SetComboBox(lw, true);
                 SxVIXCU0Ot.Enabled = false;
                 return;
             }
@@ -372,23 +403,23 @@ namespace DanaToAmoozyar2
 
         private void cbClasses_SelectedIndexChanged(object sender, EventArgs e)
         {
-            jh.SetToolTip(lw, lw.Text);
+            toolTip.SetToolTip(lw, lw.Text);
 
             // Students are loaded from the manager that matches the current grade.
             switch (Global.WhichGrade)
             {
                 case Global.DanaAppGrades.دوره_ابتدایی:
-                    SxVIXCU0Ot.DataSource = DanaHManager.GetStudents(Convert.ToInt32(t3iWmusU7F.SelectedValue), Convert.ToInt32(lw.SelectedValue));
+                    SxVIXCU0Ot.DataSource = DanaHManager.GetTeachers(Convert.ToInt32(t3iWmusU7F.SelectedValue), Convert.ToInt32(lw.SelectedValue));
                     break;
                 case Global.DanaAppGrades.دوره_متوسطه:
-                    SxVIXCU0Ot.DataSource = DanaGManager.GetStudents(Convert.ToInt32(t3iWmusU7F.SelectedValue), Convert.ToInt32(lw.SelectedValue));
+                    SxVIXCU0Ot.DataSource = DanaGManager.GetTeachersFor_Semester_Dore(Convert.ToInt32(t3iWmusU7F.SelectedValue), Convert.ToInt32(lw.SelectedValue));
                     break;
                 // The pre-university grade leaves the previous student source in place but still
                 // enables the list.
                 case Global.DanaAppGrades.دوره_پیش_دانشگاهی:
                     break;
                 default:
-                    SxVIXCU0Ot.DataSource = Dana.GetStudents();
+                    SxVIXCU0Ot.DataSource = Dana.TeachersInDana();
                     break;
             }
             // Enabled even when no new data source was assigned above.
@@ -404,10 +435,10 @@ namespace DanaToAmoozyar2
             switch (Global.WhichGrade)
             {
                 case Global.DanaAppGrades.دوره_ابتدایی:
-                    lw.DataSource = DanaHManager.GetClasses(levelId, true);
+                    lw.DataSource = DanaHManager.GetDores(levelId, true);
                     break;
                 case Global.DanaAppGrades.دوره_متوسطه:
-                    lw.DataSource = DanaGManager.GetClasses(levelId, true);
+                    lw.DataSource = DanaGManager.GetDoresFor_Semester(levelId, true);
                     break;
                 // Pre-university falls through to the default branch and uses Dana.DoreInDana.
                 case Global.DanaAppGrades.دوره_پیش_دانشگاهی:
@@ -424,7 +455,7 @@ namespace DanaToAmoozyar2
             // Primary and secondary grades get lessons filtered by the selected grade, with false
             // passed as the second argument. All other grades get every lesson from Amoozyar2.
             t6pINOVjWK.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.دوره_ابتدایی) || (Global.WhichGrade == Global.DanaAppGrades.دوره_متوسطه))
-                ? AmoozyarManager.GetAllLessonByGrade(Convert.ToInt32(BGTWGbArFK.SelectedValue), false) : Amoozyar2.GetAllLesson();
+                ? AmoozyarManager.GetTblPersonal(Convert.ToInt32(BGTWGbArFK.SelectedValue), false) : Amoozyar2.PersonalsInAmooz2();
             t6pINOVjWK.Enabled = true;
         }
     }

@@ -92,6 +92,41 @@ namespace LinqDana
             return results.ToSortableList();
         }
 
+        /// <summary>
+        /// The scores of a course for the students of a grade and class (0 for every class):
+        /// NationalCode, FirstName and LastName, then one score per exam group. The columns of the
+        /// groups marked -1 are dropped, so the scores of the used groups follow in order from
+        /// column 3.
+        /// </summary>
+        internal static DataTable LoadCourseScores(int yearId, int gradeId, int classId, int courseCode, System.Collections.Generic.List<long> examGroups)
+        {
+            var dbGDana = Generals.DbGeneral.dbGDana;
+            var results = (from cs in dbGDana.CourseScores
+                           join his in dbGDana.Histories on new { cs.StudentCode, cs.TimeYear } equals new { his.StudentCode, his.TimeYear }
+                           join stu in dbGDana.Students on his.StudentCode equals stu.StudentCode
+                           where cs.TimeYear == yearId &&
+                                 cs.CourseCode == courseCode &&
+                                 his.Grade == gradeId &&
+                                 (classId == 0 || his.ClassCode == classId)
+                           select new { stu.NationalCode, stu.FirstName, stu.LastName, cs.Score1, cs.Score2, cs.Score3, cs.Score4, cs.Score5 }).ToList();
+
+            DataTable scores = results.OrderBy(std => std.LastName).ThenBy(std => std.FirstName).Select(std => new
+            {
+                std.NationalCode,
+                FirstName = std.FirstName.GetStandardFarsiCharcaters(),
+                LastName = std.LastName.GetStandardFarsiCharcaters(),
+                std.Score1,
+                std.Score2,
+                std.Score3,
+                std.Score4,
+                std.Score5
+            }).ToDataTable();
+            for (int i = Math.Min(examGroups.Count, 5) - 1; i >= 0; i--)
+                if (examGroups[i] == -1)
+                    scores.Columns.Remove("Score" + (i + 1));
+            return scores;
+        }
+
         internal static object GetTeachersFor_Semester_Dore(int yearId, int doreId)
         {
             var dbGDana = Generals.DbGeneral.dbGDana;

@@ -171,6 +171,25 @@ namespace LinqDana
                         }).OrderBy(s => s.ScoreModelId).ToList();
         }
 
+        /// <summary>
+        /// The courses scored in the year and period (-1 for every period) among the students of
+        /// the grade (0 for every grade) whose class follows the score model: CourseCode and Title.
+        /// </summary>
+        internal static object po(int yearId, int doreId, int gradeId, short scoreModel)
+        {
+            var myDbDana = Generals.DbGeneral.dbPDana;
+            var courses = (from ts in myDbDana.TopicScores
+                           join h in myDbDana.Histories on new { ts.StudentCode, ts.TimeYear } equals new { h.StudentCode, h.TimeYear }
+                           join cg in myDbDana.ClassGroups on new { h.TimeYear, h.ClassCode } equals new { cg.TimeYear, cg.ClassCode }
+                           join m in myDbDana.Majors on cg.MajorCode equals m.MajorCode
+                           join c in myDbDana.Courses on ts.CourseCode equals c.CourseCode
+                           where ts.TimeYear == yearId && (doreId == -1 || (ts.TimeDore == doreId && cg.TimeDore == doreId))
+                                 && (gradeId == 0 || h.Grade == gradeId) && m.ScoreModel == scoreModel
+                           select new { c.CourseCode, c.CourseName }).Distinct().ToList();
+
+            return courses.OrderBy(c => c.CourseCode).Select(c => new { c.CourseCode, Title = c.CourseName.GetStandardFarsiCharcaters() }).ToSortableList();
+        }
+
 
         /// <summary>
         /// This returns every matching score row and does no averaging. The result is empty when

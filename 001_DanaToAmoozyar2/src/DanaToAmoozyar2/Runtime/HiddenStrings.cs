@@ -27,6 +27,22 @@ internal static class StringDecryptor
     }
 }
 
+/// <summary>The texts pool of the language manager (the part .5 calls it).</summary>
+internal sealed class LangManager
+{
+    internal static readonly LangManager Current = new LangManager();
+    internal readonly TextPool Texts = new TextPool();
+
+    internal sealed class TextPool
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal string Get(int id)
+        {
+            return id.ToString();
+        }
+    }
+}
+
 internal static class AppBootstrap
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -43,6 +59,40 @@ namespace DanaToAmoozyar2.DynamicCodes
         /// <summary>A numbered runtime check; true lets the method around it do its job.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool CreateBitter(int id)
+        {
+            return true;
+        }
+    }
+}
+
+namespace elmjOMQltWx0WnwBbX
+{
+    /// <summary>The main form's string pool and numbered checks (the parts .2 and .6 call them).</summary>
+    internal static class ni0xwvuTjQJbCjTCOl
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string KRpVGi7yP(int id)
+        {
+            return id.ToString();
+        }
+
+        /// <summary>A numbered runtime check; true lets the method around it do its job.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool CmBAiLhoG(int id)
+        {
+            return true;
+        }
+    }
+}
+
+namespace LP1.EFClasses
+{
+    /// <summary>The numbered checks that the part .4 of the main form calls.</summary>
+    internal static class dcCommon
+    {
+        /// <summary>A numbered runtime check; true lets the method around it do its job.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool ValidDate(int id)
         {
             return true;
         }

@@ -1,0 +1,395 @@
+namespace DanaToAmoozyar2
+{
+    partial class frmDanaToAmoozyar2
+    {
+        /// <summary>
+        /// The controls of frmDanaToAmoozyar2.5.cs: the score report of the three-level sources and
+        /// the primary-school student transfer, each on its own page of tabVariz.
+        /// </summary>
+        partial void InitializePart5()
+        {
+            this.tabScoreReport = new System.Windows.Forms.TabPage();
+            this.comboBoxEduLevel = new ListComboBox();
+            this.comboBoxEduYear = new ListComboBox();
+            this.comboBoxPaye = new ListComboBox();
+            this.labelPaye = new System.Windows.Forms.Label();
+            this.buttonLoadDana = new System.Windows.Forms.Button();
+            this.comboBoxAmoozyarEduLevel = new ListComboBox();
+            this.comboBoxAmoozyarGradeGroup = new ListComboBox();
+            this.comboBoxAmoozyarGroup = new ListComboBox();
+            this.buttonLoadAmoozyar = new System.Windows.Forms.Button();
+            this.panelResult = new System.Windows.Forms.Panel();
+            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabControl2 = new System.Windows.Forms.TabControl();
+            this.checkBoxSelectAll = new System.Windows.Forms.CheckBox();
+            this.btnSichingSend = new System.Windows.Forms.Button();
+            this.tabDabestanTransfer = new System.Windows.Forms.TabPage();
+            this.comboBoxTransferEduLevel = new ListComboBox();
+            this.comboBoxTransferEduYear = new ListComboBox();
+            this.comboBoxTransferPaye = new ListComboBox();
+            this.dataGridViewTransferClasses = new System.Windows.Forms.DataGridView();
+            this.colTransferSelect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colTransferLastName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colTransferNationalCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colTransferFirstName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.buttonCheckAllClasses = new System.Windows.Forms.Button();
+            this.buttonUncheckAllClasses = new System.Windows.Forms.Button();
+            this.comboBoxTransferAmoozyarLevel = new ListComboBox();
+            this.comboBoxTransferAmoozyarYear = new ListComboBox();
+            this.comboBoxTransferAmoozyarGradeGroup = new ListComboBox();
+            this.comboBoxTransferAmoozyarGroup = new ListComboBox();
+            this.listTransferGroups = new System.Windows.Forms.ListBox();
+            this.buttonTransfer = new System.Windows.Forms.Button();
+            this.tabScoreReport.SuspendLayout();
+            this.panelResult.SuspendLayout();
+            this.tabDabestanTransfer.SuspendLayout();
+            // 
+            // tabScoreReport
+            // 
+            this.tabScoreReport.Controls.Add(this.comboBoxEduLevel);
+            this.tabScoreReport.Controls.Add(this.comboBoxEduYear);
+            this.tabScoreReport.Controls.Add(this.labelPaye);
+            this.tabScoreReport.Controls.Add(this.comboBoxPaye);
+            this.tabScoreReport.Controls.Add(this.buttonLoadDana);
+            this.tabScoreReport.Controls.Add(this.comboBoxAmoozyarEduLevel);
+            this.tabScoreReport.Controls.Add(this.comboBoxAmoozyarGradeGroup);
+            this.tabScoreReport.Controls.Add(this.comboBoxAmoozyarGroup);
+            this.tabScoreReport.Controls.Add(this.buttonLoadAmoozyar);
+            this.tabScoreReport.Controls.Add(this.panelResult);
+            this.tabScoreReport.Controls.Add(this.btnSichingSend);
+            this.tabScoreReport.Name = "tabScoreReport";
+            this.tabScoreReport.Text = "گزارش نمرات";
+            this.tabScoreReport.UseVisualStyleBackColor = true;
+            // 
+            // comboBoxEduLevel
+            // 
+            this.comboBoxEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxEduLevel.Location = new System.Drawing.Point(820, 10);
+            this.comboBoxEduLevel.Name = "comboBoxEduLevel";
+            this.comboBoxEduLevel.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxEduLevel_SelectedIndexChanged);
+            // 
+            // comboBoxEduYear
+            // 
+            this.comboBoxEduYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxEduYear.Enabled = false;
+            this.comboBoxEduYear.Location = new System.Drawing.Point(660, 10);
+            this.comboBoxEduYear.Name = "comboBoxEduYear";
+            this.comboBoxEduYear.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxEduYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxEduYear_SelectedIndexChanged);
+            // 
+            // labelPaye
+            // 
+            this.labelPaye.AutoSize = true;
+            this.labelPaye.Location = new System.Drawing.Point(610, 13);
+            this.labelPaye.Name = "labelPaye";
+            this.labelPaye.Text = "کلاس";
+            this.labelPaye.Visible = false;
+            // 
+            // comboBoxPaye
+            // 
+            this.comboBoxPaye.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxPaye.Enabled = false;
+            this.comboBoxPaye.Location = new System.Drawing.Point(450, 10);
+            this.comboBoxPaye.Name = "comboBoxPaye";
+            this.comboBoxPaye.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxPaye.Visible = false;
+            this.comboBoxPaye.SelectedIndexChanged += new System.EventHandler(this.ReportOptions_Changed);
+            // 
+            // buttonLoadDana
+            // 
+            this.buttonLoadDana.Location = new System.Drawing.Point(330, 8);
+            this.buttonLoadDana.Name = "buttonLoadDana";
+            this.buttonLoadDana.Size = new System.Drawing.Size(110, 25);
+            this.buttonLoadDana.Text = "انتخاب دروس";
+            this.buttonLoadDana.UseVisualStyleBackColor = true;
+            this.buttonLoadDana.Click += new System.EventHandler(this.buttonLoadDana_Click);
+            // 
+            // comboBoxAmoozyarEduLevel
+            // 
+            this.comboBoxAmoozyarEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxAmoozyarEduLevel.Location = new System.Drawing.Point(820, 40);
+            this.comboBoxAmoozyarEduLevel.Name = "comboBoxAmoozyarEduLevel";
+            this.comboBoxAmoozyarEduLevel.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxAmoozyarEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxAmoozyarEduLevel_SelectedIndexChanged);
+            // 
+            // comboBoxAmoozyarGradeGroup
+            // 
+            this.comboBoxAmoozyarGradeGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxAmoozyarGradeGroup.Enabled = false;
+            this.comboBoxAmoozyarGradeGroup.Location = new System.Drawing.Point(660, 40);
+            this.comboBoxAmoozyarGradeGroup.Name = "comboBoxAmoozyarGradeGroup";
+            this.comboBoxAmoozyarGradeGroup.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxAmoozyarGradeGroup.SelectedIndexChanged += new System.EventHandler(this.comboBoxAmoozyarGradeGroup_SelectedIndexChanged);
+            // 
+            // comboBoxAmoozyarGroup
+            // 
+            this.comboBoxAmoozyarGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxAmoozyarGroup.Enabled = false;
+            this.comboBoxAmoozyarGroup.Location = new System.Drawing.Point(450, 40);
+            this.comboBoxAmoozyarGroup.Name = "comboBoxAmoozyarGroup";
+            this.comboBoxAmoozyarGroup.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxAmoozyarGroup.EnabledChanged += new System.EventHandler(this.comboBoxAmoozyarGroup_EnabledChanged);
+            this.comboBoxAmoozyarGroup.SelectedIndexChanged += new System.EventHandler(this.comboBoxAmoozyarGroup_SelectedIndexChanged);
+            // 
+            // buttonLoadAmoozyar
+            // 
+            this.buttonLoadAmoozyar.Enabled = false;
+            this.buttonLoadAmoozyar.Location = new System.Drawing.Point(330, 38);
+            this.buttonLoadAmoozyar.Name = "buttonLoadAmoozyar";
+            this.buttonLoadAmoozyar.Size = new System.Drawing.Size(110, 25);
+            this.buttonLoadAmoozyar.Text = "گروه های آزمون";
+            this.buttonLoadAmoozyar.UseVisualStyleBackColor = true;
+            this.buttonLoadAmoozyar.Click += new System.EventHandler(this.buttonLoadAmoozyar_Click);
+            // 
+            // panelResult
+            // 
+            this.panelResult.Controls.Add(this.tabControl1);
+            this.panelResult.Controls.Add(this.tabControl2);
+            this.panelResult.Controls.Add(this.checkBoxSelectAll);
+            this.panelResult.Location = new System.Drawing.Point(6, 70);
+            this.panelResult.Name = "panelResult";
+            this.panelResult.Size = new System.Drawing.Size(970, 400);
+            this.panelResult.Visible = false;
+            this.panelResult.VisibleChanged += new System.EventHandler(this.panelResult_VisibleChanged);
+            // 
+            // tabControl1
+            // 
+            this.tabControl1.Location = new System.Drawing.Point(490, 30);
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.Size = new System.Drawing.Size(475, 365);
+            // 
+            // tabControl2
+            // 
+            this.tabControl2.Location = new System.Drawing.Point(5, 30);
+            this.tabControl2.Name = "tabControl2";
+            this.tabControl2.Size = new System.Drawing.Size(475, 365);
+            // 
+            // checkBoxSelectAll
+            // 
+            this.checkBoxSelectAll.AutoSize = true;
+            this.checkBoxSelectAll.Location = new System.Drawing.Point(880, 5);
+            this.checkBoxSelectAll.Name = "checkBoxSelectAll";
+            this.checkBoxSelectAll.Text = "انتخاب همه";
+            this.checkBoxSelectAll.UseVisualStyleBackColor = true;
+            this.checkBoxSelectAll.CheckedChanged += new System.EventHandler(this.checkBoxSelectAll_CheckedChanged);
+            // 
+            // btnSichingSend
+            // 
+            this.btnSichingSend.Enabled = false;
+            this.btnSichingSend.Location = new System.Drawing.Point(6, 476);
+            this.btnSichingSend.Name = "btnSichingSend";
+            this.btnSichingSend.Size = new System.Drawing.Size(110, 25);
+            this.btnSichingSend.Text = "ارسال نمرات";
+            this.btnSichingSend.UseVisualStyleBackColor = true;
+            this.btnSichingSend.Click += new System.EventHandler(this.btnSichingSend_Click);
+            // 
+            // tabDabestanTransfer
+            // 
+            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferEduLevel);
+            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferEduYear);
+            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferPaye);
+            this.tabDabestanTransfer.Controls.Add(this.dataGridViewTransferClasses);
+            this.tabDabestanTransfer.Controls.Add(this.buttonCheckAllClasses);
+            this.tabDabestanTransfer.Controls.Add(this.buttonUncheckAllClasses);
+            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarLevel);
+            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarYear);
+            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarGradeGroup);
+            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarGroup);
+            this.tabDabestanTransfer.Controls.Add(this.listTransferGroups);
+            this.tabDabestanTransfer.Controls.Add(this.buttonTransfer);
+            this.tabDabestanTransfer.Name = "tabDabestanTransfer";
+            this.tabDabestanTransfer.Text = "انتقال دانش آموزان دبستان";
+            this.tabDabestanTransfer.UseVisualStyleBackColor = true;
+            // 
+            // comboBoxTransferEduLevel
+            // 
+            this.comboBoxTransferEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTransferEduLevel.Location = new System.Drawing.Point(820, 10);
+            this.comboBoxTransferEduLevel.Name = "comboBoxTransferEduLevel";
+            this.comboBoxTransferEduLevel.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxTransferEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferEduLevel_SelectedIndexChanged);
+            // 
+            // comboBoxTransferEduYear
+            // 
+            this.comboBoxTransferEduYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTransferEduYear.Enabled = false;
+            this.comboBoxTransferEduYear.Location = new System.Drawing.Point(660, 10);
+            this.comboBoxTransferEduYear.Name = "comboBoxTransferEduYear";
+            this.comboBoxTransferEduYear.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxTransferEduYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferEduYear_SelectedIndexChanged);
+            // 
+            // comboBoxTransferPaye
+            // 
+            this.comboBoxTransferPaye.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTransferPaye.Enabled = false;
+            this.comboBoxTransferPaye.Location = new System.Drawing.Point(500, 10);
+            this.comboBoxTransferPaye.Name = "comboBoxTransferPaye";
+            this.comboBoxTransferPaye.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxTransferPaye.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferPaye_SelectedIndexChanged);
+            // 
+            // dataGridViewTransferClasses
+            // 
+            this.dataGridViewTransferClasses.AllowUserToAddRows = false;
+            this.dataGridViewTransferClasses.AllowUserToDeleteRows = false;
+            this.dataGridViewTransferClasses.AutoGenerateColumns = false;
+            this.dataGridViewTransferClasses.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewTransferClasses.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colTransferSelect,
+            this.colTransferLastName,
+            this.colTransferNationalCode,
+            this.colTransferFirstName});
+            this.dataGridViewTransferClasses.Enabled = false;
+            this.dataGridViewTransferClasses.Location = new System.Drawing.Point(500, 40);
+            this.dataGridViewTransferClasses.Name = "dataGridViewTransferClasses";
+            this.dataGridViewTransferClasses.RowHeadersVisible = false;
+            this.dataGridViewTransferClasses.Size = new System.Drawing.Size(470, 400);
+            this.dataGridViewTransferClasses.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
+            // 
+            // colTransferSelect
+            // 
+            this.colTransferSelect.HeaderText = "";
+            this.colTransferSelect.Name = "colTransferSelect";
+            this.colTransferSelect.Width = 40;
+            // 
+            // colTransferLastName
+            // 
+            this.colTransferLastName.DataPropertyName = "LastName";
+            this.colTransferLastName.HeaderText = "نام خانوادگی";
+            this.colTransferLastName.Name = "colTransferLastName";
+            this.colTransferLastName.ReadOnly = true;
+            // 
+            // colTransferNationalCode
+            // 
+            this.colTransferNationalCode.DataPropertyName = "NationalCode";
+            this.colTransferNationalCode.HeaderText = "کد ملی";
+            this.colTransferNationalCode.Name = "colTransferNationalCode";
+            this.colTransferNationalCode.ReadOnly = true;
+            // 
+            // colTransferFirstName
+            // 
+            this.colTransferFirstName.DataPropertyName = "FirstName";
+            this.colTransferFirstName.HeaderText = "نام";
+            this.colTransferFirstName.Name = "colTransferFirstName";
+            this.colTransferFirstName.ReadOnly = true;
+            // 
+            // buttonCheckAllClasses
+            // 
+            this.buttonCheckAllClasses.Location = new System.Drawing.Point(860, 446);
+            this.buttonCheckAllClasses.Name = "buttonCheckAllClasses";
+            this.buttonCheckAllClasses.Size = new System.Drawing.Size(110, 25);
+            this.buttonCheckAllClasses.Text = "انتخاب همه";
+            this.buttonCheckAllClasses.UseVisualStyleBackColor = true;
+            this.buttonCheckAllClasses.Click += new System.EventHandler(this.buttonCheckAllClasses_Click);
+            // 
+            // buttonUncheckAllClasses
+            // 
+            this.buttonUncheckAllClasses.Location = new System.Drawing.Point(740, 446);
+            this.buttonUncheckAllClasses.Name = "buttonUncheckAllClasses";
+            this.buttonUncheckAllClasses.Size = new System.Drawing.Size(110, 25);
+            this.buttonUncheckAllClasses.Text = "لغو انتخاب همه";
+            this.buttonUncheckAllClasses.UseVisualStyleBackColor = true;
+            this.buttonUncheckAllClasses.Click += new System.EventHandler(this.buttonUncheckAllClasses_Click);
+            // 
+            // comboBoxTransferAmoozyarLevel
+            // 
+            this.comboBoxTransferAmoozyarLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTransferAmoozyarLevel.Location = new System.Drawing.Point(330, 10);
+            this.comboBoxTransferAmoozyarLevel.Name = "comboBoxTransferAmoozyarLevel";
+            this.comboBoxTransferAmoozyarLevel.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxTransferAmoozyarLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarLevel_SelectedIndexChanged);
+            // 
+            // comboBoxTransferAmoozyarYear
+            // 
+            this.comboBoxTransferAmoozyarYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTransferAmoozyarYear.Enabled = false;
+            this.comboBoxTransferAmoozyarYear.Location = new System.Drawing.Point(170, 10);
+            this.comboBoxTransferAmoozyarYear.Name = "comboBoxTransferAmoozyarYear";
+            this.comboBoxTransferAmoozyarYear.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxTransferAmoozyarYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarYear_SelectedIndexChanged);
+            // 
+            // comboBoxTransferAmoozyarGradeGroup
+            // 
+            this.comboBoxTransferAmoozyarGradeGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTransferAmoozyarGradeGroup.Enabled = false;
+            this.comboBoxTransferAmoozyarGradeGroup.Location = new System.Drawing.Point(330, 40);
+            this.comboBoxTransferAmoozyarGradeGroup.Name = "comboBoxTransferAmoozyarGradeGroup";
+            this.comboBoxTransferAmoozyarGradeGroup.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxTransferAmoozyarGradeGroup.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarGradeGroup_SelectedIndexChanged);
+            // 
+            // comboBoxTransferAmoozyarGroup
+            // 
+            this.comboBoxTransferAmoozyarGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTransferAmoozyarGroup.Enabled = false;
+            this.comboBoxTransferAmoozyarGroup.Location = new System.Drawing.Point(170, 40);
+            this.comboBoxTransferAmoozyarGroup.Name = "comboBoxTransferAmoozyarGroup";
+            this.comboBoxTransferAmoozyarGroup.Size = new System.Drawing.Size(150, 21);
+            this.comboBoxTransferAmoozyarGroup.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarGroup_SelectedIndexChanged);
+            // 
+            // listTransferGroups
+            // 
+            this.listTransferGroups.DisplayMember = "LName";
+            this.listTransferGroups.Enabled = false;
+            this.listTransferGroups.Location = new System.Drawing.Point(170, 70);
+            this.listTransferGroups.Name = "listTransferGroups";
+            this.listTransferGroups.Size = new System.Drawing.Size(310, 370);
+            this.listTransferGroups.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
+            // 
+            // buttonTransfer
+            // 
+            this.buttonTransfer.Enabled = false;
+            this.buttonTransfer.Location = new System.Drawing.Point(370, 446);
+            this.buttonTransfer.Name = "buttonTransfer";
+            this.buttonTransfer.Size = new System.Drawing.Size(110, 25);
+            this.buttonTransfer.Text = "انتقال";
+            this.buttonTransfer.UseVisualStyleBackColor = true;
+            this.buttonTransfer.Click += new System.EventHandler(this.buttonTransfer_Click);
+            // 
+            // frmDanaToAmoozyar2
+            // 
+            this.tabVariz.Controls.Add(this.tabScoreReport);
+            this.tabVariz.Controls.Add(this.tabDabestanTransfer);
+            // The report preview is built once both pickers have handed the form back.
+            this.EnabledChanged += new System.EventHandler(this.ReportSelection_Changed);
+            this.Load += new System.EventHandler(this.ReportTransferTabs_Load);
+            this.panelResult.ResumeLayout(false);
+            this.panelResult.PerformLayout();
+            this.tabScoreReport.ResumeLayout(false);
+            this.tabScoreReport.PerformLayout();
+            this.tabDabestanTransfer.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.TabPage tabScoreReport;
+        private ListComboBox comboBoxEduLevel;
+        private ListComboBox comboBoxEduYear;
+        private ListComboBox comboBoxPaye;
+        private System.Windows.Forms.Label labelPaye;
+        private System.Windows.Forms.Button buttonLoadDana;
+        private ListComboBox comboBoxAmoozyarEduLevel;
+        private ListComboBox comboBoxAmoozyarGradeGroup;
+        private ListComboBox comboBoxAmoozyarGroup;
+        private System.Windows.Forms.Button buttonLoadAmoozyar;
+        private System.Windows.Forms.Panel panelResult;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabControl tabControl2;
+        private System.Windows.Forms.CheckBox checkBoxSelectAll;
+        private System.Windows.Forms.Button btnSichingSend;
+        private System.Windows.Forms.TabPage tabDabestanTransfer;
+        private ListComboBox comboBoxTransferEduLevel;
+        private ListComboBox comboBoxTransferEduYear;
+        private ListComboBox comboBoxTransferPaye;
+        private System.Windows.Forms.DataGridView dataGridViewTransferClasses;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colTransferSelect;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colTransferLastName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colTransferNationalCode;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colTransferFirstName;
+        private System.Windows.Forms.Button buttonCheckAllClasses;
+        private System.Windows.Forms.Button buttonUncheckAllClasses;
+        private ListComboBox comboBoxTransferAmoozyarLevel;
+        private ListComboBox comboBoxTransferAmoozyarYear;
+        private ListComboBox comboBoxTransferAmoozyarGradeGroup;
+        private ListComboBox comboBoxTransferAmoozyarGroup;
+        private System.Windows.Forms.ListBox listTransferGroups;
+        private System.Windows.Forms.Button buttonTransfer;
+    }
+}

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DanaToAmoozyar2DAL;
+using PajooheshConvert;
+using Xunit;
+using static DanaToAmoozyar2.Tests.MainFormTests;
+using static DanaToAmoozyar2.Tests.WizardTests;
+
+namespace DanaToAmoozyar2.Tests
+{
+    /// <summary>The high-school and guidance student transfers of frmDanaToAmoozyar2.2.cs.</summary>
+    public class MainFormPart2Tests
+    {
+        private static object Call(object owner, string method, params object[] args)
+        {
+            try
+            {
+                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>A grid laid out as the student grids: check box, row number, student number.</summary>
+        private static DataGridView StudentGrid(params bool[] checks)
+        {
+            var grid = new DataGridView { AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewCheckBoxColumn());
+            grid.Columns.Add("Row", "Row");
+            grid.Columns.Add("StudentID", "StudentID");
+            for (int i = 0; i < checks.Length; i++)
+                grid.Rows.Add(checks[i], i + 1, (1001 + i).ToString());
+            return grid;
+        }
+
+        private static DataTable Years()
+        {
+            var years = new DataTable();
+            years.Columns.Add("ID", typeof(int));
+            years.Columns.Add("Caption", typeof(string));
+            years.Rows.Add(1402, "1402");
+            return Both.AddEmptyRow(years);
+        }
+
+        [Fact]
+        public void TransferStateComesFromTheCheckedRowsOnly()
+        {
+            var found = new HashSet<string> { "1001", "1002" };
+            Func<string, bool> lookup = id => found.Contains(id);
+
+            Assert.Equal(-1, Both.CheckedRowsState(StudentGrid(false, false, false), lookup));
+            Assert.Equal(0, Both.CheckedRowsState(StudentGrid(true, true, false), lookup));
+            Assert.Equal(1, Both.CheckedRowsState(StudentGrid(false, false, true, true), lookup));
+            Assert.Equal(2, Both.CheckedRowsState(StudentGrid(true, false, true), lookup));
+        }
+
+        [Fact]
+        public void StateOfAGridWithNoCheckedRowIsNoneInEveryBranchWithoutAskingTheDatabase()
+        {
+            var form = OpenMainForm();
+            var grid = StudentGrid(false, false);
+            foreach (var grade in new[] { Global.DanaAppGrades.DanaConvert3, Global.DanaAppGrades.DanaConvert4, Global.DanaAppGrades.DanaConvert5 })
+            {
+                Global.WhichGrade = grade;
+                Assert.Equal((short)-1, Call(form, "GetTargetMembershipState", grid, 5L));
+                Assert.Equal(true, Call(form, "TransferStudents", grid, 5L, 7L, true, true));
+            }
+            Assert.Equal((short)-1, Call(form, "GetSourceExistenceState", grid));
+            Assert.Equal(-1, Both.StudentsExistState(grid));
+            Assert.Equal(-1, Both.StudentsRegState(grid, 5));
+            Assert.True(Both.RegisterStudents(grid, 5, 7, true, true));
+            form.Hide();
+        }
+
+        [Fact]
+        public void ChoosingTheEmptyRowResetsAndDisablesEveryLevelBelowIt()
+        {
+            var form = OpenMainForm();
+            Action<string, string[], string> check = (top, below, grid) =>
+            {
+                var combos = below.Select(n => Field<ComboBox>(form, n)).ToList();
+                combos.ForEach(c => { c.DataSource = Years(); c.Enabled = true; });
+                Field<DataGridView>(form, grid).Enabled = true;
+
+                Field<ComboBox>(form, top).DataSource = Years();
+
+                Assert.All(combos, c => Assert.False(c.Enabled));
+                Assert.All(combos, c => Assert.Equal(0, c.SelectedIndex));
+                Assert.False(Field<DataGridView>(form, grid).Enabled);
+            };
+
+            check("w3UWXmJrYG", new[] { "Cj8W7JIxZP", "AejWfmlX6C", "HoVWYf08Tv", "VgfWvwewOV", "HfeWSDo0dr" }, "bGgWrsD9lm");
+            check("jswWiMbvHp", new[] { "lt", "RsEW0DQMCX", "wHfW5LGD9C" }, "gZaWnIkGgY");
+            check("lr", new[] { "vfnWDdC2oE", "Jg0Wpuh9Os" }, "ZKTWWfCqdu");
+            check("H12W8ViSAl", new[] { "lp", "lq", "V11WA7PY99" }, "CbeC344uaR");
+
+            // A middle level leaves the levels above it alone.
+            var year = Field<ComboBox>(form, "jswWiMbvHp");
+            year.Enabled = true;
+            check("lt", new[] { "RsEW0DQMCX", "wHfW5LGD9C" }, "gZaWnIkGgY");
+            Assert.True(year.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void NumberBoxesRejectANonNumberAndPutTheirDefaultBack()
+        {
+            var form = OpenMainForm();
+            foreach (var name in new[] { "lf", "qYXCRXIXHd" })
+            {
+                var box = Field<TextBox>(form, name);
+                Assert.Empty(CloseMessageBoxes(() => box.Text = "12"));
+                Assert.Equal("12", box.Text);
+
+                Assert.Single(CloseMessageBoxes(() => box.Text = "12a"));
+                Assert.Equal(name == "lf" ? "57652" : "57766", box.Text);
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void SelectAllBoxesMarkTheRowsOfTheirGrid()
+        {
+            var form = OpenMainForm();
+            foreach (var pair in new[] { new[] { "uGyW47w1LX", "bGgWrsD9lm" }, new[] { "KWaWoH9VWY", "ZKTWWfCqdu" }, new[] { "IqICL9oa6V", "PVMCG2mpXv" } })
+            {
+                var box = Field<CheckBox>(form, pair[0]);
+                var grid = Field<DataGridView>(form, pair[1]);
+                grid.Rows.Add(2);
+                Func<bool[]> marks = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
+
+                grid.Enabled = true;
+                box.Checked = true;
+                Assert.Equal(new[] { true, true }, marks());
+                box.Checked = false;
+                Assert.Equal(new[] { false, false }, marks());
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void TransferWithNoCheckedStudentSaysSoAndWritesNothing()
+        {
+            var form = OpenMainForm();
+            var target = Field<DataGridView>(form, "gZaWnIkGgY");
+            foreach (var grade in new[] { Global.DanaAppGrades.DanaConvert3, Global.DanaAppGrades.Konkoor })
+            {
+                Global.WhichGrade = grade;
+                Assert.Equal(new[] { "56272" }, CloseMessageBoxes(() => Call(Field<Button>(form, "btnTransferStudents"), "OnClick", EventArgs.Empty)));
+                Assert.False(target.Enabled);
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void GuidanceTransferWithNoCheckedStudentSaysSoAndWritesNothing()
+        {
+            var form = OpenMainForm();
+            foreach (var grade in new[] { Global.DanaAppGrades.DanaConvert5, Global.DanaAppGrades.Rahnamaee })
+            {
+                Global.WhichGrade = grade;
+                Assert.Equal(new[] { "57012" }, CloseMessageBoxes(() => Call(Field<Button>(form, "btnGuidanceTransferStudents"), "OnClick", EventArgs.Empty)));
+                Assert.False(Field<DataGridView>(form, "CbeC344uaR").Enabled);
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void ClassicTransferOfACheckedStudentStopsAtTheServer()
+        {
+            Global.SetSchool((short)Global.DanaAppGrades.Konkoor, true, new[] { 11240 });
+            PreJobs.ServerName = "127.0.0.1,1";
+            GeneralDAL.IsFirstTime = false;
+            GeneralDAL.UpdateConnection();
+
+            Assert.ThrowsAny<SqlException>(() => Both.RegisterStudents(StudentGrid(true), 5, 7, true, true));
+            Assert.ThrowsAny<SqlException>(() => Both.StudentsRegState(StudentGrid(true), 5));
+        }
+
+        [Fact]
+        public void ClassicCourseListIsReadFromTheWorkDatabaseAlone()
+        {
+            var form = OpenMainForm();
+            string highDana = Generals.DbGeneral.HighDanaDbConStr;
+            Generals.DbGeneral.HighDanaDbConStr = null;
+            Global.WhichGrade = Global.DanaAppGrades.Konkoor;
+            PreJobs.ServerName = "127.0.0.1,1";
+            GeneralDAL.IsFirstTime = false;
+            GeneralDAL.UpdateConnection();
+            try
+            {
+                // No high-school database is set for this grade: the list comes from the work
+                // database, whose server is not here.
+                Assert.ThrowsAny<SqlException>(() => Call(form, "LoadAllClassStudents", 1402, 1, 2, 3));
+            }
+            finally
+            {
+                Generals.DbGeneral.HighDanaDbConStr = highDana;
+                form.Hide();
+            }
+        }
+    }
+}

@@ -1,0 +1,430 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DanaToAmoozyar2DAL;
+using PajooheshConvert;
+using Xunit;
+using static DanaToAmoozyar2.Tests.MainFormTests;
+using static DanaToAmoozyar2.Tests.WizardTests;
+
+namespace DanaToAmoozyar2.Tests
+{
+    /// <summary>
+    /// The course, lesson and teacher transfers of frmDanaToAmoozyar2.3.cs and the score preview
+    /// and send of frmDanaToAmoozyar2.4.cs.
+    /// </summary>
+    public class MainFormPart34Tests
+    {
+        private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Amoozyar_2;User ID=sa;Password=1;Connect Timeout=3";
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            try
+            {
+                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        private static void SetField(object owner, string name, object value)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                {
+                    field.SetValue(owner, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>A grid laid out as the course grids: check box, title, course code.</summary>
+        private static DataGridView CourseGrid(params bool[] checks)
+        {
+            var grid = new DataGridView { AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewCheckBoxColumn());
+            grid.Columns.Add("Title", "Title");
+            grid.Columns.Add("Code", "Code");
+            grid.Columns.Add("TeacherCode", "TeacherCode");
+            for (int i = 0; i < checks.Length; i++)
+                grid.Rows.Add(checks[i], "درس " + i, (101 + i).ToString(), 501 + i);
+            return grid;
+        }
+
+        private static DataTable List(string valueName, params int[] values)
+        {
+            var list = new DataTable();
+            list.Columns.Add(valueName, typeof(int));
+            list.Columns.Add("Caption", typeof(string));
+            foreach (int value in values)
+                list.Rows.Add(value, value.ToString());
+            return Both.AddEmptyRow(list);
+        }
+
+        private static void ShowPage(frmDanaToAmoozyar2 form, string page)
+        {
+            var tabs = Field<TabControl>(form, "tabVariz");
+            var tab = Field<TabPage>(form, page);
+            if (!tabs.TabPages.Contains(tab))
+                tabs.TabPages.Add(tab);
+            tabs.SelectedTab = tab;
+        }
+
+        private static bool[] Marks(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
+        }
+
+        [Fact]
+        public void LoadLeavesNoTabOfTheseTransfersToAGradeWithoutTheirSources()
+        {
+            var form = OpenMainForm();
+            var tabs = Field<TabControl>(form, "tabVariz").TabPages.Cast<TabPage>().Select(t => t.Name).ToList();
+            foreach (var name in new[] { "tabCourses", "tabGuideLessons", "tabTeachers", "tabScores" })
+                Assert.DoesNotContain(name, tabs);
+            form.Hide();
+        }
+
+        [Fact]
+        public void CourseTransferStateOfAGridWithNoCheckedRowIsNoneWithoutAskingTheDatabase()
+        {
+            var form = OpenMainForm();
+            var grid = CourseGrid(false, false);
+            foreach (var grade in new[] { Global.DanaAppGrades.SchoolR, Global.DanaAppGrades.DanaG })
+            {
+                Global.WhichGrade = grade;
+                Assert.Equal((short)-1, Call(form, "GetTransferState", grid, 5L));
+                Assert.Equal(true, Call(form, "TransferCheckedRows", grid, 5L, 7L, true));
+            }
+            Assert.Equal(-1, Both.CoursesExistState(grid, 5));
+            Assert.True(Both.RegisterCourses(grid, 5, 7, true));
+            Both.RegisterTeachers(grid, 5, 1402, 1);
+            form.Hide();
+        }
+
+        [Fact]
+        public void TransferWithNoCheckedCourseAsksNothingAndLeavesTheTargetAsItWas()
+        {
+            var form = OpenMainForm();
+            foreach (var grade in new[] { Global.DanaAppGrades.SchoolR, Global.DanaAppGrades.DanaG, Global.DanaAppGrades.Konkoor })
+            {
+                Global.WhichGrade = grade;
+                Assert.Empty(CloseMessageBoxes(() => Call(form, "TransferStudents_Click", null, EventArgs.Empty)));
+                Assert.False(Field<DataGridView>(form, "lh").Enabled);
+                Assert.Empty(CloseMessageBoxes(() => Call(form, "TransferGuideStudents_Click", null, EventArgs.Empty)));
+                Assert.False(Field<DataGridView>(form, "xUOI3xRWPN").Enabled);
+                Assert.Equal(Cursors.Default, form.Cursor);
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void ChoosingTheEmptyRowResetsAndDisablesEveryLevelBelowIt()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabScores");
+            var panel = Field<Panel>(form, "RxS8PZGKyv");
+            Action<string, string[], string> check = (top, below, last) =>
+            {
+                var combos = below.Select(n => Field<ComboBox>(form, n)).ToList();
+                // The major list is left unbound: any choice in it loads the courses of the major.
+                combos.ForEach(c => { if (c.Name != "gUyC17bxWy") c.DataSource = List("ID", 3); c.Enabled = true; });
+                Control lastControl = Field<Control>(form, last);
+                lastControl.Enabled = true;
+                panel.Visible = true;
+
+                Field<ComboBox>(form, top).DataSource = List("ID", 1402);
+
+                Assert.All(combos, c => Assert.False(c.Enabled));
+                Assert.All(combos, c => Assert.Equal(c.DataSource == null ? -1 : 0, c.SelectedIndex));
+                Assert.False(lastControl.Enabled);
+            };
+
+            check("iaDCwePEt4", new[] { "mtsCyit1XP", "CFCC9NurS1", "gUyC17bxWy" }, "PVMCG2mpXv");
+            check("ZewCUpLgBk", new[] { "dwQCFRpeCQ", "q7PCE5GIrM", "iu7CahFDJC" }, "lh");
+            check("d3rCBQKsa7", new[] { "xvuC8wj8g7" }, "updCujkY4w");
+            check("ZBbIZnf3rm", new[] { "aaWIm0UGCf", "kz", "a88I26K92Q" }, "xUOI3xRWPN");
+            check("Su6Ikx8els", new[] { "ku", "vEeI0QI8mS", "L4ZIQW78gW" }, "OgDI5xcfWD");
+            Assert.False(panel.Visible);
+            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
+            levels.DataSource = List("Serial", 12);
+            levels.Enabled = true;
+            levels.SelectedIndex = 1;
+            Assert.True(Field<Button>(form, "PGoIpjvOfR").Enabled);
+            check("kr", new[] { "QaBIlP9DV5" }, "QaBIlP9DV5");
+            Assert.False(levels.Enabled);
+            Assert.Equal(0, levels.SelectedIndex);
+            Assert.False(Field<Button>(form, "PGoIpjvOfR").Enabled);
+            Assert.False(panel.Visible);
+            form.Hide();
+        }
+
+        [Fact]
+        public void APeriodFillsTheGradeListsFromTheGradeTableAndAGradeFillsTheLessonGrades()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Konkoor;
+            int grades = Dana.dtGrades.Rows.Count + 1;
+            foreach (var pair in new[] { new[] { "mtsCyit1XP", "CFCC9NurS1", "gUyC17bxWy" }, new[] { "ku", "vEeI0QI8mS", "L4ZIQW78gW" }, new[] { "d3rCBQKsa7", "xvuC8wj8g7", null } })
+            {
+                var period = Field<ComboBox>(form, pair[0]);
+                var grade = Field<ComboBox>(form, pair[1]);
+                period.DataSource = List("ID", 1, 2);
+                period.SelectedIndex = 2;
+
+                Assert.True(grade.Enabled);
+                Assert.Equal(grades, grade.Items.Count);
+                Assert.Equal(0, grade.SelectedIndex);
+                if (pair[2] != null)
+                    Assert.False(Field<ComboBox>(form, pair[2]).Enabled);
+            }
+            Assert.Equal("2", Field<ToolTip>(form, "toolTip").GetToolTip(Field<ComboBox>(form, "mtsCyit1XP")));
+            Assert.False(Field<DataGridView>(form, "PVMCG2mpXv").Enabled);
+            Assert.False(Field<Button>(form, "OgDI5xcfWD").Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void TheLevelListDrivesTheExamGroupButtonAndThePanelTheSendButton()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabScores");
+            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
+            var button = Field<Button>(form, "PGoIpjvOfR");
+            var panel = Field<Panel>(form, "RxS8PZGKyv");
+            var send = Field<Button>(form, "UNDIhpZqXY");
+
+            levels.DataSource = List("Serial", 12, 13);
+            levels.Enabled = true;
+            Assert.False(button.Enabled);
+            levels.SelectedIndex = 2;
+            Assert.True(button.Enabled);
+            panel.Visible = true;
+            Assert.True(send.Enabled);
+
+            levels.SelectedIndex = 0;
+            Assert.False(button.Enabled);
+            Assert.False(panel.Visible);
+            Assert.False(send.Enabled);
+
+            // A picker disabling and enabling the form leaves the button as the level list left it.
+            levels.SelectedIndex = 1;
+            form.Enabled = false;
+            form.Enabled = true;
+            Assert.True(button.Enabled);
+
+            levels.Enabled = false;
+            Call(form, "CmbSelectionChangeCommitted", levels, EventArgs.Empty);
+            Assert.False(button.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void SelectAllBoxesTickEveryScoreGridAndTheLessonGrid()
+        {
+            var form = OpenMainForm();
+            var scores = Field<TabControl>(form, "QLhI8lqNXp");
+            var grids = new[] { CourseGrid(false, false), CourseGrid(true) };
+            foreach (var grid in grids)
+            {
+                var page = new TabPage();
+                page.Controls.Add(grid);
+                scores.TabPages.Add(page);
+            }
+            var all = Field<CheckBox>(form, "kj");
+            all.Checked = true;
+            Assert.All(grids, g => Assert.All(Marks(g), Assert.True));
+            all.Checked = false;
+            Assert.All(grids, g => Assert.All(Marks(g), Assert.False));
+
+            var lessons = Field<DataGridView>(form, "updCujkY4w");
+            lessons.Rows.Add(2);
+            lessons.Enabled = true;
+            var lessonsAll = Field<CheckBox>(form, "yOFCch378i");
+            lessonsAll.Checked = true;
+            Assert.Equal(new[] { true, true }, Marks(lessons));
+            lessonsAll.Checked = false;
+            Assert.Equal(new[] { false, false }, Marks(lessons));
+            scores.TabPages.Clear();
+            form.Hide();
+        }
+
+        [Fact]
+        public void ThePreviewWaitsForBothPickersAUsedGroupAndACourseThenReadsTheScores()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Konkoor;
+            ShowPage(form, "tabScores");
+            var panel = Field<Panel>(form, "RxS8PZGKyv");
+            var scores = Field<TabControl>(form, "QLhI8lqNXp");
+            // The Dana lists stay unbound (year, period, grade and major 0): choosing in them reads
+            // the next list from the work database.
+            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
+            levels.DataSource = List("Serial", 12);
+            levels.Enabled = true;
+            levels.SelectedIndex = 1;
+            var load = Field<Button>(form, "OgDI5xcfWD");
+            load.Enabled = true;
+            Assert.True(Field<Button>(form, "PGoIpjvOfR").Enabled);
+            PreJobs.ServerName = "127.0.0.1,1";
+            GeneralDAL.IsFirstTime = false;
+            GeneralDAL.UpdateConnection();
+            try
+            {
+                form.SelectedCourse = new List<int> { 7 };
+                form.SelectedExamGroups = new List<long> { 20, -1, -1 };
+                // Neither picker has been shown for this choice.
+                form.Enabled = false;
+                form.Enabled = true;
+                Assert.False(panel.Visible);
+
+                SetField(Field<ExamGroupSelection>(form, "frmExamGroupSelection"), "_examIdBuffer", 12L);
+                form.Enabled = false;
+                form.Enabled = true;
+                Assert.False(panel.Visible);
+
+                SetField(Field<frmCourses>(form, "frmSelectCourse"), "loadedFor", new[] { 0, 0, 0, 0 });
+                form.SelectedExamGroups = new List<long> { -1, -1, -1 };
+                form.Enabled = false;
+                form.Enabled = true;
+                form.SelectedExamGroups = new List<long> { 20, -1, -1 };
+                form.SelectedCourse = new List<int>();
+                form.Enabled = false;
+                form.Enabled = true;
+                Assert.False(panel.Visible);
+                Assert.Equal(0, scores.TabPages.Count);
+
+                // Everything chosen: the scores of the course are read from the work database.
+                form.SelectedCourse = new List<int> { 7 };
+                form.Enabled = false;
+                Assert.ThrowsAny<SqlException>(() => form.Enabled = true);
+                Assert.True(panel.Visible);
+            }
+            finally
+            {
+                // Under Mono a message box of a later test disables and enables every form again.
+                load.Enabled = false;
+                form.SelectedCourse = new List<int>();
+                form.Cursor = Cursors.Default;
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void SendingSkipsUnusedGroupsAndFindsTheExamOfAUsedOneInTheTarget()
+        {
+            var form = OpenMainForm();
+            var grid = CourseGrid(true, true);
+            string connection = Generals.DbGeneral.AmooozyarDbConStr;
+            Generals.DbGeneral.AmooozyarDbConStr = NoServer;
+            try
+            {
+                foreach (var grade in new[] { Global.DanaAppGrades.Dana3, Global.DanaAppGrades.Konkoor })
+                {
+                    Global.WhichGrade = grade;
+                    var unused = new List<long> { -1, -1, -1 };
+                    Call(form, "S_100Send", 101, unused, 12L, grid, true);
+                    Call(form, "S2_100Send", 101, unused, 12L, grid, true);
+                    Assert.Equal(new long[] { -1, -1, -1 }, unused);
+                }
+
+                // A used group looks its exam up in the target before any row is read.
+                Assert.ThrowsAny<SqlException>(() => Call(form, "S_100Send", 101, new List<long> { -1, 20 }, 12L, grid, true));
+                Assert.ThrowsAny<SqlException>(() => Call(form, "S2_100Send", 101, new List<long> { 20 }, 12L, grid, true));
+            }
+            finally
+            {
+                Generals.DbGeneral.AmooozyarDbConStr = connection;
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void SendingResetsTheCountersOfTheGradeAndPostsItsModeToTheWorker()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabScores");
+            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
+            levels.DataSource = List("Serial", 12);
+            levels.SelectedIndex = 1;
+            foreach (var grade in new[] { Global.DanaAppGrades.Dana3, Global.DanaAppGrades.Konkoor })
+            {
+                Global.WhichGrade = grade;
+                var worker = new BackgroundWorker();
+                List<object> posted = null;
+                var done = new ManualResetEvent(false);
+                worker.DoWork += (s, e) => { posted = (List<object>)e.Argument; done.Set(); };
+                SetField(form, "jvhBJ5ddmb", worker);
+                Both.Inserted = LinqDana.TransferManager.Inserted = 3;
+                Both.StdNotFound = LinqDana.TransferManager.StdNotFound = true;
+
+                var captions = CloseMessageBoxes(() => Call(form, "SendData", null, EventArgs.Empty));
+
+                Assert.True(done.WaitOne(5000));
+                Assert.Equal(new[] { "شروع ارسال اطلاعات" }, captions);
+                if (grade == Global.DanaAppGrades.Dana3)
+                {
+                    Assert.Equal("D3", posted[0]);
+                    Assert.Equal(0, LinqDana.TransferManager.Inserted);
+                    Assert.False(LinqDana.TransferManager.StdNotFound);
+                }
+                else
+                {
+                    Assert.Equal("D1", posted[0]);
+                    Assert.Equal(0, Both.Inserted);
+                    Assert.False(Both.StdNotFound);
+                }
+                Assert.Same(form.SelectedCourse, posted[1]);
+                Assert.Same(Field<frmCourses>(form, "frmSelectCourse"), posted[2]);
+                Assert.Same(form.SelectedExamGroups, posted[3]);
+                Assert.Equal(12L, posted[4]);
+                Assert.Same(Field<TabControl>(form, "QLhI8lqNXp"), posted[5]);
+                Assert.Equal(false, posted[6]);
+                Field<ProgressService.frmProgressBar>(form, "frmProgressBar").Hide();
+            }
+            form.Cursor = Cursors.Default;
+            form.Hide();
+        }
+
+        [Fact]
+        public void CheckedCoursesAndTeachersAreLookedUpInTheTargetThatIsNotHere()
+        {
+            var form = OpenMainForm();
+            string connection = Generals.DbGeneral.AmooozyarDbConStr;
+            Generals.DbGeneral.AmooozyarDbConStr = NoServer;
+            Global.WhichGrade = Global.DanaAppGrades.Konkoor;
+            PreJobs.ServerName = "127.0.0.1,1";
+            GeneralDAL.IsFirstTime = false;
+            GeneralDAL.UpdateConnection();
+            try
+            {
+                Assert.ThrowsAny<SqlException>(() => Both.CoursesExistState(CourseGrid(true), 5));
+                Assert.False(Both.RegisterCourses(CourseGrid(false, true), 5, 7, true));
+                Assert.ThrowsAny<SqlException>(() => Both.RegisterTeachers(CourseGrid(true), 5, 1402, 1));
+
+                // The high-school and guidance states compare with the level of the level registration.
+                foreach (var grade in new[] { Global.DanaAppGrades.SchoolR, Global.DanaAppGrades.DanaG })
+                {
+                    Global.WhichGrade = grade;
+                    Assert.ThrowsAny<SqlException>(() => Call(form, "GetTransferState", CourseGrid(true), 5L));
+                }
+            }
+            finally
+            {
+                Generals.DbGeneral.AmooozyarDbConStr = connection;
+                form.Hide();
+            }
+        }
+    }
+}

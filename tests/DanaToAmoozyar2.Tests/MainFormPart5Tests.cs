@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PajooheshConvert;
+using Xunit;
+using static DanaToAmoozyar2.Tests.MainFormTests;
+
+namespace DanaToAmoozyar2.Tests
+{
+    /// <summary>The score report of the three-level sources and the primary-school student transfer (part .5).</summary>
+    public class MainFormPart5Tests
+    {
+        private static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+        }
+
+        private static DataTable List(string valueName, params long[] values)
+        {
+            var table = new DataTable();
+            table.Columns.Add(valueName, typeof(long));
+            table.Columns.Add("Title", typeof(string));
+            foreach (long value in values)
+                table.Rows.Add(value, value == 0 ? "" : "گزینه " + value);
+            return table;
+        }
+
+        /// <summary>Puts back and shows the page, which the Load of grade Dana removes.</summary>
+        private static void ShowPage(frmDanaToAmoozyar2 form, string page)
+        {
+            var tabs = Field<TabControl>(form, "tabVariz");
+            var tab = Field<TabPage>(form, page);
+            if (!tabs.TabPages.Contains(tab))
+                tabs.TabPages.Add(tab);
+            tabs.SelectedTab = tab;
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void AGradeWhoseListsThePartDoesNotReadLosesBothPages()
+        {
+            var form = OpenMainForm();
+            var tabs = Field<TabControl>(form, "tabVariz");
+            Assert.DoesNotContain(Field<TabPage>(form, "tabScoreReport"), tabs.TabPages.Cast<TabPage>());
+            Assert.DoesNotContain(Field<TabPage>(form, "tabDabestanTransfer"), tabs.TabPages.Cast<TabPage>());
+            form.Hide();
+        }
+
+        [Fact]
+        public void InMigrationModeTheClassListIsOneAllItemWhoseValueIsZero()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Migration;
+            var years = Field<ComboBox>(form, "comboBoxEduLevel");
+            var grades = Field<ComboBox>(form, "comboBoxEduYear");
+            var classes = Field<ComboBox>(form, "comboBoxPaye");
+
+            years.DataSource = List("ID", 0, 1401);
+            Assert.False(grades.Enabled);
+            years.SelectedIndex = 1;
+            Assert.True(grades.Enabled);
+            Assert.Equal(Dana.dtGrades.Rows.Count + 1, grades.Items.Count);
+
+            grades.SelectedIndex = 2;
+            Assert.Equal(new[] { "همه " }, classes.Items.Cast<object>().Select(item => item.ToString()));
+            Assert.Equal(0, classes.SelectedIndex);
+            Assert.Equal(0, Convert.ToInt32(classes.SelectedValue));
+            Assert.True(classes.Enabled);
+
+            grades.SelectedIndex = 0;
+            Assert.False(classes.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ChoosingTheEmptyGradeOfTheTransferSourceTurnsItsClassesAndStudentsOff()
+        {
+            var form = OpenMainForm();
+            var classes = Field<ComboBox>(form, "comboBoxTransferPaye");
+            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
+            classes.Enabled = true;
+            students.Enabled = true;
+
+            Field<ComboBox>(form, "comboBoxTransferEduYear").DataSource = Both.AddEmptyRow(Dana.dtGrades);
+
+            Assert.False(classes.Enabled);
+            Assert.False(students.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void SelectAllTicksAndUnticksEveryScoreGridOfTheSourceTabs()
+        {
+            var form = OpenMainForm();
+            var tabs = Field<TabControl>(form, "tabControl1");
+            var grids = new List<DataGridView>();
+            for (int i = 0; i < 2; i++)
+            {
+                var grid = new DataGridView { AllowUserToAddRows = false };
+                grid.Columns.Add(new DataGridViewCheckBoxColumn());
+                grid.Columns.Add("Row", "");
+                grid.Rows.Add(3);
+                var page = new TabPage("درس " + i);
+                page.Controls.Add(grid);
+                tabs.TabPages.Add(page);
+                grids.Add(grid);
+            }
+            Func<bool[]> marks = () => grids.SelectMany(g => g.Rows.Cast<DataGridViewRow>()).Select(r => Equals(r.Cells[0].Value, true)).ToArray();
+            var selectAll = Field<CheckBox>(form, "checkBoxSelectAll");
+
+            selectAll.Checked = true;
+            Assert.All(marks(), Assert.True);
+            selectAll.Checked = false;
+            Assert.All(marks(), Assert.False);
+            form.Hide();
+        }
+
+        [Fact]
+        public void LoadAndSendButtonsFollowTheGroupComboAndTheResultPanel()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabScoreReport");
+            var groups = Field<ComboBox>(form, "comboBoxAmoozyarGroup");
+            var load = Field<Button>(form, "buttonLoadAmoozyar");
+            var panel = Field<Panel>(form, "panelResult");
+            var send = Field<Button>(form, "btnSichingSend");
+
+            groups.DataSource = List("Serial", 0, 12);
+            groups.Enabled = true;
+            groups.SelectedIndex = 1;
+            Assert.True(load.Enabled);
+            groups.SelectedIndex = 0;
+            Assert.False(load.Enabled);
+            groups.SelectedIndex = 1;
+            Field<ComboBox>(form, "comboBoxAmoozyarGradeGroup").DataSource = List("Serial", 0, 3);
+            Assert.False(groups.Enabled);
+            Assert.False(load.Enabled);
+
+            panel.Visible = true;
+            Assert.True(send.Enabled);
+            panel.Visible = false;
+            Assert.False(send.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void TheTransferButtonFollowsTheStudentGridAndTheTargetList()
+        {
+            var form = OpenMainForm();
+            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
+            var target = Field<ListBox>(form, "listTransferGroups");
+            var transfer = Field<Button>(form, "buttonTransfer");
+
+            students.Enabled = true;
+            Assert.False(transfer.Enabled);
+            target.Enabled = true;
+            Assert.True(transfer.Enabled);
+            students.Enabled = false;
+            Assert.False(transfer.Enabled);
+
+            students.Enabled = true;
+            Field<ComboBox>(form, "comboBoxTransferAmoozyarLevel").DataSource = List("Serial", 0, 5);
+            Assert.False(target.Enabled);
+            Assert.False(transfer.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void CheckAllTicksEveryStudentWhoseNationalCodeIsInTheColumnTheTransferReads()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabDabestanTransfer");
+            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
+            students.Enabled = true;
+            students.DataSource = new[]
+            {
+                new { NationalCode = 1234567890L, FirstName = "علی", LastName = "رضایی" },
+                new { NationalCode = 1234567891L, FirstName = "مریم", LastName = "احمدی" }
+            }.ToList();
+
+            Field<Button>(form, "buttonCheckAllClasses").PerformClick();
+            Assert.All(students.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(true, r.Cells[0].Value));
+            Assert.Equal(new object[] { 1234567890L, 1234567891L }, students.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+
+            Field<Button>(form, "buttonUncheckAllClasses").PerformClick();
+            Assert.All(students.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(false, r.Cells[0].Value));
+            form.Hide();
+        }
+
+        [Fact]
+        public void TransferWithNoStudentTickedOnlySaysSo()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.DanaConvert4;
+            ShowPage(form, "tabDabestanTransfer");
+            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
+            students.Enabled = true;
+            students.DataSource = new[] { new { NationalCode = 1234567890L, FirstName = "علی", LastName = "رضایی" } }.ToList();
+            Field<ListBox>(form, "listTransferGroups").Enabled = true;
+
+            var captions = WizardTests.CloseMessageBoxes(() => Field<Button>(form, "buttonTransfer").PerformClick());
+
+            // The caption is the hidden string's id: the nothing-ticked message of the student transfers.
+            Assert.Equal(new[] { "56396" }, captions);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ThePreviewIsBuiltOnlyWhenSomeExamGroupIsUsedAndItsScoresAreReadFromTheSource()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Migration;
+            var groups = Field<ComboBox>(form, "comboBoxAmoozyarGroup");
+            groups.DataSource = List("Serial", 0, 12);
+            groups.SelectedIndex = 1;
+            var classes = Field<ComboBox>(form, "comboBoxPaye");
+            classes.Items.Add(new ComboItem<string, int>("همه ", 0));
+            classes.SelectedIndex = 0;
+            classes.Enabled = true;
+            Field<Button>(form, "buttonLoadAmoozyar").Enabled = true;
+            SetField(form.GetType().GetField("frmWinExamGroupSelection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form), "loadedSerial", 12L);
+            form.SelectedCourse = new List<int> { 5 };
+            string connection = Generals.DbGeneral.GuideDanaDbConStr;
+            Generals.DbGeneral.GuideDanaDbConStr = "Data Source=127.0.0.1,1;Initial Catalog=Dana_11240;User ID=sa;Password=1;Connect Timeout=3";
+            try
+            {
+                // Picking none of the groups builds nothing.
+                form.SelectedExamGroups = new List<long> { -1, -1, -1, -1, -1 };
+                form.Enabled = false;
+                form.Enabled = true;
+                form.Enabled = false;
+                Assert.Equal(0, Field<TabControl>(form, "tabControl1").TabPages.Count);
+
+                // With a group picked the scores are read from the guidance database, which is not here.
+                form.SelectedExamGroups = new List<long> { 7, 8, -1, -1, -1 };
+                Assert.ThrowsAny<Exception>(() => form.Enabled = true);
+            }
+            finally
+            {
+                Generals.DbGeneral.GuideDanaDbConStr = connection;
+                // Under Mono a message box of a later test disables and enables every form again.
+                form.SelectedCourse = new List<int>();
+                form.Cursor = Cursors.Default;
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void SendingResetsTheCountersAndPostsTheModeWithTheCoursesGroupsAndTabs()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabScoreReport");
+            var groups = Field<ComboBox>(form, "comboBoxAmoozyarGroup");
+            groups.DataSource = List("Serial", 0, 12);
+            groups.SelectedIndex = 1;
+            Field<Panel>(form, "panelResult").Visible = true;
+            var worker = new BackgroundWorker();
+            List<object> posted = null;
+            var done = new ManualResetEvent(false);
+            worker.DoWork += (s, e) => { posted = (List<object>)e.Argument; done.Set(); };
+            SetField(form, "jvhBJ5ddmb", worker);
+            Both.Inserted = Both.Updated = Both.Exist = 3;
+            Both.StdNotFound = true;
+
+            var captions = WizardTests.CloseMessageBoxes(() => Field<Button>(form, "btnSichingSend").PerformClick());
+
+            Assert.True(done.WaitOne(5000));
+            Assert.Equal(new[] { "190" }, captions);
+            Assert.Equal(new[] { 0, 0, 0 }, new[] { Both.Inserted, Both.Updated, Both.Exist });
+            Assert.False(Both.StdNotFound);
+            Assert.Equal("158", posted[0]);
+            Assert.Same(form.SelectedCourse, posted[1]);
+            Assert.Same(Field<frmCourses>(form, "frmSelectCourse"), posted[2]);
+            Assert.Same(form.SelectedExamGroups, posted[3]);
+            Assert.Equal(12L, posted[4]);
+            Assert.Same(Field<TabControl>(form, "tabControl1"), posted[5]);
+            Field<ProgressService.frmProgressBar>(form, "frmProgressBar").Hide();
+            form.Cursor = Cursors.Default;
+            form.Hide();
+        }
+    }
+}

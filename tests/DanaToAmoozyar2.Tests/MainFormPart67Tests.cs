@@ -1,0 +1,378 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PajooheshConvert;
+using Xunit;
+using static DanaToAmoozyar2.Tests.MainFormTests;
+using static DanaToAmoozyar2.Tests.WizardTests;
+
+namespace DanaToAmoozyar2.Tests
+{
+    /// <summary>
+    /// The primary-school transfers of frmDanaToAmoozyar2.6.cs (students into a class, courses,
+    /// teachers) and the descriptive scores of frmDanaToAmoozyar2.6.cs and .7.cs.
+    /// </summary>
+    public class MainFormPart67Tests
+    {
+        private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Dana_1;User ID=sa;Password=1;Connect Timeout=3";
+
+        private static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+        }
+
+        private static DataTable List(string valueName, params long[] values)
+        {
+            var table = new DataTable();
+            table.Columns.Add(valueName, typeof(long));
+            table.Columns.Add("Title", typeof(string));
+            foreach (long value in values)
+                table.Rows.Add(value, value == 0 ? "" : "گزینه " + value);
+            return table;
+        }
+
+        /// <summary>Puts back and shows the page, which the Load of grade Dana removes.</summary>
+        private static void ShowPage(frmDanaToAmoozyar2 form, string page)
+        {
+            var tabs = Field<TabControl>(form, "tabVariz");
+            var tab = Field<TabPage>(form, page);
+            if (!tabs.TabPages.Contains(tab))
+                tabs.TabPages.Add(tab);
+            tabs.SelectedTab = tab;
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Chooses level 12 of the descriptive scores, enables the course and group buttons and
+        /// marks the group picker as shown for that level.
+        /// </summary>
+        private static void ChooseDescriptiveLevel(frmDanaToAmoozyar2 form)
+        {
+            var levels = Field<ComboBox>(form, "rruBUEG0pT");
+            levels.DataSource = List("Serial", 0, 12);
+            levels.Enabled = true;
+            levels.SelectedIndex = 1;
+            Field<Button>(form, "eelByXXcup").Enabled = true;
+            SetField(Field<ExamGroupSelectionWinDabestan>(form, "frmWinExamGroupSelectionDabestan"), "tghSerial", 12L);
+        }
+
+        private static bool[] Marks(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
+        }
+
+        [Fact]
+        public void AGradeOtherThanPrimaryLosesThePrimaryPages()
+        {
+            var form = OpenMainForm();
+            var pages = Field<TabControl>(form, "tabVariz").TabPages.Cast<TabPage>().ToList();
+            foreach (var name in new[] { "tabClassStudents", "tabPrimaryCourses", "tabPrimaryTeachers", "tabDescriptiveScores", "tabNumericScoresSource" })
+                Assert.DoesNotContain(Field<TabPage>(form, name), pages);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ChoosingTheEmptyYearOfTheClassTransferResetsTheListsBelowIt()
+        {
+            var form = OpenMainForm();
+            var below = new[] { "WTojxauAWX", "ju", "Zu2js6KZMM" }.Select(n => Field<ComboBox>(form, n)).ToList();
+            var students = Field<DataGridView>(form, "rg0jevFSn5");
+            below.ForEach(c => c.Enabled = true);
+            students.Enabled = true;
+
+            Field<ComboBox>(form, "ZMSj0i3ZXe").DataSource = Both.AddEmptyRow(List("Serial", 3));
+
+            Assert.All(below, c => Assert.False(c.Enabled));
+            Assert.False(students.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void TheClassTransferWithNoTickedStudentSaysSoAndWritesNothing()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Primary;
+            ShowPage(form, "tabClassStudents");
+            Field<DataGridView>(form, "dkcja9Nd0c").Rows.Add(2);
+
+            var captions = CloseMessageBoxes(() => Field<Button>(form, "btnClassStudentsTransfer").PerformClick());
+
+            Assert.Equal(new[] { "اطلاعیه" }, captions);
+            Assert.False(Field<DataGridView>(form, "rg0jevFSn5").Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void TransferButtonsFollowBothOfTheirGrids()
+        {
+            var form = OpenMainForm();
+            foreach (var set in new[] { new[] { "jo", "GvTjgQfBNT", "t10B2apiPM" }, new[] { "e7ljyyCB5a", "jy", "w1gj6igt1n" } })
+            {
+                var button = Field<Button>(form, set[0]);
+                Field<DataGridView>(form, set[1]).Enabled = true;
+                Assert.False(button.Enabled);
+                Field<DataGridView>(form, set[2]).Enabled = true;
+                Assert.True(button.Enabled);
+                Field<DataGridView>(form, set[1]).Enabled = false;
+                Assert.False(button.Enabled);
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void CheckAndUncheckAllMarkEveryRowOfTheCourseAndTeacherGrids()
+        {
+            var form = OpenMainForm();
+            foreach (var set in new[] { new[] { "tabPrimaryCourses", "GvTjgQfBNT", "btnCoursesCheckAll", "btnCoursesUncheckAll" },
+                                        new[] { "tabPrimaryTeachers", "jy", "btnTeachersCheckAll", "btnTeachersUncheckAll" } })
+            {
+                ShowPage(form, set[0]);
+                var grid = Field<DataGridView>(form, set[1]);
+                grid.Rows.Add(3);
+                grid.Enabled = true;
+                Field<Button>(form, set[2]).PerformClick();
+                Assert.Equal(new[] { true, true, true }, Marks(grid));
+                Field<Button>(form, set[3]).PerformClick();
+                Assert.Equal(new[] { false, false, false }, Marks(grid));
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void CourseAndTeacherTransfersPassTheirGateAndStopAtTheHiddenColumnOfATickedRow()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Primary;
+            foreach (var set in new[] { new[] { "tabPrimaryCourses", "GvTjgQfBNT", "t10B2apiPM", "jo" },
+                                        new[] { "tabPrimaryTeachers", "jy", "w1gj6igt1n", "e7ljyyCB5a" } })
+            {
+                ShowPage(form, set[0]);
+                var grid = Field<DataGridView>(form, set[1]);
+                grid.Enabled = true;
+                Field<DataGridView>(form, set[2]).Enabled = true;
+                grid.Rows.Add(2);
+                var button = Field<Button>(form, set[3]);
+
+                // Nothing ticked: the scan gives -1 and the handler returns before any write.
+                button.PerformClick();
+
+                // A ticked row: the scan reads the code from a column whose name is a hidden
+                // string, which no list has.
+                grid.Rows[1].Cells[0].Value = true;
+                Assert.Throws<ArgumentException>(() => button.PerformClick());
+            }
+            form.Cursor = Cursors.Default;
+            form.Hide();
+        }
+
+        [Fact]
+        public void TheScoreModelListGivesTheModelNumberThatDecidesTheTopicImport()
+        {
+            var form = OpenMainForm();
+            var grades = new DataTable();
+            grades.Columns.Add("ID", typeof(int));
+            grades.Columns.Add("Caption", typeof(string));
+            grades.Rows.Add(1, "اول دبستان");
+            Field<ComboBox>(form, "jq").DataSource = Both.AddEmptyRow(grades);
+            var models = Field<ComboBox>(form, "F31WZUC73w");
+
+            // The shape GetALLScoringModels returns.
+            models.DataSource = new[] { new { ScoreModelId = (int?)1, Title = "توصیفی" }, new { ScoreModelId = (int?)3, Title = "نمره ای" } }.ToList();
+            Assert.Equal("توصیفی", models.Text);
+            Assert.NotEqual(3, Convert.ToInt16(models.SelectedValue));
+            models.SelectedIndex = 1;
+            Assert.Equal(3, Convert.ToInt16(models.SelectedValue));
+            Assert.False(Field<DataGridView>(form, "GvTjgQfBNT").Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ChoosingTheEmptyYearOfTheDanaScoreListsResetsPeriodAndGrade()
+        {
+            var form = OpenMainForm();
+            foreach (var set in new[] { new[] { "V5UBXHrgeA", "ht9BfFwmJW", "jn", "eelByXXcup", "tabDescriptiveScores" }, new[] { "KBacDB3dKM", "fmdcoWxIZY", "ma", "B7ocg3DYnP", "tabNumericScoresSource" } })
+            {
+                ShowPage(form, set[4]);
+                Field<ComboBox>(form, set[1]).Enabled = true;
+                Field<ComboBox>(form, set[2]).Enabled = true;
+                Field<Button>(form, set[3]).Enabled = true;
+
+                Field<ComboBox>(form, set[0]).DataSource = Both.AddEmptyRow(List("ID", 1402));
+
+                Assert.False(Field<ComboBox>(form, set[1]).Enabled);
+                Assert.False(Field<ComboBox>(form, set[2]).Enabled);
+                Assert.False(Field<Button>(form, set[3]).Enabled);
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void TheExamGroupButtonFollowsTheAmoozyarLevelOfTheDescriptiveScores()
+        {
+            var form = OpenMainForm();
+            var levels = Field<ComboBox>(form, "rruBUEG0pT");
+            var groups = Field<Button>(form, "GNHBFbhXc1");
+            levels.DataSource = List("Serial", 0, 12);
+            levels.Enabled = true;
+            levels.SelectedIndex = 1;
+            Assert.True(groups.Enabled);
+            levels.SelectedIndex = 0;
+            Assert.False(groups.Enabled);
+            levels.SelectedIndex = 1;
+            levels.Enabled = false;
+            Assert.False(groups.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void SelectAllAndTheMenuTickTheDescriptiveSourceGrids()
+        {
+            var form = OpenMainForm();
+            var tabs = Field<TabControl>(form, "fLeBQM6e6r");
+            var grids = new List<DataGridView>();
+            for (int i = 0; i < 2; i++)
+            {
+                var grid = new DataGridView { AllowUserToAddRows = false };
+                grid.Columns.Add(new DataGridViewCheckBoxColumn());
+                grid.Columns.Add("Row", "");
+                grid.Rows.Add(3);
+                var page = new TabPage("درس " + i);
+                page.Controls.Add(grid);
+                tabs.TabPages.Add(page);
+                grids.Add(grid);
+            }
+            var selectAll = Field<CheckBox>(form, "KomBO6rQB9");
+
+            selectAll.Checked = true;
+            Assert.All(grids.SelectMany(Marks), Assert.True);
+            selectAll.Checked = false;
+            Assert.All(grids.SelectMany(Marks), Assert.False);
+
+            tabs.SelectedIndex = 1;
+            Assert.Same(Field<ContextMenuStrip>(form, "descriptiveScoresMenu"), tabs.ContextMenuStrip);
+            Field<ToolStripMenuItem>(form, "checkAllMenuItem").PerformClick();
+            Assert.Equal(new[] { false, false, false, true, true, true }, grids.SelectMany(Marks).ToArray());
+            Field<ToolStripMenuItem>(form, "uncheckAllMenuItem").PerformClick();
+            Assert.All(grids.SelectMany(Marks), Assert.False);
+            form.Hide();
+        }
+
+        [Fact]
+        public void NoDescriptiveTabsAreBuiltWithoutACourseOrAGroup()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabDescriptiveScores");
+            ChooseDescriptiveLevel(form);
+            var transfer = Field<Button>(form, "KHtBioRVoJ");
+            transfer.Enabled = true;
+
+            form.SelectedExamGroups = new List<long> { 5, -1, -1 };
+            form.Enabled = false;
+            form.Enabled = true;
+            Assert.Empty(Field<TabControl>(form, "fLeBQM6e6r").TabPages);
+            Assert.False(transfer.Enabled);
+
+            form.SelectedCourse = new List<int> { 101 };
+            form.SelectedExamGroups = new List<long> { -1, -1, -1 };
+            form.Enabled = false;
+            form.Enabled = true;
+            Assert.Empty(Field<TabControl>(form, "fLeBQM6e6r").TabPages);
+            Assert.False(transfer.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void TheDescriptiveTabsOfAChosenCourseAreReadFromThePrimaryDatabase()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Primary;
+            string connection = Generals.DbGeneral.PrimaryDanaDbConStr;
+            Generals.DbGeneral.PrimaryDanaDbConStr = NoServer;
+            try
+            {
+                ShowPage(form, "tabDescriptiveScores");
+                ChooseDescriptiveLevel(form);
+                form.SelectedCourse = new List<int> { 101 };
+                form.SelectedExamGroups = new List<long> { 5, -1, -1 };
+                form.Enabled = false;
+
+                Assert.ThrowsAny<SqlException>(() => form.Enabled = true);
+                Assert.Empty(Field<TabControl>(form, "fLeBQM6e6r").TabPages);
+            }
+            finally
+            {
+                // A modal box of a later test enables this form again when it closes.
+                form.SelectedCourse = new List<int>();
+                Generals.DbGeneral.PrimaryDanaDbConStr = connection;
+                form.Cursor = Cursors.Default;
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void TheDescriptiveTransferPostsEnterGroupWithTheLayoutOfTheDescriptiveMode()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabDescriptiveScores");
+            var levels = Field<ComboBox>(form, "rruBUEG0pT");
+            levels.DataSource = List("Serial", 0, 12);
+            levels.SelectedIndex = 1;
+            form.SelectedCourse = new List<int> { 101, 102 };
+            form.SelectedExamGroups = new List<long> { 5, -1, 7 };
+            List<object> posted = null;
+            var done = new ManualResetEventSlim();
+            var worker = new BackgroundWorker();
+            worker.DoWork += (s, e) => { posted = (List<object>)e.Argument; done.Set(); };
+            SetField(form, "jvhBJ5ddmb", worker);
+            var transfer = Field<Button>(form, "KHtBioRVoJ");
+            transfer.Enabled = true;
+
+            var captions = CloseMessageBoxes(() => transfer.PerformClick());
+
+            Assert.Equal(new[] { "آمفا ایران" }, captions);
+            Assert.True(done.Wait(5000));
+            Assert.Equal(7, posted.Count);
+            Assert.Equal("EnterGroup", posted[0]);
+            Assert.Same(form.SelectedCourse, posted[1]);
+            Assert.Same(Field<frmCourses>(form, "frmSelectCourse"), posted[2]);
+            Assert.Same(form.SelectedExamGroups, posted[3]);
+            Assert.Equal(12L, posted[4]);
+            Assert.Same(Field<TabControl>(form, "fLeBQM6e6r"), posted[5]);
+            Assert.IsType<bool>(posted[6]);
+            Assert.Equal(Cursors.WaitCursor, form.Cursor);
+            Field<Form>(form, "frmProgressBar").Hide();
+            form.SelectedCourse = new List<int>();
+            form.Cursor = Cursors.Default;
+            form.Hide();
+        }
+
+        [Fact]
+        public void ThePrimaryCoursePickerAsksThePrimaryDatabaseAndGivesTheFormBackWhenItCannot()
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = Global.DanaAppGrades.Primary;
+            string connection = Generals.DbGeneral.PrimaryDanaDbConStr;
+            Generals.DbGeneral.PrimaryDanaDbConStr = NoServer;
+            try
+            {
+                var picker = Field<frmCourses>(form, "frmSelectCourse");
+                form.Enabled = false;
+                Assert.ThrowsAny<SqlException>(() => picker.ShowFor(1402, -1, 1, -1, form, LinqDana.DanaPManager.ScoreModels.Desc1));
+                Assert.True(form.Enabled);
+                Assert.False(picker.Visible);
+                Assert.False(picker.IsLoadedFor(1402, -1, 1, -1));
+            }
+            finally
+            {
+                Generals.DbGeneral.PrimaryDanaDbConStr = connection;
+                form.Hide();
+            }
+        }
+    }
+}
