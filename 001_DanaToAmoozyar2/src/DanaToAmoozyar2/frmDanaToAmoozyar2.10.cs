@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Behsaman.M;
-using PajooheshConvert.UserControls;
-using Ionic.Zip;
+using DanaToAmoozyar2.Properties;
 using LinqDana;
 using Message = System.Windows.Forms.Message;
-using Resources = Behsaman.M.Resources;
 
 namespace DanaToAmoozyar2
 {
@@ -75,9 +72,9 @@ namespace DanaToAmoozyar2
 
                                 // The sort/order value is built from the loop indexes: field 2,
                                 // class 3 gives 23. It stays unique only while j is below 10.
-                                long newStudyGroupID = TransferManager.DanaMakeStudyGroup(long.Parse(Settings.Default.DanaAccountID), groupNameTemp, (i * 10 + j));
+                                long newStudyGroupID = TransferManager.CreateLevel(long.Parse(Settings.Default.DanaAccountID), groupNameTemp, (i * 10 + j));
 
-                                long newClassCodeID = TransferManager.MakeClassCodeAsNewClass((long)jswWiMbvHp.SelectedValue, newStudyGroupID);
+                                long newClassCodeID = TransferManager.CreateLevelReg((long)jswWiMbvHp.SelectedValue, newStudyGroupID);
 
                                 #endregion
 
@@ -95,18 +92,18 @@ namespace DanaToAmoozyar2
                                     // With three index levels the order value is i*100 + j*10 + k,
                                     // so field 1, class 2, row 3 gives 123. It is unique only
                                     // while j and k stay below 10.
-                                    long newClassroomGroupID = TransferManager.DanaMakeClassroomGroup(newClassCodeID, HfeWSDo0dr.Text, (i * 100 + j * 10 + k));
+                                    long newClassroomGroupID = TransferManager.CreateClass(newClassCodeID, HfeWSDo0dr.Text, (i * 100 + j * 10 + k));
 
-                                    FillStudentsDataGridViewWithDanaStudents(bGgWrsD9lm, newClassCodeID, newClassroomGroupID,
+                                    TransferStudents(bGgWrsD9lm, newClassCodeID, newClassroomGroupID,
                                                                              true, true);
                                 }
 
                                 #endregion
 
-                                FillCourceDataGridViewWithDanaCourse(PVMCG2mpXv, newClassCodeID, 0, true);
+                                TransferCheckedRows(PVMCG2mpXv, newClassCodeID, 0, true);
                                 SelectedCourse =
                                     PVMCG2mpXv.Rows.Cast<DataGridViewRow>()
-                                              .Select(c => Convert.ToInt32(c.Cells["clmCourseIDPVO"].Value))
+                                              .Select(c => Convert.ToInt32(c.Cells["Code"].Value))
                                               .ToList();
 
                                 // Reset for each class before the course loop; the list holds five
@@ -114,7 +111,7 @@ namespace DanaToAmoozyar2
                                 // set".
                                 SelectedExamGroups = new List<long>() { 0, 0, 0, 0, -1 };
 
-                                MakeGroupTabs();
+                                frm5840DanaCheckedChanged();
 
 
                                 for (int l = 0; l < SelectedCourse.Count; l++)
@@ -125,7 +122,7 @@ namespace DanaToAmoozyar2
                                     // must hold exactly one tab per entry of SelectedCourse in the
                                     // same order. Each tab's first control is cast to
                                     // DataGridView.
-                                    FillAcceptanceGroupsStdListDataGridView(SelectedCourse[l], SelectedExamGroups,
+                                    S_100Send(SelectedCourse[l], SelectedExamGroups,
                                                                             newClassCodeID,
                                                                             (DataGridView)
                                                                             QLhI8lqNXp.TabPages[l].Controls[0], true);
@@ -144,12 +141,12 @@ namespace DanaToAmoozyar2
                 {
                     for (int i = 1; i < vfnWDdC2oE.Items.Count; i++)
                     {
-                        ubN8Lcwc66.SelectedIndex = xvuC8wj8g7.SelectedIndex = vfnWDdC2oE.SelectedIndex = i;
+                        comboBoxEduYear.SelectedIndex = xvuC8wj8g7.SelectedIndex = vfnWDdC2oE.SelectedIndex = i;
                         Application.DoEvents();
 
-                        long newStudyGroupID = TransferManager.DanaMakeStudyGroup(long.Parse(Settings.Default.DanaAccountID), vfnWDdC2oE.Text, (i));
+                        long newStudyGroupID = TransferManager.CreateLevel(long.Parse(Settings.Default.DanaAccountID), vfnWDdC2oE.Text, (i));
 
-                        long newClassCodeID = TransferManager.MakeClassCodeAsNewClass((long)H12W8ViSAl.SelectedValue, newStudyGroupID);
+                        long newClassCodeID = TransferManager.CreateLevelReg((long)H12W8ViSAl.SelectedValue, newStudyGroupID);
 
                         #region حلقه برای پایه
 
@@ -161,15 +158,15 @@ namespace DanaToAmoozyar2
                             Jg0Wpuh9Os.SelectedIndex = j;
                             #endregion
 
-                            long newClassroomGroupID = TransferManager.DanaMakeClassroomGroup(newClassCodeID, Jg0Wpuh9Os.Text, (i * 10 + j));
+                            long newClassroomGroupID = TransferManager.CreateClass(newClassCodeID, Jg0Wpuh9Os.Text, (i * 10 + j));
 
-                            FillStudentsDataGridViewWithDanaStudents(ZKTWWfCqdu, newClassCodeID, newClassroomGroupID,
+                            TransferStudents(ZKTWWfCqdu, newClassCodeID, newClassroomGroupID,
                                                                      true, true);
                         }
 
                         #endregion
 
-                        FillCourceDataGridViewWithDanaCourse(updCujkY4w, newClassCodeID, 0, true);
+                        TransferCheckedRows(updCujkY4w, newClassCodeID, 0, true);
                         // Course code 7991 is excluded from the exam transfer. Column 2 of the
                         // grid holds the course code.
                         SelectedCourse =
@@ -178,18 +175,18 @@ namespace DanaToAmoozyar2
 
                         SelectedExamGroups = new List<long>() { 0, 0, 0, 0, -1 };
 
-                        MakeExamTabs();
+                        ImportToExcel();
 
                         for (int j = 0; j < SelectedCourse.Count; j++)
                         {
                             Application.DoEvents();
 
                             // As in the lower grades, the course index j selects the matching tab
-                            // in Kiy8QiNrFi that MakeExamTabs created. The number of tabs and the
+                            // in tabControl1 that ImportToExcel created. The number of tabs and the
                             // number of courses must agree.
-                            FillQuestionsDataGridView(SelectedCourse[j], SelectedExamGroups, newClassCodeID,
+                            S2_100Send(SelectedCourse[j], SelectedExamGroups, newClassCodeID,
                                                       (DataGridView)
-                                                      Kiy8QiNrFi.TabPages[j].Controls[0], true);
+                                                      tabControl1.TabPages[j].Controls[0], true);
                         }
                     }
 
@@ -209,6 +206,26 @@ namespace DanaToAmoozyar2
         }
 
         #endregion
+
+        /// <summary>
+        /// Keeps the conversion page for the grades that the conversion's switch names, as the
+        /// form's Load does for its tabs.
+        /// </summary>
+        void ConvertTab_Load(object sender, EventArgs e)
+        {
+            switch (PajooheshConvert.Global.WhichGrade)
+            {
+                case PajooheshConvert.Global.DanaAppGrades.Paie:
+                case PajooheshConvert.Global.DanaAppGrades.Guid:
+                case PajooheshConvert.Global.DanaAppGrades.Others:
+                case PajooheshConvert.Global.DanaAppGrades.ElmMoalem:
+                case PajooheshConvert.Global.DanaAppGrades.Medrese:
+                    break;
+                default:
+                    tabVariz.TabPages.Remove(tabConvert);
+                    break;
+            }
+        }
 
     }
 }

@@ -25,5 +25,29 @@ namespace DanaToAmoozyar2.Properties
         {
             get { return (bool)this["ContinueEx"]; }
         }
+
+        /// <summary>Whether the main form's one-click conversion runs when its button is clicked.</summary>
+        [global::System.Configuration.ApplicationScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("True")]
+        public bool ConvertEnabled
+        {
+            get { return (bool)this["ConvertEnabled"]; }
+        }
+
+        /// <summary>The serial of the Amoozyar grade that the one-click conversion creates its levels in.</summary>
+        [global::System.Configuration.ApplicationScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("1")]
+        public string DanaAccountID
+        {
+            get { return (string)this["DanaAccountID"]; }
+        }
+
+        /// <summary>Whether the main form closes (and the updater starts) once the one-click conversion ends.</summary>
+        [global::System.Configuration.ApplicationScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("True")]
+        public bool ExitOnFinish
+        {
+            get { return (bool)this["ExitOnFinish"]; }
+        }
     }
 }

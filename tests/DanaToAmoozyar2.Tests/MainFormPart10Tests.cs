@@ -1,0 +1,208 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DanaToAmoozyar2.Properties;
+using PajooheshConvert;
+using Xunit;
+using static DanaToAmoozyar2.Tests.MainFormTests;
+using static DanaToAmoozyar2.Tests.WizardTests;
+
+namespace DanaToAmoozyar2.Tests
+{
+    /// <summary>The one-click conversion of frmDanaToAmoozyar2.10.cs.</summary>
+    public class MainFormPart10Tests
+    {
+        private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Dana_11240;User ID=sa;Password=1;Connect Timeout=3";
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            try
+            {
+                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        private static DataTable List(params int[] values)
+        {
+            var list = new DataTable();
+            list.Columns.Add("ID", typeof(int));
+            list.Columns.Add("Caption", typeof(string));
+            foreach (int value in values)
+                list.Rows.Add(value, value.ToString());
+            return list;
+        }
+
+        /// <summary>
+        /// The main form of a grade, with the grades of the work database and the periods of the
+        /// student, course and score pages' lists (the value 1 among them).
+        /// </summary>
+        private static frmDanaToAmoozyar2 OpenForGrade(Global.DanaAppGrades grade, params int[] grades)
+        {
+            var form = OpenMainForm();
+            Global.WhichGrade = grade;
+            Dana.dtGrades = List(grades);
+            foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+                Field<ComboBox>(form, name).DataSource = Both.AddEmptyRow(List(1, 2));
+            return form;
+        }
+
+        /// <summary>Clicks the convert button with the settings given, and puts the settings back.</summary>
+        private static void ClickConvert(frmDanaToAmoozyar2 form, bool enabled)
+        {
+            object wasEnabled = Settings.Default["ConvertEnabled"], wasExit = Settings.Default["ExitOnFinish"];
+            Settings.Default["ConvertEnabled"] = enabled;
+            // Closing the main form would start the updater and end the test process.
+            Settings.Default["ExitOnFinish"] = false;
+            try
+            {
+                Assert.Empty(CloseMessageBoxes(() => Call(Field<Button>(form, "btnConvert"), "OnClick", EventArgs.Empty)));
+            }
+            finally
+            {
+                Settings.Default["ConvertEnabled"] = wasEnabled;
+                Settings.Default["ExitOnFinish"] = wasExit;
+            }
+        }
+
+        [Fact]
+        public void SettingsDefaultToTheValuesUnderWhichTheConversionRuns()
+        {
+            Assert.True(Settings.Default.ConvertEnabled);
+            Assert.Equal(1L, long.Parse(Settings.Default.DanaAccountID));
+            Assert.True(Settings.Default.ExitOnFinish);
+        }
+
+        [Fact]
+        public void ConversionPageStaysForTheGradesThatTheConversionNames()
+        {
+            var form = OpenMainForm();
+            var tabs = Field<TabControl>(form, "tabVariz");
+            var page = Field<TabPage>(form, "tabConvert");
+            // The Dana grade of OpenMainForm is not one of them.
+            Assert.DoesNotContain(page, tabs.TabPages.Cast<TabPage>());
+            foreach (var grade in new[] { Global.DanaAppGrades.Paie, Global.DanaAppGrades.Guid, Global.DanaAppGrades.Others })
+            {
+                Global.WhichGrade = grade;
+                tabs.TabPages.Add(page);
+                Call(form, "ConvertTab_Load", form, EventArgs.Empty);
+                Assert.Contains(page, tabs.TabPages.Cast<TabPage>());
+                tabs.TabPages.Remove(page);
+            }
+            form.Hide();
+        }
+
+        [Fact]
+        public void WithTheSettingOffTheClickDoesNothing()
+        {
+            var form = OpenForGrade(Global.DanaAppGrades.Paie, 10, 11);
+            ClickConvert(form, false);
+
+            foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+                Assert.Equal(0, Field<ComboBox>(form, name).SelectedIndex);
+            foreach (var name in new[] { "vEeI0QI8mS", "CFCC9NurS1", "AejWfmlX6C" })
+                Assert.Null(Field<ComboBox>(form, name).DataSource);
+            Assert.True(form.Visible);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ConversionSelectsTheSamePeriodInTheStudentCourseAndScorePagesBeforeAnyQuery()
+        {
+            // No grade in the work database: the loop over the grades never starts, so nothing is
+            // asked of a database and nothing is created.
+            var form = OpenForGrade(Global.DanaAppGrades.Paie);
+            ClickConvert(form, true);
+
+            foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+            {
+                Assert.Equal(1, Field<ComboBox>(form, name).SelectedIndex);
+                Assert.Equal(1, Field<ComboBox>(form, name).SelectedValue);
+            }
+            // Each period filled the grade list of its page, which holds the empty row alone.
+            foreach (var name in new[] { "vEeI0QI8mS", "CFCC9NurS1", "AejWfmlX6C" })
+            {
+                Assert.True(Field<ComboBox>(form, name).Enabled);
+                Assert.Equal(1, Field<ComboBox>(form, name).Items.Count);
+            }
+            Assert.Empty(form.SelectedCourse);
+            Assert.True(form.Visible);
+            form.Hide();
+        }
+
+        [Fact]
+        public void HighSchoolConversionChoosesTheFirstGradeOnTheStudentPageAndStopsAtTheDanaDatabase()
+        {
+            var form = OpenForGrade(Global.DanaAppGrades.Paie, 10, 11);
+            string connection = Generals.DbGeneral.HighDanaDbConStr;
+            Generals.DbGeneral.HighDanaDbConStr = NoServer;
+            try
+            {
+                // The student page's grade is chosen first, and its majors are read from the
+                // high-school Dana database, which is not here.
+                Assert.ThrowsAny<SqlException>(() => ClickConvert(form, true));
+
+                Assert.Equal(1, Field<ComboBox>(form, "AejWfmlX6C").SelectedIndex);
+                Assert.Equal(10, Field<ComboBox>(form, "AejWfmlX6C").SelectedValue);
+                Assert.Equal(0, Field<ComboBox>(form, "CFCC9NurS1").SelectedIndex);
+                Assert.Equal(0, Field<ComboBox>(form, "vEeI0QI8mS").SelectedIndex);
+                Assert.Equal(0, Field<ComboBox>(form, "HoVWYf08Tv").Items.Count);
+                Assert.Empty(form.SelectedCourse);
+                Assert.True(form.Visible);
+            }
+            finally
+            {
+                Generals.DbGeneral.HighDanaDbConStr = connection;
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void GuidanceConversionChoosesTheFirstGradeOnTheStudentPageAndStopsAtTheDanaDatabase()
+        {
+            var form = OpenForGrade(Global.DanaAppGrades.Guid, 7, 8);
+            var grade = Field<ComboBox>(form, "vfnWDdC2oE");
+            grade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            string connection = Generals.DbGeneral.GuideDanaDbConStr;
+            Generals.DbGeneral.GuideDanaDbConStr = NoServer;
+            try
+            {
+                // The guidance student page's grade is chosen first, and its classes are read from
+                // the guidance Dana database, which is not here.
+                Assert.ThrowsAny<SqlException>(() => ClickConvert(form, true));
+
+                Assert.Equal(1, grade.SelectedIndex);
+                Assert.Equal(-1, Field<ComboBox>(form, "xvuC8wj8g7").SelectedIndex);
+                Assert.Equal(-1, Field<ComboBox>(form, "comboBoxEduYear").SelectedIndex);
+                Assert.Empty(form.SelectedCourse);
+                Assert.True(form.Visible);
+            }
+            finally
+            {
+                Generals.DbGeneral.GuideDanaDbConStr = connection;
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void OtherGradesConvertNothing()
+        {
+            var form = OpenForGrade(Global.DanaAppGrades.Others, 10, 11);
+            foreach (var grade in new[] { Global.DanaAppGrades.Others, Global.DanaAppGrades.ElmMoalem, Global.DanaAppGrades.Medrese, Global.DanaAppGrades.Dana })
+            {
+                Global.WhichGrade = grade;
+                ClickConvert(form, true);
+                foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+                    Assert.Equal(0, Field<ComboBox>(form, name).SelectedIndex);
+                Assert.True(form.Visible);
+            }
+            form.Hide();
+        }
+    }
+}
