@@ -16,18 +16,6 @@ namespace DanaToAmoozyar2.Tests
     /// <summary>The high-school and guidance student transfers of frmDanaToAmoozyar2.2.cs.</summary>
     public class MainFormPart2Tests
     {
-        private static object Call(object owner, string method, params object[] args)
-        {
-            try
-            {
-                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
         /// <summary>A grid laid out as the student grids: check box, row number, student number.</summary>
         private static DataGridView StudentGrid(params bool[] checks)
         {

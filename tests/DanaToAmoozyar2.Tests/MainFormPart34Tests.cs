@@ -23,32 +23,6 @@ namespace DanaToAmoozyar2.Tests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Amoozyar_2;User ID=sa;Password=1;Connect Timeout=3";
 
-        private static object Call(object owner, string method, params object[] args)
-        {
-            try
-            {
-                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
-        private static void SetField(object owner, string name, object value)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (field != null)
-                {
-                    field.SetValue(owner, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(name);
-        }
-
         /// <summary>A grid laid out as the course grids: check box, title, course code.</summary>
         private static DataGridView CourseGrid(params bool[] checks)
         {
@@ -70,20 +44,6 @@ namespace DanaToAmoozyar2.Tests
             foreach (int value in values)
                 list.Rows.Add(value, value.ToString());
             return Both.AddEmptyRow(list);
-        }
-
-        private static void ShowPage(frmDanaToAmoozyar2 form, string page)
-        {
-            var tabs = Field<TabControl>(form, "tabVariz");
-            var tab = Field<TabPage>(form, page);
-            if (!tabs.TabPages.Contains(tab))
-                tabs.TabPages.Add(tab);
-            tabs.SelectedTab = tab;
-        }
-
-        private static bool[] Marks(DataGridView grid)
-        {
-            return grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
         }
 
         [Fact]

@@ -15,11 +15,6 @@ namespace DanaToAmoozyar2.Tests
     /// <summary>The score report of the three-level sources and the primary-school student transfer (part .5).</summary>
     public class MainFormPart5Tests
     {
-        private static void SetField(object owner, string name, object value)
-        {
-            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
-        }
-
         private static DataTable List(string valueName, params long[] values)
         {
             var table = new DataTable();
@@ -28,17 +23,6 @@ namespace DanaToAmoozyar2.Tests
             foreach (long value in values)
                 table.Rows.Add(value, value == 0 ? "" : "گزینه " + value);
             return table;
-        }
-
-        /// <summary>Puts back and shows the page, which the Load of grade Dana removes.</summary>
-        private static void ShowPage(frmDanaToAmoozyar2 form, string page)
-        {
-            var tabs = Field<TabControl>(form, "tabVariz");
-            var tab = Field<TabPage>(form, page);
-            if (!tabs.TabPages.Contains(tab))
-                tabs.TabPages.Add(tab);
-            tabs.SelectedTab = tab;
-            Application.DoEvents();
         }
 
         [Fact]

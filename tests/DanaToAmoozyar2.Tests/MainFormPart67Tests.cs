@@ -22,11 +22,6 @@ namespace DanaToAmoozyar2.Tests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Dana_1;User ID=sa;Password=1;Connect Timeout=3";
 
-        private static void SetField(object owner, string name, object value)
-        {
-            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
-        }
-
         private static DataTable List(string valueName, params long[] values)
         {
             var table = new DataTable();
@@ -35,17 +30,6 @@ namespace DanaToAmoozyar2.Tests
             foreach (long value in values)
                 table.Rows.Add(value, value == 0 ? "" : "گزینه " + value);
             return table;
-        }
-
-        /// <summary>Puts back and shows the page, which the Load of grade Dana removes.</summary>
-        private static void ShowPage(frmDanaToAmoozyar2 form, string page)
-        {
-            var tabs = Field<TabControl>(form, "tabVariz");
-            var tab = Field<TabPage>(form, page);
-            if (!tabs.TabPages.Contains(tab))
-                tabs.TabPages.Add(tab);
-            tabs.SelectedTab = tab;
-            Application.DoEvents();
         }
 
         /// <summary>
@@ -60,11 +44,6 @@ namespace DanaToAmoozyar2.Tests
             levels.SelectedIndex = 1;
             Field<Button>(form, "eelByXXcup").Enabled = true;
             SetField(Field<ExamGroupSelectionWinDabestan>(form, "frmWinExamGroupSelectionDabestan"), "tghSerial", 12L);
-        }
-
-        private static bool[] Marks(DataGridView grid)
-        {
-            return grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
         }
 
         [Fact]

@@ -24,18 +24,6 @@ namespace DanaToAmoozyar2.Tests
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Amoozyar_2;User ID=sa;Password=1;Connect Timeout=3";
         private const string Report = "گزارش نتیجه انتقال";
 
-        private static object Call(object owner, string method, params object[] args)
-        {
-            try
-            {
-                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
         private static DataTable List(string valueName, params int[] values)
         {
             var list = new DataTable();

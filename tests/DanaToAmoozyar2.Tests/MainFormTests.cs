@@ -22,6 +22,48 @@ namespace DanaToAmoozyar2.Tests
             throw new MissingFieldException(name);
         }
 
+        internal static object Call(object owner, string method, params object[] args)
+        {
+            try
+            {
+                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        internal static void SetField(object owner, string name, object value)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                {
+                    field.SetValue(owner, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>Puts back and shows a page, which the Load of a grade may have removed.</summary>
+        internal static void ShowPage(frmDanaToAmoozyar2 form, string page)
+        {
+            var tabs = Field<TabControl>(form, "tabVariz");
+            var tab = Field<TabPage>(form, page);
+            if (!tabs.TabPages.Contains(tab))
+                tabs.TabPages.Add(tab);
+            tabs.SelectedTab = tab;
+            Application.DoEvents();
+        }
+
+        internal static bool[] Marks(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
+        }
+
         /// <summary>The main form of a school whose grade fills no list from a database, shown.</summary>
         internal static frmDanaToAmoozyar2 OpenMainForm()
         {
