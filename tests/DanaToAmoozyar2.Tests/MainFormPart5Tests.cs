@@ -82,18 +82,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             var tabs = Field<TabControl>(form, "tabControl1");
-            var grids = new List<DataGridView>();
-            for (int i = 0; i < 2; i++)
-            {
-                var grid = new DataGridView { AllowUserToAddRows = false };
-                grid.Columns.Add(new DataGridViewCheckBoxColumn());
-                grid.Columns.Add("Row", "");
-                grid.Rows.Add(3);
-                var page = new TabPage("درس " + i);
-                page.Controls.Add(grid);
-                tabs.TabPages.Add(page);
-                grids.Add(grid);
-            }
+            var grids = AddCoursePages(tabs);
             Func<bool[]> marks = () => grids.SelectMany(g => g.Rows.Cast<DataGridViewRow>()).Select(r => Equals(r.Cells[0].Value, true)).ToArray();
             var selectAll = Field<CheckBox>(form, "checkBoxSelectAll");
 

@@ -214,18 +214,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             var tabs = Field<TabControl>(form, "fLeBQM6e6r");
-            var grids = new List<DataGridView>();
-            for (int i = 0; i < 2; i++)
-            {
-                var grid = new DataGridView { AllowUserToAddRows = false };
-                grid.Columns.Add(new DataGridViewCheckBoxColumn());
-                grid.Columns.Add("Row", "");
-                grid.Rows.Add(3);
-                var page = new TabPage("درس " + i);
-                page.Controls.Add(grid);
-                tabs.TabPages.Add(page);
-                grids.Add(grid);
-            }
+            var grids = AddCoursePages(tabs);
             var selectAll = Field<CheckBox>(form, "KomBO6rQB9");
 
             selectAll.Checked = true;

@@ -59,6 +59,24 @@ namespace DanaToAmoozyar2.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Two course pages, each holding a grid of three unticked rows, as the score tabs are built.</summary>
+        internal static List<DataGridView> AddCoursePages(TabControl tabs)
+        {
+            var grids = new List<DataGridView>();
+            for (int i = 0; i < 2; i++)
+            {
+                var grid = new DataGridView { AllowUserToAddRows = false };
+                grid.Columns.Add(new DataGridViewCheckBoxColumn());
+                grid.Columns.Add("Row", "");
+                grid.Rows.Add(3);
+                var page = new TabPage("درس " + i);
+                page.Controls.Add(grid);
+                tabs.TabPages.Add(page);
+                grids.Add(grid);
+            }
+            return grids;
+        }
+
         internal static bool[] Marks(DataGridView grid)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
