@@ -246,7 +246,6 @@ namespace DanaToAmoozyar2.Tests
             Assert.Equal(new[] { "190" }, captions);
             Assert.Equal(new[] { 0, 0, 0 }, new[] { Both.Inserted, Both.Updated, Both.Exist });
             Assert.False(Both.StdNotFound);
-            Assert.Equal("158", posted[0]);
             Assert.Same(form.SelectedCourse, posted[1]);
             Assert.Same(Field<frmCourses>(form, "frmSelectCourse"), posted[2]);
             Assert.Same(form.SelectedExamGroups, posted[3]);

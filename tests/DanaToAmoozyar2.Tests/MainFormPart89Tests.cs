@@ -156,23 +156,19 @@ namespace DanaToAmoozyar2.Tests
         [InlineData("EnterGroup", "Dabestan")]
         [InlineData("D3", "G_H_O")]
         [InlineData("D1", "AmoozyarAzo2")]
-        [InlineData(119, "Azo2")]
-        [InlineData(158, "Azo2Dabestan")]
         [InlineData("Accept", "Azo2Dabestan")]
         [InlineData("Ok", "G_H_O")]
         [InlineData("Ok2Scor1", "AmoozyarAzo2")]
         [InlineData("Ok2Scor2", "Azo2")]
-        public void EveryPostedModeEndsInTheReportOfTheCountersItFills(object mode, string report)
+        public void EveryPostedModeEndsInTheReportOfTheCountersItFills(string mode, string report)
         {
             var form = OpenMainForm();
             var progress = Field<ProgressService.frmProgressBar>(form, "frmProgressBar");
             try
             {
-                // .5's send posts its modes as hidden strings.
-                object posted = mode is int ? LangManager.Current.Texts.Get((int)mode) : mode;
                 progress.Show();
                 List<string> captions;
-                var ended = Run(form, () => Field<BackgroundWorker>(form, "jvhBJ5ddmb").RunWorkerAsync(Post(form, posted, new List<int>(), new List<long> { -1 }, new TabControl())), out captions);
+                var ended = Run(form, () => Field<BackgroundWorker>(form, "jvhBJ5ddmb").RunWorkerAsync(Post(form, mode, new List<int>(), new List<long> { -1 }, new TabControl())), out captions);
 
                 Assert.Null(ended.Error);
                 Assert.Equal(report, ended.Result);

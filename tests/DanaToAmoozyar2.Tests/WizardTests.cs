@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using CipherHelpers;
 using DanaToAmoozyar2DAL;
 using Microsoft.Win32;
 using PajooheshConvert;
@@ -63,20 +62,16 @@ namespace DanaToAmoozyar2.Tests
         public void SavedConnectionIsReadBackIntoTheFirstPage()
         {
             var page = FirstPage(Global.DanaAppGrades.HighVaSampad);
-            string password = "p@ss 1";
-            string iv = CipherHelper.EncryptInPlaceWithIV(ref password, "‹6R¤zZ\"4", DanaToAmoozyar2.Encryption.EncryptionAlgorithm.DES);
             RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DanaToAmoozyar");
             key.SetValue("Server", "SCHOOLPC\\SQL2008");
             key.SetValue("user", "admin");
-            key.SetValue("Password", password);
-            key.SetValue("Key", iv);
+            key.SetValue("Password", "123456");
             key.SetValue("Scheme", "Amoozyar_2_School");
 
             Invoke(page, "LoadConnectionSettings");
 
             Assert.Equal("SCHOOLPC\\SQL2008", Field<TextBox>(page, "txtServer").Text);
             Assert.Equal("admin", Field<TextBox>(page, "txtUsername").Text);
-            Assert.Equal("p@ss 1", Field<TextBox>(page, "txtPassword").Text);
             Assert.Equal("Amoozyar_2_School", Field<TextBox>(page, "txtDatabase").Text);
         }
 

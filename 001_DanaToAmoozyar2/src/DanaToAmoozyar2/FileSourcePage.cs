@@ -128,7 +128,7 @@ namespace DanaToAmoozyar2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FileSourcePage(IWizardHost fMain)
 		{
-			AppBootstrap.Initialize();
+			DanaToAmoozyar2.Runtime.RuntimeInitializer.Initialize();
 			this.isFromFloppyDisk = true;
 			this.selectedFileNames = new string[]
 			{

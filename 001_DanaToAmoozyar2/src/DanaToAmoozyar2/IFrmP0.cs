@@ -152,7 +152,7 @@ namespace DanaToAmoozyar2
             if (password != "123456")
             {
                 string passwordKey = key.GetValue("Key", "‹6R¤zZ\"4").ToString();
-                password = CipherHelpers.CipherHelper.DecryptWithIV(password, "‹6R¤zZ\"4", passwordKey, Encryption.EncryptionAlgorithm.DES);
+                password = CipherHelpers.CipherHelper.DecryptWithIV(password, "گR وZARAÔxc—†ƒ7V", passwordKey, Encryption.EncryptionAlgorithm.DES);
             }
             txtPassword.Text = password;
             txtDatabase.Text = key.GetValue("Scheme", "Amoozyar_2").ToString();

@@ -480,15 +480,9 @@ namespace DanaToAmoozyar2
             // Each key runs one transfer mode. The result string tells the completion handler
             // which mode finished. Cancellation is checked only before the Desc modes start, not
             // during them. The modes that the buttons post: "Desc" (BtnTransfer_Click), "EnterGroup"
-            // (.7, the layout of "DescSch"), "D3"/"D1" (.4's SendData) and the two hidden strings
-            // of .5's btnSichingSend_Click, which reset the same counters as "Ok2Scor2" and
-            // "Accept". Each result names the report of the counters its mode fills.
-            string mode = args[0].ToString();
-            if (mode == LangManager.Current.Texts.Get(119))
-                mode = "Ok2Scor2";
-            else if (mode == LangManager.Current.Texts.Get(158))
-                mode = "Accept";
-            switch (mode)
+            // (.7, the layout of "DescSch"), "D3"/"D1" (.4's SendData). Each result names the
+            // report of the counters its mode fills.
+            switch (args[0].ToString())
             {
                 case "Desc":
                     {

@@ -11,7 +11,7 @@ namespace DanaToAmoozyar2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public frmWizard()
 		{
-			AppBootstrap.Initialize();
+			DanaToAmoozyar2.Runtime.RuntimeInitializer.Initialize();
 			this.InitializeComponent();
 		}
 

@@ -43,15 +43,6 @@ internal sealed class LangManager
     }
 }
 
-internal static class AppBootstrap
-{
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void Initialize()
-    {
-        DanaToAmoozyar2.Runtime.RuntimeInitializer.Initialize();
-    }
-}
-
 namespace DanaToAmoozyar2.DynamicCodes
 {
     internal static class Bitter
