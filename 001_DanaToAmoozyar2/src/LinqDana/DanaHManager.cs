@@ -387,8 +387,9 @@ namespace LinqDana
         }
 
         /// <summary>
-        /// The scores of a course for the students of a grade and major (0 for every major):
-        /// StudentCode, FirstName and LastName, then the course's five group scores.
+        /// The scores of a course for the students of a grade and major (0 for every major), under
+        /// the names that the score preview binds: cnkoto (the student's code), Name and std_TvTag
+        /// (the national code), then the course's five group scores, 0 where none is given.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static DataTable ResultsInDana(int yearId, int doreId, int gradeId, int majorId, int courseId, int[] schoolCodes)
@@ -402,7 +403,17 @@ namespace LinqDana
                                 && (majorId == 0 || h.MajorCode == majorId)
                                 && listCodes.Contains((long)h.SchoolCode.Value)
                           orderby h.Student.LastName, h.Student.FirstName
-                          select new { cs.StudentCode, h.Student.FirstName, h.Student.LastName, cs.Score1, cs.Score2, cs.Score3, cs.Score4, cs.Score5 };
+                          select new
+                          {
+                              cnkoto = cs.StudentCode,
+                              Name = (h.Student.LastName ?? "") + " " + (h.Student.FirstName ?? ""),
+                              std_TvTag = h.Student.NationalCode,
+                              Score1 = cs.Score1 ?? 0,
+                              Score2 = cs.Score2 ?? 0,
+                              Score3 = cs.Score3 ?? 0,
+                              Score4 = cs.Score4 ?? 0,
+                              Score5 = cs.Score5 ?? 0
+                          };
             return GetDataTable(results, db);
         }
     }

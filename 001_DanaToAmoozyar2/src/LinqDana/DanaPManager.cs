@@ -207,22 +207,28 @@ namespace LinqDana
         }
 
         /// <summary>
-        /// The topic scores of a course for the students of a grade (0 for every grade):
-        /// StudentCode, Family and FName (father's name), then for each score model the
-        /// student's average topic score and the number of topics it averages.
+        /// The topic scores of a course for the students of a grade (0 for every grade), under the
+        /// names that the descriptive scores' grid (part .7) binds: the student's national code
+        /// (the cell the send matches a student on), father's name and family name, then for each
+        /// exam group (ExamModel 1 to 3) its code and the student's average topic score.
         /// </summary>
         internal static DataTable ResultsInDana(int yearId, int doreId, int gradeId, int courseCode)
         {
-            return GetScoreTable(yearId, doreId, gradeId, courseCode, null);
+            return GetScoreTable(yearId, doreId, gradeId, courseCode, null,
+                new[] { "محل برگزاری", "کد شیفت", "پایه", "نوبت دوم", "حضور دوم", "خلوت", "حضور خلوت", "نوبت جبرانی", "حضور جبرانی" });
         }
 
-        /// <summary>The same table for the students whose class follows the score model.</summary>
+        /// <summary>
+        /// The same table for the students whose class follows the score model, under the names
+        /// that the numeric scores' grid (part .8) binds.
+        /// </summary>
         internal static DataTable ResultsByScoreModel(int yearId, int doreId, int gradeId, int courseCode, ScoreModels scoreModel)
         {
-            return GetScoreTable(yearId, doreId, gradeId, courseCode, (int)scoreModel);
+            return GetScoreTable(yearId, doreId, gradeId, courseCode, (int)scoreModel,
+                new[] { "Numeh", "FName", "Family", "Codegk1", "ND", "Codegk2", "ND2", "Codegk3", "ND3" });
         }
 
-        private static DataTable GetScoreTable(int yearId, int doreId, int gradeId, int courseCode, int? scoreModel)
+        private static DataTable GetScoreTable(int yearId, int doreId, int gradeId, int courseCode, int? scoreModel, string[] columns)
         {
             var myDbDana = Generals.DbGeneral.dbPDana;
             var scores = (from ts in myDbDana.TopicScores
@@ -232,25 +238,25 @@ namespace LinqDana
                           where ts.TimeYear == yearId && ts.TimeDore == doreId && ts.CourseCode == courseCode
                                 && cg.TimeDore == doreId && (gradeId == 0 || h.Grade == gradeId)
                                 && (scoreModel == null || m.ScoreModel == scoreModel)
-                          select new { ts.StudentCode, h.Student.LastName, h.Student.FatherName, ts.ExamModel, ts.Val }).ToList();
+                          select new { ts.StudentCode, h.Student.NationalCode, h.Student.LastName, h.Student.FatherName, ts.ExamModel, ts.Val }).ToList();
 
             DataTable table = new DataTable();
-            table.Columns.Add("StudentCode", typeof(long));
-            table.Columns.Add("Family", typeof(string));
-            table.Columns.Add("FName", typeof(string));
-            foreach (int model in Enum.GetValues(typeof(ScoreModels)))
+            table.Columns.Add(columns[0], typeof(long));
+            table.Columns.Add(columns[1], typeof(string));
+            table.Columns.Add(columns[2], typeof(string));
+            for (int i = 3; i < columns.Length; i += 2)
             {
-                table.Columns.Add("Numeh" + model, typeof(double));
-                table.Columns.Add("Topics" + model, typeof(int));
+                table.Columns.Add(columns[i], typeof(int));
+                table.Columns.Add(columns[i + 1], typeof(double));
             }
-            foreach (var student in scores.GroupBy(s => new { s.StudentCode, s.LastName, s.FatherName }).OrderBy(s => s.Key.LastName))
+            foreach (var student in scores.GroupBy(s => new { s.StudentCode, s.NationalCode, s.LastName, s.FatherName }).OrderBy(s => s.Key.LastName))
             {
-                List<object> row = new List<object> { student.Key.StudentCode, student.Key.LastName.GetStandardFarsiCharcaters(), student.Key.FatherName.GetStandardFarsiCharcaters() };
+                List<object> row = new List<object> { (object)student.Key.NationalCode ?? DBNull.Value, student.Key.FatherName.GetStandardFarsiCharcaters(), student.Key.LastName.GetStandardFarsiCharcaters() };
                 foreach (int model in Enum.GetValues(typeof(ScoreModels)))
                 {
                     List<double> values = student.Where(s => s.ExamModel == model && s.Val.HasValue).Select(s => s.Val.Value).ToList();
+                    row.Add(model);
                     row.Add(values.Count == 0 ? 0 : values.Average());
-                    row.Add(values.Count);
                 }
                 table.Rows.Add(row.ToArray());
             }
