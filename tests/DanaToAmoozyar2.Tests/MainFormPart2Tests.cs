@@ -84,7 +84,6 @@ namespace DanaToAmoozyar2.Tests
                 Assert.False(Field<DataGridView>(form, grid).Enabled);
             };
 
-            check("w3UWXmJrYG", new[] { "Cj8W7JIxZP", "AejWfmlX6C", "HoVWYf08Tv", "VgfWvwewOV", "HfeWSDo0dr" }, "bGgWrsD9lm");
             check("jswWiMbvHp", new[] { "lt", "RsEW0DQMCX", "wHfW5LGD9C" }, "gZaWnIkGgY");
             check("lr", new[] { "vfnWDdC2oE", "Jg0Wpuh9Os" }, "ZKTWWfCqdu");
             check("H12W8ViSAl", new[] { "lp", "lq", "V11WA7PY99" }, "CbeC344uaR");

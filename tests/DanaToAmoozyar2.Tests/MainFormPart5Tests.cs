@@ -126,7 +126,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
-            var target = Field<ListBox>(form, "listTransferGroups");
+            var target = Field<DataGridView>(form, "listTransferGroups");
             var transfer = Field<Button>(form, "buttonTransfer");
 
             students.Enabled = true;
@@ -162,24 +162,6 @@ namespace DanaToAmoozyar2.Tests
 
             Field<Button>(form, "buttonUncheckAllClasses").PerformClick();
             Assert.All(students.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(false, r.Cells[0].Value));
-            form.Hide();
-        }
-
-        [Fact]
-        public void TransferWithNoStudentTickedOnlySaysSo()
-        {
-            var form = OpenMainForm();
-            Global.WhichGrade = Global.DanaAppGrades.DanaConvert4;
-            ShowPage(form, "tabDabestanTransfer");
-            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
-            students.Enabled = true;
-            students.DataSource = new[] { new { NationalCode = 1234567890L, FirstName = "علی", LastName = "رضایی" } }.ToList();
-            Field<ListBox>(form, "listTransferGroups").Enabled = true;
-
-            var captions = WizardTests.CloseMessageBoxes(() => Field<Button>(form, "buttonTransfer").PerformClick());
-
-            // The caption is the hidden string's id: the nothing-ticked message of the student transfers.
-            Assert.Equal(new[] { "56396" }, captions);
             form.Hide();
         }
 

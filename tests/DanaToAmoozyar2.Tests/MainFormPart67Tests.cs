@@ -51,7 +51,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             var pages = Field<TabControl>(form, "tabVariz").TabPages.Cast<TabPage>().ToList();
-            foreach (var name in new[] { "tabClassStudents", "tabPrimaryCourses", "tabPrimaryTeachers", "tabDescriptiveScores", "tabNumericScoresSource" })
+            foreach (var name in new[] { "tabPrimaryCourses", "tabPrimaryTeachers", "tabDescriptiveScores", "tabNumericScoresSource" })
                 Assert.DoesNotContain(Field<TabPage>(form, name), pages);
             form.Hide();
         }
@@ -73,18 +73,34 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void TheClassTransferWithNoTickedStudentSaysSoAndWritesNothing()
+        public void TheClassTransferTakesTheStudentsTickedOnTheSourceGrid()
         {
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Primary;
-            ShowPage(form, "tabClassStudents");
-            Field<DataGridView>(form, "dkcja9Nd0c").Rows.Add(2);
+            ShowPage(form, "tabDabestanTransfer");
+            var students = Field<DataGridView>(form, "dkcja9Nd0c");
+            Assert.Same(Field<DataGridView>(form, "dataGridViewTransferClasses"), students);
+            students.Enabled = true;
+            students.DataSource = new[] { new { NationalCode = 1234567890L, FirstName = "علی", LastName = "رضایی" } }.ToList();
+            Field<DataGridView>(form, "listTransferGroups").Enabled = true;
+            var transfer = Field<Button>(form, "buttonTransfer");
 
-            var captions = CloseMessageBoxes(() => Field<Button>(form, "btnClassStudentsTransfer").PerformClick());
+            Assert.Equal(new[] { "اطلاعیه" }, CloseMessageBoxes(() => transfer.PerformClick()));
 
-            Assert.Equal(new[] { "اطلاعیه" }, captions);
-            Assert.False(Field<DataGridView>(form, "rg0jevFSn5").Enabled);
-            form.Hide();
+            string connection = Generals.DbGeneral.AmooozyarDbConStr;
+            Generals.DbGeneral.AmooozyarDbConStr = NoServer;
+            try
+            {
+                Field<Button>(form, "buttonCheckAllClasses").PerformClick();
+                // The ticked student is looked up in the class chosen on the target side.
+                Assert.ThrowsAny<SqlException>(() => transfer.PerformClick());
+            }
+            finally
+            {
+                Generals.DbGeneral.AmooozyarDbConStr = connection;
+                form.Cursor = Cursors.Default;
+                form.Hide();
+            }
         }
 
         [Fact]

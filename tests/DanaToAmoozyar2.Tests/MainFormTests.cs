@@ -124,6 +124,27 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
+        public void ACourseChosenInTheDanaChainAsksForItsClassNumbers()
+        {
+            var form = OpenMainForm();
+            Assert.Same(Field<ComboBox>(form, "HfeWSDo0dr"), Field<ComboBox>(form, "cbDanaAram"));
+            Global.WhichGrade = Global.DanaAppGrades.Konkoor;
+            DanaToAmoozyar2DAL.PreJobs.ServerName = "127.0.0.1,1";
+            DanaToAmoozyar2DAL.GeneralDAL.IsFirstTime = false;
+            DanaToAmoozyar2DAL.GeneralDAL.UpdateConnection();
+            var courses = new DataTable();
+            courses.Columns.Add("ID", typeof(int));
+            courses.Columns.Add("Caption", typeof(string));
+            courses.Rows.Add(101, "ریاضی");
+            var course = Field<ComboBox>(form, "cbDanaXam");
+            course.DataSource = Both.AddEmptyRow(courses);
+
+            // The class numbers of the course come from the work database, whose server is not here.
+            Assert.ThrowsAny<System.Data.SqlClient.SqlException>(() => course.SelectedIndex = 1);
+            form.Hide();
+        }
+
+        [Fact]
         public void CheckAllAndUncheckAllMarkEveryRowOfAnEnabledGridOnly()
         {
             var form = OpenMainForm();

@@ -27,18 +27,21 @@ namespace DanaToAmoozyar2
             this.comboBoxTransferEduLevel = new ListComboBox();
             this.comboBoxTransferEduYear = new ListComboBox();
             this.comboBoxTransferPaye = new ListComboBox();
-            this.dataGridViewTransferClasses = new System.Windows.Forms.DataGridView();
+            this.dkcja9Nd0c = this.dataGridViewTransferClasses = new System.Windows.Forms.DataGridView();
             this.colTransferSelect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colTransferLastName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colTransferNationalCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colTransferFirstName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.buttonCheckAllClasses = new System.Windows.Forms.Button();
             this.buttonUncheckAllClasses = new System.Windows.Forms.Button();
-            this.comboBoxTransferAmoozyarLevel = new ListComboBox();
-            this.comboBoxTransferAmoozyarYear = new ListComboBox();
-            this.comboBoxTransferAmoozyarGradeGroup = new ListComboBox();
-            this.comboBoxTransferAmoozyarGroup = new ListComboBox();
-            this.listTransferGroups = new System.Windows.Forms.ListBox();
+            this.ZMSj0i3ZXe = this.comboBoxTransferAmoozyarLevel = new ListComboBox();
+            this.WTojxauAWX = this.comboBoxTransferAmoozyarYear = new ListComboBox();
+            this.ju = this.comboBoxTransferAmoozyarGradeGroup = new ListComboBox();
+            this.Zu2js6KZMM = this.comboBoxTransferAmoozyarGroup = new ListComboBox();
+            this.rg0jevFSn5 = this.listTransferGroups = new System.Windows.Forms.DataGridView();
+            this.rg0jevFSn5FName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.rg0jevFSn5LName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.rg0jevFSn5NationalNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.buttonTransfer = new System.Windows.Forms.Button();
             this.tabScoreReport.SuspendLayout();
             this.panelResult.SuspendLayout();
@@ -306,7 +309,7 @@ namespace DanaToAmoozyar2
             this.comboBoxTransferAmoozyarYear.Location = new System.Drawing.Point(170, 10);
             this.comboBoxTransferAmoozyarYear.Name = "comboBoxTransferAmoozyarYear";
             this.comboBoxTransferAmoozyarYear.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferAmoozyarYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarYear_SelectedIndexChanged);
+            this.comboBoxTransferAmoozyarYear.SelectedIndexChanged += new System.EventHandler(this.QsmVF45UvK);
             // 
             // comboBoxTransferAmoozyarGradeGroup
             // 
@@ -315,7 +318,7 @@ namespace DanaToAmoozyar2
             this.comboBoxTransferAmoozyarGradeGroup.Location = new System.Drawing.Point(330, 40);
             this.comboBoxTransferAmoozyarGradeGroup.Name = "comboBoxTransferAmoozyarGradeGroup";
             this.comboBoxTransferAmoozyarGradeGroup.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferAmoozyarGradeGroup.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarGradeGroup_SelectedIndexChanged);
+            this.comboBoxTransferAmoozyarGradeGroup.SelectedIndexChanged += new System.EventHandler(this.VcmVa9xJ7D);
             // 
             // comboBoxTransferAmoozyarGroup
             // 
@@ -324,16 +327,28 @@ namespace DanaToAmoozyar2
             this.comboBoxTransferAmoozyarGroup.Location = new System.Drawing.Point(170, 40);
             this.comboBoxTransferAmoozyarGroup.Name = "comboBoxTransferAmoozyarGroup";
             this.comboBoxTransferAmoozyarGroup.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferAmoozyarGroup.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarGroup_SelectedIndexChanged);
+            this.comboBoxTransferAmoozyarGroup.SelectedIndexChanged += new System.EventHandler(this.dmYVrX73HM);
             // 
             // listTransferGroups
             // 
-            this.listTransferGroups.DisplayMember = "LName";
+            // The students the chosen class holds (.6 binds them with its columns).
+            this.listTransferGroups.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.rg0jevFSn5FName, this.rg0jevFSn5LName, this.rg0jevFSn5NationalNo });
+            this.listTransferGroups.AllowUserToAddRows = false;
             this.listTransferGroups.Enabled = false;
+            this.listTransferGroups.ReadOnly = true;
             this.listTransferGroups.Location = new System.Drawing.Point(170, 70);
             this.listTransferGroups.Name = "listTransferGroups";
             this.listTransferGroups.Size = new System.Drawing.Size(310, 370);
             this.listTransferGroups.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
+            this.rg0jevFSn5FName.DataPropertyName = "FName";
+            this.rg0jevFSn5FName.HeaderText = "نام";
+            this.rg0jevFSn5FName.Name = "rg0jevFSn5FName";
+            this.rg0jevFSn5LName.DataPropertyName = "LName";
+            this.rg0jevFSn5LName.HeaderText = "نام خانوادگی";
+            this.rg0jevFSn5LName.Name = "rg0jevFSn5LName";
+            this.rg0jevFSn5NationalNo.DataPropertyName = "NationalNo";
+            this.rg0jevFSn5NationalNo.HeaderText = "کد ملی";
+            this.rg0jevFSn5NationalNo.Name = "rg0jevFSn5NationalNo";
             // 
             // buttonTransfer
             // 
@@ -343,7 +358,7 @@ namespace DanaToAmoozyar2
             this.buttonTransfer.Size = new System.Drawing.Size(110, 25);
             this.buttonTransfer.Text = "انتقال";
             this.buttonTransfer.UseVisualStyleBackColor = true;
-            this.buttonTransfer.Click += new System.EventHandler(this.buttonTransfer_Click);
+            this.buttonTransfer.Click += new System.EventHandler(this.DYJVUZdMWc);
             // 
             // frmDanaToAmoozyar2
             // 
@@ -389,7 +404,7 @@ namespace DanaToAmoozyar2
         private ListComboBox comboBoxTransferAmoozyarYear;
         private ListComboBox comboBoxTransferAmoozyarGradeGroup;
         private ListComboBox comboBoxTransferAmoozyarGroup;
-        private System.Windows.Forms.ListBox listTransferGroups;
+        private System.Windows.Forms.DataGridView listTransferGroups;
         private System.Windows.Forms.Button buttonTransfer;
     }
 }

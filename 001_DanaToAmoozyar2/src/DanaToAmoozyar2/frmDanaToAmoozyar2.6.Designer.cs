@@ -9,19 +9,6 @@ namespace DanaToAmoozyar2
         /// </summary>
         partial void InitializePart6()
         {
-            this.tabClassStudents = new System.Windows.Forms.TabPage();
-            this.ZMSj0i3ZXe = new ListComboBox();
-            this.WTojxauAWX = new ListComboBox();
-            this.ju = new ListComboBox();
-            this.Zu2js6KZMM = new ListComboBox();
-            this.dkcja9Nd0c = new System.Windows.Forms.DataGridView();
-            this.dkcja9Nd0cSel = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.dkcja9Nd0cRow = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.rg0jevFSn5 = new System.Windows.Forms.DataGridView();
-            this.rg0jevFSn5FName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.rg0jevFSn5LName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.rg0jevFSn5NationalNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.btnClassStudentsTransfer = new System.Windows.Forms.Button();
             this.tabPrimaryCourses = new System.Windows.Forms.TabPage();
             this.glTjCiBigc = new ListComboBox();
             this.OH8j84rneM = new ListComboBox();
@@ -54,86 +41,16 @@ namespace DanaToAmoozyar2
             this.jn = new ListComboBox();
             this.rXJB04dnZK = new System.Windows.Forms.Label();
             this.eelByXXcup = new System.Windows.Forms.Button();
-            this.tabClassStudents.SuspendLayout();
             this.tabPrimaryCourses.SuspendLayout();
             this.tabPrimaryTeachers.SuspendLayout();
             this.tabDescriptiveScores.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dkcja9Nd0c)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.rg0jevFSn5)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.GvTjgQfBNT)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.t10B2apiPM)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.jy)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.w1gj6igt1n)).BeginInit();
-            this.tabVariz.Controls.Add(this.tabClassStudents);
             this.tabVariz.Controls.Add(this.tabPrimaryCourses);
             this.tabVariz.Controls.Add(this.tabPrimaryTeachers);
             this.tabVariz.Controls.Add(this.tabDescriptiveScores);
-            // Students into an Amoozyar class: the Amoozyar year, grade, level and class, the
-            // students to transfer (dkcja9Nd0c) and those the class holds (rg0jevFSn5).
-            this.tabClassStudents.Controls.Add(this.ZMSj0i3ZXe);
-            this.tabClassStudents.Controls.Add(this.WTojxauAWX);
-            this.tabClassStudents.Controls.Add(this.ju);
-            this.tabClassStudents.Controls.Add(this.Zu2js6KZMM);
-            this.tabClassStudents.Controls.Add(this.dkcja9Nd0c);
-            this.tabClassStudents.Controls.Add(this.rg0jevFSn5);
-            this.tabClassStudents.Controls.Add(this.btnClassStudentsTransfer);
-            this.tabClassStudents.Name = "tabClassStudents";
-            this.tabClassStudents.Text = "tabClassStudents";
-            this.ZMSj0i3ZXe.Location = new System.Drawing.Point(10, 10);
-            this.ZMSj0i3ZXe.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.ZMSj0i3ZXe.Name = "ZMSj0i3ZXe";
-            this.ZMSj0i3ZXe.Size = new System.Drawing.Size(150, 21);
-            this.ZMSj0i3ZXe.SelectedIndexChanged += new System.EventHandler(this.ClassTargetYear_SelectedIndexChanged);
-            this.WTojxauAWX.Location = new System.Drawing.Point(170, 10);
-            this.WTojxauAWX.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.WTojxauAWX.Enabled = false;
-            this.WTojxauAWX.Name = "WTojxauAWX";
-            this.WTojxauAWX.Size = new System.Drawing.Size(150, 21);
-            this.WTojxauAWX.SelectedIndexChanged += new System.EventHandler(this.QsmVF45UvK);
-            this.ju.Location = new System.Drawing.Point(330, 10);
-            this.ju.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.ju.Enabled = false;
-            this.ju.Name = "ju";
-            this.ju.Size = new System.Drawing.Size(150, 21);
-            this.ju.SelectedIndexChanged += new System.EventHandler(this.VcmVa9xJ7D);
-            this.Zu2js6KZMM.Location = new System.Drawing.Point(490, 10);
-            this.Zu2js6KZMM.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.Zu2js6KZMM.Enabled = false;
-            this.Zu2js6KZMM.Name = "Zu2js6KZMM";
-            this.Zu2js6KZMM.Size = new System.Drawing.Size(150, 21);
-            this.Zu2js6KZMM.SelectedIndexChanged += new System.EventHandler(this.dmYVrX73HM);
-            this.dkcja9Nd0c.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dkcja9Nd0cSel, this.dkcja9Nd0cRow });
-            this.dkcja9Nd0c.Location = new System.Drawing.Point(10, 40);
-            this.dkcja9Nd0c.AllowUserToAddRows = false;
-            this.dkcja9Nd0c.Name = "dkcja9Nd0c";
-            this.dkcja9Nd0c.Size = new System.Drawing.Size(425, 400);
-            this.dkcja9Nd0c.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.updGhAmoozyar_RowPostPaint);
-            this.dkcja9Nd0cSel.HeaderText = "انتخاب";
-            this.dkcja9Nd0cSel.Name = "dkcja9Nd0cSel";
-            this.dkcja9Nd0cRow.HeaderText = "ردیف";
-            this.dkcja9Nd0cRow.Name = "dkcja9Nd0cRow";
-            this.dkcja9Nd0cRow.ReadOnly = true;
-            this.rg0jevFSn5.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.rg0jevFSn5FName, this.rg0jevFSn5LName, this.rg0jevFSn5NationalNo });
-            this.rg0jevFSn5.Location = new System.Drawing.Point(445, 40);
-            this.rg0jevFSn5.AllowUserToAddRows = false;
-            this.rg0jevFSn5.Enabled = false;
-            this.rg0jevFSn5.Name = "rg0jevFSn5";
-            this.rg0jevFSn5.ReadOnly = true;
-            this.rg0jevFSn5.Size = new System.Drawing.Size(425, 400);
-            this.rg0jevFSn5FName.DataPropertyName = "FName";
-            this.rg0jevFSn5FName.HeaderText = "نام";
-            this.rg0jevFSn5FName.Name = "rg0jevFSn5FName";
-            this.rg0jevFSn5LName.DataPropertyName = "LName";
-            this.rg0jevFSn5LName.HeaderText = "نام خانوادگی";
-            this.rg0jevFSn5LName.Name = "rg0jevFSn5LName";
-            this.rg0jevFSn5NationalNo.DataPropertyName = "NationalNo";
-            this.rg0jevFSn5NationalNo.HeaderText = "کد ملی";
-            this.rg0jevFSn5NationalNo.Name = "rg0jevFSn5NationalNo";
-            this.btnClassStudentsTransfer.Location = new System.Drawing.Point(10, 450);
-            this.btnClassStudentsTransfer.Name = "btnClassStudentsTransfer";
-            this.btnClassStudentsTransfer.Size = new System.Drawing.Size(120, 25);
-            this.btnClassStudentsTransfer.Text = "انتقال";
-            this.btnClassStudentsTransfer.Click += new System.EventHandler(this.DYJVUZdMWc);
             // Courses into an Amoozyar level: the Dana year, period, grade and score model, the
             // Amoozyar year, grade and level, and the courses on each side.
             this.tabPrimaryCourses.Controls.Add(this.glTjCiBigc);
@@ -336,8 +253,6 @@ namespace DanaToAmoozyar2
             this.eelByXXcup.Text = "انتخاب دروس";
             this.eelByXXcup.Click += new System.EventHandler(this.nz);
             this.Load += new System.EventHandler(this.PrimaryTransferTabs_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.dkcja9Nd0c)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.rg0jevFSn5)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.GvTjgQfBNT)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.t10B2apiPM)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.jy)).EndInit();
@@ -346,22 +261,17 @@ namespace DanaToAmoozyar2
             this.tabDescriptiveScores.PerformLayout();
             this.tabPrimaryTeachers.ResumeLayout(false);
             this.tabPrimaryCourses.ResumeLayout(false);
-            this.tabClassStudents.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.TabPage tabClassStudents;
         private System.Windows.Forms.ComboBox ZMSj0i3ZXe;
         private System.Windows.Forms.ComboBox WTojxauAWX;
         private System.Windows.Forms.ComboBox ju;
         private System.Windows.Forms.ComboBox Zu2js6KZMM;
         private System.Windows.Forms.DataGridView dkcja9Nd0c;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn dkcja9Nd0cSel;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dkcja9Nd0cRow;
         private System.Windows.Forms.DataGridView rg0jevFSn5;
         private System.Windows.Forms.DataGridViewTextBoxColumn rg0jevFSn5FName;
         private System.Windows.Forms.DataGridViewTextBoxColumn rg0jevFSn5LName;
         private System.Windows.Forms.DataGridViewTextBoxColumn rg0jevFSn5NationalNo;
-        private System.Windows.Forms.Button btnClassStudentsTransfer;
         private System.Windows.Forms.TabPage tabPrimaryCourses;
         private System.Windows.Forms.ComboBox glTjCiBigc;
         private System.Windows.Forms.ComboBox OH8j84rneM;

@@ -34,20 +34,6 @@ namespace DanaToAmoozyar2
             rg0jevFSn5.Enabled = false;
         }
 
-        void ClassTargetYear_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (ZMSj0i3ZXe.SelectedIndex == 0)
-            {
-                SetComboBox(WTojxauAWX, true);
-                SetComboBox(ju, true);
-                SetComboBox(Zu2js6KZMM, true);
-
-                rg0jevFSn5.Enabled = false;
-                return;
-            }
-            NSkV0mPLhM(Convert.ToInt64(ZMSj0i3ZXe.SelectedValue));
-        }
-
         void QsmVF45UvK(object sender, EventArgs e)
         {
             // Index 0 is treated as the empty entry at the top of the list. Choosing it clears the
@@ -890,7 +876,6 @@ namespace DanaToAmoozyar2
         {
             if (Global.WhichGrade != Global.DanaAppGrades.Primary)
             {
-                tabVariz.TabPages.Remove(tabClassStudents);
                 tabVariz.TabPages.Remove(tabPrimaryCourses);
                 tabVariz.TabPages.Remove(tabPrimaryTeachers);
                 tabVariz.TabPages.Remove(tabDescriptiveScores);

@@ -28,15 +28,6 @@ namespace DanaToAmoozyar2
 
     public partial class frmDanaToAmoozyar2
     {
-        private void FillCbDanaAram(int Gradyear, int cstype, int Grade, int groh, int exam)
-        {
-            // The groups of the chosen course: p_4 takes them from DanaHManager for the major,
-            // the other levels from Dana for the course.
-            cbDanaAram.DataSource = Global.WhichGrade == Global.DanaAppGrades.p_4 ? DanaHManager.GetGroups(Gradyear, cstype, Grade, groh, Global.SchoolCodes, true) : (object)Dana.GroupsInDana(Gradyear, cstype, Grade, groh, exam, true);
-            cbDanaAram.Enabled = true;
-            dgvReadDanaGoza.Enabled = false;
-        }
-
         private void cbDAmoozerPishBinyTalaar_SelectedValueChanged(object c, EventArgs e)
         {
             // The exam groups of the chosen year; the empty row leaves the grid empty and off.

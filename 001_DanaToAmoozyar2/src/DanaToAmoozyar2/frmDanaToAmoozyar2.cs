@@ -588,7 +588,7 @@ namespace DanaToAmoozyar2
 	        // A real exam fills the last combo; the empty row disables it and the grid.
 	        if (cbDanaXam.SelectedIndex > 0)
 	        {
-                FillCbDanaAram(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue), Convert.ToInt32(cbDanaCourse.SelectedValue), Convert.ToInt32(cbDanaXamGrooh.SelectedValue), Convert.ToInt32(cbDanaXam.SelectedValue));
+                LoadClassNumbers(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue), Convert.ToInt32(cbDanaCourse.SelectedValue), Convert.ToInt32(cbDanaXamGrooh.SelectedValue), Convert.ToInt32(cbDanaXam.SelectedValue));
 	        }
             else
 	        {
