@@ -68,21 +68,16 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void ConversionPageStaysForTheGradesThatTheConversionNames()
+        public void TheConversionButtonShowsForTheGradesThatTheConversionNamesOnly()
         {
             var form = OpenMainForm();
-            var tabs = Field<TabControl>(form, "tabVariz");
-            var page = Field<TabPage>(form, "tabConvert");
+            var button = Field<Button>(form, "btnConvert");
             // The Dana grade of OpenMainForm is not one of them.
-            Assert.DoesNotContain(page, tabs.TabPages.Cast<TabPage>());
-            foreach (var grade in new[] { Global.DanaAppGrades.Paie, Global.DanaAppGrades.Guid, Global.DanaAppGrades.Others })
-            {
-                Global.WhichGrade = grade;
-                tabs.TabPages.Add(page);
-                Call(form, "ConvertTab_Load", form, EventArgs.Empty);
-                Assert.Contains(page, tabs.TabPages.Cast<TabPage>());
-                tabs.TabPages.Remove(page);
-            }
+            Assert.False(button.Visible);
+            Global.WhichGrade = Global.DanaAppGrades.Guid;
+            button.Visible = true;
+            Call(form, "ConvertTab_Load", form, EventArgs.Empty);
+            Assert.True(button.Visible);
             form.Hide();
         }
 

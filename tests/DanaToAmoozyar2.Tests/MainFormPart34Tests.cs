@@ -47,16 +47,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void LoadLeavesNoTabOfTheseTransfersToAGradeWithoutTheirSources()
-        {
-            var form = OpenMainForm();
-            var tabs = Field<TabControl>(form, "tabVariz").TabPages.Cast<TabPage>().Select(t => t.Name).ToList();
-            foreach (var name in new[] { "tabCourses", "tabGuideLessons", "tabTeachers", "tabScores" })
-                Assert.DoesNotContain(name, tabs);
-            form.Hide();
-        }
-
-        [Fact]
         public void CourseTransferStateOfAGridWithNoCheckedRowIsNoneWithoutAskingTheDatabase()
         {
             var form = OpenMainForm();
@@ -93,7 +83,7 @@ namespace DanaToAmoozyar2.Tests
         public void ChoosingTheEmptyRowResetsAndDisablesEveryLevelBelowIt()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabScores");
+            ShowPage(form, "tabGhGoTalar");
             var panel = Field<Panel>(form, "RxS8PZGKyv");
             Action<string, string[], string> check = (top, below, last) =>
             {
@@ -159,7 +149,7 @@ namespace DanaToAmoozyar2.Tests
         public void TheLevelListDrivesTheExamGroupButtonAndThePanelTheSendButton()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabScores");
+            ShowPage(form, "tabGhGoTalar");
             var levels = Field<ComboBox>(form, "TcfIODF1Uq");
             var button = Field<Button>(form, "PGoIpjvOfR");
             var panel = Field<Panel>(form, "RxS8PZGKyv");
@@ -225,7 +215,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Konkoor;
-            ShowPage(form, "tabScores");
+            ShowPage(form, "tabGhGoTalar");
             var panel = Field<Panel>(form, "RxS8PZGKyv");
             var scores = Field<TabControl>(form, "QLhI8lqNXp");
             // The Dana lists stay unbound (year, period, grade and major 0): choosing in them reads
@@ -314,7 +304,7 @@ namespace DanaToAmoozyar2.Tests
         public void SendingResetsTheCountersOfTheGradeAndPostsItsModeToTheWorker()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabScores");
+            ShowPage(form, "tabGhGoTalar");
             var levels = Field<ComboBox>(form, "TcfIODF1Uq");
             levels.DataSource = List("Serial", 12);
             levels.SelectedIndex = 1;

@@ -26,16 +26,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void AGradeWhoseListsThePartDoesNotReadLosesBothPages()
-        {
-            var form = OpenMainForm();
-            var tabs = Field<TabControl>(form, "tabVariz");
-            Assert.DoesNotContain(Field<TabPage>(form, "tabScoreReport"), tabs.TabPages.Cast<TabPage>());
-            Assert.DoesNotContain(Field<TabPage>(form, "tabDabestanTransfer"), tabs.TabPages.Cast<TabPage>());
-            form.Hide();
-        }
-
-        [Fact]
         public void InMigrationModeTheClassListIsOneAllItemWhoseValueIsZero()
         {
             var form = OpenMainForm();
@@ -97,7 +87,7 @@ namespace DanaToAmoozyar2.Tests
         public void LoadAndSendButtonsFollowTheGroupComboAndTheResultPanel()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabScoreReport");
+            ShowPage(form, "tabPPPTalar");
             var groups = Field<ComboBox>(form, "comboBoxAmoozyarGroup");
             var load = Field<Button>(form, "buttonLoadAmoozyar");
             var panel = Field<Panel>(form, "panelResult");
@@ -147,7 +137,7 @@ namespace DanaToAmoozyar2.Tests
         public void CheckAllTicksEveryStudentWhoseNationalCodeIsInTheColumnTheTransferReads()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabDabestanTransfer");
+            ShowPage(form, "tabGH");
             var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
             students.Enabled = true;
             students.DataSource = new[]
@@ -209,7 +199,7 @@ namespace DanaToAmoozyar2.Tests
         public void SendingResetsTheCountersAndPostsTheModeWithTheCoursesGroupsAndTabs()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabScoreReport");
+            ShowPage(form, "tabPPPTalar");
             var groups = Field<ComboBox>(form, "comboBoxAmoozyarGroup");
             groups.DataSource = List("Serial", 0, 12);
             groups.SelectedIndex = 1;

@@ -47,16 +47,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void AGradeOtherThanPrimaryLosesThePrimaryPages()
-        {
-            var form = OpenMainForm();
-            var pages = Field<TabControl>(form, "tabVariz").TabPages.Cast<TabPage>().ToList();
-            foreach (var name in new[] { "tabPrimaryCourses", "tabPrimaryTeachers", "tabDescriptiveScores", "tabNumericScoresSource" })
-                Assert.DoesNotContain(Field<TabPage>(form, name), pages);
-            form.Hide();
-        }
-
-        [Fact]
         public void ChoosingTheEmptyYearOfTheClassTransferResetsTheListsBelowIt()
         {
             var form = OpenMainForm();
@@ -77,7 +67,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Primary;
-            ShowPage(form, "tabDabestanTransfer");
+            ShowPage(form, "tabGH");
             var students = Field<DataGridView>(form, "dkcja9Nd0c");
             Assert.Same(Field<DataGridView>(form, "dataGridViewTransferClasses"), students);
             students.Enabled = true;
@@ -124,8 +114,8 @@ namespace DanaToAmoozyar2.Tests
         public void CheckAndUncheckAllMarkEveryRowOfTheCourseAndTeacherGrids()
         {
             var form = OpenMainForm();
-            foreach (var set in new[] { new[] { "tabPrimaryCourses", "GvTjgQfBNT", "btnCoursesCheckAll", "btnCoursesUncheckAll" },
-                                        new[] { "tabPrimaryTeachers", "jy", "btnTeachersCheckAll", "btnTeachersUncheckAll" } })
+            foreach (var set in new[] { new[] { "tabGHTalar", "GvTjgQfBNT", "btnCoursesCheckAll", "btnCoursesUncheckAll" },
+                                        new[] { "tabGHDabestan", "jy", "btnTeachersCheckAll", "btnTeachersUncheckAll" } })
             {
                 ShowPage(form, set[0]);
                 var grid = Field<DataGridView>(form, set[1]);
@@ -144,8 +134,8 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Primary;
-            foreach (var set in new[] { new[] { "tabPrimaryCourses", "GvTjgQfBNT", "t10B2apiPM", "jo" },
-                                        new[] { "tabPrimaryTeachers", "jy", "w1gj6igt1n", "e7ljyyCB5a" } })
+            foreach (var set in new[] { new[] { "tabGHTalar", "GvTjgQfBNT", "t10B2apiPM", "jo" },
+                                        new[] { "tabGHDabestan", "jy", "w1gj6igt1n", "e7ljyyCB5a" } })
             {
                 ShowPage(form, set[0]);
                 var grid = Field<DataGridView>(form, set[1]);
@@ -191,7 +181,7 @@ namespace DanaToAmoozyar2.Tests
         public void ChoosingTheEmptyYearOfTheDanaScoreListsResetsPeriodAndGrade()
         {
             var form = OpenMainForm();
-            foreach (var set in new[] { new[] { "V5UBXHrgeA", "ht9BfFwmJW", "jn", "eelByXXcup", "tabDescriptiveScores" }, new[] { "KBacDB3dKM", "fmdcoWxIZY", "ma", "B7ocg3DYnP", "tabNumericScoresSource" } })
+            foreach (var set in new[] { new[] { "V5UBXHrgeA", "ht9BfFwmJW", "jn", "eelByXXcup", "tabGHDabestanTalar" }, new[] { "KBacDB3dKM", "fmdcoWxIZY", "ma", "B7ocg3DYnP", "tabGG" } })
             {
                 ShowPage(form, set[4]);
                 Field<ComboBox>(form, set[1]).Enabled = true;
@@ -251,7 +241,7 @@ namespace DanaToAmoozyar2.Tests
         public void NoDescriptiveTabsAreBuiltWithoutACourseOrAGroup()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabDescriptiveScores");
+            ShowPage(form, "tabGHDabestanTalar");
             ChooseDescriptiveLevel(form);
             var transfer = Field<Button>(form, "KHtBioRVoJ");
             transfer.Enabled = true;
@@ -280,7 +270,7 @@ namespace DanaToAmoozyar2.Tests
             Generals.DbGeneral.PrimaryDanaDbConStr = NoServer;
             try
             {
-                ShowPage(form, "tabDescriptiveScores");
+                ShowPage(form, "tabGHDabestanTalar");
                 ChooseDescriptiveLevel(form);
                 form.SelectedCourse = new List<int> { 101 };
                 form.SelectedExamGroups = new List<long> { 5, -1, -1 };
@@ -303,7 +293,7 @@ namespace DanaToAmoozyar2.Tests
         public void TheDescriptiveTransferPostsEnterGroupWithTheLayoutOfTheDescriptiveMode()
         {
             var form = OpenMainForm();
-            ShowPage(form, "tabDescriptiveScores");
+            ShowPage(form, "tabGHDabestanTalar");
             var levels = Field<ComboBox>(form, "rruBUEG0pT");
             levels.DataSource = List("Serial", 0, 12);
             levels.SelectedIndex = 1;

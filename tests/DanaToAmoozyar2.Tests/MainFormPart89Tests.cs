@@ -272,7 +272,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             // The grade of the form leaves no numeric tab: it is put back as a primary school has it.
-            Field<TabControl>(form, "tabVariz").TabPages.Add(Field<TabPage>(form, "tabNumericScores"));
+            Field<TabControl>(form, "tabVariz").TabPages.Add(Field<TabPage>(form, "tabGG"));
             var years = Field<ComboBox>(form, "hiyc8Eagqt");
             var grades = Field<ComboBox>(form, "RTjcVO4eBJ");
             var levels = Field<ComboBox>(form, "iwQcBc84vb");

@@ -103,6 +103,48 @@ namespace DanaToAmoozyar2.Tests
             form.Hide();
         }
 
+        /// <summary>
+        /// Each year list that FillComboBoxes fills for a grade is a part's list (one control under
+        /// both names) on a page that Load keeps for that grade.
+        /// </summary>
+        [Fact]
+        public void EveryYearListOfTheGradeIsAPartsListOnAPageThatLoadKeeps()
+        {
+            var form = OpenMainForm();
+            var highSchool = new[] { "tabGGTalar", "tabGhGo", "tabGP", "tabGhGoTalar" };
+            var kept = new Dictionary<string, string[]>
+            {
+                { "p_1", highSchool },
+                { "p_4", highSchool },
+                { "p_5", new[] { "tabGH", "tabGHTalar", "tabGHDabestan", "tabGHDabestanTalar", "tabGG" } },
+                { "p_6", new[] { "tabPValP", "tabPPP", "tabPPPTalar", "tabGP" } },
+                { "p_3", new[] { "tabPValP", "tabPPP", "tabPPPTalar" } }
+            };
+            var lists = new[]
+            {
+                new[] { "p_1 p_4", "cbDHsSaltGrades", "w3UWXmJrYG" }, new[] { "p_1 p_4", "cbAmoozSal", "jswWiMbvHp" },
+                new[] { "p_1 p_4", "cbDHSalt", "iaDCwePEt4" }, new[] { "p_1 p_4", "cbAmoozGrd", "ZewCUpLgBk" },
+                new[] { "p_1 p_4", "cbDHsSaltGradesExar", "Su6Ikx8els" }, new[] { "p_1 p_4", "cbAmoozConfirmGrd", "kr" },
+                new[] { "p_4 p_6", "cbDHPYearTalar", "t3iWmusU7F" }, new[] { "p_4 p_6", "cbDAmoozerPishBinyTalaar", "BGTWGbArFK" },
+                new[] { "p_3 p_6", "cbGNCoursesType", "lr" }, new[] { "p_3 p_6", "cbGNSalAmoozyar", "H12W8ViSAl" },
+                new[] { "p_6", "dcbGNGhTalarDan", "d3rCBQKsa7" }, new[] { "p_3 p_6", "cbDAmoozerGhTalarYear", "ZBbIZnf3rm" },
+                new[] { "p_3 p_6", "cbGNConfirmGrdDan", "comboBoxEduLevel" }, new[] { "p_3 p_6", "dcbDAmoozerConfirmGrdGhTalar", "comboBoxAmoozyarEduLevel" },
+                new[] { "p_5", "cbPGradDB", "comboBoxTransferEduLevel" }, new[] { "p_5", "cbPGNGradYear", "ZMSj0i3ZXe" },
+                new[] { "p_5", "cbPGNGheleHTalarFarm", "glTjCiBigc" }, new[] { "p_5", "cbPGNGhTalarYear", "jp" },
+                new[] { "p_5", "cbPGNYearDabestanFarm", "RAR8IXf40T" }, new[] { "p_5", "cbPGNPishBinyYear", "ma7jwGnA2c" },
+                new[] { "p_5", "cbPGradFarmN", "V5UBXHrgeA" }, new[] { "p_5", "cbPGNConfirmYear", "FL0BNoErMc" },
+                new[] { "p_5", "cbPGNDabestanGheleYearFarm", "KBacDB3dKM" }, new[] { "p_5", "cbPGNConfirmGhTalarYear", "hiyc8Eagqt" }
+            };
+            foreach (var list in lists)
+            {
+                var combo = Field<ComboBox>(form, list[1]);
+                Assert.Same(combo, Field<ComboBox>(form, list[2]));
+                foreach (var grade in list[0].Split(' '))
+                    Assert.Contains(combo.Parent.Name, kept[grade]);
+            }
+            form.Hide();
+        }
+
         [Fact]
         public void ChoosingTheEmptyYearResetsAndDisablesTheDanaListsBelow()
         {

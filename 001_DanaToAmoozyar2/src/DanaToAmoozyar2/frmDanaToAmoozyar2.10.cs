@@ -208,8 +208,7 @@ namespace DanaToAmoozyar2
         #endregion
 
         /// <summary>
-        /// Keeps the conversion page for the grades that the conversion's switch names, as the
-        /// form's Load does for its tabs.
+        /// Shows the conversion's button for the grades that the conversion's switch names.
         /// </summary>
         void ConvertTab_Load(object sender, EventArgs e)
         {
@@ -222,7 +221,7 @@ namespace DanaToAmoozyar2
                 case PajooheshConvert.Global.DanaAppGrades.Medrese:
                     break;
                 default:
-                    tabVariz.TabPages.Remove(tabConvert);
+                    btnConvert.Visible = false;
                     break;
             }
         }

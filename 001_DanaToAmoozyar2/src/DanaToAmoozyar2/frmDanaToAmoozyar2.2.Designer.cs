@@ -5,7 +5,6 @@ namespace DanaToAmoozyar2
         /// <summary>The controls of frmDanaToAmoozyar2.2.cs: the high-school and guidance student transfers.</summary>
         partial void InitializePart2()
         {
-            this.tabHighStudents = new System.Windows.Forms.TabPage();
             this.cbDHsSaltGrades = this.w3UWXmJrYG = new ListComboBox();
             this.cbDanaCourseType = this.Cj8W7JIxZP = new ListComboBox();
             this.cbDanaCourse = this.AejWfmlX6C = new ListComboBox();
@@ -16,60 +15,50 @@ namespace DanaToAmoozyar2
             this.dgvReadDanaGoza = this.bGgWrsD9lm = new System.Windows.Forms.DataGridView();
             this.bGgWrsD9lmSel = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.bGgWrsD9lmRow = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.jswWiMbvHp = new ListComboBox();
+            this.cbAmoozSal = this.jswWiMbvHp = new ListComboBox();
             this.lt = new ListComboBox();
             this.RsEW0DQMCX = new ListComboBox();
             this.wHfW5LGD9C = new ListComboBox();
-            this.gZaWnIkGgY = new System.Windows.Forms.DataGridView();
-            this.btnTransferStudents = new System.Windows.Forms.Button();
+            this.dgvDabestanGhTalarDan = this.gZaWnIkGgY = new System.Windows.Forms.DataGridView();
+            this.btnDanaConfimedGhTalar = this.btnTransferStudents = new System.Windows.Forms.Button();
             this.lf = new System.Windows.Forms.TextBox();
             this.qYXCRXIXHd = new System.Windows.Forms.TextBox();
-            this.tabGuidanceStudents = new System.Windows.Forms.TabPage();
-            this.lr = new ListComboBox();
+            this.cbGNCoursesType = this.lr = new ListComboBox();
             this.vfnWDdC2oE = new ListComboBox();
             this.Jg0Wpuh9Os = new ListComboBox();
             this.KWaWoH9VWY = new System.Windows.Forms.CheckBox();
             this.ZKTWWfCqdu = new System.Windows.Forms.DataGridView();
             this.ZKTWWfCqduSel = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.ZKTWWfCqduRow = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.H12W8ViSAl = new ListComboBox();
+            this.cbGNSalAmoozyar = this.H12W8ViSAl = new ListComboBox();
             this.lp = new ListComboBox();
             this.lq = new ListComboBox();
             this.V11WA7PY99 = new ListComboBox();
             this.CbeC344uaR = new System.Windows.Forms.DataGridView();
             this.btnGuidanceTransferStudents = new System.Windows.Forms.Button();
             this.IqICL9oa6V = new System.Windows.Forms.CheckBox();
-            this.tabHighStudents.SuspendLayout();
-            this.tabGuidanceStudents.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bGgWrsD9lm)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gZaWnIkGgY)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ZKTWWfCqdu)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CbeC344uaR)).BeginInit();
-            this.tabVariz.Controls.Add(this.tabHighStudents);
-            this.tabVariz.Controls.Add(this.tabGuidanceStudents);
             // High-school students: Dana source (year, period, grade, major, course, class number)
             // into an Amoozyar year, grade, level and class.
-            this.tabHighStudents.Controls.Add(this.w3UWXmJrYG);
-            this.tabHighStudents.Controls.Add(this.Cj8W7JIxZP);
-            this.tabHighStudents.Controls.Add(this.AejWfmlX6C);
-            this.tabHighStudents.Controls.Add(this.HoVWYf08Tv);
-            this.tabHighStudents.Controls.Add(this.VgfWvwewOV);
-            this.tabHighStudents.Controls.Add(this.HfeWSDo0dr);
-            this.tabHighStudents.Controls.Add(this.lblDarDarasMzAlk);
-            this.tabHighStudents.Controls.Add(this.uGyW47w1LX);
-            this.tabHighStudents.Controls.Add(this.checkBox45);
-            this.tabHighStudents.Controls.Add(this.checkBox46);
-            this.tabHighStudents.Controls.Add(this.bGgWrsD9lm);
-            this.tabHighStudents.Controls.Add(this.jswWiMbvHp);
-            this.tabHighStudents.Controls.Add(this.lt);
-            this.tabHighStudents.Controls.Add(this.RsEW0DQMCX);
-            this.tabHighStudents.Controls.Add(this.wHfW5LGD9C);
-            this.tabHighStudents.Controls.Add(this.gZaWnIkGgY);
-            this.tabHighStudents.Controls.Add(this.btnTransferStudents);
-            this.tabHighStudents.Controls.Add(this.lf);
-            this.tabHighStudents.Controls.Add(this.qYXCRXIXHd);
-            this.tabHighStudents.Name = "tabHighStudents";
-            this.tabHighStudents.Text = "tabHighStudents";
+            this.tabGGTalar.Controls.Add(this.w3UWXmJrYG);
+            this.tabGGTalar.Controls.Add(this.Cj8W7JIxZP);
+            this.tabGGTalar.Controls.Add(this.AejWfmlX6C);
+            this.tabGGTalar.Controls.Add(this.HoVWYf08Tv);
+            this.tabGGTalar.Controls.Add(this.VgfWvwewOV);
+            this.tabGGTalar.Controls.Add(this.HfeWSDo0dr);
+            this.tabGGTalar.Controls.Add(this.uGyW47w1LX);
+            this.tabGGTalar.Controls.Add(this.bGgWrsD9lm);
+            this.tabGGTalar.Controls.Add(this.jswWiMbvHp);
+            this.tabGGTalar.Controls.Add(this.lt);
+            this.tabGGTalar.Controls.Add(this.RsEW0DQMCX);
+            this.tabGGTalar.Controls.Add(this.wHfW5LGD9C);
+            this.tabGGTalar.Controls.Add(this.gZaWnIkGgY);
+            this.tabGGTalar.Controls.Add(this.btnTransferStudents);
+            this.tabGGTalar.Controls.Add(this.lf);
+            this.tabGGTalar.Controls.Add(this.qYXCRXIXHd);
             this.w3UWXmJrYG.Location = new System.Drawing.Point(10, 10);
             this.w3UWXmJrYG.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.w3UWXmJrYG.Name = "w3UWXmJrYG";
@@ -151,8 +140,10 @@ namespace DanaToAmoozyar2
             this.gZaWnIkGgY.Enabled = false;
             this.gZaWnIkGgY.Name = "gZaWnIkGgY";
             this.gZaWnIkGgY.ReadOnly = true;
+            this.gZaWnIkGgY.EnabledChanged += new System.EventHandler(this.btnDAGhTalarConfirm_EnabledChanged);
             this.gZaWnIkGgY.Size = new System.Drawing.Size(425, 360);
             this.btnTransferStudents.Location = new System.Drawing.Point(10, 465);
+            this.btnTransferStudents.Enabled = false;
             this.btnTransferStudents.Name = "btnTransferStudents";
             this.btnTransferStudents.Size = new System.Drawing.Size(120, 25);
             this.btnTransferStudents.Text = "انتقال";
@@ -167,19 +158,17 @@ namespace DanaToAmoozyar2
             this.qYXCRXIXHd.TextChanged += new System.EventHandler(this.SecondNumberBox_Changed);
             // Guidance students: Dana source (year, grade, class) into an Amoozyar year, grade,
             // level and class.
-            this.tabGuidanceStudents.Controls.Add(this.lr);
-            this.tabGuidanceStudents.Controls.Add(this.vfnWDdC2oE);
-            this.tabGuidanceStudents.Controls.Add(this.Jg0Wpuh9Os);
-            this.tabGuidanceStudents.Controls.Add(this.KWaWoH9VWY);
-            this.tabGuidanceStudents.Controls.Add(this.ZKTWWfCqdu);
-            this.tabGuidanceStudents.Controls.Add(this.H12W8ViSAl);
-            this.tabGuidanceStudents.Controls.Add(this.lp);
-            this.tabGuidanceStudents.Controls.Add(this.lq);
-            this.tabGuidanceStudents.Controls.Add(this.V11WA7PY99);
-            this.tabGuidanceStudents.Controls.Add(this.CbeC344uaR);
-            this.tabGuidanceStudents.Controls.Add(this.btnGuidanceTransferStudents);
-            this.tabGuidanceStudents.Name = "tabGuidanceStudents";
-            this.tabGuidanceStudents.Text = "tabGuidanceStudents";
+            this.tabPValP.Controls.Add(this.lr);
+            this.tabPValP.Controls.Add(this.vfnWDdC2oE);
+            this.tabPValP.Controls.Add(this.Jg0Wpuh9Os);
+            this.tabPValP.Controls.Add(this.KWaWoH9VWY);
+            this.tabPValP.Controls.Add(this.ZKTWWfCqdu);
+            this.tabPValP.Controls.Add(this.H12W8ViSAl);
+            this.tabPValP.Controls.Add(this.lp);
+            this.tabPValP.Controls.Add(this.lq);
+            this.tabPValP.Controls.Add(this.V11WA7PY99);
+            this.tabPValP.Controls.Add(this.CbeC344uaR);
+            this.tabPValP.Controls.Add(this.btnGuidanceTransferStudents);
             this.lr.Location = new System.Drawing.Point(10, 10);
             this.lr.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.lr.Name = "lr";
@@ -253,18 +242,12 @@ namespace DanaToAmoozyar2
             this.IqICL9oa6V.Name = "IqICL9oa6V";
             this.IqICL9oa6V.Text = "انتخاب همه";
             this.IqICL9oa6V.CheckedChanged += new System.EventHandler(this.CourseSelectAll_CheckedChanged);
-            this.Load += new System.EventHandler(this.StudentTransferTabs_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bGgWrsD9lm)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gZaWnIkGgY)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ZKTWWfCqdu)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CbeC344uaR)).EndInit();
-            this.tabGuidanceStudents.ResumeLayout(false);
-            this.tabGuidanceStudents.PerformLayout();
-            this.tabHighStudents.ResumeLayout(false);
-            this.tabHighStudents.PerformLayout();
         }
 
-        private System.Windows.Forms.TabPage tabHighStudents;
         private System.Windows.Forms.ComboBox w3UWXmJrYG;
         private System.Windows.Forms.ComboBox Cj8W7JIxZP;
         private System.Windows.Forms.ComboBox AejWfmlX6C;
@@ -283,7 +266,6 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.Button btnTransferStudents;
         private System.Windows.Forms.TextBox lf;
         private System.Windows.Forms.TextBox qYXCRXIXHd;
-        private System.Windows.Forms.TabPage tabGuidanceStudents;
         private System.Windows.Forms.ComboBox lr;
         private System.Windows.Forms.ComboBox vfnWDdC2oE;
         private System.Windows.Forms.ComboBox Jg0Wpuh9Os;

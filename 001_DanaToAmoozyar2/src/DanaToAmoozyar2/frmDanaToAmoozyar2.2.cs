@@ -751,34 +751,6 @@ namespace DanaToAmoozyar2
         {
         }
 
-        /// <summary>
-        /// Keeps the high-school students tab for the high-school grades and the guidance one for
-        /// the guidance grades, and fills their year lists from the sources FillComboBoxes uses for
-        /// the same grades.
-        /// </summary>
-        private void StudentTransferTabs_Load(object sender, EventArgs e)
-        {
-            switch (Global.WhichGrade)
-            {
-                case Global.DanaAppGrades.p_1:
-                case Global.DanaAppGrades.p_4:
-                    this.tabVariz.TabPages.Remove(this.tabGuidanceStudents);
-                    this.w3UWXmJrYG.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
-                    this.jswWiMbvHp.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-                    break;
-                case Global.DanaAppGrades.p_3:
-                case Global.DanaAppGrades.p_6:
-                    this.tabVariz.TabPages.Remove(this.tabHighStudents);
-                    this.lr.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
-                    this.H12W8ViSAl.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-                    break;
-                default:
-                    this.tabVariz.TabPages.Remove(this.tabHighStudents);
-                    this.tabVariz.TabPages.Remove(this.tabGuidanceStudents);
-                    break;
-            }
-        }
-
         private void SourceSelectAll_CheckedChanged(object sender, EventArgs e)
         {
             this.dataGridCheckBoxes(this.bGgWrsD9lm, this.uGyW47w1LX.Checked);

@@ -640,40 +640,22 @@ namespace DanaToAmoozyar2
 		}
 
 		/// <summary>
-		/// Keeps the course, score, lesson and teacher tabs of the grade, as the form's Load does for
-		/// its tabs, and fills the year list at the head of each of their cascades; the lists below
-		/// follow the user's choice.
+		/// FillComboBoxes gives the teachers' year lists to the high-school and guidance databases; the
+		/// high-school data files keep the teachers' page too, so their years are bound here, the
+		/// current year selected as FillComboBoxes does.
 		/// </summary>
 		private void CourseScoreTabs_Load(object sender, EventArgs e)
 		{
-			switch (Global.WhichGrade)
+			if (Global.WhichGrade != Global.DanaAppGrades.p_1)
 			{
-				case Global.DanaAppGrades.p_1:
-				case Global.DanaAppGrades.p_4:
-					this.tabVariz.TabPages.Remove(this.tabGuideLessons);
-					this.iaDCwePEt4.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
-					this.ZewCUpLgBk.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-					this.Su6Ikx8els.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
-					this.kr.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.Dana3) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-					this.t3iWmusU7F.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetYears(true) : Dana.YearsInDana());
-					this.BGTWGbArFK.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-					break;
-				case Global.DanaAppGrades.p_3:
-				case Global.DanaAppGrades.p_6:
-					this.tabVariz.TabPages.Remove(this.tabCourses);
-					this.tabVariz.TabPages.Remove(this.tabScores);
-					this.d3rCBQKsa7.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
-					this.ZBbIZnf3rm.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-					this.t3iWmusU7F.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
-					this.BGTWGbArFK.DataSource = Both.AddEmptyRow((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-					break;
-				default:
-					this.tabVariz.TabPages.Remove(this.tabCourses);
-					this.tabVariz.TabPages.Remove(this.tabScores);
-					this.tabVariz.TabPages.Remove(this.tabGuideLessons);
-					this.tabVariz.TabPages.Remove(this.tabTeachers);
-					break;
+				return;
 			}
+			System.Data.DataTable danaYears = Dana.YearsInDana();
+			this.t3iWmusU7F.DataSource = Both.AddEmptyRow(danaYears);
+			this.t3iWmusU7F.SelectedIndex = Dana.CurrentYearIndex(danaYears) + 1;
+			System.Data.DataTable amoozyarYears = Amoozyar2.YearsInAmooz2();
+			this.BGTWGbArFK.DataSource = Both.AddEmptyRow(amoozyarYears);
+			this.BGTWGbArFK.SelectedIndex = AmoozyarManager.GetCurrentYearIndex(amoozyarYears) + 1;
 		}
 	}
 }

@@ -3,7 +3,7 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The controls of frmDanaToAmoozyar2.4.cs, on the score tab of part .3: the target side,
+        /// The controls of frmDanaToAmoozyar2.4.cs, on the scores page with part .3's lists: the target side,
         /// the score preview and the send.
         /// </summary>
         partial void InitializePart4()
@@ -16,15 +16,14 @@ namespace DanaToAmoozyar2
             this.I1f83KG8d4 = new System.Windows.Forms.TabControl();
             this.kj = new System.Windows.Forms.CheckBox();
             this.UNDIhpZqXY = new System.Windows.Forms.Button();
-            this.tabScores.SuspendLayout();
             this.RxS8PZGKyv.SuspendLayout();
-            // The score tab of part .3: the Amoozyar grade and level, the exam-group picker, and the
+            // The scores page: the Amoozyar grade and level, the exam-group picker, and the
             // preview (one score tab per course, one Amoozyar tab per course that has results there) with
             // select-all and the send button.
-            this.tabScores.Controls.Add(this.QaBIlP9DV5);
-            this.tabScores.Controls.Add(this.TcfIODF1Uq);
-            this.tabScores.Controls.Add(this.PGoIpjvOfR);
-            this.tabScores.Controls.Add(this.RxS8PZGKyv);
+            this.tabGhGoTalar.Controls.Add(this.QaBIlP9DV5);
+            this.tabGhGoTalar.Controls.Add(this.TcfIODF1Uq);
+            this.tabGhGoTalar.Controls.Add(this.PGoIpjvOfR);
+            this.tabGhGoTalar.Controls.Add(this.RxS8PZGKyv);
             this.QaBIlP9DV5.Location = new System.Drawing.Point(585, 10);
             this.QaBIlP9DV5.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.QaBIlP9DV5.Enabled = false;
@@ -75,8 +74,6 @@ namespace DanaToAmoozyar2
             this.UNDIhpZqXY.Click += new System.EventHandler(this.SendData);
             this.RxS8PZGKyv.ResumeLayout(false);
             this.RxS8PZGKyv.PerformLayout();
-            this.tabScores.ResumeLayout(false);
-            this.tabScores.PerformLayout();
         }
 
         private System.Windows.Forms.ComboBox QaBIlP9DV5;

@@ -4,17 +4,16 @@ namespace DanaToAmoozyar2
     {
         /// <summary>
         /// The controls of frmDanaToAmoozyar2.5.cs: the score report of the three-level sources and
-        /// the primary-school student transfer, each on its own page of tabVariz.
+        /// the primary-school student transfer, on the pages of the first part that Load keeps for them.
         /// </summary>
         partial void InitializePart5()
         {
-            this.tabScoreReport = new System.Windows.Forms.TabPage();
-            this.comboBoxEduLevel = new ListComboBox();
+            this.cbGNConfirmGrdDan = this.comboBoxEduLevel = new ListComboBox();
             this.comboBoxEduYear = new ListComboBox();
             this.comboBoxPaye = new ListComboBox();
             this.labelPaye = new System.Windows.Forms.Label();
             this.buttonLoadDana = new System.Windows.Forms.Button();
-            this.comboBoxAmoozyarEduLevel = new ListComboBox();
+            this.dcbDAmoozerConfirmGrdGhTalar = this.comboBoxAmoozyarEduLevel = new ListComboBox();
             this.comboBoxAmoozyarGradeGroup = new ListComboBox();
             this.comboBoxAmoozyarGroup = new ListComboBox();
             this.buttonLoadAmoozyar = new System.Windows.Forms.Button();
@@ -23,8 +22,7 @@ namespace DanaToAmoozyar2
             this.tabControl2 = new System.Windows.Forms.TabControl();
             this.checkBoxSelectAll = new System.Windows.Forms.CheckBox();
             this.btnSichingSend = new System.Windows.Forms.Button();
-            this.tabDabestanTransfer = new System.Windows.Forms.TabPage();
-            this.comboBoxTransferEduLevel = new ListComboBox();
+            this.cbPGradDB = this.comboBoxTransferEduLevel = new ListComboBox();
             this.comboBoxTransferEduYear = new ListComboBox();
             this.comboBoxTransferPaye = new ListComboBox();
             this.dkcja9Nd0c = this.dataGridViewTransferClasses = new System.Windows.Forms.DataGridView();
@@ -34,7 +32,7 @@ namespace DanaToAmoozyar2
             this.colTransferFirstName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.buttonCheckAllClasses = new System.Windows.Forms.Button();
             this.buttonUncheckAllClasses = new System.Windows.Forms.Button();
-            this.ZMSj0i3ZXe = this.comboBoxTransferAmoozyarLevel = new ListComboBox();
+            this.cbPGNGradYear = this.ZMSj0i3ZXe = this.comboBoxTransferAmoozyarLevel = new ListComboBox();
             this.WTojxauAWX = this.comboBoxTransferAmoozyarYear = new ListComboBox();
             this.ju = this.comboBoxTransferAmoozyarGradeGroup = new ListComboBox();
             this.Zu2js6KZMM = this.comboBoxTransferAmoozyarGroup = new ListComboBox();
@@ -43,31 +41,26 @@ namespace DanaToAmoozyar2
             this.rg0jevFSn5LName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.rg0jevFSn5NationalNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.buttonTransfer = new System.Windows.Forms.Button();
-            this.tabScoreReport.SuspendLayout();
             this.panelResult.SuspendLayout();
-            this.tabDabestanTransfer.SuspendLayout();
             // 
-            // tabScoreReport
+            // tabPPPTalar: the score report
             // 
-            this.tabScoreReport.Controls.Add(this.comboBoxEduLevel);
-            this.tabScoreReport.Controls.Add(this.comboBoxEduYear);
-            this.tabScoreReport.Controls.Add(this.labelPaye);
-            this.tabScoreReport.Controls.Add(this.comboBoxPaye);
-            this.tabScoreReport.Controls.Add(this.buttonLoadDana);
-            this.tabScoreReport.Controls.Add(this.comboBoxAmoozyarEduLevel);
-            this.tabScoreReport.Controls.Add(this.comboBoxAmoozyarGradeGroup);
-            this.tabScoreReport.Controls.Add(this.comboBoxAmoozyarGroup);
-            this.tabScoreReport.Controls.Add(this.buttonLoadAmoozyar);
-            this.tabScoreReport.Controls.Add(this.panelResult);
-            this.tabScoreReport.Controls.Add(this.btnSichingSend);
-            this.tabScoreReport.Name = "tabScoreReport";
-            this.tabScoreReport.Text = "گزارش نمرات";
-            this.tabScoreReport.UseVisualStyleBackColor = true;
+            this.tabPPPTalar.Controls.Add(this.comboBoxEduLevel);
+            this.tabPPPTalar.Controls.Add(this.comboBoxEduYear);
+            this.tabPPPTalar.Controls.Add(this.labelPaye);
+            this.tabPPPTalar.Controls.Add(this.comboBoxPaye);
+            this.tabPPPTalar.Controls.Add(this.buttonLoadDana);
+            this.tabPPPTalar.Controls.Add(this.comboBoxAmoozyarEduLevel);
+            this.tabPPPTalar.Controls.Add(this.comboBoxAmoozyarGradeGroup);
+            this.tabPPPTalar.Controls.Add(this.comboBoxAmoozyarGroup);
+            this.tabPPPTalar.Controls.Add(this.buttonLoadAmoozyar);
+            this.tabPPPTalar.Controls.Add(this.panelResult);
+            this.tabPPPTalar.Controls.Add(this.btnSichingSend);
             // 
             // comboBoxEduLevel
             // 
             this.comboBoxEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxEduLevel.Location = new System.Drawing.Point(820, 10);
+            this.comboBoxEduLevel.Location = new System.Drawing.Point(10, 10);
             this.comboBoxEduLevel.Name = "comboBoxEduLevel";
             this.comboBoxEduLevel.Size = new System.Drawing.Size(150, 21);
             this.comboBoxEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxEduLevel_SelectedIndexChanged);
@@ -76,7 +69,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxEduYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxEduYear.Enabled = false;
-            this.comboBoxEduYear.Location = new System.Drawing.Point(660, 10);
+            this.comboBoxEduYear.Location = new System.Drawing.Point(170, 10);
             this.comboBoxEduYear.Name = "comboBoxEduYear";
             this.comboBoxEduYear.Size = new System.Drawing.Size(150, 21);
             this.comboBoxEduYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxEduYear_SelectedIndexChanged);
@@ -84,7 +77,7 @@ namespace DanaToAmoozyar2
             // labelPaye
             // 
             this.labelPaye.AutoSize = true;
-            this.labelPaye.Location = new System.Drawing.Point(610, 13);
+            this.labelPaye.Location = new System.Drawing.Point(330, 13);
             this.labelPaye.Name = "labelPaye";
             this.labelPaye.Text = "کلاس";
             this.labelPaye.Visible = false;
@@ -93,7 +86,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxPaye.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxPaye.Enabled = false;
-            this.comboBoxPaye.Location = new System.Drawing.Point(450, 10);
+            this.comboBoxPaye.Location = new System.Drawing.Point(370, 10);
             this.comboBoxPaye.Name = "comboBoxPaye";
             this.comboBoxPaye.Size = new System.Drawing.Size(150, 21);
             this.comboBoxPaye.Visible = false;
@@ -101,7 +94,7 @@ namespace DanaToAmoozyar2
             // 
             // buttonLoadDana
             // 
-            this.buttonLoadDana.Location = new System.Drawing.Point(330, 8);
+            this.buttonLoadDana.Location = new System.Drawing.Point(530, 8);
             this.buttonLoadDana.Name = "buttonLoadDana";
             this.buttonLoadDana.Size = new System.Drawing.Size(110, 25);
             this.buttonLoadDana.Text = "انتخاب دروس";
@@ -111,7 +104,7 @@ namespace DanaToAmoozyar2
             // comboBoxAmoozyarEduLevel
             // 
             this.comboBoxAmoozyarEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxAmoozyarEduLevel.Location = new System.Drawing.Point(820, 40);
+            this.comboBoxAmoozyarEduLevel.Location = new System.Drawing.Point(10, 40);
             this.comboBoxAmoozyarEduLevel.Name = "comboBoxAmoozyarEduLevel";
             this.comboBoxAmoozyarEduLevel.Size = new System.Drawing.Size(150, 21);
             this.comboBoxAmoozyarEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxAmoozyarEduLevel_SelectedIndexChanged);
@@ -120,7 +113,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxAmoozyarGradeGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAmoozyarGradeGroup.Enabled = false;
-            this.comboBoxAmoozyarGradeGroup.Location = new System.Drawing.Point(660, 40);
+            this.comboBoxAmoozyarGradeGroup.Location = new System.Drawing.Point(170, 40);
             this.comboBoxAmoozyarGradeGroup.Name = "comboBoxAmoozyarGradeGroup";
             this.comboBoxAmoozyarGradeGroup.Size = new System.Drawing.Size(150, 21);
             this.comboBoxAmoozyarGradeGroup.SelectedIndexChanged += new System.EventHandler(this.comboBoxAmoozyarGradeGroup_SelectedIndexChanged);
@@ -129,7 +122,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxAmoozyarGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAmoozyarGroup.Enabled = false;
-            this.comboBoxAmoozyarGroup.Location = new System.Drawing.Point(450, 40);
+            this.comboBoxAmoozyarGroup.Location = new System.Drawing.Point(330, 40);
             this.comboBoxAmoozyarGroup.Name = "comboBoxAmoozyarGroup";
             this.comboBoxAmoozyarGroup.Size = new System.Drawing.Size(200, 21);
             this.comboBoxAmoozyarGroup.EnabledChanged += new System.EventHandler(this.comboBoxAmoozyarGroup_EnabledChanged);
@@ -138,7 +131,7 @@ namespace DanaToAmoozyar2
             // buttonLoadAmoozyar
             // 
             this.buttonLoadAmoozyar.Enabled = false;
-            this.buttonLoadAmoozyar.Location = new System.Drawing.Point(330, 38);
+            this.buttonLoadAmoozyar.Location = new System.Drawing.Point(540, 38);
             this.buttonLoadAmoozyar.Name = "buttonLoadAmoozyar";
             this.buttonLoadAmoozyar.Size = new System.Drawing.Size(110, 25);
             this.buttonLoadAmoozyar.Text = "گروه های آزمون";
@@ -152,26 +145,26 @@ namespace DanaToAmoozyar2
             this.panelResult.Controls.Add(this.checkBoxSelectAll);
             this.panelResult.Location = new System.Drawing.Point(6, 70);
             this.panelResult.Name = "panelResult";
-            this.panelResult.Size = new System.Drawing.Size(970, 400);
+            this.panelResult.Size = new System.Drawing.Size(870, 400);
             this.panelResult.Visible = false;
             this.panelResult.VisibleChanged += new System.EventHandler(this.panelResult_VisibleChanged);
             // 
             // tabControl1
             // 
-            this.tabControl1.Location = new System.Drawing.Point(490, 30);
+            this.tabControl1.Location = new System.Drawing.Point(5, 30);
             this.tabControl1.Name = "tabControl1";
-            this.tabControl1.Size = new System.Drawing.Size(475, 365);
+            this.tabControl1.Size = new System.Drawing.Size(430, 365);
             // 
             // tabControl2
             // 
-            this.tabControl2.Location = new System.Drawing.Point(5, 30);
+            this.tabControl2.Location = new System.Drawing.Point(440, 30);
             this.tabControl2.Name = "tabControl2";
-            this.tabControl2.Size = new System.Drawing.Size(475, 365);
+            this.tabControl2.Size = new System.Drawing.Size(425, 365);
             // 
             // checkBoxSelectAll
             // 
             this.checkBoxSelectAll.AutoSize = true;
-            this.checkBoxSelectAll.Location = new System.Drawing.Point(880, 5);
+            this.checkBoxSelectAll.Location = new System.Drawing.Point(5, 5);
             this.checkBoxSelectAll.Name = "checkBoxSelectAll";
             this.checkBoxSelectAll.Text = "انتخاب همه";
             this.checkBoxSelectAll.UseVisualStyleBackColor = true;
@@ -187,28 +180,25 @@ namespace DanaToAmoozyar2
             this.btnSichingSend.UseVisualStyleBackColor = true;
             this.btnSichingSend.Click += new System.EventHandler(this.btnSichingSend_Click);
             // 
-            // tabDabestanTransfer
+            // tabGH: the primary-school students into a class (their target side is .6's)
             // 
-            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferEduLevel);
-            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferEduYear);
-            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferPaye);
-            this.tabDabestanTransfer.Controls.Add(this.dataGridViewTransferClasses);
-            this.tabDabestanTransfer.Controls.Add(this.buttonCheckAllClasses);
-            this.tabDabestanTransfer.Controls.Add(this.buttonUncheckAllClasses);
-            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarLevel);
-            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarYear);
-            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarGradeGroup);
-            this.tabDabestanTransfer.Controls.Add(this.comboBoxTransferAmoozyarGroup);
-            this.tabDabestanTransfer.Controls.Add(this.listTransferGroups);
-            this.tabDabestanTransfer.Controls.Add(this.buttonTransfer);
-            this.tabDabestanTransfer.Name = "tabDabestanTransfer";
-            this.tabDabestanTransfer.Text = "انتقال دانش آموزان دبستان";
-            this.tabDabestanTransfer.UseVisualStyleBackColor = true;
+            this.tabGH.Controls.Add(this.comboBoxTransferEduLevel);
+            this.tabGH.Controls.Add(this.comboBoxTransferEduYear);
+            this.tabGH.Controls.Add(this.comboBoxTransferPaye);
+            this.tabGH.Controls.Add(this.dataGridViewTransferClasses);
+            this.tabGH.Controls.Add(this.buttonCheckAllClasses);
+            this.tabGH.Controls.Add(this.buttonUncheckAllClasses);
+            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarLevel);
+            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarYear);
+            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarGradeGroup);
+            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarGroup);
+            this.tabGH.Controls.Add(this.listTransferGroups);
+            this.tabGH.Controls.Add(this.buttonTransfer);
             // 
             // comboBoxTransferEduLevel
             // 
             this.comboBoxTransferEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferEduLevel.Location = new System.Drawing.Point(820, 10);
+            this.comboBoxTransferEduLevel.Location = new System.Drawing.Point(10, 10);
             this.comboBoxTransferEduLevel.Name = "comboBoxTransferEduLevel";
             this.comboBoxTransferEduLevel.Size = new System.Drawing.Size(150, 21);
             this.comboBoxTransferEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferEduLevel_SelectedIndexChanged);
@@ -217,7 +207,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxTransferEduYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTransferEduYear.Enabled = false;
-            this.comboBoxTransferEduYear.Location = new System.Drawing.Point(660, 10);
+            this.comboBoxTransferEduYear.Location = new System.Drawing.Point(170, 10);
             this.comboBoxTransferEduYear.Name = "comboBoxTransferEduYear";
             this.comboBoxTransferEduYear.Size = new System.Drawing.Size(150, 21);
             this.comboBoxTransferEduYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferEduYear_SelectedIndexChanged);
@@ -226,7 +216,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxTransferPaye.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTransferPaye.Enabled = false;
-            this.comboBoxTransferPaye.Location = new System.Drawing.Point(500, 10);
+            this.comboBoxTransferPaye.Location = new System.Drawing.Point(330, 10);
             this.comboBoxTransferPaye.Name = "comboBoxTransferPaye";
             this.comboBoxTransferPaye.Size = new System.Drawing.Size(150, 21);
             this.comboBoxTransferPaye.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferPaye_SelectedIndexChanged);
@@ -243,10 +233,10 @@ namespace DanaToAmoozyar2
             this.colTransferNationalCode,
             this.colTransferFirstName});
             this.dataGridViewTransferClasses.Enabled = false;
-            this.dataGridViewTransferClasses.Location = new System.Drawing.Point(500, 40);
+            this.dataGridViewTransferClasses.Location = new System.Drawing.Point(10, 40);
             this.dataGridViewTransferClasses.Name = "dataGridViewTransferClasses";
             this.dataGridViewTransferClasses.RowHeadersVisible = false;
-            this.dataGridViewTransferClasses.Size = new System.Drawing.Size(470, 400);
+            this.dataGridViewTransferClasses.Size = new System.Drawing.Size(425, 400);
             this.dataGridViewTransferClasses.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
             // 
             // colTransferSelect
@@ -278,7 +268,7 @@ namespace DanaToAmoozyar2
             // 
             // buttonCheckAllClasses
             // 
-            this.buttonCheckAllClasses.Location = new System.Drawing.Point(860, 446);
+            this.buttonCheckAllClasses.Location = new System.Drawing.Point(10, 446);
             this.buttonCheckAllClasses.Name = "buttonCheckAllClasses";
             this.buttonCheckAllClasses.Size = new System.Drawing.Size(110, 25);
             this.buttonCheckAllClasses.Text = "انتخاب همه";
@@ -287,7 +277,7 @@ namespace DanaToAmoozyar2
             // 
             // buttonUncheckAllClasses
             // 
-            this.buttonUncheckAllClasses.Location = new System.Drawing.Point(740, 446);
+            this.buttonUncheckAllClasses.Location = new System.Drawing.Point(130, 446);
             this.buttonUncheckAllClasses.Name = "buttonUncheckAllClasses";
             this.buttonUncheckAllClasses.Size = new System.Drawing.Size(110, 25);
             this.buttonUncheckAllClasses.Text = "لغو انتخاب همه";
@@ -297,7 +287,7 @@ namespace DanaToAmoozyar2
             // comboBoxTransferAmoozyarLevel
             // 
             this.comboBoxTransferAmoozyarLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferAmoozyarLevel.Location = new System.Drawing.Point(330, 10);
+            this.comboBoxTransferAmoozyarLevel.Location = new System.Drawing.Point(445, 10);
             this.comboBoxTransferAmoozyarLevel.Name = "comboBoxTransferAmoozyarLevel";
             this.comboBoxTransferAmoozyarLevel.Size = new System.Drawing.Size(150, 21);
             this.comboBoxTransferAmoozyarLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarLevel_SelectedIndexChanged);
@@ -306,7 +296,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxTransferAmoozyarYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTransferAmoozyarYear.Enabled = false;
-            this.comboBoxTransferAmoozyarYear.Location = new System.Drawing.Point(170, 10);
+            this.comboBoxTransferAmoozyarYear.Location = new System.Drawing.Point(605, 10);
             this.comboBoxTransferAmoozyarYear.Name = "comboBoxTransferAmoozyarYear";
             this.comboBoxTransferAmoozyarYear.Size = new System.Drawing.Size(150, 21);
             this.comboBoxTransferAmoozyarYear.SelectedIndexChanged += new System.EventHandler(this.QsmVF45UvK);
@@ -315,7 +305,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxTransferAmoozyarGradeGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTransferAmoozyarGradeGroup.Enabled = false;
-            this.comboBoxTransferAmoozyarGradeGroup.Location = new System.Drawing.Point(330, 40);
+            this.comboBoxTransferAmoozyarGradeGroup.Location = new System.Drawing.Point(445, 40);
             this.comboBoxTransferAmoozyarGradeGroup.Name = "comboBoxTransferAmoozyarGradeGroup";
             this.comboBoxTransferAmoozyarGradeGroup.Size = new System.Drawing.Size(150, 21);
             this.comboBoxTransferAmoozyarGradeGroup.SelectedIndexChanged += new System.EventHandler(this.VcmVa9xJ7D);
@@ -324,7 +314,7 @@ namespace DanaToAmoozyar2
             // 
             this.comboBoxTransferAmoozyarGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxTransferAmoozyarGroup.Enabled = false;
-            this.comboBoxTransferAmoozyarGroup.Location = new System.Drawing.Point(170, 40);
+            this.comboBoxTransferAmoozyarGroup.Location = new System.Drawing.Point(605, 40);
             this.comboBoxTransferAmoozyarGroup.Name = "comboBoxTransferAmoozyarGroup";
             this.comboBoxTransferAmoozyarGroup.Size = new System.Drawing.Size(150, 21);
             this.comboBoxTransferAmoozyarGroup.SelectedIndexChanged += new System.EventHandler(this.dmYVrX73HM);
@@ -336,9 +326,9 @@ namespace DanaToAmoozyar2
             this.listTransferGroups.AllowUserToAddRows = false;
             this.listTransferGroups.Enabled = false;
             this.listTransferGroups.ReadOnly = true;
-            this.listTransferGroups.Location = new System.Drawing.Point(170, 70);
+            this.listTransferGroups.Location = new System.Drawing.Point(445, 70);
             this.listTransferGroups.Name = "listTransferGroups";
-            this.listTransferGroups.Size = new System.Drawing.Size(310, 370);
+            this.listTransferGroups.Size = new System.Drawing.Size(425, 370);
             this.listTransferGroups.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
             this.rg0jevFSn5FName.DataPropertyName = "FName";
             this.rg0jevFSn5FName.HeaderText = "نام";
@@ -353,7 +343,7 @@ namespace DanaToAmoozyar2
             // buttonTransfer
             // 
             this.buttonTransfer.Enabled = false;
-            this.buttonTransfer.Location = new System.Drawing.Point(370, 446);
+            this.buttonTransfer.Location = new System.Drawing.Point(445, 446);
             this.buttonTransfer.Name = "buttonTransfer";
             this.buttonTransfer.Size = new System.Drawing.Size(110, 25);
             this.buttonTransfer.Text = "انتقال";
@@ -362,19 +352,12 @@ namespace DanaToAmoozyar2
             // 
             // frmDanaToAmoozyar2
             // 
-            this.tabVariz.Controls.Add(this.tabScoreReport);
-            this.tabVariz.Controls.Add(this.tabDabestanTransfer);
             // The report preview is built once both pickers have handed the form back.
             this.EnabledChanged += new System.EventHandler(this.ReportSelection_Changed);
-            this.Load += new System.EventHandler(this.ReportTransferTabs_Load);
             this.panelResult.ResumeLayout(false);
             this.panelResult.PerformLayout();
-            this.tabScoreReport.ResumeLayout(false);
-            this.tabScoreReport.PerformLayout();
-            this.tabDabestanTransfer.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.TabPage tabScoreReport;
         private ListComboBox comboBoxEduLevel;
         private ListComboBox comboBoxEduYear;
         private ListComboBox comboBoxPaye;
@@ -389,7 +372,6 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.TabControl tabControl2;
         private System.Windows.Forms.CheckBox checkBoxSelectAll;
         private System.Windows.Forms.Button btnSichingSend;
-        private System.Windows.Forms.TabPage tabDabestanTransfer;
         private ListComboBox comboBoxTransferEduLevel;
         private ListComboBox comboBoxTransferEduYear;
         private ListComboBox comboBoxTransferPaye;

@@ -694,37 +694,6 @@ namespace DanaToAmoozyar2
             }
             NSkV0mPLhM(Convert.ToInt64(comboBoxTransferAmoozyarLevel.SelectedValue));
         }
-
-        /// <summary>
-        /// Keeps the score report for the grades whose lists it reads (the data-file grades through
-        /// Dana and Amoozyar2, the guidance grade through the Linq managers) and the student
-        /// transfer for the primary-school grade, as the form's Load does for its tabs, and fills
-        /// the year list at the head of each cascade from the sources FillComboBoxes uses for the
-        /// same grades.
-        /// </summary>
-        void ReportTransferTabs_Load(object sender, EventArgs e)
-        {
-            switch (PajooheshConvert.Global.WhichGrade)
-            {
-                case PajooheshConvert.Global.DanaAppGrades.p_1:
-                case PajooheshConvert.Global.DanaAppGrades.p_2:
-                case PajooheshConvert.Global.DanaAppGrades.p_3:
-                case PajooheshConvert.Global.DanaAppGrades.p_6:
-                    tabVariz.TabPages.Remove(tabDabestanTransfer);
-                    comboBoxEduLevel.DataSource = Both.AddEmptyRow(PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.DanaGManager.GetTimesFor__semester(true) : Dana.YearsInDana());
-                    comboBoxAmoozyarEduLevel.DataSource = Both.AddEmptyRow(PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblYears(true) : Amoozyar2.YearsInAmooz2());
-                    break;
-                case PajooheshConvert.Global.DanaAppGrades.p_5:
-                    tabVariz.TabPages.Remove(tabScoreReport);
-                    comboBoxTransferEduLevel.DataSource = Both.AddEmptyRow(LinqDana.DanaPManager.GetAllDore(true));
-                    comboBoxTransferAmoozyarLevel.DataSource = Both.AddEmptyRow(LinqDana.AmoozyarManager.GetTblYears(true));
-                    break;
-                default:
-                    tabVariz.TabPages.Remove(tabScoreReport);
-                    tabVariz.TabPages.Remove(tabDabestanTransfer);
-                    break;
-            }
-        }
     }
 
     /// <summary>A combo item that shows its text and carries its value.</summary>

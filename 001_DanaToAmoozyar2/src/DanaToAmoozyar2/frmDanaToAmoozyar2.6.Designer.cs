@@ -5,16 +5,15 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// The controls of frmDanaToAmoozyar2.6.cs (primary school): students into an Amoozyar
         /// class, courses and teachers into an Amoozyar level, and the Dana side of the
-        /// descriptive scores (the tab that InitializePart7 completes).
+        /// descriptive scores (the page that InitializePart7 completes).
         /// </summary>
         partial void InitializePart6()
         {
-            this.tabPrimaryCourses = new System.Windows.Forms.TabPage();
-            this.glTjCiBigc = new ListComboBox();
+            this.cbPGNGheleHTalarFarm = this.glTjCiBigc = new ListComboBox();
             this.OH8j84rneM = new ListComboBox();
             this.jq = new ListComboBox();
             this.F31WZUC73w = new System.Windows.Forms.ComboBox();
-            this.jp = new ListComboBox();
+            this.cbPGNGhTalarYear = this.jp = new ListComboBox();
             this.Jf8B3wRC0P = new ListComboBox();
             this.QSJjArIuQs = new ListComboBox();
             this.btnCoursesCheckAll = new System.Windows.Forms.Button();
@@ -23,10 +22,9 @@ namespace DanaToAmoozyar2
             this.GvTjgQfBNTSel = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.t10B2apiPM = new System.Windows.Forms.DataGridView();
             this.jo = new System.Windows.Forms.Button();
-            this.tabPrimaryTeachers = new System.Windows.Forms.TabPage();
-            this.RAR8IXf40T = new ListComboBox();
+            this.cbPGNYearDabestanFarm = this.RAR8IXf40T = new ListComboBox();
             this.iRTjKaFZdE = new ListComboBox();
-            this.ma7jwGnA2c = new ListComboBox();
+            this.cbPGNPishBinyYear = this.ma7jwGnA2c = new ListComboBox();
             this.jx = new ListComboBox();
             this.mB4jMUV3mW = new ListComboBox();
             this.btnTeachersCheckAll = new System.Windows.Forms.Button();
@@ -35,38 +33,29 @@ namespace DanaToAmoozyar2
             this.jySel = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.w1gj6igt1n = new System.Windows.Forms.DataGridView();
             this.e7ljyyCB5a = new System.Windows.Forms.Button();
-            this.tabDescriptiveScores = new System.Windows.Forms.TabPage();
-            this.V5UBXHrgeA = new ListComboBox();
+            this.cbPGradFarmN = this.V5UBXHrgeA = new ListComboBox();
             this.ht9BfFwmJW = new ListComboBox();
             this.jn = new ListComboBox();
             this.rXJB04dnZK = new System.Windows.Forms.Label();
             this.eelByXXcup = new System.Windows.Forms.Button();
-            this.tabPrimaryCourses.SuspendLayout();
-            this.tabPrimaryTeachers.SuspendLayout();
-            this.tabDescriptiveScores.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.GvTjgQfBNT)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.t10B2apiPM)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.jy)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.w1gj6igt1n)).BeginInit();
-            this.tabVariz.Controls.Add(this.tabPrimaryCourses);
-            this.tabVariz.Controls.Add(this.tabPrimaryTeachers);
-            this.tabVariz.Controls.Add(this.tabDescriptiveScores);
             // Courses into an Amoozyar level: the Dana year, period, grade and score model, the
             // Amoozyar year, grade and level, and the courses on each side.
-            this.tabPrimaryCourses.Controls.Add(this.glTjCiBigc);
-            this.tabPrimaryCourses.Controls.Add(this.OH8j84rneM);
-            this.tabPrimaryCourses.Controls.Add(this.jq);
-            this.tabPrimaryCourses.Controls.Add(this.F31WZUC73w);
-            this.tabPrimaryCourses.Controls.Add(this.jp);
-            this.tabPrimaryCourses.Controls.Add(this.Jf8B3wRC0P);
-            this.tabPrimaryCourses.Controls.Add(this.QSJjArIuQs);
-            this.tabPrimaryCourses.Controls.Add(this.btnCoursesCheckAll);
-            this.tabPrimaryCourses.Controls.Add(this.btnCoursesUncheckAll);
-            this.tabPrimaryCourses.Controls.Add(this.GvTjgQfBNT);
-            this.tabPrimaryCourses.Controls.Add(this.t10B2apiPM);
-            this.tabPrimaryCourses.Controls.Add(this.jo);
-            this.tabPrimaryCourses.Name = "tabPrimaryCourses";
-            this.tabPrimaryCourses.Text = "tabPrimaryCourses";
+            this.tabGHTalar.Controls.Add(this.glTjCiBigc);
+            this.tabGHTalar.Controls.Add(this.OH8j84rneM);
+            this.tabGHTalar.Controls.Add(this.jq);
+            this.tabGHTalar.Controls.Add(this.F31WZUC73w);
+            this.tabGHTalar.Controls.Add(this.jp);
+            this.tabGHTalar.Controls.Add(this.Jf8B3wRC0P);
+            this.tabGHTalar.Controls.Add(this.QSJjArIuQs);
+            this.tabGHTalar.Controls.Add(this.btnCoursesCheckAll);
+            this.tabGHTalar.Controls.Add(this.btnCoursesUncheckAll);
+            this.tabGHTalar.Controls.Add(this.GvTjgQfBNT);
+            this.tabGHTalar.Controls.Add(this.t10B2apiPM);
+            this.tabGHTalar.Controls.Add(this.jo);
             this.glTjCiBigc.Location = new System.Drawing.Point(10, 10);
             this.glTjCiBigc.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.glTjCiBigc.Name = "glTjCiBigc";
@@ -144,18 +133,16 @@ namespace DanaToAmoozyar2
             this.jo.Click += new System.EventHandler(this.G1UVmt4362);
             // Teachers and their classes into an Amoozyar level: the Dana year and grade, the
             // Amoozyar year, grade and level, and the classes on each side.
-            this.tabPrimaryTeachers.Controls.Add(this.RAR8IXf40T);
-            this.tabPrimaryTeachers.Controls.Add(this.iRTjKaFZdE);
-            this.tabPrimaryTeachers.Controls.Add(this.ma7jwGnA2c);
-            this.tabPrimaryTeachers.Controls.Add(this.jx);
-            this.tabPrimaryTeachers.Controls.Add(this.mB4jMUV3mW);
-            this.tabPrimaryTeachers.Controls.Add(this.btnTeachersCheckAll);
-            this.tabPrimaryTeachers.Controls.Add(this.btnTeachersUncheckAll);
-            this.tabPrimaryTeachers.Controls.Add(this.jy);
-            this.tabPrimaryTeachers.Controls.Add(this.w1gj6igt1n);
-            this.tabPrimaryTeachers.Controls.Add(this.e7ljyyCB5a);
-            this.tabPrimaryTeachers.Name = "tabPrimaryTeachers";
-            this.tabPrimaryTeachers.Text = "tabPrimaryTeachers";
+            this.tabGHDabestan.Controls.Add(this.RAR8IXf40T);
+            this.tabGHDabestan.Controls.Add(this.iRTjKaFZdE);
+            this.tabGHDabestan.Controls.Add(this.ma7jwGnA2c);
+            this.tabGHDabestan.Controls.Add(this.jx);
+            this.tabGHDabestan.Controls.Add(this.mB4jMUV3mW);
+            this.tabGHDabestan.Controls.Add(this.btnTeachersCheckAll);
+            this.tabGHDabestan.Controls.Add(this.btnTeachersUncheckAll);
+            this.tabGHDabestan.Controls.Add(this.jy);
+            this.tabGHDabestan.Controls.Add(this.w1gj6igt1n);
+            this.tabGHDabestan.Controls.Add(this.e7ljyyCB5a);
             this.RAR8IXf40T.Location = new System.Drawing.Point(10, 10);
             this.RAR8IXf40T.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.RAR8IXf40T.Name = "RAR8IXf40T";
@@ -217,13 +204,11 @@ namespace DanaToAmoozyar2
             this.e7ljyyCB5a.Text = "انتقال";
             this.e7ljyyCB5a.Click += new System.EventHandler(this.rQAqII1PNh);
             // Descriptive scores, the Dana side: year, period and grade, then the course picker.
-            this.tabDescriptiveScores.Controls.Add(this.V5UBXHrgeA);
-            this.tabDescriptiveScores.Controls.Add(this.ht9BfFwmJW);
-            this.tabDescriptiveScores.Controls.Add(this.jn);
-            this.tabDescriptiveScores.Controls.Add(this.rXJB04dnZK);
-            this.tabDescriptiveScores.Controls.Add(this.eelByXXcup);
-            this.tabDescriptiveScores.Name = "tabDescriptiveScores";
-            this.tabDescriptiveScores.Text = "tabDescriptiveScores";
+            this.tabGHDabestanTalar.Controls.Add(this.V5UBXHrgeA);
+            this.tabGHDabestanTalar.Controls.Add(this.ht9BfFwmJW);
+            this.tabGHDabestanTalar.Controls.Add(this.jn);
+            this.tabGHDabestanTalar.Controls.Add(this.rXJB04dnZK);
+            this.tabGHDabestanTalar.Controls.Add(this.eelByXXcup);
             this.V5UBXHrgeA.Location = new System.Drawing.Point(10, 10);
             this.V5UBXHrgeA.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.V5UBXHrgeA.Name = "V5UBXHrgeA";
@@ -252,15 +237,10 @@ namespace DanaToAmoozyar2
             this.eelByXXcup.Size = new System.Drawing.Size(100, 23);
             this.eelByXXcup.Text = "انتخاب دروس";
             this.eelByXXcup.Click += new System.EventHandler(this.nz);
-            this.Load += new System.EventHandler(this.PrimaryTransferTabs_Load);
             ((System.ComponentModel.ISupportInitialize)(this.GvTjgQfBNT)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.t10B2apiPM)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.jy)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.w1gj6igt1n)).EndInit();
-            this.tabDescriptiveScores.ResumeLayout(false);
-            this.tabDescriptiveScores.PerformLayout();
-            this.tabPrimaryTeachers.ResumeLayout(false);
-            this.tabPrimaryCourses.ResumeLayout(false);
         }
 
         private System.Windows.Forms.ComboBox ZMSj0i3ZXe;
@@ -272,7 +252,6 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.DataGridViewTextBoxColumn rg0jevFSn5FName;
         private System.Windows.Forms.DataGridViewTextBoxColumn rg0jevFSn5LName;
         private System.Windows.Forms.DataGridViewTextBoxColumn rg0jevFSn5NationalNo;
-        private System.Windows.Forms.TabPage tabPrimaryCourses;
         private System.Windows.Forms.ComboBox glTjCiBigc;
         private System.Windows.Forms.ComboBox OH8j84rneM;
         private System.Windows.Forms.ComboBox jq;
@@ -286,7 +265,6 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.DataGridViewCheckBoxColumn GvTjgQfBNTSel;
         private System.Windows.Forms.DataGridView t10B2apiPM;
         private System.Windows.Forms.Button jo;
-        private System.Windows.Forms.TabPage tabPrimaryTeachers;
         private System.Windows.Forms.ComboBox RAR8IXf40T;
         private System.Windows.Forms.ComboBox iRTjKaFZdE;
         private System.Windows.Forms.ComboBox ma7jwGnA2c;
@@ -298,7 +276,6 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.DataGridViewCheckBoxColumn jySel;
         private System.Windows.Forms.DataGridView w1gj6igt1n;
         private System.Windows.Forms.Button e7ljyyCB5a;
-        private System.Windows.Forms.TabPage tabDescriptiveScores;
         private System.Windows.Forms.ComboBox V5UBXHrgeA;
         private System.Windows.Forms.ComboBox ht9BfFwmJW;
         private System.Windows.Forms.ComboBox jn;

@@ -866,32 +866,5 @@ namespace DanaToAmoozyar2
         }
 
         #endregion
-
-        /// <summary>
-        /// The tabs of parts .6 and .7 read the primary-school Dana database: they stay for that
-        /// grade, with their year lists filled from the sources FillComboBoxes uses for it, and are
-        /// removed for the other grades.
-        /// </summary>
-        void PrimaryTransferTabs_Load(object sender, EventArgs e)
-        {
-            if (Global.WhichGrade != Global.DanaAppGrades.Primary)
-            {
-                tabVariz.TabPages.Remove(tabPrimaryCourses);
-                tabVariz.TabPages.Remove(tabPrimaryTeachers);
-                tabVariz.TabPages.Remove(tabDescriptiveScores);
-                tabVariz.TabPages.Remove(tabNumericScoresSource);
-                return;
-            }
-            System.Data.DataTable danaYears = LinqDana.DanaPManager.GetAllDore(true);
-            glTjCiBigc.DataSource = Both.AddEmptyRow(danaYears);
-            RAR8IXf40T.DataSource = Both.AddEmptyRow(danaYears);
-            V5UBXHrgeA.DataSource = Both.AddEmptyRow(danaYears);
-            KBacDB3dKM.DataSource = Both.AddEmptyRow(danaYears);
-            System.Data.DataTable amoozyarYears = LinqDana.AmoozyarManager.GetTblYears(true);
-            ZMSj0i3ZXe.DataSource = Both.AddEmptyRow(amoozyarYears);
-            jp.DataSource = Both.AddEmptyRow(amoozyarYears);
-            ma7jwGnA2c.DataSource = Both.AddEmptyRow(amoozyarYears);
-            FL0BNoErMc.DataSource = Both.AddEmptyRow(amoozyarYears);
-        }
     }
 }

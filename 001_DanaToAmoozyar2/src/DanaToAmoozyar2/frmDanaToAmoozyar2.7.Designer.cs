@@ -4,12 +4,12 @@ namespace DanaToAmoozyar2
     {
         /// <summary>
         /// The controls of frmDanaToAmoozyar2.7.cs: the Amoozyar side, the tabs per course and the
-        /// transfer of the descriptive scores (on the page InitializePart6 makes), and the Dana
-        /// side of the numeric scores, whose Amoozyar side is InitializePart8's page.
+        /// transfer of the descriptive scores (on the page that InitializePart6 fills), and the Dana
+        /// side of the numeric scores, whose Amoozyar side InitializePart8 puts on the same page.
         /// </summary>
         partial void InitializePart7()
         {
-            this.FL0BNoErMc = new ListComboBox();
+            this.cbPGNConfirmYear = this.FL0BNoErMc = new ListComboBox();
             this.t7tBrPGFq9 = new ListComboBox();
             this.rruBUEG0pT = new ListComboBox();
             this.GNHBFbhXc1 = new System.Windows.Forms.Button();
@@ -20,26 +20,22 @@ namespace DanaToAmoozyar2
             this.descriptiveScoresMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.checkAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uncheckAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.tabNumericScoresSource = new System.Windows.Forms.TabPage();
-            this.KBacDB3dKM = new ListComboBox();
+            this.cbPGNDabestanGheleYearFarm = this.KBacDB3dKM = new ListComboBox();
             this.fmdcoWxIZY = new ListComboBox();
             this.ma = new ListComboBox();
             this.me = new System.Windows.Forms.Label();
             this.B7ocg3DYnP = new System.Windows.Forms.Button();
-            this.tabDescriptiveScores.SuspendLayout();
             this.descriptiveScoresMenu.SuspendLayout();
-            this.tabNumericScoresSource.SuspendLayout();
-            this.tabVariz.Controls.Add(this.tabNumericScoresSource);
             // Descriptive scores, the Amoozyar side: year, grade and level, the exam groups, the
             // Dana and Amoozyar tabs per course and the transfer.
-            this.tabDescriptiveScores.Controls.Add(this.FL0BNoErMc);
-            this.tabDescriptiveScores.Controls.Add(this.t7tBrPGFq9);
-            this.tabDescriptiveScores.Controls.Add(this.rruBUEG0pT);
-            this.tabDescriptiveScores.Controls.Add(this.GNHBFbhXc1);
-            this.tabDescriptiveScores.Controls.Add(this.KomBO6rQB9);
-            this.tabDescriptiveScores.Controls.Add(this.fLeBQM6e6r);
-            this.tabDescriptiveScores.Controls.Add(this.vd6BsK6mIJ);
-            this.tabDescriptiveScores.Controls.Add(this.KHtBioRVoJ);
+            this.tabGHDabestanTalar.Controls.Add(this.FL0BNoErMc);
+            this.tabGHDabestanTalar.Controls.Add(this.t7tBrPGFq9);
+            this.tabGHDabestanTalar.Controls.Add(this.rruBUEG0pT);
+            this.tabGHDabestanTalar.Controls.Add(this.GNHBFbhXc1);
+            this.tabGHDabestanTalar.Controls.Add(this.KomBO6rQB9);
+            this.tabGHDabestanTalar.Controls.Add(this.fLeBQM6e6r);
+            this.tabGHDabestanTalar.Controls.Add(this.vd6BsK6mIJ);
+            this.tabGHDabestanTalar.Controls.Add(this.KHtBioRVoJ);
             this.FL0BNoErMc.Location = new System.Drawing.Point(10, 40);
             this.FL0BNoErMc.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.FL0BNoErMc.Name = "FL0BNoErMc";
@@ -94,13 +90,11 @@ namespace DanaToAmoozyar2
             this.uncheckAllMenuItem.Text = "لغو انتخاب همه";
             this.uncheckAllMenuItem.Click += new System.EventHandler(this.UncheckAllMenuItem_Click);
             // Numeric scores, the Dana side: year, period and grade, then the course picker.
-            this.tabNumericScoresSource.Controls.Add(this.KBacDB3dKM);
-            this.tabNumericScoresSource.Controls.Add(this.fmdcoWxIZY);
-            this.tabNumericScoresSource.Controls.Add(this.ma);
-            this.tabNumericScoresSource.Controls.Add(this.me);
-            this.tabNumericScoresSource.Controls.Add(this.B7ocg3DYnP);
-            this.tabNumericScoresSource.Name = "tabNumericScoresSource";
-            this.tabNumericScoresSource.Text = "tabNumericScoresSource";
+            this.tabGG.Controls.Add(this.KBacDB3dKM);
+            this.tabGG.Controls.Add(this.fmdcoWxIZY);
+            this.tabGG.Controls.Add(this.ma);
+            this.tabGG.Controls.Add(this.me);
+            this.tabGG.Controls.Add(this.B7ocg3DYnP);
             this.KBacDB3dKM.Location = new System.Drawing.Point(10, 10);
             this.KBacDB3dKM.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.KBacDB3dKM.Name = "KBacDB3dKM";
@@ -132,10 +126,6 @@ namespace DanaToAmoozyar2
             // The pickers give the form back by enabling it: the tabs per course are then built.
             this.EnabledChanged += new System.EventHandler(this.ScoreExamSelectionChanged);
             this.descriptiveScoresMenu.ResumeLayout(false);
-            this.tabNumericScoresSource.ResumeLayout(false);
-            this.tabNumericScoresSource.PerformLayout();
-            this.tabDescriptiveScores.ResumeLayout(false);
-            this.tabDescriptiveScores.PerformLayout();
         }
 
         private System.Windows.Forms.ComboBox FL0BNoErMc;
@@ -149,7 +139,6 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.ContextMenuStrip descriptiveScoresMenu;
         private System.Windows.Forms.ToolStripMenuItem checkAllMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uncheckAllMenuItem;
-        private System.Windows.Forms.TabPage tabNumericScoresSource;
         private System.Windows.Forms.ComboBox KBacDB3dKM;
         private System.Windows.Forms.ComboBox fmdcoWxIZY;
         private System.Windows.Forms.ComboBox ma;

@@ -273,21 +273,6 @@ namespace DanaToAmoozyar2
             dataGridCheckBoxes((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], false);
         }
 
-        /// <summary>
-        /// The numeric scores go from the primary-school Dana database to Amoozyar
-        /// (TransferManagerDabestan): the other grades lose the tab, this one gets the Amoozyar
-        /// years that the cascade starts from.
-        /// </summary>
-        private void NumericScoresTab_Load(object sender, EventArgs e)
-        {
-            if (Global.WhichGrade != Global.DanaAppGrades.Primary)
-            {
-                tabVariz.TabPages.Remove(tabNumericScores);
-                return;
-            }
-            hiyc8Eagqt.DataSource = Both.AddEmptyRow(AmoozyarManager.GetTblYears(true));
-        }
-
         private void cmbbEducationGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is the "none" entry. Choosing it clears the dependent combos and disables

@@ -143,9 +143,10 @@ namespace DanaToAmoozyar2
 	        {
 	            case Global.DanaAppGrades.p_4:
 	                // p_4 reads its years through the DanaHManager source, while p_1 to p_3 use
-	                // Dana and Amoozyar2; both then select the last year found.
+	                // Dana and Amoozyar2; both then select the current year. The index is found in
+	                // the table and the list holds AddEmptyRow's empty row before it, hence + 1.
 	                DataTable dthYears = LinqDana.DanaHManager.GetYears(true);
-	                int iYears = LinqDana.DanaHManager.GetCurrentYearIndex(dthYears);
+	                int iYears = LinqDana.DanaHManager.GetCurrentYearIndex(dthYears) + 1;
 
 	                // Each combo gets its own AddEmptyRow result, so index 0 is the empty row
 	                // everywhere and a real year starts at index 1.
@@ -158,34 +159,34 @@ namespace DanaToAmoozyar2
 
 	                cbDHSalt.DataSource = Both.AddEmptyRow(dthYears);
 	                cbDHSalt.SelectedIndex = iYears;
-	                DHSalt_SelectedValueChanged(new object(), EventArgs.Empty);
+	                DanaYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbDHsSaltGradesExar.DataSource = Both.AddEmptyRow(dthYears);
 	                cbDHsSaltGradesExar.SelectedIndex = iYears;
-	                cbDHsSaltGradesExar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                ScoreYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbDHPYearTalar.DataSource = Both.AddEmptyRow(dthYears);
 	                cbDHPYearTalar.SelectedIndex = iYears;
-	                cbDHPYearTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                cbLevels_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                DataTable dthYearsAmooz = LinqDana.AmoozyarManager.GetTblYears(true);
-	                int iYearsAmooz = LinqDana.AmoozyarManager.GetCurrentYearIndex(dthYearsAmooz);
+	                int iYearsAmooz = LinqDana.AmoozyarManager.GetCurrentYearIndex(dthYearsAmooz) + 1;
 
 	                cbAmoozSal.DataSource = Both.AddEmptyRow(dthYearsAmooz);
 	                cbAmoozSal.SelectedIndex = iYearsAmooz;
-	                cbAmoozSal_SelectedValueChanged(new object(), EventArgs.Empty);
+	                TargetYearCombo_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbAmoozGrd.DataSource = Both.AddEmptyRow(dthYearsAmooz);
 	                cbAmoozGrd.SelectedIndex = iYearsAmooz;
-	                cbAmoozGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+	                AmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbAmoozConfirmGrd.DataSource = Both.AddEmptyRow(dthYearsAmooz);
 	                cbAmoozConfirmGrd.SelectedIndex = iYearsAmooz;
-	                cbDAmoozConfirmGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+	                ScoreAmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(dthYearsAmooz);
 	                cbDAmoozerPishBinyTalaar.SelectedIndex = iYearsAmooz;
-	                cbDAmoozerPishBinyTalaar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                cbGrade_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // This grid is filled from the selected value of cbDAmoozerPishBinyTalaar, so
 	                // it must come after that combo's index is set; the empty row's value is 0.
@@ -201,7 +202,7 @@ namespace DanaToAmoozyar2
 	                cbPGradFarmN.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
 	                cbPGradFarmN.SelectedIndex = cbPGradFarmN.Items.Count - 1;
 
-	                cbPGNYearFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+	                JUIquoCSuZ(new object(), EventArgs.Empty);
 
 
                     cbPGNYearDabestanFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
@@ -209,42 +210,42 @@ namespace DanaToAmoozyar2
                     // combos are bound to the same table and so hold the same number of items.
                     cbPGNYearDabestanFarm.SelectedIndex = cbPGradFarmN.Items.Count - 1;
 
-                    cbPGNDabestanYearFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+                    PTJVMAK32S(new object(), EventArgs.Empty);
 
 
 	                cbPGNGheleHTalarFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
 	                cbPGNGheleHTalarFarm.SelectedIndex = cbPGNGheleHTalarFarm.Items.Count - 1;
 
-	                cbPGNGheleTalarYearHFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+	                C11VS7To4d(new object(), EventArgs.Empty);
 
 	                
                     cbPGNDabestanGheleYearFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
                     cbPGNDabestanGheleYearFarm.SelectedIndex = cbPGNDabestanGheleYearFarm.Items.Count - 1;
 
-                    cbPGNDabestanGheleYearFarm_SelectedValueChanged(new object(), EventArgs.Empty);
+                    YearComboBox_SelectedIndexChanged(new object(), EventArgs.Empty);
 
                 
 	                DataTable dtAmoozyarpYearsGrad1 = LinqDana.AmoozyarManager.GetTblYears(true);
-	                int iAmoozyarpYearGrad1 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtAmoozyarpYearsGrad1);
+	                int iAmoozyarpYearGrad1 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtAmoozyarpYearsGrad1) + 1;
 	                cbPGNGradYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNGradYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                cbPGNGradYear_SelectedValueChanged(new object(), EventArgs.Empty);
+	                comboBoxTransferAmoozyarLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbPGNConfirmYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNConfirmYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                cbDPGradExam_SelectedValueChanged(new object(), EventArgs.Empty);
+	                ArchiveComboBox_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbPGNPishBinyYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNPishBinyYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                cbPGNPishBinyYear_SelectedValueChanged(new object(), EventArgs.Empty);
+	                reoqA8bEJM(new object(), EventArgs.Empty);
 
 	                cbPGNGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNGhTalarYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                cbPGNGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+	                ny(new object(), EventArgs.Empty);
 
 	                cbPGNConfirmGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNConfirmGhTalarYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                cbPGNConfirmGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+	                cmbbEducationGrade_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // This combo is bound straight to ExamGroups without AddEmptyRow, so index 0
 	                // is a real group and not a blank choice.
@@ -255,40 +256,40 @@ namespace DanaToAmoozyar2
 	                DataTable dtgDanaYearsGrad3 = LinqDana.DanaGManager.GetTimesFor__semester(true);
 	                cbDHPYearTalar.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
 	                cbDHPYearTalar.SelectedIndex = cbDHPYearTalar.Items.Count - 1;
-	                cbDHPYearTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                cbLevels_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // For p_6 this combo is filled with Dana year rows and not with course types,
 	                // and its selection is taken from the end of the list.
 	                cbGNCoursesType.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
 	                cbGNCoursesType.SelectedIndex = cbGNCoursesType.Items.Count - 1;
-	                cbGNCoursesType_SelectedValueChanged(new object(), EventArgs.Empty);
+	                GuidanceYearCombo_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 
 	                dcbGNGhTalarDan.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
 	                dcbGNGhTalarDan.SelectedIndex = dcbGNGhTalarDan.Items.Count - 1;
-	                dcbGNGhTalarDan_SelectedValueChanged(new object(), EventArgs.Empty);
+	                GuideYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbGNConfirmGrdDan.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
 	                cbGNConfirmGrdDan.SelectedIndex = cbGNConfirmGrdDan.Items.Count - 1;
-	                cbGNConfirmGrdDan_SelectedValueChanged(new object(), EventArgs.Empty);
+	                comboBoxEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 
 	                DataTable dtgAmoozyarYearsGrad3 = LinqDana.AmoozyarManager.GetTblYears(true);
-	                int igAmoozyarYearGrad3 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtgAmoozyarYearsGrad3);
+	                int igAmoozyarYearGrad3 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtgAmoozyarYearsGrad3) + 1;
 	                cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                cbDAmoozerPishBinyTalaar.SelectedIndex = igAmoozyarYearGrad3;
-	                cbDAmoozerPishBinyTalaar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                cbGrade_SelectedIndexChanged(new object(), EventArgs.Empty);
 	                cbGNSalAmoozyar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                cbGNSalAmoozyar.SelectedIndex = igAmoozyarYearGrad3;
-	                cbGNSalAmoozyar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                GuidanceTargetYearCombo_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbDAmoozerGhTalarYear.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                cbDAmoozerGhTalarYear.SelectedIndex = igAmoozyarYearGrad3;
-	                cbDAmoozerGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+	                GuideAmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                dcbDAmoozerConfirmGrdGhTalar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                dcbDAmoozerConfirmGrdGhTalar.SelectedIndex = igAmoozyarYearGrad3;
-	                dcbDAmoozerConfirmGrdGhTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                comboBoxAmoozyarEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
 	                dgvDAmozerGhTkol.DataSource = LinqDana.AmoozyarManager.ExamGroupsYear(Convert.ToInt32(cbDAmoozerPishBinyTalaar.SelectedValue), false);
 	                updGhAmoozyar.AutoGenerateColumns = false;
 	                break;
@@ -299,7 +300,7 @@ namespace DanaToAmoozyar2
 	                dfDoreonFDana.Visible = dfDoreonFDanaGhTlr.Visible = tabDanaGhTDabestan.Visible = dcbGNGhTalarDan.Visible = false;
 
 	                DataTable dtDanaYears = Dana.YearsInDana();
-	                int iDanaYears = Dana.CurrentYearIndex(dtDanaYears);
+	                int iDanaYears = Dana.CurrentYearIndex(dtDanaYears) + 1;
 
 	                cbDHsSaltGrades.DataSource = Both.AddEmptyRow(dtDanaYears);
 	                cbDHsSaltGrades.SelectedIndex = iDanaYears;
@@ -307,50 +308,50 @@ namespace DanaToAmoozyar2
 
 	                cbDHSalt.DataSource = Both.AddEmptyRow(dtDanaYears);
 	                cbDHSalt.SelectedIndex = iDanaYears;
-	                DHSalt_SelectedValueChanged(new object(), EventArgs.Empty);
+	                DanaYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbDHsSaltGradesExar.DataSource = Both.AddEmptyRow(dtDanaYears);
 	                cbDHsSaltGradesExar.SelectedIndex = iDanaYears;
-	                cbDHsSaltGradesExar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                ScoreYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbGNCoursesType.DataSource = Both.AddEmptyRow(dtDanaYears);
 	                cbGNCoursesType.SelectedIndex = iDanaYears;
-	                cbGNCoursesType_SelectedValueChanged(new object(), EventArgs.Empty);
+	                GuidanceYearCombo_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbGNConfirmGrdDan.DataSource = Both.AddEmptyRow(dtDanaYears);
 	                cbGNConfirmGrdDan.SelectedIndex = iDanaYears;
-	                cbGNConfirmGrdDan_SelectedValueChanged(new object(), EventArgs.Empty);
+	                comboBoxEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // Unconfirmed records are read with 0 and an empty string, so this grid is
 	                // filled before any year is chosen.
 	                updGhAmoozyar.DataSource = Dana.CoursesInAmoz(0, string.Empty, false);
 
 	                DataTable dtAmoozyarYears = Amoozyar2.YearsInAmooz2();
-	                int iAmoozyarYears = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtAmoozyarYears);
+	                int iAmoozyarYears = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtAmoozyarYears) + 1;
 
 	                cbAmoozSal.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                cbAmoozSal.SelectedIndex = iAmoozyarYears;
-	                cbAmoozSal_SelectedValueChanged(new object(), EventArgs.Empty);
+	                TargetYearCombo_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbAmoozGrd.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                cbAmoozGrd.SelectedIndex = iAmoozyarYears;
-	                cbAmoozGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+	                AmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbAmoozConfirmGrd.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                cbAmoozConfirmGrd.SelectedIndex = iAmoozyarYears;
-	                cbDAmoozConfirmGrd_SelectedValueChanged(new object(), EventArgs.Empty);
+	                ScoreAmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbGNSalAmoozyar.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                cbGNSalAmoozyar.SelectedIndex = iAmoozyarYears;
-	                cbGNSalAmoozyar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                GuidanceTargetYearCombo_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbDAmoozerGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                cbDAmoozerGhTalarYear.SelectedIndex = iAmoozyarYears;
-	                cbDAmoozerGhTalarYear_SelectedValueChanged(new object(), EventArgs.Empty);
+	                GuideAmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                dcbDAmoozerConfirmGrdGhTalar.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                dcbDAmoozerConfirmGrdGhTalar.SelectedIndex = iAmoozyarYears;
-	                dcbDAmoozerConfirmGrdGhTalar_SelectedValueChanged(new object(), EventArgs.Empty);
+	                comboBoxAmoozyarEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                dgvDAmozerGhTkol.DataSource = Amoozyar2.ReadExamGroupsDabestanByCourse();
 
