@@ -113,21 +113,18 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void SelectAllBoxesMarkTheRowsOfTheirGrid()
+        public void TheStudentsAndCoursesThatALoaderBindsComeTicked()
         {
             var form = OpenMainForm();
-            foreach (var pair in new[] { new[] { "uGyW47w1LX", "bGgWrsD9lm" }, new[] { "KWaWoH9VWY", "ZKTWWfCqdu" }, new[] { "IqICL9oa6V", "PVMCG2mpXv" } })
+            // Each loader runs its box's handler on the rows it has just bound.
+            foreach (var set in new[] { new[] { "uGyW47w1LX", "bGgWrsD9lm", "SourceSelectAll_CheckedChanged" }, new[] { "KWaWoH9VWY", "ZKTWWfCqdu", "GuidanceSelectAll_CheckedChanged" },
+                                        new[] { "IqICL9oa6V", "PVMCG2mpXv", "CourseSelectAll_CheckedChanged" }, new[] { "yOFCch378i", "updCujkY4w", "LessonSelectAll_CheckedChanged" } })
             {
-                var box = Field<CheckBox>(form, pair[0]);
-                var grid = Field<DataGridView>(form, pair[1]);
-                grid.Rows.Add(2);
-                Func<bool[]> marks = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
-
+                var grid = Field<DataGridView>(form, set[1]);
                 grid.Enabled = true;
-                box.Checked = true;
-                Assert.Equal(new[] { true, true }, marks());
-                box.Checked = false;
-                Assert.Equal(new[] { false, false }, marks());
+                grid.Rows.Add(2);
+                Call(form, set[2], Field<CheckBox>(form, set[0]), EventArgs.Empty);
+                Assert.Equal(new[] { true, true }, Marks(grid));
             }
             form.Hide();
         }

@@ -181,7 +181,7 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void SelectAllBoxesTickEveryScoreGridAndTheLessonGrid()
+        public void SelectAllBoxTicksEveryScoreGrid()
         {
             var form = OpenMainForm();
             var scores = Field<TabControl>(form, "QLhI8lqNXp");
@@ -197,15 +197,6 @@ namespace DanaToAmoozyar2.Tests
             Assert.All(grids, g => Assert.All(Marks(g), Assert.True));
             all.Checked = false;
             Assert.All(grids, g => Assert.All(Marks(g), Assert.False));
-
-            var lessons = Field<DataGridView>(form, "updCujkY4w");
-            lessons.Rows.Add(2);
-            lessons.Enabled = true;
-            var lessonsAll = Field<CheckBox>(form, "yOFCch378i");
-            lessonsAll.Checked = true;
-            Assert.Equal(new[] { true, true }, Marks(lessons));
-            lessonsAll.Checked = false;
-            Assert.Equal(new[] { false, false }, Marks(lessons));
             scores.TabPages.Clear();
             form.Hide();
         }

@@ -187,6 +187,24 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
+        public void ANumberedGridWithRowsOnAShownPageLetsTheMessageLoopReturn()
+        {
+            var form = OpenMainForm();
+            ShowPage(form, "tabGGTalar");
+            var grid = Field<DataGridView>(form, "bGgWrsD9lm");
+            grid.Rows.Add(3);
+            bool stuck = false;
+            // Should the rows repaint without end, the watchdog clears them from inside the loop.
+            using (new System.Threading.Timer(_ => form.BeginInvoke((Action)(() => { stuck = true; grid.Rows.Clear(); })), null, 10000, System.Threading.Timeout.Infinite))
+            {
+                Application.DoEvents();
+                Assert.False(stuck);
+            }
+            Assert.Equal(new object[] { 1, 2, 3 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            form.Hide();
+        }
+
+        [Fact]
         public void CheckAllAndUncheckAllMarkEveryRowOfAnEnabledGridOnly()
         {
             var form = OpenMainForm();

@@ -18,6 +18,12 @@ namespace DanaToAmoozyar2
         {
             fMainForm = fMain;
             this.lblTitle.Text = "فایل های اطلاعات دانا";
+            // The base page's labels hold a word; the title and the list of files take the
+            // header's width, as the first page's do.
+            this.lblTitle.Location = new System.Drawing.Point(350, 13);
+            this.lblTitle.Size = new System.Drawing.Size(212, 18);
+            this.lblDesc.Location = new System.Drawing.Point(135, 33);
+            this.lblDesc.Size = new System.Drawing.Size(426, 42);
             this.btnNext.Click += new EventHandler(this.btnNext_Click);
             this.btnPrevious.Click += new EventHandler(this.btnPrevious_Click);
         }

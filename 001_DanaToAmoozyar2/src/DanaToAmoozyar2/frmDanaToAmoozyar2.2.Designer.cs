@@ -96,6 +96,7 @@ namespace DanaToAmoozyar2
             this.HfeWSDo0dr.SelectedIndexChanged += new System.EventHandler(this.ClassNumberCombo_SelectedIndexChanged);
             this.uGyW47w1LX.Location = new System.Drawing.Point(10, 70);
             this.uGyW47w1LX.AutoSize = true;
+            this.uGyW47w1LX.Checked = true;
             this.uGyW47w1LX.Name = "uGyW47w1LX";
             this.uGyW47w1LX.Text = "انتخاب همه";
             this.uGyW47w1LX.CheckedChanged += new System.EventHandler(this.SourceSelectAll_CheckedChanged);
@@ -188,6 +189,7 @@ namespace DanaToAmoozyar2
             this.Jg0Wpuh9Os.SelectedIndexChanged += new System.EventHandler(this.GuidanceClassCombo_SelectedIndexChanged);
             this.KWaWoH9VWY.Location = new System.Drawing.Point(10, 70);
             this.KWaWoH9VWY.AutoSize = true;
+            this.KWaWoH9VWY.Checked = true;
             this.KWaWoH9VWY.Name = "KWaWoH9VWY";
             this.KWaWoH9VWY.Text = "انتخاب همه";
             this.KWaWoH9VWY.CheckedChanged += new System.EventHandler(this.GuidanceSelectAll_CheckedChanged);
@@ -239,6 +241,7 @@ namespace DanaToAmoozyar2
             this.btnGuidanceTransferStudents.Click += new System.EventHandler(this.GuidanceTransferButton_Click);
             // The select-all box of the Dana course grid that LoadAllClassStudents fills.
             this.IqICL9oa6V.AutoSize = true;
+            this.IqICL9oa6V.Checked = true;
             this.IqICL9oa6V.Name = "IqICL9oa6V";
             this.IqICL9oa6V.Text = "انتخاب همه";
             this.IqICL9oa6V.CheckedChanged += new System.EventHandler(this.CourseSelectAll_CheckedChanged);

@@ -166,6 +166,7 @@ namespace DanaToAmoozyar2
             this.xvuC8wj8g7.SelectedIndexChanged += new System.EventHandler(this.GuideGrade_SelectedIndexChanged);
             this.yOFCch378i.Location = new System.Drawing.Point(10, 70);
             this.yOFCch378i.AutoSize = true;
+            this.yOFCch378i.Checked = true;
             this.yOFCch378i.Name = "yOFCch378i";
             this.yOFCch378i.Text = "انتخاب همه";
             this.yOFCch378i.CheckedChanged += new System.EventHandler(this.LessonSelectAll_CheckedChanged);

@@ -360,13 +360,14 @@ namespace DanaToAmoozyar2
 	    }
 
 	    /// <summary>
-	    /// Column 1 is written as a 1-based row number each time a row is painted; row index 4
-	    /// shows 5. Writing the cell can cause another paint, so this cell must not feed back into
-	    /// layout.
+	    /// Column 1 shows the 1-based row number, written when a row is painted; row index 4
+	    /// shows 5. Writing the cell asks for another paint, so it is written only when it does not
+	    /// already hold the number.
 	    /// </summary>
 	    private void updGhAmoozyar_RowPostPaint(object c, DataGridViewRowPostPaintEventArgs e)
 	    {
-	        (c as DataGridView).Rows[e.RowIndex].Cells[1].Value = e.RowIndex + 1;
+	        if (!Equals((c as DataGridView).Rows[e.RowIndex].Cells[1].Value, e.RowIndex + 1))
+	            (c as DataGridView).Rows[e.RowIndex].Cells[1].Value = e.RowIndex + 1;
 	    }
 
 	    /// <summary>
@@ -374,7 +375,8 @@ namespace DanaToAmoozyar2
 	    /// </summary>
 	    private void dgvDateRead_RowPostPaint(object c, DataGridViewRowPostPaintEventArgs e)
 	    {
-	        (c as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
+	        if (!Equals((c as DataGridView).Rows[e.RowIndex].Cells[0].Value, e.RowIndex + 1))
+	            (c as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
 	    }
 
 	    private void dataGridView5_EnabledChanged(object c, EventArgs e)
