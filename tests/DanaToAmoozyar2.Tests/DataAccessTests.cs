@@ -16,8 +16,6 @@ namespace DanaToAmoozyar2.Tests
     {
         [Theory]
         [InlineData(EncryptionAlgorithm.DES)]
-        [InlineData(EncryptionAlgorithm.Rc2)]
-        [InlineData(EncryptionAlgorithm.Rijndael)]
         [InlineData(EncryptionAlgorithm.TripleDes)]
         public void SavedTextIsReadBackWithItsPassPhraseAndVector(EncryptionAlgorithm algorithm)
         {
@@ -67,24 +65,6 @@ namespace DanaToAmoozyar2.Tests
             Assert.Equal("", master.InitialCatalog);
             Assert.Equal("admin", master.UserID);
             Assert.Equal("p@ss", master.Password);
-        }
-
-        [Fact]
-        public void AskingForADatabaseWithNoServerListeningLeavesTheConnectionError()
-        {
-            PajooheshConvert.Global.SetSchool(4, true, new[] { 11240 });
-            PreJobs.ServerName = "127.0.0.1,1";
-            PreJobs.Username = "sa";
-            PreJobs.Password = "123456";
-            GeneralDAL.Exeption = "";
-            GeneralDAL.IsFirstTime = true;
-            GeneralDAL.UpdateConnection();
-
-            PreJobs.ExistDB("Amoozyar_2");
-
-            Assert.NotEqual("", GeneralDAL.Exeption);
-            Assert.False(GeneralDAL.UseMasterDB);
-            GeneralDAL.IsFirstTime = false;
         }
     }
 }

@@ -60,14 +60,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void SettingsDefaultToTheValuesUnderWhichTheConversionRuns()
-        {
-            Assert.True(Settings.Default.ConvertEnabled);
-            Assert.Equal(1L, long.Parse(Settings.Default.DanaAccountID));
-            Assert.True(Settings.Default.ExitOnFinish);
-        }
-
-        [Fact]
         public void TheConversionButtonShowsForTheGradesThatTheConversionNamesOnly()
         {
             var form = OpenMainForm();

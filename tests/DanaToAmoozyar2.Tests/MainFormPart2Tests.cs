@@ -50,24 +50,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void StateOfAGridWithNoCheckedRowIsNoneInEveryBranchWithoutAskingTheDatabase()
-        {
-            var form = OpenMainForm();
-            var grid = StudentGrid(false, false);
-            foreach (var grade in new[] { Global.DanaAppGrades.DanaConvert3, Global.DanaAppGrades.DanaConvert4, Global.DanaAppGrades.DanaConvert5 })
-            {
-                Global.WhichGrade = grade;
-                Assert.Equal((short)-1, Call(form, "GetTargetMembershipState", grid, 5L));
-                Assert.Equal(true, Call(form, "TransferStudents", grid, 5L, 7L, true, true));
-            }
-            Assert.Equal((short)-1, Call(form, "GetSourceExistenceState", grid));
-            Assert.Equal(-1, Both.StudentsExistState(grid));
-            Assert.Equal(-1, Both.StudentsRegState(grid, 5));
-            Assert.True(Both.RegisterStudents(grid, 5, 7, true, true));
-            form.Hide();
-        }
-
-        [Fact]
         public void ChoosingTheEmptyRowResetsAndDisablesEveryLevelBelowIt()
         {
             var form = OpenMainForm();

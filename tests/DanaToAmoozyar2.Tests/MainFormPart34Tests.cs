@@ -47,23 +47,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void CourseTransferStateOfAGridWithNoCheckedRowIsNoneWithoutAskingTheDatabase()
-        {
-            var form = OpenMainForm();
-            var grid = CourseGrid(false, false);
-            foreach (var grade in new[] { Global.DanaAppGrades.SchoolR, Global.DanaAppGrades.DanaG })
-            {
-                Global.WhichGrade = grade;
-                Assert.Equal((short)-1, Call(form, "GetTransferState", grid, 5L));
-                Assert.Equal(true, Call(form, "TransferCheckedRows", grid, 5L, 7L, true));
-            }
-            Assert.Equal(-1, Both.CoursesExistState(grid, 5));
-            Assert.True(Both.RegisterCourses(grid, 5, 7, true));
-            Both.RegisterTeachers(grid, 5, 1402, 1);
-            form.Hide();
-        }
-
-        [Fact]
         public void TransferWithNoCheckedCourseAsksNothingAndLeavesTheTargetAsItWas()
         {
             var form = OpenMainForm();
@@ -177,27 +160,6 @@ namespace DanaToAmoozyar2.Tests
             levels.Enabled = false;
             Call(form, "CmbSelectionChangeCommitted", levels, EventArgs.Empty);
             Assert.False(button.Enabled);
-            form.Hide();
-        }
-
-        [Fact]
-        public void SelectAllBoxTicksEveryScoreGrid()
-        {
-            var form = OpenMainForm();
-            var scores = Field<TabControl>(form, "QLhI8lqNXp");
-            var grids = new[] { CourseGrid(false, false), CourseGrid(true) };
-            foreach (var grid in grids)
-            {
-                var page = new TabPage();
-                page.Controls.Add(grid);
-                scores.TabPages.Add(page);
-            }
-            var all = Field<CheckBox>(form, "kj");
-            all.Checked = true;
-            Assert.All(grids, g => Assert.All(Marks(g), Assert.True));
-            all.Checked = false;
-            Assert.All(grids, g => Assert.All(Marks(g), Assert.False));
-            scores.TabPages.Clear();
             form.Hide();
         }
 

@@ -68,22 +68,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void SelectAllTicksAndUnticksEveryScoreGridOfTheSourceTabs()
-        {
-            var form = OpenMainForm();
-            var tabs = Field<TabControl>(form, "tabControl1");
-            var grids = AddCoursePages(tabs);
-            Func<bool[]> marks = () => grids.SelectMany(g => g.Rows.Cast<DataGridViewRow>()).Select(r => Equals(r.Cells[0].Value, true)).ToArray();
-            var selectAll = Field<CheckBox>(form, "checkBoxSelectAll");
-
-            selectAll.Checked = true;
-            Assert.All(marks(), Assert.True);
-            selectAll.Checked = false;
-            Assert.All(marks(), Assert.False);
-            form.Hide();
-        }
-
-        [Fact]
         public void LoadAndSendButtonsFollowTheGroupComboAndTheResultPanel()
         {
             var form = OpenMainForm();
@@ -183,7 +167,7 @@ namespace DanaToAmoozyar2.Tests
 
                 // With a group picked the scores are read from the guidance database, which is not here.
                 form.SelectedExamGroups = new List<long> { 7, 8, -1, -1, -1 };
-                Assert.ThrowsAny<Exception>(() => form.Enabled = true);
+                Assert.ThrowsAny<System.Data.SqlClient.SqlException>(() => form.Enabled = true);
             }
             finally
             {

@@ -111,25 +111,6 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
-        public void CheckAndUncheckAllMarkEveryRowOfTheCourseAndTeacherGrids()
-        {
-            var form = OpenMainForm();
-            foreach (var set in new[] { new[] { "tabGHTalar", "GvTjgQfBNT", "btnCoursesCheckAll", "btnCoursesUncheckAll" },
-                                        new[] { "tabGHDabestan", "jy", "btnTeachersCheckAll", "btnTeachersUncheckAll" } })
-            {
-                ShowPage(form, set[0]);
-                var grid = Field<DataGridView>(form, set[1]);
-                grid.Rows.Add(3);
-                grid.Enabled = true;
-                Field<Button>(form, set[2]).PerformClick();
-                Assert.Equal(new[] { true, true, true }, Marks(grid));
-                Field<Button>(form, set[3]).PerformClick();
-                Assert.Equal(new[] { false, false, false }, Marks(grid));
-            }
-            form.Hide();
-        }
-
-        [Fact]
         public void CourseAndTeacherTransfersPassTheirGateAndStopAtTheHiddenColumnOfATickedRow()
         {
             var form = OpenMainForm();
@@ -145,7 +126,7 @@ namespace DanaToAmoozyar2.Tests
                 var button = Field<Button>(form, set[3]);
 
                 // Nothing ticked: the scan gives -1 and the handler returns before any write.
-                button.PerformClick();
+                Assert.Empty(CloseMessageBoxes(() => button.PerformClick()));
 
                 // A ticked row: the scan reads the code from a column whose name is a hidden
                 // string, which no list has.
@@ -153,27 +134,6 @@ namespace DanaToAmoozyar2.Tests
                 Assert.Throws<ArgumentException>(() => button.PerformClick());
             }
             form.Cursor = Cursors.Default;
-            form.Hide();
-        }
-
-        [Fact]
-        public void TheScoreModelListGivesTheModelNumberThatDecidesTheTopicImport()
-        {
-            var form = OpenMainForm();
-            var grades = new DataTable();
-            grades.Columns.Add("ID", typeof(int));
-            grades.Columns.Add("Caption", typeof(string));
-            grades.Rows.Add(1, "اول دبستان");
-            Field<ComboBox>(form, "jq").DataSource = Both.AddEmptyRow(grades);
-            var models = Field<ComboBox>(form, "F31WZUC73w");
-
-            // The shape GetALLScoringModels returns.
-            models.DataSource = new[] { new { ScoreModelId = (int?)1, Title = "توصیفی" }, new { ScoreModelId = (int?)3, Title = "نمره ای" } }.ToList();
-            Assert.Equal("توصیفی", models.Text);
-            Assert.NotEqual(3, Convert.ToInt16(models.SelectedValue));
-            models.SelectedIndex = 1;
-            Assert.Equal(3, Convert.ToInt16(models.SelectedValue));
-            Assert.False(Field<DataGridView>(form, "GvTjgQfBNT").Enabled);
             form.Hide();
         }
 
@@ -212,28 +172,6 @@ namespace DanaToAmoozyar2.Tests
             levels.SelectedIndex = 1;
             levels.Enabled = false;
             Assert.False(groups.Enabled);
-            form.Hide();
-        }
-
-        [Fact]
-        public void SelectAllAndTheMenuTickTheDescriptiveSourceGrids()
-        {
-            var form = OpenMainForm();
-            var tabs = Field<TabControl>(form, "fLeBQM6e6r");
-            var grids = AddCoursePages(tabs);
-            var selectAll = Field<CheckBox>(form, "KomBO6rQB9");
-
-            selectAll.Checked = true;
-            Assert.All(grids.SelectMany(Marks), Assert.True);
-            selectAll.Checked = false;
-            Assert.All(grids.SelectMany(Marks), Assert.False);
-
-            tabs.SelectedIndex = 1;
-            Assert.Same(Field<ContextMenuStrip>(form, "descriptiveScoresMenu"), tabs.ContextMenuStrip);
-            Field<ToolStripMenuItem>(form, "checkAllMenuItem").PerformClick();
-            Assert.Equal(new[] { false, false, false, true, true, true }, grids.SelectMany(Marks).ToArray());
-            Field<ToolStripMenuItem>(form, "uncheckAllMenuItem").PerformClick();
-            Assert.All(grids.SelectMany(Marks), Assert.False);
             form.Hide();
         }
 

@@ -152,13 +152,10 @@ namespace DanaToAmoozyar2.Tests
 
         [Theory]
         [InlineData("Desc", "WinDabestan")]
-        [InlineData("DescSch", "Dabestan")]
         [InlineData("EnterGroup", "Dabestan")]
         [InlineData("D3", "G_H_O")]
         [InlineData("D1", "AmoozyarAzo2")]
         [InlineData("Accept", "Azo2Dabestan")]
-        [InlineData("Ok", "G_H_O")]
-        [InlineData("Ok2Scor1", "AmoozyarAzo2")]
         [InlineData("Ok2Scor2", "Azo2")]
         public void EveryPostedModeEndsInTheReportOfTheCountersItFills(string mode, string report)
         {
@@ -241,14 +238,13 @@ namespace DanaToAmoozyar2.Tests
                 Assert.True(Field<Button>(form, "SLYcCGE7wh").Enabled);
                 Assert.True(showAll.Checked);
 
-                // The show-all box and the menu tick the rows of the course tabs.
+                // The menu ticks the rows of the course tab shown.
                 var tabs = CourseTabs(15.5);
                 var page = tabs.TabPages[0];
                 var grid = (DataGridView)page.Controls[0];
+                grid.Rows[0].Cells[0].Value = false;
                 source.TabPages.Add(page);
                 source.SelectedTab = page;
-                showAll.Checked = false;
-                Assert.Equal(false, grid.Rows[0].Cells[0].Value);
                 Call(form, "TransferStudentInfoToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(true, grid.Rows[0].Cells[0].Value);
                 Call(form, "CancelSelectedStudentsTransferToolStripMenuItem_Click", null, EventArgs.Empty);

@@ -241,7 +241,7 @@ namespace DanaToAmoozyar2.Tests
         public void ExamGroupPickerHandsTheChosenGroupsWithMinusOneForUncheckedRows()
         {
             var form = OpenMainForm();
-            var picker = new ExamGroupSelection();
+            var picker = new ExamGroupSelectionDabestan();
             var groups = new DataTable();
             groups.Columns.Add("DanaGroupId", typeof(long));
             groups.Columns.Add("GroupTitle", typeof(string));
@@ -262,6 +262,32 @@ namespace DanaToAmoozyar2.Tests
             Assert.False(picker.Visible);
             var otherList = (DataTable)Field<ComboBox>(picker, "cbxSecondGroupM").DataSource;
             Assert.DoesNotContain(otherList.Rows.Cast<DataRow>(), r => (long)r["DanaGroupId"] == 32);
+            form.Hide();
+        }
+
+        [Fact]
+        public void DescriptiveGroupPickerHandsTheTickedGroupsWithMinusOneForTheOthers()
+        {
+            var form = OpenMainForm();
+            var picker = new ExamGroupSelectionWinDabestan();
+            var groups = new DataTable();
+            groups.Columns.Add("Serial", typeof(long));
+            groups.Columns.Add("Title", typeof(string));
+            groups.Columns.Add("Code", typeof(int));
+            groups.Rows.Add(41L, "نوبت اول", 1);
+            groups.Rows.Add(42L, "نوبت دوم", 2);
+            SetField(picker, "groupTable", groups);
+            SetField(picker, "tghSerial", 9L);
+            foreach (var name in new[] { "cmbExam", "cmbCourse", "cmbOptional" })
+                Field<ComboBox>(picker, name).DataSource = Both.AddEmptyRow(groups);
+
+            picker.ShowMe(9, 1, form);
+            Field<CheckBox>(picker, "chkCourse").Checked = true;
+            Field<ComboBox>(picker, "cmbExam").SelectedIndex = 2;
+            Field<Button>(picker, "btnOK").PerformClick();
+
+            Assert.Equal(new List<long> { -1, -1, 42 }, form.SelectedExamGroups);
+            Assert.False(picker.Visible);
             form.Hide();
         }
     }
