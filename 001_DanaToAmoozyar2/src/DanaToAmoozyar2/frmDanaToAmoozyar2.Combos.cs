@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using LinqDana;
-using PajooheshConvert;
 
 namespace DanaToAmoozyar2
 {
