@@ -162,7 +162,7 @@ namespace DanaToAmoozyar2DAL
                             dtCol.DataType = typeof(System.String);
                             break;
                         case SqlDbType.Timestamp:
-                            dtCol.DataType = typeof(System.TimeSpan);
+                            dtCol.DataType = typeof(System.Byte[]);
                             break;
                         case SqlDbType.TinyInt:
                             dtCol.DataType = typeof(System.Byte);
@@ -171,6 +171,7 @@ namespace DanaToAmoozyar2DAL
                             dtCol.DataType = typeof(System.String);
                             break;
                         default:
+                            dtCol.DataType = (Type)myRow["DataType"];
                             break;
                     }
 
@@ -304,7 +305,7 @@ namespace DanaToAmoozyar2DAL
         {
             foreach (SqlParameter sqlPm in sqlCmd.Parameters)
             {
-                if (sqlPm.SqlDbType == SqlDbType.NVarChar || sqlPm.SqlDbType == SqlDbType.NChar || sqlPm.SqlDbType == SqlDbType.NText)
+                if ((sqlPm.SqlDbType == SqlDbType.NVarChar || sqlPm.SqlDbType == SqlDbType.NChar || sqlPm.SqlDbType == SqlDbType.NText) && sqlPm.Value is string)
                 {
                     sqlPm.Value = StringCorrection.TextTools.CorrectChars((string)sqlPm.Value);
                 }
@@ -315,7 +316,7 @@ namespace DanaToAmoozyar2DAL
         {
             foreach (SqlParameter sqlPm in sqlCmd.Parameters)
             {
-                if (sqlPm.SqlDbType == SqlDbType.NVarChar || sqlPm.SqlDbType == SqlDbType.NChar || sqlPm.SqlDbType == SqlDbType.NText)
+                if ((sqlPm.SqlDbType == SqlDbType.NVarChar || sqlPm.SqlDbType == SqlDbType.NChar || sqlPm.SqlDbType == SqlDbType.NText) && sqlPm.Value is string)
                 {
                     sqlPm.Value = StringCorrection.TextTools.RecorrectChars((string)sqlPm.Value);
                 }
@@ -350,10 +351,10 @@ namespace DanaToAmoozyar2DAL
 
         internal static void LogErr(SqlException exp, SqlCommand sqlCmd)
         {
-            string logFile = LogPath + "\\DALError.log";
             StreamWriter mywrite;
             try
             {
+                string logFile = LogPath + "\\DALError.log";
                 mywrite = new StreamWriter(logFile, true, Encoding.UTF8);
             }
             catch (Exception)

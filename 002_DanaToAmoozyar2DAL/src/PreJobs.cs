@@ -36,7 +36,7 @@ namespace DanaToAmoozyar2DAL
 
             SqlCommand sqlCmd = new SqlCommand();
             sqlCmd.CommandType = CommandType.Text;
-            sqlCmd.CommandText = "CREATE DATABASE [Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + "] ON ( FILENAME = '" + sSQLDBData + "Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + ".mdf'),( FILENAME = '" + sSQLDBData + "Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + "_log.ldf')FOR ATTACH if exists (select name from master.sys.databases sd where name = N'Dana' and SUSER_SNAME(sd.owner_sid) = SUSER_SNAME() ) EXEC [Dana].dbo.sp_changedbowner @loginame=N'sa', @map=false";
+            sqlCmd.CommandText = "CREATE DATABASE [Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + "] ON ( FILENAME = '" + sSQLDBData + "Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + ".mdf'),( FILENAME = '" + sSQLDBData + "Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + "_log.ldf')FOR ATTACH if exists (select name from master.sys.databases sd where name = N'Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + "' and SUSER_SNAME(sd.owner_sid) = SUSER_SNAME() ) EXEC [Dana_" + (PajooheshConvert.Global.SchoolCodes[0].ToString()) + "].dbo.sp_changedbowner @loginame=N'sa', @map=false";
 
             GeneralDAL.ExecuteCommand(sqlCmd, ExecutionType.NonQuery);
 
@@ -76,6 +76,7 @@ namespace DanaToAmoozyar2DAL
             }
             catch(Exception)
             {
+                GeneralDAL.UseMasterDB = false;
                 return false;
             }
 

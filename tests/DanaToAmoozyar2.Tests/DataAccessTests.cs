@@ -66,5 +66,37 @@ namespace DanaToAmoozyar2.Tests
             Assert.Equal("admin", master.UserID);
             Assert.Equal("p@ss", master.Password);
         }
+
+        [Fact]
+        public void CommandsThatFailAtTheServerLeaveTheDataLayerAsItWas()
+        {
+            PajooheshConvert.Global.SetSchool(4, true, new[] { 11240 });
+            PreJobs.ServerName = "127.0.0.1,1";
+            GeneralDAL.IsFirstTime = false;
+            GeneralDAL.UpdateConnection();
+
+            // A drop that fails goes back to the work database.
+            Assert.False(PreJobs.DropDana());
+            Assert.False(GeneralDAL.UseMasterDB);
+
+            // A null text parameter reaches the server.
+            var command = new SqlCommand("select @Name");
+            command.Parameters.Add("@Name", System.Data.SqlDbType.NVarChar, 50).Value = DBNull.Value;
+            Assert.ThrowsAny<SqlException>(() => GeneralDAL.ExecuteCommand(command, ExecutionType.NonQuery));
+            Assert.Equal(DBNull.Value, command.Parameters[0].Value);
+
+            // A log folder that cannot be made leaves the error unlogged, with no new error.
+            FieldInfo logPath = typeof(GeneralDAL).GetField("m_strErrorLogPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object path = logPath.GetValue(null);
+            logPath.SetValue(null, "/proc/version/DALErrors");
+            try
+            {
+                typeof(GeneralDAL).GetMethod("LogErr", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, command });
+            }
+            finally
+            {
+                logPath.SetValue(null, path);
+            }
+        }
     }
 }
