@@ -32,13 +32,19 @@ namespace DanaToAmoozyar2.Tests
         [Fact]
         public void SavedTextIsNotReadBackWithAnotherPassPhraseOrFromBrokenText()
         {
+            // The keyed and the default helpers encrypt with Rijndael (AES).
             string saved = "123456";
             string iv = CipherHelper.EncryptInPlaceWithKey(ref saved, "first");
+            Assert.Equal("123456", CipherHelper.DecryptWithIV(saved, "first", iv, AppAlgorithm.Rijndael));
+            string savedByDefault = "123456";
+            string defaultIv = CipherHelper.EncryptInPlaceDefault(ref savedByDefault);
+            Assert.Equal("123456", CipherHelper.DecryptWithIV(savedByDefault, "", defaultIv, AppAlgorithm.Rijndael));
+
             string read;
-            try { read = CipherHelper.DecryptWithIV(saved, "second", iv, AppAlgorithm.DES); }
+            try { read = CipherHelper.DecryptWithIV(saved, "second", iv, AppAlgorithm.Rijndael); }
             catch (CryptographicException) { read = null; }
             Assert.NotEqual("123456", read);
-            Assert.Throws<FormatException>(() => CipherHelper.DecryptWithIV("not base64!", "first", iv, AppAlgorithm.DES));
+            Assert.Throws<FormatException>(() => CipherHelper.DecryptWithIV("not base64!", "first", iv, AppAlgorithm.Rijndael));
         }
 
         private static string Connection(string field)

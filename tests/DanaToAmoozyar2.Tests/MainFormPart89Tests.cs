@@ -211,6 +211,12 @@ namespace DanaToAmoozyar2.Tests
                 captions = CloseMessageBoxes(() => Call(form, "backgroundWorker1_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, true)));
                 Assert.Empty(captions);
                 Assert.False(progress.Visible);
+                Assert.False(progress.IsDisposed);
+
+                // Closing for an application exit is not turned into hiding.
+                var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                Call(progress, "frmProgressBar_FormClosing", null, exit);
+                Assert.False(exit.Cancel);
             }
             finally
             {
@@ -330,6 +336,11 @@ namespace DanaToAmoozyar2.Tests
                     years.SelectedIndex = 0;
                     Assert.ThrowsAny<SqlException>(() => years.SelectedIndex = 1);
                 }
+
+                // Pre-university teachers are read from the work database, like its periods.
+                Global.WhichGrade = Global.DanaAppGrades.دوره_پیش_دانشگاهی;
+                Assert.ThrowsAny<SqlException>(() => Call(form, "cbClasses_SelectedIndexChanged", periods, EventArgs.Empty));
+                Assert.False(teachers.Enabled);
 
                 // The Amoozyar staff of a year, for the high and guidance schools.
                 Global.WhichGrade = Global.DanaAppGrades.DanaG;

@@ -90,6 +90,55 @@ namespace DanaToAmoozyar2.Tests
         }
 
         [Fact]
+        public void SchoolTypeOfTheFirstChoicePageSetsTheGradeItsEntryNames()
+        {
+            var page = FirstPage(Global.DanaAppGrades.RaahnamaVirtual);
+            // The selector starts on its first entry, the guidance schools.
+            page.Page1 = new IFrmP1(page);
+            Assert.Equal(Global.DanaAppGrades.RaahnamaVirtual, Global.WhichGrade);
+            Field<ComboBox>(page.Page1, "cmbSchoolType").SelectedIndex = 1;
+            Assert.Equal(Global.DanaAppGrades.Primary, Global.WhichGrade);
+        }
+
+        /// <summary>
+        /// The data-file page as its constructor would leave it, but for the file dialogs, whose
+        /// filters are hidden strings.
+        /// </summary>
+        private static FileSourcePage DataFilePage(IFrmP0 host)
+        {
+            var page = (FileSourcePage)FormatterServices.GetUninitializedObject(typeof(FileSourcePage));
+            typeof(frmWizard).GetConstructor(Type.EmptyTypes).Invoke(page, null);
+            SetField(page, "txtDATPath", new TextBox());
+            SetField(page, "selectedFileNames", new[] { "" });
+            Field<TextBox>(page, "txtDATPath").TextChanged += (s, e) => Invoke(page, "txtDATPath_TextChanged", s, e);
+            host.Page2 = page;
+            return page;
+        }
+
+        [Fact]
+        public void APathTypedOnTheDataFilePageIsTheOneThatIsConverted()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DanaFiles");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "STUDENT.DAT"), "");
+
+            // A library grade converts the files of a folder, the others the files chosen.
+            var host = FirstPage(Global.DanaAppGrades.KetabKhanehDore2);
+            var page = DataFilePage(host);
+            SetField(page, "isFromFloppyDisk", false);
+            var path = Field<TextBox>(page, "txtDATPath");
+            path.Text = folder;
+            Assert.Equal(new[] { Path.Combine(folder, "STUDENT.DAT") }, host.Page25.DataFiles);
+
+            Global.WhichGrade = Global.DanaAppGrades.workersAgent;
+            path.Text = Path.Combine(folder, "STUDENT.DAT");
+            Assert.Equal(new[] { Path.Combine(folder, "STUDENT.DAT") }, page.FileNames);
+            Assert.True(Field<Button>(page, "btnNext").Enabled);
+            path.Text = "";
+            Assert.False(Field<Button>(page, "btnNext").Enabled);
+        }
+
+        [Fact]
         public void ConversionStartsByCreatingTheWorkDatabaseAndStopsAtTheServer()
         {
             var page = FirstPage(Global.DanaAppGrades.workersAgent);

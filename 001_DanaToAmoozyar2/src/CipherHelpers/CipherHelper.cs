@@ -17,13 +17,13 @@ namespace CipherHelpers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string EncryptInPlaceDefault(ref string str4DelEnc)
 		{
-			return CipherHelper.EncryptInPlaceWithIV(ref str4DelEnc, "", EncryptionAlgorithm.DES);
+			return CipherHelper.EncryptInPlaceWithIV(ref str4DelEnc, "", EncryptionAlgorithm.Rijndael);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string EncryptInPlaceWithKey(ref string str4DelEnc, string passPhrase)
 		{
-			return CipherHelper.EncryptInPlaceWithIV(ref str4DelEnc, passPhrase, EncryptionAlgorithm.DES);
+			return CipherHelper.EncryptInPlaceWithIV(ref str4DelEnc, passPhrase, EncryptionAlgorithm.Rijndael);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

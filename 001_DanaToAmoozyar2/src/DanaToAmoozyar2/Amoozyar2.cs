@@ -181,10 +181,9 @@ namespace DanaToAmoozyar2
             DataTable tblLastResult = new DataTable();
             DataTable tblCourses = new DataTable();
 
-            // In Preview and Counselor modes data comes from LinqDana. The first-group call below
-            // also sends ItemResults there, but later groups in ItemResults mode go to
-            // Amoozyar2DB.
-            if (Global.WhichGrade == Global.DanaAppGrades.DanaPreview || Global.WhichGrade == Global.DanaAppGrades.DanaCounselor)
+            // In Preview, ItemResults and Counselor modes the course and every group's results
+            // come from LinqDana.
+            if (Global.WhichGrade == Global.DanaAppGrades.DanaPreview || Global.WhichGrade == Global.DanaAppGrades.ItemResults || Global.WhichGrade == Global.DanaAppGrades.DanaCounselor)
                 tblCourses = LinqDana.AmoozyarManager.GetTblCourse(carRefNo, courseRefNo.ToString());
             else
                 tblCourses = Amoozyar2DB.CoursesInAmooz2(carRefNo, courseRefNo.ToString());
@@ -223,7 +222,7 @@ namespace DanaToAmoozyar2
                 else
                 {
                     DataTable temp;
-                    if (Global.WhichGrade == Global.DanaAppGrades.DanaPreview || Global.WhichGrade == Global.DanaAppGrades.DanaCounselor)
+                    if (Global.WhichGrade == Global.DanaAppGrades.DanaPreview || Global.WhichGrade == Global.DanaAppGrades.ItemResults || Global.WhichGrade == Global.DanaAppGrades.DanaCounselor)
                         temp = LinqDana.AmoozyarManager.ResultsInAmooz2(carRefNo, lngCourseRef, lisExamGroup[p]);
                     else
                         temp = Amoozyar2DB.ResultsInAmooz2(carRefNo, lngCourseRef, lisExamGroup[p]);
@@ -250,9 +249,9 @@ namespace DanaToAmoozyar2
                 {
                     if (Global.WhichGrade == Global.DanaAppGrades.ItemResults)
                     {
-                        // In ItemResults mode result columns are strings, and an empty or null
-                        // string counts as no result. This cast throws if the cell holds DBNull.
-                        if (string.IsNullOrEmpty((string)tblLastResult.Rows[i][j])) continue;
+                        // In ItemResults mode result columns are read as text, and an empty cell
+                        // or DBNull counts as no result.
+                        if (string.IsNullOrEmpty(tblLastResult.Rows[i][j].ToString())) continue;
                         isRemove = false;
                         break;
                     }

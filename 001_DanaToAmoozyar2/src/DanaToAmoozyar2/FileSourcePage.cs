@@ -220,7 +220,7 @@ namespace DanaToAmoozyar2
 			{
 				return;
 			}
-			if (Global.WhichGrade != Global.DanaAppGrades.KetabKhaneh)
+			if (Global.WhichGrade != Global.DanaAppGrades.KetabKhaneh && Global.WhichGrade != Global.DanaAppGrades.KetabKhanehDore2)
 			{
 				if (this.openFileDialog.ShowDialog() == DialogResult.OK)
 				{
@@ -242,10 +242,19 @@ namespace DanaToAmoozyar2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void txtDATPath_TextChanged(object sender, EventArgs e)
 		{
-			if (this.txtDATPath.Text != "")
+			// A typed path stands for the folder or the file that Browse would have chosen.
+			if (Global.WhichGrade == Global.DanaAppGrades.KetabKhaneh || Global.WhichGrade == Global.DanaAppGrades.KetabKhanehDore2)
 			{
-				this.btnNext.Enabled = true;
+				this.DATPath = this.txtDATPath.Text;
 			}
+			else if (this.txtDATPath.Text != this.selectedFileNames[0])
+			{
+				this.selectedFileNames = new string[]
+				{
+					this.txtDATPath.Text
+				};
+			}
+			this.btnNext.Enabled = this.txtDATPath.Text != "";
 		}
 
 		private IContainer components;

@@ -125,7 +125,7 @@ namespace DanaToAmoozyar2
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.Size = new System.Drawing.Size(79, 21);
             this.txtPassword.TabIndex = 5;
-            this.txtPassword.Text = "123456";
+            this.txtPassword.Text = Properties.Settings.Default.DefaultPassword;
             this.txtPassword.UseSystemPasswordChar = true;
             // 
             // txtUsername

@@ -113,6 +113,7 @@ namespace DanaToAmoozyar2
                 key.SetValue("Password", password);
                 key.SetValue("Scheme", this.txtDatabase.Text);
                 key.SetValue("Key", passwordKey);
+                key.Close();
                 Generals.DbGeneral.AmooozyarDbConStr = "Data Source=" + this.txtServer.Text + ";Initial Catalog="
                                                                                     + this.txtDatabase.Text + ";User ID="
                                                                                     + this.txtUsername.Text + ";Password="
@@ -121,6 +122,7 @@ namespace DanaToAmoozyar2
                 if (key != null)
                 {
                     string installPath = (string)key.GetValue("Address", string.Empty);
+                    key.Close();
                     Generals.DbGeneral.AmooozyarStudentImagesPath = installPath + "\\" + "FA92424A-6691-459d-927B-09587F29BE28\\Picture\\";
                 }
                 else
@@ -148,14 +150,15 @@ namespace DanaToAmoozyar2
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\DanaToAmoozyar", RegistryKeyPermissionCheck.ReadWriteSubTree);
             txtServer.Text = key.GetValue("Server", "10.111.1.134").ToString();
             txtUsername.Text = key.GetValue("user", "sa").ToString();
-            string password = key.GetValue("Password", "123456").ToString();
-            if (password != "123456")
+            string password = key.GetValue("Password", Properties.Settings.Default.DefaultPassword).ToString();
+            if (password != Properties.Settings.Default.DefaultPassword)
             {
                 string passwordKey = key.GetValue("Key", "‹6R¤zZ\"4").ToString();
                 password = CipherHelpers.CipherHelper.DecryptWithIV(password, "گR وZARAÔxc—†ƒ7V", passwordKey, Encryption.EncryptionAlgorithm.DES);
             }
             txtPassword.Text = password;
             txtDatabase.Text = key.GetValue("Scheme", "Amoozyar_2").ToString();
+            key.Close();
         }
         private void lnkSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {

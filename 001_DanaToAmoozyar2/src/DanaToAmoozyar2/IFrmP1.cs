@@ -158,8 +158,8 @@ namespace DanaToAmoozyar2
             {
                 //این پست در این شهرستان استفاده نمی شود
                 this.cmbSchoolType.Visible = lblNotUsed.Visible = true;
-                // Setting SelectedIndex fires SelectedIndexChanged, which sets WhichGrade to
-                // Primary straight away.
+                // Setting SelectedIndex fires SelectedIndexChanged, which keeps WhichGrade at
+                // RaahnamaVirtual, the guidance schools of the first entry.
                 this.cmbSchoolType.SelectedIndex = 0;
             }
             else //---- تنظیم برای خود شهرستانی
@@ -240,11 +240,12 @@ namespace DanaToAmoozyar2
                 // access to that hive.
                 RegistryKey regKey = Registry.LocalMachine.CreateSubKey(@"Software\Welvovex", RegistryKeyPermissionCheck.ReadWriteSubTree);
                 this.lblBackupDate.Enabled = rbRestoreBackup.Enabled;
-                str = regKey.GetValue("LastSent_" + PajooheshConvert.Global.SchoolCodes[0].ToString(), "1389/10/01").ToString();
+                str = regKey.GetValue("LastSent_" + PajooheshConvert.Global.SchoolCodes[0].ToString(), "1388/03/01").ToString();
 
                 // When no value is stored, "13" is the default backup grade, later cast straight
                 // to DanaAppGrades on restore.
                 string backupId = regKey.GetValue("BackupID_Home" + PajooheshConvert.Global.SchoolCodes[0].ToString(), "13").ToString();
+                regKey.Close();
                 // If the stored backup id is not a short, restoring is turned off and the date
                 // falls back to the marker, so the parse below is skipped.
                 if (!short.TryParse(backupId, out backupGrade))
@@ -278,11 +279,12 @@ namespace DanaToAmoozyar2
 
         private void cmbSchoolType_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // Index 0 selects Primary; any other index selects RaahnamaVirtual.
+            // Index 0 (guidance schools) selects RaahnamaVirtual; any other index (rural primary
+            // schools) selects Primary.
             if (cmbSchoolType.SelectedIndex == 0)
-                Global.WhichGrade = Global.DanaAppGrades.Primary;
-            else
                 Global.WhichGrade = Global.DanaAppGrades.RaahnamaVirtual;
+            else
+                Global.WhichGrade = Global.DanaAppGrades.Primary;
         }
 
         private void IFrmP1_Shown(object sender, System.EventArgs e)

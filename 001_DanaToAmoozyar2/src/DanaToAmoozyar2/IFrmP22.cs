@@ -173,10 +173,8 @@ namespace DanaToAmoozyar2
 
 		private void txtPath_TextChanged(Object c, EventArgs e)
 		{
-			// Next is enabled once any text appears but is never disabled again when the box is
-			// emptied.
-			if (txtPath.Text != "")
-				btnNext.Enabled = true;
+			// Next is enabled while the box holds a path and disabled again when it is emptied.
+			btnNext.Enabled = txtPath.Text != "";
 		}
 
 		private void IFrmP22_Shown(Object c, EventArgs e)

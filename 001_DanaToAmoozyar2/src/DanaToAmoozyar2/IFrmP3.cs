@@ -213,12 +213,16 @@ namespace DanaToAmoozyar2
                     System.Diagnostics.Process.GetCurrentProcess().Kill();
                 }
                 MessageBox.Show(ex.InnerException.Message, ex.Message);
+                notificationStr += "عملیات انتقال خاتمه یافت.....";
+                rtTxtMsg.Text = notificationStr;
+                return;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
                 notificationStr += "عملیات انتقال خاتمه یافت.....";
-
+                rtTxtMsg.Text = notificationStr;
+                return;
             }
             rtTxtMsg.Text = notificationStr + "......................................";
             {
@@ -244,6 +248,7 @@ namespace DanaToAmoozyar2
                     Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DanaToAmoozyar2", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
                     rk.SetValue("Covereted_" + Global.SchoolCodes[0].ToString(), DateTime.Now);
                     rk.SetValue("WhichGrade_" + Global.SchoolCodes[0].ToString(), (int)Global.WhichGrade);
+                    rk.Close();
                 }
                 notificationStr += "شما می توانید به نرم افزار تبدیل بازگردید.." + "\r\n";
                 rtTxtMsg.Text = notificationStr;

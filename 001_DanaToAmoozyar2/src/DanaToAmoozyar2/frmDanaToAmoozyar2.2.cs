@@ -581,13 +581,8 @@ namespace DanaToAmoozyar2
                         MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57452), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57504), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
                     }
                 }
-                // Reloads only a grid that was already enabled, then enables it. On the first
-                // transfer the grid turns on without a reload here; a later group selection fills
-                // it.
-                if (this.CbeC344uaR.Enabled)
-                {
-                    this.LoadGuidanceTargetStudents(Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue));
-                }
+                // Reloads the grid with what the transfer wrote to the target group, then enables it.
+                this.LoadGuidanceTargetStudents(Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue));
                 this.CbeC344uaR.Enabled = true;
                 this.Cursor = cursor;
             }

@@ -180,6 +180,7 @@ namespace DanaToAmoozyar2
                         if (lstExamGp.Count < 5)
                         {
                             MessageBox.Show("برای ارسال باید ابتدا اینترنت را فعال نمایید");
+                            Cursor = CUR;
                             return;
                         }
                     }
@@ -672,9 +673,9 @@ namespace DanaToAmoozyar2
                             if (!((double)row[c - 2] == 0))
                                 if (!((double)row[c - 2] == 99))
                                 {
-                                    // In send-all mode this path calls TransferManager, not
-                                    // TransferManagerGuide, and its result updates no counters.
-                                    LinqDana.TransferManager.SaveGrade(sid, gpcode,
+                                    // In send-all mode the result updates no counters, as in
+                                    // S_100Send.
+                                    LinqDana.TransferManagerGuide.TransferStdResult(sid, gpcode,
                                        row[0].ToString(),
                                        (double)row[c - 2], SendIt, IS5);
                                 }

@@ -428,6 +428,9 @@ namespace DanaToAmoozyar2
                                                          Convert.ToInt32(glTjCiBigc.SelectedValue),
                                                          Convert.ToInt32(OH8j84rneM.SelectedValue),
                                                          (Convert.ToInt16(F31WZUC73w.SelectedValue) != 3));
+                if (!Checked)
+                    MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده" + Environment.NewLine + "این مشکل احتمالا به دلیل نبود یا تغییر نام درس است", "خطا در تبدیل",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 
 
                 // Reloads the target list so it shows what the conversion just wrote.
@@ -690,7 +693,9 @@ namespace DanaToAmoozyar2
             this.Cursor = Cursors.WaitCursor;
             // Runs only after both prompts, so cardFlag and forceCheck are settled for the whole
             // batch.
-            xLUqCheRd0(jy, Convert.ToInt64(mB4jMUV3mW.SelectedValue), cardFlag, forceCheck);
+            if (!xLUqCheRd0(jy, Convert.ToInt64(mB4jMUV3mW.SelectedValue), cardFlag, forceCheck))
+                MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده", "خطا در تبدیل",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 
             fu7q8FuaXC(Convert.ToInt64(mB4jMUV3mW.SelectedValue));
             w1gj6igt1n.Enabled = true;

@@ -414,15 +414,12 @@ namespace DanaToAmoozyar2
                 case Global.DanaAppGrades.دوره_متوسطه:
                     SxVIXCU0Ot.DataSource = DanaGManager.GetTeachersFor_Semester_Dore(Convert.ToInt32(t3iWmusU7F.SelectedValue), Convert.ToInt32(lw.SelectedValue));
                     break;
-                // The pre-university grade leaves the previous student source in place but still
-                // enables the list.
+                // Pre-university falls through to the default branch, as in FillcbClasses.
                 case Global.DanaAppGrades.دوره_پیش_دانشگاهی:
-                    break;
                 default:
                     SxVIXCU0Ot.DataSource = Dana.TeachersInDana();
                     break;
             }
-            // Enabled even when no new data source was assigned above.
             SxVIXCU0Ot.Enabled = true;
         }
 

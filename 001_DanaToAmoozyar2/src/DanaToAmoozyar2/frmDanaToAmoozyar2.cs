@@ -560,10 +560,9 @@ namespace DanaToAmoozyar2
 	        if (Global.WhichGrade == Global.DanaAppGrades.p_4)
 	        {
 	            toolTip.SetToolTip(cbDanaXamGrooh, cbDanaXamGrooh.Text);
-	            // For p_4 a blank group resets only the last combo; cbDanaXam keeps its binding
-	            // and state.
+	            // For p_4 a blank group resets the combos below it, as for the other levels.
 	            if (cbDanaXamGrooh.SelectedIndex > 0){ FillCbDanaXam(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue), Convert.ToInt32(cbDanaCourse.SelectedValue), Convert.ToInt32(cbDanaXamGrooh.SelectedValue));}
-                else{SetComboBox(cbDanaAram, true);dgvReadDanaGoza.Enabled = false;}
+                else{SetComboBox(cbDanaXam, true);SetComboBox(cbDanaAram, true);dgvReadDanaGoza.Enabled = false;}
 	        }
 	        else
 	        {

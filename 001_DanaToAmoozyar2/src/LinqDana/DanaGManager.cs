@@ -39,14 +39,14 @@ namespace LinqDana
                                  his.ClassCode == classId
                            select new {his, stu}).Select(std => new {std.stu.NationalCode, std.stu.FirstName, std.stu.LastName}).ToList();
 
-            // Sorting happens on the raw names in memory, before Persian character normalisation,
-            // so names differing only in character variants may sort apart.
-            return results.OrderBy(std => std.LastName).ThenBy(std => std.FirstName).Select(std => new
+            // Sorting happens in memory after Persian character normalisation, so names differing
+            // only in character variants sort together.
+            return results.Select(std => new
             {
                 std.NationalCode,
                 FirstName = std.FirstName.GetStandardFarsiCharcaters(),
                 LastName = std.LastName.GetStandardFarsiCharcaters()
-            }).ToSortableList();
+            }).OrderBy(std => std.LastName).ThenBy(std => std.FirstName).ToSortableList();
         }
 
         internal static object GetClassesFor_Semester_Grade(int yearId, int gradeId, bool date)
@@ -79,7 +79,7 @@ namespace LinqDana
                                  cg.Grade == gradeId
                            orderby c.CourseCode
                            select new {c, cg}).Select(or => new
-                           {Title = or.c.CourseName, Serial = or.c.CourseCode}).Distinct().OrderBy(or =>or.Serial.ToString()).ToList();
+                           {Title = or.c.CourseName, Serial = or.c.CourseCode}).Distinct().OrderBy(or =>or.Serial).ToList();
 
             // The "همه دروس" row with Serial 0 is added after sorting so it always stays first.
             if (date)

@@ -232,12 +232,11 @@ namespace LinqDana
 
             var classRooms = db.ClassRooms.Where(
                 room => room.TimeYear == yearId && room.TimeDore == doreId && (room.Grade == gradeId) && (room.MajorCode == majorId))
-                .OrderBy(room => room.Name_)
                 .Select(room => new { Desc = room.Name_, Groupe = room.ClassRoomCode });
 
-            // Distinct runs after the projection, so it removes duplicate name and code pairs. The
-            // schoolCodes parameter is not used in this filter.
-            var list = classRooms.Distinct().ToList();
+            // Distinct runs after the projection, so it removes duplicate name and code pairs, and
+            // the ordering by name follows it. The schoolCodes parameter is not used in this filter.
+            var list = classRooms.Distinct().OrderBy(room => room.Desc).ToList();
 
             if (addAll)
                 list.Insert(0, new { Desc = Settings.Default.ALLSelect, Groupe = 0 });

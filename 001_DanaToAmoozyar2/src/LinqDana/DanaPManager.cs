@@ -43,7 +43,7 @@ namespace LinqDana
                                 Title =
                                     (cg.Grade == 1
                                          ? "پایه اول"
-                                         : cg.Grade == 2 ? "پایه دوم" : cg.Grade == 4 ? "پایه چهارم" : cg.Grade == 8 ? "پیش دانشگاهی" : cg.Grade == 16 ? "فراگیر" : cg.Grade == 32 ? "اقامت گاه نیمه منفی دو" : "تجربی")
+                                         : cg.Grade == 2 ? "پایه دوم" : cg.Grade == 4 ? "پایه سوم" : cg.Grade == 8 ? "پیش دانشگاهی" : cg.Grade == 16 ? "فراگیر" : cg.Grade == 32 ? "اقامت گاه نیمه منفی دو" : "تجربی")
                             };
 
             // Each class group yields a row, so without Distinct every grade would repeat once per

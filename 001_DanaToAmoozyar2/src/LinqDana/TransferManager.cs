@@ -393,6 +393,7 @@ namespace LinqDana
             if
                 (
                 highStd.StudentPhoto != null &&
+                highStd.StudentPhoto.StudentPhoto1 != null &&
                 highStd.StudentPhoto.StudentPhoto1.Length > 0
                 )
             {
@@ -565,6 +566,8 @@ namespace LinqDana
 
             tblCoursesReg newCourseReg = new tblCoursesReg
             {
+                CreationDate = DateTime.Now,
+                LastEditDate = DateTime.Now,
                 DisplayOrder = temp == null ? 1 : temp.DisplayOrder + 1,
                 tblCoursesRef = newCourse.Serial,
                 tblLevelsRegRef = levelId

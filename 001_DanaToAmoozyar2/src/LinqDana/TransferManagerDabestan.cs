@@ -180,14 +180,14 @@ namespace LinqDana
                     && student.StudentInfos.LeftHand.Value;
                 // Telephone is cut to 25 characters and birth place to 40, so longer source values
                 // fit the target columns.
-                studentInfoDirect.Tel01 = (student.StudentInfos.HomeTelephone.Length > 25) ?
+                studentInfoDirect.Tel01 = student.StudentInfos.HomeTelephone == null ? string.Empty : (student.StudentInfos.HomeTelephone.Length > 25) ?
                     student.StudentInfos.HomeTelephone.Substring(0, 25)
                     : student.StudentInfos.HomeTelephone;
 
                 studentInfoDirect.PhotoFileName = string.Empty;
                 // The photo is saved to disk under the student code, so a later import of the same
                 // student overwrites the file.
-                if (student.StudentInfos.StudentPhoto.Length > 0)
+                if (student.StudentInfos.StudentPhoto != null && student.StudentInfos.StudentPhoto.Length > 0)
                 {
                     File.WriteAllBytes(Generals.DbGeneral.AmooozyarStudentImagesPath +
                         student.StudentCode.ToString() + ".jpg",
@@ -736,10 +736,10 @@ namespace LinqDana
             }
 
 
-            // The existing staff registration is found by person only, so a registration from a
-            // different year is reused as it is.
+            // The existing staff registration is found by person and the level's year, so a
+            // registration from another year is not reused.
             var regpersonRegTemp = dbAmoozyarLcl.tblPersonalsRegs
-                .FirstOrDefault(p => p.tblPersonalsRef == personTemp.Serial);
+                .FirstOrDefault(p => p.tblPersonalsRef == personTemp.Serial && p.tblYearsRef == trgYear);
 
             if (regpersonRegTemp == null)
             {

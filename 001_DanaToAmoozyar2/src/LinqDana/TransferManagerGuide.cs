@@ -330,8 +330,8 @@ namespace LinqDana
                 newStudent.IsLeftHand = local.StudentInfo.LeftHand != null &&
                                         (bool)local.StudentInfo.LeftHand;
                 // The home phone is cut to 25 characters, which suggests the target column is that
-                // wide. A null HomeTelephone would throw here.
-                newStudent.Tel01 = local.StudentInfo.HomeTelephone.Length > 25 ? local.StudentInfo.HomeTelephone.Substring(0, 25) : local.StudentInfo.HomeTelephone;
+                // wide; no home phone is stored as an empty one.
+                newStudent.Tel01 = local.StudentInfo.HomeTelephone == null ? string.Empty : local.StudentInfo.HomeTelephone.Length > 25 ? local.StudentInfo.HomeTelephone.Substring(0, 25) : local.StudentInfo.HomeTelephone;
                 newStudent.IsLeftHand = local.StudentInfo.LeftHand != null &&
                                         (bool)local.StudentInfo.LeftHand;
 
@@ -340,7 +340,7 @@ namespace LinqDana
 
                 // The photo is written to disk as "<StudentCode>.jpg" and overwrites any earlier
                 // file. Only the file name is stored in the row.
-                if (local.StudentInfo.StudentPhoto.Length != 0)
+                if (local.StudentInfo.StudentPhoto != null && local.StudentInfo.StudentPhoto.Length != 0)
                 {
                     System.IO.File.WriteAllBytes(
                         Generals.DbGeneral.AmooozyarStudentImagesPath + local.StudentCode.ToString(CultureInfo.InvariantCulture) + ".jpg",

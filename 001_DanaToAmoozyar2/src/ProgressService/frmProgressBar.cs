@@ -142,10 +142,13 @@ namespace ProgressService
 		}
 
 		/// <summary>
-		/// Closing is always turned into hiding, so the same window can be shown again later.
+		/// Closing by the program or the user is turned into hiding, so the same window can be shown
+		/// again later; an application exit or a shutdown closes it.
 		/// </summary>
 		private void frmProgressBar_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if (e.CloseReason != CloseReason.UserClosing)
+				return;
 			e.Cancel = true;
 			this.Hide();
 		}

@@ -42,6 +42,14 @@ namespace DanaToAmoozyar2.Properties
             get { return (string)this["DanaAccountID"]; }
         }
 
+        /// <summary>The password that the first page offers for the server until one is saved.</summary>
+        [global::System.Configuration.ApplicationScopedSetting()]
+        [global::System.Configuration.DefaultSettingValue("123456")]
+        public string DefaultPassword
+        {
+            get { return (string)this["DefaultPassword"]; }
+        }
+
         /// <summary>Whether the main form closes (and the updater starts) once the one-click conversion ends.</summary>
         [global::System.Configuration.ApplicationScopedSetting()]
         [global::System.Configuration.DefaultSettingValue("True")]
