@@ -92,9 +92,9 @@ namespace DanaToAmoozyar2.Tests
         [Fact]
         public void SchoolTypeOfTheFirstChoicePageSetsTheGradeItsEntryNames()
         {
+            // The first page builds the choice page, whose selector starts on its first entry, the
+            // guidance schools.
             var page = FirstPage(Global.DanaAppGrades.RaahnamaVirtual);
-            // The selector starts on its first entry, the guidance schools.
-            page.Page1 = new IFrmP1(page);
             Assert.Equal(Global.DanaAppGrades.RaahnamaVirtual, Global.WhichGrade);
             Field<ComboBox>(page.Page1, "cmbSchoolType").SelectedIndex = 1;
             Assert.Equal(Global.DanaAppGrades.Primary, Global.WhichGrade);
