@@ -36,7 +36,7 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenMainForm();
             Global.WhichGrade = grade;
             Dana.dtGrades = List(grades);
-            foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+            foreach (var name in new[] { "cbScoreSourcePeriod", "cbCourseSourcePeriod", "cbDanaCourseType" })
                 Field<ComboBox>(form, name).DataSource = Both.AddEmptyRow(List(1, 2));
             return form;
         }
@@ -79,9 +79,9 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenForGrade(Global.DanaAppGrades.Paie, 10, 11);
             ClickConvert(form, false);
 
-            foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+            foreach (var name in new[] { "cbScoreSourcePeriod", "cbCourseSourcePeriod", "cbDanaCourseType" })
                 Assert.Equal(0, Field<ComboBox>(form, name).SelectedIndex);
-            foreach (var name in new[] { "vEeI0QI8mS", "CFCC9NurS1", "AejWfmlX6C" })
+            foreach (var name in new[] { "cbScoreSourceGrade", "cbCourseSourceGrade", "cbDanaCourse" })
                 Assert.Null(Field<ComboBox>(form, name).DataSource);
             Assert.True(form.Visible);
             form.Hide();
@@ -95,13 +95,13 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenForGrade(Global.DanaAppGrades.Paie);
             ClickConvert(form, true);
 
-            foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+            foreach (var name in new[] { "cbScoreSourcePeriod", "cbCourseSourcePeriod", "cbDanaCourseType" })
             {
                 Assert.Equal(1, Field<ComboBox>(form, name).SelectedIndex);
                 Assert.Equal(1, Field<ComboBox>(form, name).SelectedValue);
             }
             // Each period filled the grade list of its page, which holds the empty row alone.
-            foreach (var name in new[] { "vEeI0QI8mS", "CFCC9NurS1", "AejWfmlX6C" })
+            foreach (var name in new[] { "cbScoreSourceGrade", "cbCourseSourceGrade", "cbDanaCourse" })
             {
                 Assert.True(Field<ComboBox>(form, name).Enabled);
                 Assert.Equal(1, Field<ComboBox>(form, name).Items.Count);
@@ -123,11 +123,11 @@ namespace DanaToAmoozyar2.Tests
                 // high-school Dana database, which is not here.
                 Assert.ThrowsAny<SqlException>(() => ClickConvert(form, true));
 
-                Assert.Equal(1, Field<ComboBox>(form, "AejWfmlX6C").SelectedIndex);
-                Assert.Equal(10, Field<ComboBox>(form, "AejWfmlX6C").SelectedValue);
-                Assert.Equal(0, Field<ComboBox>(form, "CFCC9NurS1").SelectedIndex);
-                Assert.Equal(0, Field<ComboBox>(form, "vEeI0QI8mS").SelectedIndex);
-                Assert.Equal(0, Field<ComboBox>(form, "HoVWYf08Tv").Items.Count);
+                Assert.Equal(1, Field<ComboBox>(form, "cbDanaCourse").SelectedIndex);
+                Assert.Equal(10, Field<ComboBox>(form, "cbDanaCourse").SelectedValue);
+                Assert.Equal(0, Field<ComboBox>(form, "cbCourseSourceGrade").SelectedIndex);
+                Assert.Equal(0, Field<ComboBox>(form, "cbScoreSourceGrade").SelectedIndex);
+                Assert.Equal(0, Field<ComboBox>(form, "cbDanaXamGrooh").Items.Count);
                 Assert.Empty(form.SelectedCourse);
                 Assert.True(form.Visible);
             }
@@ -142,7 +142,7 @@ namespace DanaToAmoozyar2.Tests
         public void GuidanceConversionChoosesTheFirstGradeOnTheStudentPageAndStopsAtTheDanaDatabase()
         {
             var form = OpenForGrade(Global.DanaAppGrades.Guid, 7, 8);
-            var grade = Field<ComboBox>(form, "vfnWDdC2oE");
+            var grade = Field<ComboBox>(form, "cbGuidanceSourceGrade");
             grade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
             string connection = Generals.DbGeneral.GuideDanaDbConStr;
             Generals.DbGeneral.GuideDanaDbConStr = NoServer;
@@ -153,8 +153,8 @@ namespace DanaToAmoozyar2.Tests
                 Assert.ThrowsAny<SqlException>(() => ClickConvert(form, true));
 
                 Assert.Equal(1, grade.SelectedIndex);
-                Assert.Equal(-1, Field<ComboBox>(form, "xvuC8wj8g7").SelectedIndex);
-                Assert.Equal(-1, Field<ComboBox>(form, "comboBoxEduYear").SelectedIndex);
+                Assert.Equal(-1, Field<ComboBox>(form, "cbLessonSourceGrade").SelectedIndex);
+                Assert.Equal(-1, Field<ComboBox>(form, "cbGuidanceScoreSourceGrade").SelectedIndex);
                 Assert.Empty(form.SelectedCourse);
                 Assert.True(form.Visible);
             }
@@ -173,7 +173,7 @@ namespace DanaToAmoozyar2.Tests
             {
                 Global.WhichGrade = grade;
                 ClickConvert(form, true);
-                foreach (var name in new[] { "ku", "mtsCyit1XP", "Cj8W7JIxZP" })
+                foreach (var name in new[] { "cbScoreSourcePeriod", "cbCourseSourcePeriod", "cbDanaCourseType" })
                     Assert.Equal(0, Field<ComboBox>(form, name).SelectedIndex);
                 Assert.True(form.Visible);
             }

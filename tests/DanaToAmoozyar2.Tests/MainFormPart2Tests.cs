@@ -66,14 +66,14 @@ namespace DanaToAmoozyar2.Tests
                 Assert.False(Field<DataGridView>(form, grid).Enabled);
             };
 
-            check("jswWiMbvHp", new[] { "lt", "RsEW0DQMCX", "wHfW5LGD9C" }, "gZaWnIkGgY");
-            check("lr", new[] { "vfnWDdC2oE", "Jg0Wpuh9Os" }, "ZKTWWfCqdu");
-            check("H12W8ViSAl", new[] { "lp", "lq", "V11WA7PY99" }, "CbeC344uaR");
+            check("cbAmoozSal", new[] { "cbStudentTargetGrade", "cbStudentTargetLevel", "cbStudentTargetGroup" }, "dgvDabestanGhTalarDan");
+            check("cbGNCoursesType", new[] { "cbGuidanceSourceGrade", "cbGuidanceSourceClass" }, "dgvGuidanceSourceStudents");
+            check("cbGNSalAmoozyar", new[] { "cbGuidanceTargetGrade", "cbGuidanceTargetLevel", "cbGuidanceTargetGroup" }, "dgvGuidanceTargetStudents");
 
             // A middle level leaves the levels above it alone.
-            var year = Field<ComboBox>(form, "jswWiMbvHp");
+            var year = Field<ComboBox>(form, "cbAmoozSal");
             year.Enabled = true;
-            check("lt", new[] { "RsEW0DQMCX", "wHfW5LGD9C" }, "gZaWnIkGgY");
+            check("cbStudentTargetGrade", new[] { "cbStudentTargetLevel", "cbStudentTargetGroup" }, "dgvDabestanGhTalarDan");
             Assert.True(year.Enabled);
             form.Hide();
         }
@@ -82,14 +82,14 @@ namespace DanaToAmoozyar2.Tests
         public void NumberBoxesRejectANonNumberAndPutTheirDefaultBack()
         {
             var form = OpenMainForm();
-            foreach (var name in new[] { "lf", "qYXCRXIXHd" })
+            foreach (var name in new[] { "txtFirstNumber", "txtSecondNumber" })
             {
                 var box = Field<TextBox>(form, name);
                 Assert.Empty(CloseMessageBoxes(() => box.Text = "12"));
                 Assert.Equal("12", box.Text);
 
                 Assert.Single(CloseMessageBoxes(() => box.Text = "12a"));
-                Assert.Equal(name == "lf" ? "57652" : "57766", box.Text);
+                Assert.Equal(name == "txtFirstNumber" ? "57652" : "57766", box.Text);
             }
             form.Hide();
         }
@@ -99,8 +99,8 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             // Each loader runs its box's handler on the rows it has just bound.
-            foreach (var set in new[] { new[] { "uGyW47w1LX", "bGgWrsD9lm", "SourceSelectAll_CheckedChanged" }, new[] { "KWaWoH9VWY", "ZKTWWfCqdu", "GuidanceSelectAll_CheckedChanged" },
-                                        new[] { "IqICL9oa6V", "PVMCG2mpXv", "CourseSelectAll_CheckedChanged" }, new[] { "yOFCch378i", "updCujkY4w", "LessonSelectAll_CheckedChanged" } })
+            foreach (var set in new[] { new[] { "chkStudentSourceSelectAll", "dgvReadDanaGoza", "SourceSelectAll_CheckedChanged" }, new[] { "chkGuidanceSourceSelectAll", "dgvGuidanceSourceStudents", "GuidanceSelectAll_CheckedChanged" },
+                                        new[] { "chkCourseSelectAll", "dgvHighSchoolSourceCourses", "CourseSelectAll_CheckedChanged" }, new[] { "chkLessonSelectAll", "updGhAmoozyar", "LessonSelectAll_CheckedChanged" } })
             {
                 var grid = Field<DataGridView>(form, set[1]);
                 grid.Enabled = true;
@@ -115,11 +115,11 @@ namespace DanaToAmoozyar2.Tests
         public void TransferWithNoCheckedStudentSaysSoAndWritesNothing()
         {
             var form = OpenMainForm();
-            var target = Field<DataGridView>(form, "gZaWnIkGgY");
+            var target = Field<DataGridView>(form, "dgvDabestanGhTalarDan");
             foreach (var grade in new[] { Global.DanaAppGrades.DanaConvert3, Global.DanaAppGrades.Konkoor })
             {
                 Global.WhichGrade = grade;
-                Assert.Equal(new[] { "56272" }, CloseMessageBoxes(() => Call(Field<Button>(form, "btnTransferStudents"), "OnClick", EventArgs.Empty)));
+                Assert.Equal(new[] { "56272" }, CloseMessageBoxes(() => Call(Field<Button>(form, "btnDanaConfimedGhTalar"), "OnClick", EventArgs.Empty)));
                 Assert.False(target.Enabled);
             }
             form.Hide();
@@ -133,7 +133,7 @@ namespace DanaToAmoozyar2.Tests
             {
                 Global.WhichGrade = grade;
                 Assert.Equal(new[] { "57012" }, CloseMessageBoxes(() => Call(Field<Button>(form, "btnGuidanceTransferStudents"), "OnClick", EventArgs.Empty)));
-                Assert.False(Field<DataGridView>(form, "CbeC344uaR").Enabled);
+                Assert.False(Field<DataGridView>(form, "dgvGuidanceTargetStudents").Enabled);
             }
             form.Hide();
         }
@@ -164,7 +164,7 @@ namespace DanaToAmoozyar2.Tests
             {
                 // No high-school database is set for this grade: the list comes from the work
                 // database, whose server is not here.
-                Assert.ThrowsAny<SqlException>(() => Call(form, "LoadAllClassStudents", 1402, 1, 2, 3));
+                Assert.ThrowsAny<SqlException>(() => Call(form, "LoadDanaCourses", 1402, 1, 2, 3));
             }
             finally
             {

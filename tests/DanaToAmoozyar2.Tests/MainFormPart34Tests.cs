@@ -53,10 +53,10 @@ namespace DanaToAmoozyar2.Tests
             foreach (var grade in new[] { Global.DanaAppGrades.SchoolR, Global.DanaAppGrades.DanaG, Global.DanaAppGrades.Konkoor })
             {
                 Global.WhichGrade = grade;
-                Assert.Empty(CloseMessageBoxes(() => Call(form, "TransferStudents_Click", null, EventArgs.Empty)));
-                Assert.False(Field<DataGridView>(form, "lh").Enabled);
-                Assert.Empty(CloseMessageBoxes(() => Call(form, "TransferGuideStudents_Click", null, EventArgs.Empty)));
-                Assert.False(Field<DataGridView>(form, "xUOI3xRWPN").Enabled);
+                Assert.Empty(CloseMessageBoxes(() => Call(form, "TransferCourses_Click", null, EventArgs.Empty)));
+                Assert.False(Field<DataGridView>(form, "dgvHighSchoolTargetCourses").Enabled);
+                Assert.Empty(CloseMessageBoxes(() => Call(form, "TransferGuideLessons_Click", null, EventArgs.Empty)));
+                Assert.False(Field<DataGridView>(form, "dgvDAmozerGhKol").Enabled);
                 Assert.Equal(Cursors.Default, form.Cursor);
             }
             form.Hide();
@@ -67,12 +67,12 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             ShowPage(form, "tabGhGoTalar");
-            var panel = Field<Panel>(form, "RxS8PZGKyv");
+            var panel = Field<Panel>(form, "pnlScorePreview");
             Action<string, string[], string> check = (top, below, last) =>
             {
                 var combos = below.Select(n => Field<ComboBox>(form, n)).ToList();
                 // The major list is left unbound: any choice in it loads the courses of the major.
-                combos.ForEach(c => { if (c.Name != "gUyC17bxWy") c.DataSource = List("ID", 3); c.Enabled = true; });
+                combos.ForEach(c => { if (c.Name != "cbCourseSourceMajor") c.DataSource = List("ID", 3); c.Enabled = true; });
                 Control lastControl = Field<Control>(form, last);
                 lastControl.Enabled = true;
                 panel.Visible = true;
@@ -84,21 +84,21 @@ namespace DanaToAmoozyar2.Tests
                 Assert.False(lastControl.Enabled);
             };
 
-            check("iaDCwePEt4", new[] { "mtsCyit1XP", "CFCC9NurS1", "gUyC17bxWy" }, "PVMCG2mpXv");
-            check("ZewCUpLgBk", new[] { "dwQCFRpeCQ", "q7PCE5GIrM", "iu7CahFDJC" }, "lh");
-            check("d3rCBQKsa7", new[] { "xvuC8wj8g7" }, "updCujkY4w");
-            check("ZBbIZnf3rm", new[] { "aaWIm0UGCf", "kz", "a88I26K92Q" }, "xUOI3xRWPN");
-            check("Su6Ikx8els", new[] { "ku", "vEeI0QI8mS", "L4ZIQW78gW" }, "OgDI5xcfWD");
+            check("cbDHSalt", new[] { "cbCourseSourcePeriod", "cbCourseSourceGrade", "cbCourseSourceMajor" }, "dgvHighSchoolSourceCourses");
+            check("cbAmoozGrd", new[] { "cbCourseTargetGrade", "cbCourseTargetLevel", "cbCourseTargetCourseType" }, "dgvHighSchoolTargetCourses");
+            check("dcbGNGhTalarDan", new[] { "cbLessonSourceGrade" }, "updGhAmoozyar");
+            check("cbDAmoozerGhTalarYear", new[] { "cbLessonTargetGrade", "cbLessonTargetLevel", "cbLessonTargetCourseType" }, "dgvDAmozerGhKol");
+            check("cbDHsSaltGradesExar", new[] { "cbScoreSourcePeriod", "cbScoreSourceGrade", "cbScoreSourceMajor" }, "btnScoreSelectCourses");
             Assert.False(panel.Visible);
-            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
+            var levels = Field<ComboBox>(form, "cbScoreTargetLevel");
             levels.DataSource = List("Serial", 12);
             levels.Enabled = true;
             levels.SelectedIndex = 1;
-            Assert.True(Field<Button>(form, "PGoIpjvOfR").Enabled);
-            check("kr", new[] { "QaBIlP9DV5" }, "QaBIlP9DV5");
+            Assert.True(Field<Button>(form, "btnScoreExamGroups").Enabled);
+            check("cbAmoozConfirmGrd", new[] { "cbScoreTargetGrade" }, "cbScoreTargetGrade");
             Assert.False(levels.Enabled);
             Assert.Equal(0, levels.SelectedIndex);
-            Assert.False(Field<Button>(form, "PGoIpjvOfR").Enabled);
+            Assert.False(Field<Button>(form, "btnScoreExamGroups").Enabled);
             Assert.False(panel.Visible);
             form.Hide();
         }
@@ -109,7 +109,7 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Konkoor;
             int grades = Dana.dtGrades.Rows.Count + 1;
-            foreach (var pair in new[] { new[] { "mtsCyit1XP", "CFCC9NurS1", "gUyC17bxWy" }, new[] { "ku", "vEeI0QI8mS", "L4ZIQW78gW" }, new[] { "d3rCBQKsa7", "xvuC8wj8g7", null } })
+            foreach (var pair in new[] { new[] { "cbCourseSourcePeriod", "cbCourseSourceGrade", "cbCourseSourceMajor" }, new[] { "cbScoreSourcePeriod", "cbScoreSourceGrade", "cbScoreSourceMajor" }, new[] { "dcbGNGhTalarDan", "cbLessonSourceGrade", null } })
             {
                 var period = Field<ComboBox>(form, pair[0]);
                 var grade = Field<ComboBox>(form, pair[1]);
@@ -122,9 +122,9 @@ namespace DanaToAmoozyar2.Tests
                 if (pair[2] != null)
                     Assert.False(Field<ComboBox>(form, pair[2]).Enabled);
             }
-            Assert.Equal("2", Field<ToolTip>(form, "toolTip").GetToolTip(Field<ComboBox>(form, "mtsCyit1XP")));
-            Assert.False(Field<DataGridView>(form, "PVMCG2mpXv").Enabled);
-            Assert.False(Field<Button>(form, "OgDI5xcfWD").Enabled);
+            Assert.Equal("2", Field<ToolTip>(form, "toolTip").GetToolTip(Field<ComboBox>(form, "cbCourseSourcePeriod")));
+            Assert.False(Field<DataGridView>(form, "dgvHighSchoolSourceCourses").Enabled);
+            Assert.False(Field<Button>(form, "btnScoreSelectCourses").Enabled);
             form.Hide();
         }
 
@@ -133,10 +133,10 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             ShowPage(form, "tabGhGoTalar");
-            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
-            var button = Field<Button>(form, "PGoIpjvOfR");
-            var panel = Field<Panel>(form, "RxS8PZGKyv");
-            var send = Field<Button>(form, "UNDIhpZqXY");
+            var levels = Field<ComboBox>(form, "cbScoreTargetLevel");
+            var button = Field<Button>(form, "btnScoreExamGroups");
+            var panel = Field<Panel>(form, "pnlScorePreview");
+            var send = Field<Button>(form, "btnSendScores");
 
             levels.DataSource = List("Serial", 12, 13);
             levels.Enabled = true;
@@ -158,7 +158,7 @@ namespace DanaToAmoozyar2.Tests
             Assert.True(button.Enabled);
 
             levels.Enabled = false;
-            Call(form, "CmbSelectionChangeCommitted", levels, EventArgs.Empty);
+            Call(form, "ScoreAmoozyarLevel_SelectionChangeCommitted", levels, EventArgs.Empty);
             Assert.False(button.Enabled);
             form.Hide();
         }
@@ -169,17 +169,17 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Konkoor;
             ShowPage(form, "tabGhGoTalar");
-            var panel = Field<Panel>(form, "RxS8PZGKyv");
-            var scores = Field<TabControl>(form, "QLhI8lqNXp");
+            var panel = Field<Panel>(form, "pnlScorePreview");
+            var scores = Field<TabControl>(form, "tabScoreSourceCourses");
             // The Dana lists stay unbound (year, period, grade and major 0): choosing in them reads
             // the next list from the work database.
-            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
+            var levels = Field<ComboBox>(form, "cbScoreTargetLevel");
             levels.DataSource = List("Serial", 12);
             levels.Enabled = true;
             levels.SelectedIndex = 1;
-            var load = Field<Button>(form, "OgDI5xcfWD");
+            var load = Field<Button>(form, "btnScoreSelectCourses");
             load.Enabled = true;
-            Assert.True(Field<Button>(form, "PGoIpjvOfR").Enabled);
+            Assert.True(Field<Button>(form, "btnScoreExamGroups").Enabled);
             PreJobs.ServerName = "127.0.0.1,1";
             GeneralDAL.IsFirstTime = false;
             GeneralDAL.UpdateConnection();
@@ -237,14 +237,14 @@ namespace DanaToAmoozyar2.Tests
                 {
                     Global.WhichGrade = grade;
                     var unused = new List<long> { -1, -1, -1 };
-                    Call(form, "S_100Send", 101, unused, 12L, grid, true);
-                    Call(form, "S2_100Send", 101, unused, 12L, grid, true);
+                    Call(form, "TransferHighSchoolCourseScores", 101, unused, 12L, grid, true);
+                    Call(form, "TransferGuidanceCourseScores", 101, unused, 12L, grid, true);
                     Assert.Equal(new long[] { -1, -1, -1 }, unused);
                 }
 
                 // A used group looks its exam up in the target before any row is read.
-                Assert.ThrowsAny<SqlException>(() => Call(form, "S_100Send", 101, new List<long> { -1, 20 }, 12L, grid, true));
-                Assert.ThrowsAny<SqlException>(() => Call(form, "S2_100Send", 101, new List<long> { 20 }, 12L, grid, true));
+                Assert.ThrowsAny<SqlException>(() => Call(form, "TransferHighSchoolCourseScores", 101, new List<long> { -1, 20 }, 12L, grid, true));
+                Assert.ThrowsAny<SqlException>(() => Call(form, "TransferGuidanceCourseScores", 101, new List<long> { 20 }, 12L, grid, true));
             }
             finally
             {
@@ -258,7 +258,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             ShowPage(form, "tabGhGoTalar");
-            var levels = Field<ComboBox>(form, "TcfIODF1Uq");
+            var levels = Field<ComboBox>(form, "cbScoreTargetLevel");
             levels.DataSource = List("Serial", 12);
             levels.SelectedIndex = 1;
             foreach (var grade in new[] { Global.DanaAppGrades.Dana3, Global.DanaAppGrades.Konkoor })
@@ -268,7 +268,7 @@ namespace DanaToAmoozyar2.Tests
                 List<object> posted = null;
                 var done = new ManualResetEvent(false);
                 worker.DoWork += (s, e) => { posted = (List<object>)e.Argument; done.Set(); };
-                SetField(form, "jvhBJ5ddmb", worker);
+                SetField(form, "transferWorker", worker);
                 Both.Inserted = LinqDana.TransferManager.Inserted = 3;
                 Both.StdNotFound = LinqDana.TransferManager.StdNotFound = true;
 
@@ -292,7 +292,7 @@ namespace DanaToAmoozyar2.Tests
                 Assert.Same(Field<frmCourses>(form, "frmSelectCourse"), posted[2]);
                 Assert.Same(form.SelectedExamGroups, posted[3]);
                 Assert.Equal(12L, posted[4]);
-                Assert.Same(Field<TabControl>(form, "QLhI8lqNXp"), posted[5]);
+                Assert.Same(Field<TabControl>(form, "tabScoreSourceCourses"), posted[5]);
                 Assert.Equal(false, posted[6]);
                 Field<ProgressService.frmProgressBar>(form, "frmProgressBar").Hide();
             }

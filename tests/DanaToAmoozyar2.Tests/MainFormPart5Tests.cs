@@ -30,9 +30,9 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Migration;
-            var years = Field<ComboBox>(form, "comboBoxEduLevel");
-            var grades = Field<ComboBox>(form, "comboBoxEduYear");
-            var classes = Field<ComboBox>(form, "comboBoxPaye");
+            var years = Field<ComboBox>(form, "cbGNConfirmGrdDan");
+            var grades = Field<ComboBox>(form, "cbGuidanceScoreSourceGrade");
+            var classes = Field<ComboBox>(form, "cbGuidanceScoreSourceClass");
 
             years.DataSource = List("ID", 0, 1401);
             Assert.False(grades.Enabled);
@@ -55,12 +55,12 @@ namespace DanaToAmoozyar2.Tests
         public void ChoosingTheEmptyGradeOfTheTransferSourceTurnsItsClassesAndStudentsOff()
         {
             var form = OpenMainForm();
-            var classes = Field<ComboBox>(form, "comboBoxTransferPaye");
-            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
+            var classes = Field<ComboBox>(form, "cbPrimaryStudentSourceClass");
+            var students = Field<DataGridView>(form, "dgvPrimarySourceStudents");
             classes.Enabled = true;
             students.Enabled = true;
 
-            Field<ComboBox>(form, "comboBoxTransferEduYear").DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            Field<ComboBox>(form, "cbPrimaryStudentSourceGrade").DataSource = Both.AddEmptyRow(Dana.dtGrades);
 
             Assert.False(classes.Enabled);
             Assert.False(students.Enabled);
@@ -99,8 +99,8 @@ namespace DanaToAmoozyar2.Tests
         public void TheTransferButtonFollowsTheStudentGridAndTheTargetList()
         {
             var form = OpenMainForm();
-            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
-            var target = Field<DataGridView>(form, "listTransferGroups");
+            var students = Field<DataGridView>(form, "dgvPrimarySourceStudents");
+            var target = Field<DataGridView>(form, "dgvPrimaryTargetStudents");
             var transfer = Field<Button>(form, "buttonTransfer");
 
             students.Enabled = true;
@@ -111,7 +111,7 @@ namespace DanaToAmoozyar2.Tests
             Assert.False(transfer.Enabled);
 
             students.Enabled = true;
-            Field<ComboBox>(form, "comboBoxTransferAmoozyarLevel").DataSource = List("Serial", 0, 5);
+            Field<ComboBox>(form, "cbPGNGradYear").DataSource = List("Serial", 0, 5);
             Assert.False(target.Enabled);
             Assert.False(transfer.Enabled);
             form.Hide();
@@ -122,7 +122,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             ShowPage(form, "tabGH");
-            var students = Field<DataGridView>(form, "dataGridViewTransferClasses");
+            var students = Field<DataGridView>(form, "dgvPrimarySourceStudents");
             students.Enabled = true;
             students.DataSource = new[]
             {
@@ -130,11 +130,11 @@ namespace DanaToAmoozyar2.Tests
                 new { NationalCode = 1234567891L, FirstName = "مریم", LastName = "احمدی" }
             }.ToList();
 
-            Field<Button>(form, "buttonCheckAllClasses").PerformClick();
+            Field<Button>(form, "btnPrimarySourceStudentsCheckAll").PerformClick();
             Assert.All(students.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(true, r.Cells[0].Value));
             Assert.Equal(new object[] { 1234567890L, 1234567891L }, students.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
 
-            Field<Button>(form, "buttonUncheckAllClasses").PerformClick();
+            Field<Button>(form, "btnPrimarySourceStudentsUncheckAll").PerformClick();
             Assert.All(students.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(false, r.Cells[0].Value));
             form.Hide();
         }
@@ -147,7 +147,7 @@ namespace DanaToAmoozyar2.Tests
             var groups = Field<ComboBox>(form, "comboBoxAmoozyarGroup");
             groups.DataSource = List("Serial", 0, 12);
             groups.SelectedIndex = 1;
-            var classes = Field<ComboBox>(form, "comboBoxPaye");
+            var classes = Field<ComboBox>(form, "cbGuidanceScoreSourceClass");
             classes.Items.Add(new ComboItem<string, int>("همه ", 0));
             classes.SelectedIndex = 0;
             classes.Enabled = true;
@@ -163,7 +163,7 @@ namespace DanaToAmoozyar2.Tests
                 form.Enabled = false;
                 form.Enabled = true;
                 form.Enabled = false;
-                Assert.Equal(0, Field<TabControl>(form, "tabControl1").TabPages.Count);
+                Assert.Equal(0, Field<TabControl>(form, "tabGuidanceScoreSourceCourses").TabPages.Count);
 
                 // With a group picked the scores are read from the guidance database, which is not here.
                 form.SelectedExamGroups = new List<long> { 7, 8, -1, -1, -1 };
@@ -192,7 +192,7 @@ namespace DanaToAmoozyar2.Tests
             List<object> posted = null;
             var done = new ManualResetEvent(false);
             worker.DoWork += (s, e) => { posted = (List<object>)e.Argument; done.Set(); };
-            SetField(form, "jvhBJ5ddmb", worker);
+            SetField(form, "transferWorker", worker);
             Both.Inserted = Both.Updated = Both.Exist = 3;
             Both.StdNotFound = true;
 
@@ -206,7 +206,7 @@ namespace DanaToAmoozyar2.Tests
             Assert.Same(Field<frmCourses>(form, "frmSelectCourse"), posted[2]);
             Assert.Same(form.SelectedExamGroups, posted[3]);
             Assert.Equal(12L, posted[4]);
-            Assert.Same(Field<TabControl>(form, "tabControl1"), posted[5]);
+            Assert.Same(Field<TabControl>(form, "tabGuidanceScoreSourceCourses"), posted[5]);
             Field<ProgressService.frmProgressBar>(form, "frmProgressBar").Hide();
             form.Cursor = Cursors.Default;
             form.Hide();

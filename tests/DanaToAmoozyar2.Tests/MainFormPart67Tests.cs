@@ -38,11 +38,11 @@ namespace DanaToAmoozyar2.Tests
         /// </summary>
         private static void ChooseDescriptiveLevel(frmDanaToAmoozyar2 form)
         {
-            var levels = Field<ComboBox>(form, "rruBUEG0pT");
+            var levels = Field<ComboBox>(form, "cbDescriptiveTargetLevel");
             levels.DataSource = List("Serial", 0, 12);
             levels.Enabled = true;
             levels.SelectedIndex = 1;
-            Field<Button>(form, "eelByXXcup").Enabled = true;
+            Field<Button>(form, "btnDescriptiveSelectCourses").Enabled = true;
             SetField(Field<ExamGroupSelectionWinDabestan>(form, "frmWinExamGroupSelectionDabestan"), "tghSerial", 12L);
         }
 
@@ -50,12 +50,12 @@ namespace DanaToAmoozyar2.Tests
         public void ChoosingTheEmptyYearOfTheClassTransferResetsTheListsBelowIt()
         {
             var form = OpenMainForm();
-            var below = new[] { "WTojxauAWX", "ju", "Zu2js6KZMM" }.Select(n => Field<ComboBox>(form, n)).ToList();
-            var students = Field<DataGridView>(form, "rg0jevFSn5");
+            var below = new[] { "cbPrimaryStudentTargetGrade", "cbPrimaryStudentTargetLevel", "cbPrimaryStudentTargetClass" }.Select(n => Field<ComboBox>(form, n)).ToList();
+            var students = Field<DataGridView>(form, "dgvPrimaryTargetStudents");
             below.ForEach(c => c.Enabled = true);
             students.Enabled = true;
 
-            Field<ComboBox>(form, "ZMSj0i3ZXe").DataSource = Both.AddEmptyRow(List("Serial", 3));
+            Field<ComboBox>(form, "cbPGNGradYear").DataSource = Both.AddEmptyRow(List("Serial", 3));
 
             Assert.All(below, c => Assert.False(c.Enabled));
             Assert.False(students.Enabled);
@@ -68,11 +68,10 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Primary;
             ShowPage(form, "tabGH");
-            var students = Field<DataGridView>(form, "dkcja9Nd0c");
-            Assert.Same(Field<DataGridView>(form, "dataGridViewTransferClasses"), students);
+            var students = Field<DataGridView>(form, "dgvPrimarySourceStudents");
             students.Enabled = true;
             students.DataSource = new[] { new { NationalCode = 1234567890L, FirstName = "علی", LastName = "رضایی" } }.ToList();
-            Field<DataGridView>(form, "listTransferGroups").Enabled = true;
+            Field<DataGridView>(form, "dgvPrimaryTargetStudents").Enabled = true;
             var transfer = Field<Button>(form, "buttonTransfer");
 
             Assert.Equal(new[] { "اطلاعیه" }, CloseMessageBoxes(() => transfer.PerformClick()));
@@ -81,7 +80,7 @@ namespace DanaToAmoozyar2.Tests
             Generals.DbGeneral.AmooozyarDbConStr = NoServer;
             try
             {
-                Field<Button>(form, "buttonCheckAllClasses").PerformClick();
+                Field<Button>(form, "btnPrimarySourceStudentsCheckAll").PerformClick();
                 // The ticked student is looked up in the class chosen on the target side.
                 Assert.ThrowsAny<SqlException>(() => transfer.PerformClick());
             }
@@ -97,7 +96,7 @@ namespace DanaToAmoozyar2.Tests
         public void TransferButtonsFollowBothOfTheirGrids()
         {
             var form = OpenMainForm();
-            foreach (var set in new[] { new[] { "jo", "GvTjgQfBNT", "t10B2apiPM" }, new[] { "e7ljyyCB5a", "jy", "w1gj6igt1n" } })
+            foreach (var set in new[] { new[] { "btnTransferPrimaryCourses", "dgvPrimarySourceCourses", "dgvPrimaryTargetCourses" }, new[] { "btnTransferPrimaryTeachers", "dgvPrimarySourceTeachers", "dgvPrimaryTargetTeachers" } })
             {
                 var button = Field<Button>(form, set[0]);
                 Field<DataGridView>(form, set[1]).Enabled = true;
@@ -115,8 +114,8 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             Global.WhichGrade = Global.DanaAppGrades.Primary;
-            foreach (var set in new[] { new[] { "tabGHTalar", "GvTjgQfBNT", "t10B2apiPM", "jo" },
-                                        new[] { "tabGHDabestan", "jy", "w1gj6igt1n", "e7ljyyCB5a" } })
+            foreach (var set in new[] { new[] { "tabGHTalar", "dgvPrimarySourceCourses", "dgvPrimaryTargetCourses", "btnTransferPrimaryCourses" },
+                                        new[] { "tabGHDabestan", "dgvPrimarySourceTeachers", "dgvPrimaryTargetTeachers", "btnTransferPrimaryTeachers" } })
             {
                 ShowPage(form, set[0]);
                 var grid = Field<DataGridView>(form, set[1]);
@@ -141,7 +140,7 @@ namespace DanaToAmoozyar2.Tests
         public void ChoosingTheEmptyYearOfTheDanaScoreListsResetsPeriodAndGrade()
         {
             var form = OpenMainForm();
-            foreach (var set in new[] { new[] { "V5UBXHrgeA", "ht9BfFwmJW", "jn", "eelByXXcup", "tabGHDabestanTalar" }, new[] { "KBacDB3dKM", "fmdcoWxIZY", "ma", "B7ocg3DYnP", "tabGG" } })
+            foreach (var set in new[] { new[] { "cbPGradFarmN", "cbDescriptiveSourcePeriod", "cbDescriptiveSourceGrade", "btnDescriptiveSelectCourses", "tabGHDabestanTalar" }, new[] { "cbPGNDabestanGheleYearFarm", "cbNumericSourcePeriod", "cbNumericSourceGrade", "btnNumericSelectCourses", "tabGG" } })
             {
                 ShowPage(form, set[4]);
                 Field<ComboBox>(form, set[1]).Enabled = true;
@@ -161,8 +160,8 @@ namespace DanaToAmoozyar2.Tests
         public void TheExamGroupButtonFollowsTheAmoozyarLevelOfTheDescriptiveScores()
         {
             var form = OpenMainForm();
-            var levels = Field<ComboBox>(form, "rruBUEG0pT");
-            var groups = Field<Button>(form, "GNHBFbhXc1");
+            var levels = Field<ComboBox>(form, "cbDescriptiveTargetLevel");
+            var groups = Field<Button>(form, "btnDescriptiveExamGroups");
             levels.DataSource = List("Serial", 0, 12);
             levels.Enabled = true;
             levels.SelectedIndex = 1;
@@ -181,20 +180,20 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenMainForm();
             ShowPage(form, "tabGHDabestanTalar");
             ChooseDescriptiveLevel(form);
-            var transfer = Field<Button>(form, "KHtBioRVoJ");
+            var transfer = Field<Button>(form, "btnTransferDescriptiveScores");
             transfer.Enabled = true;
 
             form.SelectedExamGroups = new List<long> { 5, -1, -1 };
             form.Enabled = false;
             form.Enabled = true;
-            Assert.Empty(Field<TabControl>(form, "fLeBQM6e6r").TabPages);
+            Assert.Empty(Field<TabControl>(form, "tabDescriptiveSourceCourses").TabPages);
             Assert.False(transfer.Enabled);
 
             form.SelectedCourse = new List<int> { 101 };
             form.SelectedExamGroups = new List<long> { -1, -1, -1 };
             form.Enabled = false;
             form.Enabled = true;
-            Assert.Empty(Field<TabControl>(form, "fLeBQM6e6r").TabPages);
+            Assert.Empty(Field<TabControl>(form, "tabDescriptiveSourceCourses").TabPages);
             Assert.False(transfer.Enabled);
             form.Hide();
         }
@@ -215,7 +214,7 @@ namespace DanaToAmoozyar2.Tests
                 form.Enabled = false;
 
                 Assert.ThrowsAny<SqlException>(() => form.Enabled = true);
-                Assert.Empty(Field<TabControl>(form, "fLeBQM6e6r").TabPages);
+                Assert.Empty(Field<TabControl>(form, "tabDescriptiveSourceCourses").TabPages);
             }
             finally
             {
@@ -232,7 +231,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             ShowPage(form, "tabGHDabestanTalar");
-            var levels = Field<ComboBox>(form, "rruBUEG0pT");
+            var levels = Field<ComboBox>(form, "cbDescriptiveTargetLevel");
             levels.DataSource = List("Serial", 0, 12);
             levels.SelectedIndex = 1;
             form.SelectedCourse = new List<int> { 101, 102 };
@@ -241,8 +240,8 @@ namespace DanaToAmoozyar2.Tests
             var done = new ManualResetEventSlim();
             var worker = new BackgroundWorker();
             worker.DoWork += (s, e) => { posted = (List<object>)e.Argument; done.Set(); };
-            SetField(form, "jvhBJ5ddmb", worker);
-            var transfer = Field<Button>(form, "KHtBioRVoJ");
+            SetField(form, "transferWorker", worker);
+            var transfer = Field<Button>(form, "btnTransferDescriptiveScores");
             transfer.Enabled = true;
 
             var captions = CloseMessageBoxes(() => transfer.PerformClick());
@@ -255,7 +254,7 @@ namespace DanaToAmoozyar2.Tests
             Assert.Same(Field<frmCourses>(form, "frmSelectCourse"), posted[2]);
             Assert.Same(form.SelectedExamGroups, posted[3]);
             Assert.Equal(12L, posted[4]);
-            Assert.Same(Field<TabControl>(form, "fLeBQM6e6r"), posted[5]);
+            Assert.Same(Field<TabControl>(form, "tabDescriptiveSourceCourses"), posted[5]);
             Assert.IsType<bool>(posted[6]);
             Assert.Equal(Cursors.WaitCursor, form.Cursor);
             Field<Form>(form, "frmProgressBar").Hide();

@@ -65,7 +65,7 @@ namespace DanaToAmoozyar2.Tests
         {
             SynchronizationContext context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var worker = Field<BackgroundWorker>(form, "jvhBJ5ddmb");
+            var worker = Field<BackgroundWorker>(form, "transferWorker");
             RunWorkerCompletedEventArgs ended = null;
             RunWorkerCompletedEventHandler seen = (s, e) => ended = e;
             worker.RunWorkerCompleted += seen;
@@ -111,8 +111,8 @@ namespace DanaToAmoozyar2.Tests
                 Assert.False(LinqDana.TransferManagerDabestan.StdNotFound);
                 Assert.False(progress.Visible);
                 // The numeric tabs were built again from the (empty) course list.
-                Assert.True(Field<CheckBox>(form, "IJYcRCay7t").Checked);
-                Assert.True(Field<Button>(form, "SLYcCGE7wh").Enabled);
+                Assert.True(Field<CheckBox>(form, "chkNumericSelectAll").Checked);
+                Assert.True(Field<Button>(form, "btnTransferNumericScores").Enabled);
             }
             finally
             {
@@ -133,7 +133,7 @@ namespace DanaToAmoozyar2.Tests
                 // One course whose groups are all unselected: nothing is written.
                 var groups = new List<long> { -1, -1, -1 };
                 List<string> captions;
-                var ended = Run(form, () => Field<BackgroundWorker>(form, "jvhBJ5ddmb").RunWorkerAsync(Post(form, "Desc", new List<int> { 7 }, groups, CourseTabs(15.5))), out captions);
+                var ended = Run(form, () => Field<BackgroundWorker>(form, "transferWorker").RunWorkerAsync(Post(form, "Desc", new List<int> { 7 }, groups, CourseTabs(15.5))), out captions);
 
                 Assert.Null(ended.Error);
                 Assert.Equal("WinDabestan", ended.Result);
@@ -165,7 +165,7 @@ namespace DanaToAmoozyar2.Tests
             {
                 progress.Show();
                 List<string> captions;
-                var ended = Run(form, () => Field<BackgroundWorker>(form, "jvhBJ5ddmb").RunWorkerAsync(Post(form, mode, new List<int>(), new List<long> { -1 }, new TabControl())), out captions);
+                var ended = Run(form, () => Field<BackgroundWorker>(form, "transferWorker").RunWorkerAsync(Post(form, mode, new List<int>(), new List<long> { -1 }, new TabControl())), out captions);
 
                 Assert.Null(ended.Error);
                 Assert.Equal(report, ended.Result);
@@ -194,21 +194,21 @@ namespace DanaToAmoozyar2.Tests
                 // A group that the target does not have yet is looked up there first.
                 progress.Show();
                 List<string> captions;
-                var ended = Run(form, () => Field<BackgroundWorker>(form, "jvhBJ5ddmb").RunWorkerAsync(Post(form, "Desc", new List<int> { 7 }, new List<long> { 0 }, CourseTabs(15.5))), out captions);
+                var ended = Run(form, () => Field<BackgroundWorker>(form, "transferWorker").RunWorkerAsync(Post(form, "Desc", new List<int> { 7 }, new List<long> { 0 }, CourseTabs(15.5))), out captions);
                 Assert.IsAssignableFrom<SqlException>(ended.Error);
                 Assert.Empty(captions);
                 Assert.False(progress.Visible);
 
                 // A course without its tab fails before anything is sent.
                 progress.Show();
-                ended = Run(form, () => Field<BackgroundWorker>(form, "jvhBJ5ddmb").RunWorkerAsync(Post(form, "Ok2Scor2", new List<int> { 7 }, new List<long> { -1 }, new TabControl())), out captions);
+                ended = Run(form, () => Field<BackgroundWorker>(form, "transferWorker").RunWorkerAsync(Post(form, "Ok2Scor2", new List<int> { 7 }, new List<long> { -1 }, new TabControl())), out captions);
                 Assert.IsType<ArgumentOutOfRangeException>(ended.Error);
                 Assert.Empty(captions);
                 Assert.False(progress.Visible);
 
                 // A cancelled run has no result to read.
                 progress.Show();
-                captions = CloseMessageBoxes(() => Call(form, "backgroundWorker1_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, true)));
+                captions = CloseMessageBoxes(() => Call(form, "TransferWorker_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, true)));
                 Assert.Empty(captions);
                 Assert.False(progress.Visible);
                 Assert.False(progress.IsDisposed);
@@ -231,8 +231,8 @@ namespace DanaToAmoozyar2.Tests
         public void CourseTablesAreBuiltFromTheCourseListAndReadFromThePrimaryDatabase()
         {
             var form = OpenMainForm();
-            var source = Field<TabControl>(form, "t1Zc5QAB1r");
-            var showAll = Field<CheckBox>(form, "IJYcRCay7t");
+            var source = Field<TabControl>(form, "tabNumericSourceCourses");
+            var showAll = Field<CheckBox>(form, "chkNumericSelectAll");
             string connection = Generals.DbGeneral.PrimaryDanaDbConStr;
             Generals.DbGeneral.PrimaryDanaDbConStr = NoServer;
             try
@@ -241,7 +241,7 @@ namespace DanaToAmoozyar2.Tests
                 form.SelectedCourse = new List<int>();
                 Call(form, "PrepareCourseTables");
                 Assert.Equal(0, source.TabPages.Count);
-                Assert.True(Field<Button>(form, "SLYcCGE7wh").Enabled);
+                Assert.True(Field<Button>(form, "btnTransferNumericScores").Enabled);
                 Assert.True(showAll.Checked);
 
                 // The menu ticks the rows of the course tab shown.
@@ -251,9 +251,9 @@ namespace DanaToAmoozyar2.Tests
                 grid.Rows[0].Cells[0].Value = false;
                 source.TabPages.Add(page);
                 source.SelectedTab = page;
-                Call(form, "TransferStudentInfoToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(form, "NumericCheckAllMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(true, grid.Rows[0].Cells[0].Value);
-                Call(form, "CancelSelectedStudentsTransferToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(form, "NumericUncheckAllMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(false, grid.Rows[0].Cells[0].Value);
 
                 // A course's scores come from the primary-school Dana database, which is not here.
@@ -275,11 +275,11 @@ namespace DanaToAmoozyar2.Tests
             var form = OpenMainForm();
             // The grade of the form leaves no numeric tab: it is put back as a primary school has it.
             Field<TabControl>(form, "tabVariz").TabPages.Add(Field<TabPage>(form, "tabGG"));
-            var years = Field<ComboBox>(form, "hiyc8Eagqt");
-            var grades = Field<ComboBox>(form, "RTjcVO4eBJ");
-            var levels = Field<ComboBox>(form, "iwQcBc84vb");
-            var groups = Field<Button>(form, "GlAWznpfrD");
-            var transfer = Field<Button>(form, "SLYcCGE7wh");
+            var years = Field<ComboBox>(form, "cbPGNConfirmGhTalarYear");
+            var grades = Field<ComboBox>(form, "cbNumericTargetGrade");
+            var levels = Field<ComboBox>(form, "cbNumericTargetLevel");
+            var groups = Field<Button>(form, "btnNumericExamGroups");
+            var transfer = Field<Button>(form, "btnTransferNumericScores");
             string connection = Generals.DbGeneral.AmooozyarDbConStr;
             Generals.DbGeneral.AmooozyarDbConStr = NoServer;
             try
@@ -312,10 +312,10 @@ namespace DanaToAmoozyar2.Tests
         public void TeacherListsFollowTheYearAndComeFromTheDanaOfTheGrade()
         {
             var form = OpenMainForm();
-            var years = Field<ComboBox>(form, "t3iWmusU7F");
-            var periods = Field<ComboBox>(form, "lw");
-            var teachers = Field<DataGridView>(form, "SxVIXCU0Ot");
-            var amoozyarYears = Field<ComboBox>(form, "BGTWGbArFK");
+            var years = Field<ComboBox>(form, "cbDHPYearTalar");
+            var periods = Field<ComboBox>(form, "cbTeacherSourcePeriod");
+            var teachers = Field<DataGridView>(form, "dgvSourceTeachers");
+            var amoozyarYears = Field<ComboBox>(form, "cbDAmoozerPishBinyTalaar");
             string high = Generals.DbGeneral.HighDanaDbConStr, guide = Generals.DbGeneral.GuideDanaDbConStr, amoozyar = Generals.DbGeneral.AmooozyarDbConStr;
             Generals.DbGeneral.HighDanaDbConStr = Generals.DbGeneral.GuideDanaDbConStr = Generals.DbGeneral.AmooozyarDbConStr = NoServer;
             PreJobs.ServerName = "127.0.0.1,1";
@@ -339,7 +339,7 @@ namespace DanaToAmoozyar2.Tests
 
                 // Pre-university teachers are read from the work database, like its periods.
                 Global.WhichGrade = Global.DanaAppGrades.دوره_پیش_دانشگاهی;
-                Assert.ThrowsAny<SqlException>(() => Call(form, "cbClasses_SelectedIndexChanged", periods, EventArgs.Empty));
+                Assert.ThrowsAny<SqlException>(() => Call(form, "TeacherPeriod_SelectedIndexChanged", periods, EventArgs.Empty));
                 Assert.False(teachers.Enabled);
 
                 // The Amoozyar staff of a year, for the high and guidance schools.

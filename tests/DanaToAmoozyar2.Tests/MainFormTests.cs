@@ -104,8 +104,8 @@ namespace DanaToAmoozyar2.Tests
         }
 
         /// <summary>
-        /// Each year list that FillComboBoxes fills for a grade is a part's list (one control under
-        /// both names) on a page that Load keeps for that grade.
+        /// Each year list that FillComboBoxes fills for a grade is a part's list on a page that Load
+        /// keeps for that grade.
         /// </summary>
         [Fact]
         public void EveryYearListOfTheGradeIsAPartsListOnAPageThatLoadKeeps()
@@ -122,23 +122,22 @@ namespace DanaToAmoozyar2.Tests
             };
             var lists = new[]
             {
-                new[] { "p_1 p_4", "cbDHsSaltGrades", "w3UWXmJrYG" }, new[] { "p_1 p_4", "cbAmoozSal", "jswWiMbvHp" },
-                new[] { "p_1 p_4", "cbDHSalt", "iaDCwePEt4" }, new[] { "p_1 p_4", "cbAmoozGrd", "ZewCUpLgBk" },
-                new[] { "p_1 p_4", "cbDHsSaltGradesExar", "Su6Ikx8els" }, new[] { "p_1 p_4", "cbAmoozConfirmGrd", "kr" },
-                new[] { "p_4 p_6", "cbDHPYearTalar", "t3iWmusU7F" }, new[] { "p_4 p_6", "cbDAmoozerPishBinyTalaar", "BGTWGbArFK" },
-                new[] { "p_3 p_6", "cbGNCoursesType", "lr" }, new[] { "p_3 p_6", "cbGNSalAmoozyar", "H12W8ViSAl" },
-                new[] { "p_6", "dcbGNGhTalarDan", "d3rCBQKsa7" }, new[] { "p_3 p_6", "cbDAmoozerGhTalarYear", "ZBbIZnf3rm" },
-                new[] { "p_3 p_6", "cbGNConfirmGrdDan", "comboBoxEduLevel" }, new[] { "p_3 p_6", "dcbDAmoozerConfirmGrdGhTalar", "comboBoxAmoozyarEduLevel" },
-                new[] { "p_5", "cbPGradDB", "comboBoxTransferEduLevel" }, new[] { "p_5", "cbPGNGradYear", "ZMSj0i3ZXe" },
-                new[] { "p_5", "cbPGNGheleHTalarFarm", "glTjCiBigc" }, new[] { "p_5", "cbPGNGhTalarYear", "jp" },
-                new[] { "p_5", "cbPGNYearDabestanFarm", "RAR8IXf40T" }, new[] { "p_5", "cbPGNPishBinyYear", "ma7jwGnA2c" },
-                new[] { "p_5", "cbPGradFarmN", "V5UBXHrgeA" }, new[] { "p_5", "cbPGNConfirmYear", "FL0BNoErMc" },
-                new[] { "p_5", "cbPGNDabestanGheleYearFarm", "KBacDB3dKM" }, new[] { "p_5", "cbPGNConfirmGhTalarYear", "hiyc8Eagqt" }
+                new[] { "p_1 p_4", "cbDHsSaltGrades" }, new[] { "p_1 p_4", "cbAmoozSal" },
+                new[] { "p_1 p_4", "cbDHSalt" }, new[] { "p_1 p_4", "cbAmoozGrd" },
+                new[] { "p_1 p_4", "cbDHsSaltGradesExar" }, new[] { "p_1 p_4", "cbAmoozConfirmGrd" },
+                new[] { "p_4 p_6", "cbDHPYearTalar" }, new[] { "p_4 p_6", "cbDAmoozerPishBinyTalaar" },
+                new[] { "p_3 p_6", "cbGNCoursesType" }, new[] { "p_3 p_6", "cbGNSalAmoozyar" },
+                new[] { "p_6", "dcbGNGhTalarDan" }, new[] { "p_3 p_6", "cbDAmoozerGhTalarYear" },
+                new[] { "p_3 p_6", "cbGNConfirmGrdDan" }, new[] { "p_3 p_6", "dcbDAmoozerConfirmGrdGhTalar" },
+                new[] { "p_5", "cbPGradDB" }, new[] { "p_5", "cbPGNGradYear" },
+                new[] { "p_5", "cbPGNGheleHTalarFarm" }, new[] { "p_5", "cbPGNGhTalarYear" },
+                new[] { "p_5", "cbPGNYearDabestanFarm" }, new[] { "p_5", "cbPGNPishBinyYear" },
+                new[] { "p_5", "cbPGradFarmN" }, new[] { "p_5", "cbPGNConfirmYear" },
+                new[] { "p_5", "cbPGNDabestanGheleYearFarm" }, new[] { "p_5", "cbPGNConfirmGhTalarYear" }
             };
             foreach (var list in lists)
             {
                 var combo = Field<ComboBox>(form, list[1]);
-                Assert.Same(combo, Field<ComboBox>(form, list[2]));
                 foreach (var grade in list[0].Split(' '))
                     Assert.Contains(combo.Parent.Name, kept[grade]);
             }
@@ -169,7 +168,6 @@ namespace DanaToAmoozyar2.Tests
         public void ACourseChosenInTheDanaChainAsksForItsClassNumbers()
         {
             var form = OpenMainForm();
-            Assert.Same(Field<ComboBox>(form, "HfeWSDo0dr"), Field<ComboBox>(form, "cbDanaAram"));
             Global.WhichGrade = Global.DanaAppGrades.Konkoor;
             DanaToAmoozyar2DAL.PreJobs.ServerName = "127.0.0.1,1";
             DanaToAmoozyar2DAL.GeneralDAL.IsFirstTime = false;
@@ -191,7 +189,7 @@ namespace DanaToAmoozyar2.Tests
         {
             var form = OpenMainForm();
             ShowPage(form, "tabGGTalar");
-            var grid = Field<DataGridView>(form, "bGgWrsD9lm");
+            var grid = Field<DataGridView>(form, "dgvReadDanaGoza");
             grid.Rows.Add(3);
             bool stuck = false;
             // Should the rows repaint without end, the watchdog clears them from inside the loop.
@@ -212,13 +210,13 @@ namespace DanaToAmoozyar2.Tests
             grid.Rows.Add(3);
             Func<bool[]> marks = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Equals(r.Cells[0].Value, true)).ToArray();
 
-            Field<CheckBox>(form, "checkBox45").Checked = true;
+            Field<CheckBox>(form, "chkHighSchoolStudentsCheckAll").Checked = true;
             Assert.Equal(new[] { false, false, false }, marks());
 
             grid.Enabled = true;
-            Field<CheckBox>(form, "checkBox45").Checked = false;
+            Field<CheckBox>(form, "chkHighSchoolStudentsCheckAll").Checked = false;
             Assert.Equal(new[] { true, true, true }, marks());
-            Field<CheckBox>(form, "checkBox46").Checked = true;
+            Field<CheckBox>(form, "chkHighSchoolStudentsUncheckAll").Checked = true;
             Assert.Equal(new[] { false, false, false }, marks());
             form.Hide();
         }

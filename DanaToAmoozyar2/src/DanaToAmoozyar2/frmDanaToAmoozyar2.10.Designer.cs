@@ -6,7 +6,7 @@ namespace DanaToAmoozyar2
         /// The one-click conversion (.10): its button under the pages, whose lists and grids it
         /// drives (the student (.2), course and score (.3, .4) and score report (.5) pages).
         /// </summary>
-        partial void InitializePart10()
+        partial void InitializeOneClickConversion()
         {
             this.btnConvert = new System.Windows.Forms.Button();
             this.Controls.Add(this.btnConvert);

@@ -29,7 +29,7 @@ namespace DanaToAmoozyar2
                 case PajooheshConvert.Global.DanaAppGrades.Paie :
                     #region برای کلاس های 1 الی 3
                 {
-                    ku.SelectedValue = mtsCyit1XP.SelectedValue = Cj8W7JIxZP.SelectedValue = 1;
+                    cbScoreSourcePeriod.SelectedValue = cbCourseSourcePeriod.SelectedValue = cbDanaCourseType.SelectedValue = 1;
 
                     #region حلقه برای رشته
 
@@ -37,22 +37,22 @@ namespace DanaToAmoozyar2
                     // Every loop here starts at index 1 because index 0 of each combo is skipped.
                     // Setting SelectedIndex on several combos together keeps their linked lists
                     // pointing at the same row.
-                    for (int i = 1; i < AejWfmlX6C.Items.Count; i++)
+                    for (int i = 1; i < cbDanaCourse.Items.Count; i++)
                     {
                         #region انتخاب رشته
-                        vEeI0QI8mS.SelectedIndex = CFCC9NurS1.SelectedIndex = AejWfmlX6C.SelectedIndex = i;
+                        cbScoreSourceGrade.SelectedIndex = cbCourseSourceGrade.SelectedIndex = cbDanaCourse.SelectedIndex = i;
                         #endregion
 
                         #region حلقه برای کلاس
-                        for (int j = 1; j < HoVWYf08Tv.Items.Count; j++)
+                        for (int j = 1; j < cbDanaXamGrooh.Items.Count; j++)
                         {
                             #region انتحاب کلاس
-                            L4ZIQW78gW.SelectedIndex = gUyC17bxWy.SelectedIndex = HoVWYf08Tv.SelectedIndex = j;
+                            cbScoreSourceMajor.SelectedIndex = cbCourseSourceMajor.SelectedIndex = cbDanaXamGrooh.SelectedIndex = j;
                             #endregion
 
                             // Classes whose group combo has fewer than two items (only the
                             // placeholder) are skipped, and nothing is created for them.
-                            if (VgfWvwewOV.Items.Count >= 2)
+                            if (cbDanaXam.Items.Count >= 2)
                             {
                                 // Application.DoEvents lets the combo selection change handlers
                                 // refill dependent lists before they are read, and keeps the form
@@ -61,48 +61,48 @@ namespace DanaToAmoozyar2
 
                                 #region تبدیل کلاس
 
-                                string groupNameTemp = AejWfmlX6C.Text;
+                                string groupNameTemp = cbDanaCourse.Text;
 
                                 // A field with only one class (Items.Count == 2 counts the
                                 // placeholder plus one class) keeps the bare field name as the
                                 // group name. Otherwise the class text is appended, for example
                                 // "Field-ClassA".
-                                if (HoVWYf08Tv.Items.Count != 2) //تشخیص کلاسهای پایه از باقی
-                                    groupNameTemp += "-" + HoVWYf08Tv.Text;
+                                if (cbDanaXamGrooh.Items.Count != 2) //تشخیص کلاسهای پایه از باقی
+                                    groupNameTemp += "-" + cbDanaXamGrooh.Text;
 
                                 // The sort/order value is built from the loop indexes: field 2,
                                 // class 3 gives 23. It stays unique only while j is below 10.
                                 long newStudyGroupID = TransferManager.CreateLevel(long.Parse(Settings.Default.DanaAccountID), groupNameTemp, (i * 10 + j));
 
-                                long newClassCodeID = TransferManager.CreateLevelReg((long)jswWiMbvHp.SelectedValue, newStudyGroupID);
+                                long newClassCodeID = TransferManager.CreateLevelReg((long)cbAmoozSal.SelectedValue, newStudyGroupID);
 
                                 #endregion
 
                                 #region انتخاب گروه
-                                VgfWvwewOV.SelectedIndex = 1;
+                                cbDanaXam.SelectedIndex = 1;
                                 #endregion
 
                                 #region حلقه برای پایه
-                                for (int k = 1; k < HfeWSDo0dr.Items.Count; k++)
+                                for (int k = 1; k < cbDanaAram.Items.Count; k++)
                                 {
                                     #region انتخاب پایه
-                                    HfeWSDo0dr.SelectedIndex = k;
+                                    cbDanaAram.SelectedIndex = k;
                                     #endregion
 
                                     // With three index levels the order value is i*100 + j*10 + k,
                                     // so field 1, class 2, row 3 gives 123. It is unique only
                                     // while j and k stay below 10.
-                                    long newClassroomGroupID = TransferManager.CreateClass(newClassCodeID, HfeWSDo0dr.Text, (i * 100 + j * 10 + k));
+                                    long newClassroomGroupID = TransferManager.CreateClass(newClassCodeID, cbDanaAram.Text, (i * 100 + j * 10 + k));
 
-                                    TransferStudents(bGgWrsD9lm, newClassCodeID, newClassroomGroupID,
+                                    TransferStudents(dgvReadDanaGoza, newClassCodeID, newClassroomGroupID,
                                                                              true, true);
                                 }
 
                                 #endregion
 
-                                TransferCheckedRows(PVMCG2mpXv, newClassCodeID, 0, true);
+                                TransferCheckedRows(dgvHighSchoolSourceCourses, newClassCodeID, 0, true);
                                 SelectedCourse =
-                                    PVMCG2mpXv.Rows.Cast<DataGridViewRow>()
+                                    dgvHighSchoolSourceCourses.Rows.Cast<DataGridViewRow>()
                                               .Select(c => Convert.ToInt32(c.Cells["Code"].Value))
                                               .ToList();
 
@@ -111,21 +111,21 @@ namespace DanaToAmoozyar2
                                 // set".
                                 SelectedExamGroups = new List<long>() { 0, 0, 0, 0, -1 };
 
-                                frm5840DanaCheckedChanged();
+                                BuildHighSchoolScoreTabs();
 
 
                                 for (int l = 0; l < SelectedCourse.Count; l++)
                                 {
                                     Application.DoEvents();
 
-                                    // The course index l doubles as a tab index, so QLhI8lqNXp
+                                    // The course index l doubles as a tab index, so tabScoreSourceCourses
                                     // must hold exactly one tab per entry of SelectedCourse in the
                                     // same order. Each tab's first control is cast to
                                     // DataGridView.
-                                    S_100Send(SelectedCourse[l], SelectedExamGroups,
+                                    TransferHighSchoolCourseScores(SelectedCourse[l], SelectedExamGroups,
                                                                             newClassCodeID,
                                                                             (DataGridView)
-                                                                            QLhI8lqNXp.TabPages[l].Controls[0], true);
+                                                                            tabScoreSourceCourses.TabPages[l].Controls[0], true);
                                 }
                             }
                         }
@@ -139,54 +139,54 @@ namespace DanaToAmoozyar2
                 case PajooheshConvert.Global.DanaAppGrades.Guid :
                     #region برای پایه های 4 الی 6
                 {
-                    for (int i = 1; i < vfnWDdC2oE.Items.Count; i++)
+                    for (int i = 1; i < cbGuidanceSourceGrade.Items.Count; i++)
                     {
-                        comboBoxEduYear.SelectedIndex = xvuC8wj8g7.SelectedIndex = vfnWDdC2oE.SelectedIndex = i;
+                        cbGuidanceScoreSourceGrade.SelectedIndex = cbLessonSourceGrade.SelectedIndex = cbGuidanceSourceGrade.SelectedIndex = i;
                         Application.DoEvents();
 
-                        long newStudyGroupID = TransferManager.CreateLevel(long.Parse(Settings.Default.DanaAccountID), vfnWDdC2oE.Text, (i));
+                        long newStudyGroupID = TransferManager.CreateLevel(long.Parse(Settings.Default.DanaAccountID), cbGuidanceSourceGrade.Text, (i));
 
-                        long newClassCodeID = TransferManager.CreateLevelReg((long)H12W8ViSAl.SelectedValue, newStudyGroupID);
+                        long newClassCodeID = TransferManager.CreateLevelReg((long)cbGNSalAmoozyar.SelectedValue, newStudyGroupID);
 
                         #region حلقه برای پایه
 
-                        for (int j = 1; j < Jg0Wpuh9Os.Items.Count; j++)
+                        for (int j = 1; j < cbGuidanceSourceClass.Items.Count; j++)
                         {
                             Application.DoEvents();
 
                             #region انتخاب پایه
-                            Jg0Wpuh9Os.SelectedIndex = j;
+                            cbGuidanceSourceClass.SelectedIndex = j;
                             #endregion
 
-                            long newClassroomGroupID = TransferManager.CreateClass(newClassCodeID, Jg0Wpuh9Os.Text, (i * 10 + j));
+                            long newClassroomGroupID = TransferManager.CreateClass(newClassCodeID, cbGuidanceSourceClass.Text, (i * 10 + j));
 
-                            TransferStudents(ZKTWWfCqdu, newClassCodeID, newClassroomGroupID,
+                            TransferStudents(dgvGuidanceSourceStudents, newClassCodeID, newClassroomGroupID,
                                                                      true, true);
                         }
 
                         #endregion
 
-                        TransferCheckedRows(updCujkY4w, newClassCodeID, 0, true);
+                        TransferCheckedRows(updGhAmoozyar, newClassCodeID, 0, true);
                         // Course code 7991 is excluded from the exam transfer. Column 2 of the
                         // grid holds the course code.
                         SelectedCourse =
-                            updCujkY4w.Rows.Cast<DataGridViewRow>().Where(c => Convert.ToInt32(c.Cells[2].Value) != 7991).Select(
+                            updGhAmoozyar.Rows.Cast<DataGridViewRow>().Where(c => Convert.ToInt32(c.Cells[2].Value) != 7991).Select(
                                 c => Convert.ToInt32(c.Cells[2].Value)).ToList();
 
                         SelectedExamGroups = new List<long>() { 0, 0, 0, 0, -1 };
 
-                        ImportToExcel();
+                        BuildGuidanceScoreTabs();
 
                         for (int j = 0; j < SelectedCourse.Count; j++)
                         {
                             Application.DoEvents();
 
                             // As in the lower grades, the course index j selects the matching tab
-                            // in tabControl1 that ImportToExcel created. The number of tabs and the
+                            // in tabGuidanceScoreSourceCourses that BuildGuidanceScoreTabs created. The number of tabs and the
                             // number of courses must agree.
-                            S2_100Send(SelectedCourse[j], SelectedExamGroups, newClassCodeID,
+                            TransferGuidanceCourseScores(SelectedCourse[j], SelectedExamGroups, newClassCodeID,
                                                       (DataGridView)
-                                                      tabControl1.TabPages[j].Controls[0], true);
+                                                      tabGuidanceScoreSourceCourses.TabPages[j].Controls[0], true);
                         }
                     }
 

@@ -20,13 +20,13 @@ namespace DanaToAmoozyar2
             // single schoolId. The two calls also pass different flags (true against false).
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                this.HfeWSDo0dr.DataSource = DanaHManager.GetGroups(yearId, gradeId, fieldId, termId, Global.SchoolCodes, true);
+                this.cbDanaAram.DataSource = DanaHManager.GetGroups(yearId, gradeId, fieldId, termId, Global.SchoolCodes, true);
             }
             else
             {
-                this.HfeWSDo0dr.DataSource = Dana.GroupsInDana(yearId, gradeId, fieldId, termId, schoolId, false);
+                this.cbDanaAram.DataSource = Dana.GroupsInDana(yearId, gradeId, fieldId, termId, schoolId, false);
             }
-            this.HfeWSDo0dr.Enabled = true;
+            this.cbDanaAram.Enabled = true;
         }
 
         /// <summary>
@@ -36,32 +36,32 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClassNumberCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.HfeWSDo0dr.SelectedIndex > 0)
+            if (this.cbDanaAram.SelectedIndex > 0)
             {
                 // The class number is read as a double. The non-DanaConvert3 path turns it into an
                 // int with Convert.ToInt32, which rounds to the nearest even number on a tie: 2.5
                 // becomes 2 and 3.5 becomes 4.
-                this.LoadSourceStudents(Convert.ToInt32(this.w3UWXmJrYG.SelectedValue), Convert.ToInt32(this.Cj8W7JIxZP.SelectedValue), Convert.ToInt32(this.AejWfmlX6C.SelectedValue), Convert.ToInt32(this.HoVWYf08Tv.SelectedValue), Convert.ToInt32(this.VgfWvwewOV.SelectedValue), Convert.ToDouble(this.HfeWSDo0dr.SelectedValue));
-                this.bGgWrsD9lm.Enabled = true;
+                this.LoadSourceStudents(Convert.ToInt32(this.cbDHsSaltGrades.SelectedValue), Convert.ToInt32(this.cbDanaCourseType.SelectedValue), Convert.ToInt32(this.cbDanaCourse.SelectedValue), Convert.ToInt32(this.cbDanaXamGrooh.SelectedValue), Convert.ToInt32(this.cbDanaXam.SelectedValue), Convert.ToDouble(this.cbDanaAram.SelectedValue));
+                this.dgvReadDanaGoza.Enabled = true;
                 return;
             }
-            this.bGgWrsD9lm.Enabled = false;
+            this.dgvReadDanaGoza.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSourceStudents(int yearId, int gradeId, int fieldId, int termId, int schoolId, double classNumber)
         {
-            this.bGgWrsD9lm.Enabled = true;
+            this.dgvReadDanaGoza.Enabled = true;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                this.bGgWrsD9lm.DataSource = DanaHManager.GetGroupStudents(yearId, gradeId, fieldId, termId, classNumber, Global.SchoolCodes);
+                this.dgvReadDanaGoza.DataSource = DanaHManager.GetGroupStudents(yearId, gradeId, fieldId, termId, classNumber, Global.SchoolCodes);
             }
             else
             {
-                this.bGgWrsD9lm.DataSource = Dana.StudentsInDana(yearId, gradeId, fieldId, termId, schoolId, Convert.ToInt32(classNumber));
+                this.dgvReadDanaGoza.DataSource = Dana.StudentsInDana(yearId, gradeId, fieldId, termId, schoolId, Convert.ToInt32(classNumber));
             }
             // Called directly after rebinding so it runs against the freshly loaded rows.
-            this.SourceSelectAll_CheckedChanged(this.uGyW47w1LX, new EventArgs());
+            this.SourceSelectAll_CheckedChanged(this.chkStudentSourceSelectAll, new EventArgs());
         }
 
         /// <summary>
@@ -79,8 +79,8 @@ namespace DanaToAmoozyar2
             this.Cursor = Cursors.WaitCursor;
             // Both states are read from the same grid before anything is written. This keeps the
             // prompts consistent with the data as it was when the button was pressed.
-            short sourceState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetSourceExistenceState(this.bGgWrsD9lm) : Both.StudentsExistState(this.bGgWrsD9lm);
-            short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetTargetMembershipState(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue)) : Both.StudentsRegState(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue));
+            short sourceState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetSourceExistenceState(this.dgvReadDanaGoza) : Both.StudentsExistState(this.dgvReadDanaGoza);
+            short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? this.GetTargetMembershipState(this.dgvReadDanaGoza, Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue)) : Both.StudentsRegState(this.dgvReadDanaGoza, Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue));
             this.Cursor = cursor;
             // Always true on this path, so students missing from the target store are created
             // rather than skipped.
@@ -116,14 +116,14 @@ namespace DanaToAmoozyar2
             this.Cursor = Cursors.WaitCursor;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                if (!this.TransferStudents(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue), createMissing, replaceExisting))
+                if (!this.TransferStudents(this.dgvReadDanaGoza, Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue), Convert.ToInt64(this.cbStudentTargetGroup.SelectedValue), createMissing, replaceExisting))
                 {
                     {
                         MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56738), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56790), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
                     }
                 }
             }
-            else if (!Both.RegisterStudents(this.bGgWrsD9lm, Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue), createMissing, replaceExisting))
+            else if (!Both.RegisterStudents(this.dgvReadDanaGoza, Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue), Convert.ToInt64(this.cbStudentTargetGroup.SelectedValue), createMissing, replaceExisting))
             {
                 {
                     MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56836), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(56888), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
@@ -131,8 +131,8 @@ namespace DanaToAmoozyar2
             }
             // Reloaded whether or not the transfer succeeded, so the grid shows what actually
             // reached the target, including a partial transfer.
-            this.LoadTargetStudents(Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue));
-            this.gZaWnIkGgY.Enabled = true;
+            this.LoadTargetStudents(Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue), Convert.ToInt64(this.cbStudentTargetGroup.SelectedValue));
+            this.dgvDabestanGhTalarDan.Enabled = true;
             this.Cursor = cursor;
         }
 
@@ -376,15 +376,15 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TargetYearCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.jswWiMbvHp.SelectedIndex == 0)
+            if (this.cbAmoozSal.SelectedIndex == 0)
             {
-                this.SetComboBox(this.lt, true);
-                this.SetComboBox(this.RsEW0DQMCX, true);
-                this.SetComboBox(this.wHfW5LGD9C, true);
-                this.gZaWnIkGgY.Enabled = false;
+                this.SetComboBox(this.cbStudentTargetGrade, true);
+                this.SetComboBox(this.cbStudentTargetLevel, true);
+                this.SetComboBox(this.cbStudentTargetGroup, true);
+                this.dgvDabestanGhTalarDan.Enabled = false;
                 return;
             }
-            this.LoadTargetGrades(Convert.ToInt64(this.jswWiMbvHp.SelectedValue));
+            this.LoadTargetGrades(Convert.ToInt64(this.cbAmoozSal.SelectedValue));
         }
 
         /// <summary>
@@ -394,64 +394,64 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetGrades(long yearId)
         {
-            this.lt.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
-            this.lt.Enabled = true;
-            this.SetComboBox(this.RsEW0DQMCX, true);
-            this.SetComboBox(this.wHfW5LGD9C, true);
-            this.gZaWnIkGgY.Enabled = false;
+            this.cbStudentTargetGrade.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
+            this.cbStudentTargetGrade.Enabled = true;
+            this.SetComboBox(this.cbStudentTargetLevel, true);
+            this.SetComboBox(this.cbStudentTargetGroup, true);
+            this.dgvDabestanGhTalarDan.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TargetGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.lt.SelectedIndex == 0)
+            if (this.cbStudentTargetGrade.SelectedIndex == 0)
             {
-                this.SetComboBox(this.RsEW0DQMCX, true);
-                this.SetComboBox(this.wHfW5LGD9C, true);
-                this.gZaWnIkGgY.Enabled = false;
+                this.SetComboBox(this.cbStudentTargetLevel, true);
+                this.SetComboBox(this.cbStudentTargetGroup, true);
+                this.dgvDabestanGhTalarDan.Enabled = false;
                 return;
             }
-            this.LoadTargetClasses(Convert.ToInt64(this.jswWiMbvHp.SelectedValue), Convert.ToInt64(this.lt.SelectedValue));
+            this.LoadTargetLevels(Convert.ToInt64(this.cbAmoozSal.SelectedValue), Convert.ToInt64(this.cbStudentTargetGrade.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadTargetClasses(long yearId, long gradeId)
+        private void LoadTargetLevels(long yearId, long gradeId)
         {
-            this.RsEW0DQMCX.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
-            this.RsEW0DQMCX.Enabled = true;
-            this.SetComboBox(this.wHfW5LGD9C, true);
-            this.gZaWnIkGgY.Enabled = false;
+            this.cbStudentTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
+            this.cbStudentTargetLevel.Enabled = true;
+            this.SetComboBox(this.cbStudentTargetGroup, true);
+            this.dgvDabestanGhTalarDan.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void TargetClassCombo_SelectedIndexChanged(object sender, EventArgs e)
+        private void TargetLevelCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.RsEW0DQMCX.SelectedIndex == 0)
+            if (this.cbStudentTargetLevel.SelectedIndex == 0)
             {
-                this.SetComboBox(this.wHfW5LGD9C, true);
-                this.gZaWnIkGgY.Enabled = false;
+                this.SetComboBox(this.cbStudentTargetGroup, true);
+                this.dgvDabestanGhTalarDan.Enabled = false;
                 return;
             }
-            this.LoadTargetGroups(Convert.ToInt64(this.RsEW0DQMCX.SelectedValue));
+            this.LoadTargetGroups(Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetGroups(long classId)
         {
-            this.wHfW5LGD9C.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
-            this.wHfW5LGD9C.Enabled = true;
-            this.gZaWnIkGgY.Enabled = false;
+            this.cbStudentTargetGroup.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
+            this.cbStudentTargetGroup.Enabled = true;
+            this.dgvDabestanGhTalarDan.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TargetGroupCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.wHfW5LGD9C.SelectedIndex == 0)
+            if (this.cbStudentTargetGroup.SelectedIndex == 0)
             {
-                this.gZaWnIkGgY.Enabled = false;
+                this.dgvDabestanGhTalarDan.Enabled = false;
                 return;
             }
-            this.LoadTargetStudents(Convert.ToInt64(this.RsEW0DQMCX.SelectedValue), Convert.ToInt64(this.wHfW5LGD9C.SelectedValue));
+            this.LoadTargetStudents(Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue), Convert.ToInt64(this.cbStudentTargetGroup.SelectedValue));
         }
 
         /// <summary>
@@ -461,8 +461,8 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetStudents(long classId, long groupId)
         {
-            this.gZaWnIkGgY.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblStudentsRegInfoSequence(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
-            this.gZaWnIkGgY.Enabled = true;
+            this.dgvDabestanGhTalarDan.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblStudentsRegInfoSequence(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
+            this.dgvDabestanGhTalarDan.Enabled = true;
         }
 
         /// <summary>
@@ -472,35 +472,35 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceYearCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.lr.SelectedIndex == 0)
+            if (this.cbGNCoursesType.SelectedIndex == 0)
             {
-                this.SetComboBox(this.vfnWDdC2oE, true);
-                this.SetComboBox(this.Jg0Wpuh9Os, true);
-                this.ZKTWWfCqdu.Enabled = false;
+                this.SetComboBox(this.cbGuidanceSourceGrade, true);
+                this.SetComboBox(this.cbGuidanceSourceClass, true);
+                this.dgvGuidanceSourceStudents.Enabled = false;
                 return;
             }
-            this.LoadGuidanceGrades(Convert.ToInt32(this.lr.SelectedValue));
+            this.LoadGuidanceGrades(Convert.ToInt32(this.cbGNCoursesType.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceGrades(int yearId)
         {
-            this.vfnWDdC2oE.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-            this.vfnWDdC2oE.Enabled = true;
-            this.SetComboBox(this.Jg0Wpuh9Os, true);
-            this.ZKTWWfCqdu.Enabled = false;
+            this.cbGuidanceSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            this.cbGuidanceSourceGrade.Enabled = true;
+            this.SetComboBox(this.cbGuidanceSourceClass, true);
+            this.dgvGuidanceSourceStudents.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.vfnWDdC2oE.SelectedIndex == 0)
+            if (this.cbGuidanceSourceGrade.SelectedIndex == 0)
             {
-                this.SetComboBox(this.Jg0Wpuh9Os, true);
-                this.ZKTWWfCqdu.Enabled = false;
+                this.SetComboBox(this.cbGuidanceSourceClass, true);
+                this.dgvGuidanceSourceStudents.Enabled = false;
                 return;
             }
-            this.LoadGuidanceClasses(Convert.ToInt32(this.lr.SelectedValue), Convert.ToInt32(this.vfnWDdC2oE.SelectedValue));
+            this.LoadGuidanceClasses(Convert.ToInt32(this.cbGNCoursesType.SelectedValue), Convert.ToInt32(this.cbGuidanceSourceGrade.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -508,20 +508,20 @@ namespace DanaToAmoozyar2
         {
             // DanaConvert5 reads from its own manager filtered by school codes; other grades use
             // the shared source.
-            this.Jg0Wpuh9Os.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetClassesFor_Semester_Grade(yearId, gradeId, true) : Dana.ClassInAmooz(yearId, gradeId, true));
-            this.Jg0Wpuh9Os.Enabled = true;
-            this.ZKTWWfCqdu.Enabled = false;
+            this.cbGuidanceSourceClass.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetClassesFor_Semester_Grade(yearId, gradeId, true) : Dana.ClassInAmooz(yearId, gradeId, true));
+            this.cbGuidanceSourceClass.Enabled = true;
+            this.dgvGuidanceSourceStudents.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceClassCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.Jg0Wpuh9Os.SelectedIndex > 0)
+            if (this.cbGuidanceSourceClass.SelectedIndex > 0)
             {
-                this.LoadGuidanceStudents(Convert.ToInt32(this.lr.SelectedValue), Convert.ToInt32(this.vfnWDdC2oE.SelectedValue), Convert.ToInt32(this.Jg0Wpuh9Os.SelectedValue));
+                this.LoadGuidanceStudents(Convert.ToInt32(this.cbGNCoursesType.SelectedValue), Convert.ToInt32(this.cbGuidanceSourceGrade.SelectedValue), Convert.ToInt32(this.cbGuidanceSourceClass.SelectedValue));
                 return;
             }
-            this.ZKTWWfCqdu.Enabled = false;
+            this.dgvGuidanceSourceStudents.Enabled = false;
         }
 
         /// <summary>
@@ -531,9 +531,9 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceStudents(int yearId, int gradeId, int classId)
         {
-            this.ZKTWWfCqdu.Enabled = true;
-            this.ZKTWWfCqdu.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetStudentsFor_Semester_Class_Lesson(yearId, gradeId, classId, Global.SchoolCodes) : Dana.StudentsInAmooz(yearId, gradeId, classId));
-            this.GuidanceSelectAll_CheckedChanged(this.KWaWoH9VWY, new EventArgs());
+            this.dgvGuidanceSourceStudents.Enabled = true;
+            this.dgvGuidanceSourceStudents.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? DanaGManager.GetStudentsFor_Semester_Class_Lesson(yearId, gradeId, classId, Global.SchoolCodes) : Dana.StudentsInAmooz(yearId, gradeId, classId));
+            this.GuidanceSelectAll_CheckedChanged(this.chkGuidanceSourceSelectAll, new EventArgs());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -545,7 +545,7 @@ namespace DanaToAmoozyar2
             {
                 Cursor cursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
-                short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? this.GetTargetMembershipState(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue)) : Both.StudentsRegState(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue));
+                short targetState = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? this.GetTargetMembershipState(this.dgvGuidanceSourceStudents, Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue)) : Both.StudentsRegState(this.dgvGuidanceSourceStudents, Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue));
                 this.Cursor = cursor;
                 bool replaceExisting = true;
                 switch (targetState)
@@ -568,22 +568,22 @@ namespace DanaToAmoozyar2
                 {
                     // createMissing is passed as true, so there is no prompt for students absent
                     // from the target.
-                    if (!this.TransferStudents(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue), true, replaceExisting))
+                    if (!this.TransferStudents(this.dgvGuidanceSourceStudents, Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue), Convert.ToInt64(this.cbGuidanceTargetGroup.SelectedValue), true, replaceExisting))
                     {
                         {
                             MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57354), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57406), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
                         }
                     }
                 }
-                else if (!Both.RegisterStudents(this.ZKTWWfCqdu, Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue), true, replaceExisting))
+                else if (!Both.RegisterStudents(this.dgvGuidanceSourceStudents, Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue), Convert.ToInt64(this.cbGuidanceTargetGroup.SelectedValue), true, replaceExisting))
                 {
                     {
                         MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57452), elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57504), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
                     }
                 }
                 // Reloads the grid with what the transfer wrote to the target group, then enables it.
-                this.LoadGuidanceTargetStudents(Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue));
-                this.CbeC344uaR.Enabled = true;
+                this.LoadGuidanceTargetStudents(Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue), Convert.ToInt64(this.cbGuidanceTargetGroup.SelectedValue));
+                this.dgvGuidanceTargetStudents.Enabled = true;
                 this.Cursor = cursor;
             }
         }
@@ -594,15 +594,15 @@ namespace DanaToAmoozyar2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTargetYearCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.H12W8ViSAl.SelectedIndex == 0)
+            if (this.cbGNSalAmoozyar.SelectedIndex == 0)
             {
-                this.SetComboBox(this.lp, true);
-                this.SetComboBox(this.lq, true);
-                this.SetComboBox(this.V11WA7PY99, true);
-                this.CbeC344uaR.Enabled = false;
+                this.SetComboBox(this.cbGuidanceTargetGrade, true);
+                this.SetComboBox(this.cbGuidanceTargetLevel, true);
+                this.SetComboBox(this.cbGuidanceTargetGroup, true);
+                this.dgvGuidanceTargetStudents.Enabled = false;
                 return;
             }
-            this.LoadGuidanceTargetGrades(Convert.ToInt64(this.H12W8ViSAl.SelectedValue));
+            this.LoadGuidanceTargetGrades(Convert.ToInt64(this.cbGNSalAmoozyar.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -610,71 +610,71 @@ namespace DanaToAmoozyar2
         {
             // DanaConvert5 uses AmoozyarManager; every other grade uses Amoozyar2. Both methods
             // take the same year id.
-            this.lp.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
-            this.lp.Enabled = true;
-            this.SetComboBox(this.lq, true);
-            this.SetComboBox(this.V11WA7PY99, true);
-            this.CbeC344uaR.Enabled = false;
+            this.cbGuidanceTargetGrade.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
+            this.cbGuidanceTargetGrade.Enabled = true;
+            this.SetComboBox(this.cbGuidanceTargetLevel, true);
+            this.SetComboBox(this.cbGuidanceTargetGroup, true);
+            this.dgvGuidanceTargetStudents.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTargetGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.lp.SelectedIndex == 0)
+            if (this.cbGuidanceTargetGrade.SelectedIndex == 0)
             {
-                this.SetComboBox(this.lq, true);
-                this.SetComboBox(this.V11WA7PY99, true);
-                this.CbeC344uaR.Enabled = false;
+                this.SetComboBox(this.cbGuidanceTargetLevel, true);
+                this.SetComboBox(this.cbGuidanceTargetGroup, true);
+                this.dgvGuidanceTargetStudents.Enabled = false;
                 return;
             }
-            this.LoadGuidanceTargetClasses(Convert.ToInt64(this.H12W8ViSAl.SelectedValue), Convert.ToInt64(this.lp.SelectedValue));
+            this.LoadGuidanceTargetLevels(Convert.ToInt64(this.cbGNSalAmoozyar.SelectedValue), Convert.ToInt64(this.cbGuidanceTargetGrade.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadGuidanceTargetClasses(long yearId, long gradeId)
+        private void LoadGuidanceTargetLevels(long yearId, long gradeId)
         {
-            this.lq.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
-            this.lq.Enabled = true;
-            this.SetComboBox(this.V11WA7PY99, true);
-            this.CbeC344uaR.Enabled = false;
+            this.cbGuidanceTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
+            this.cbGuidanceTargetLevel.Enabled = true;
+            this.SetComboBox(this.cbGuidanceTargetGroup, true);
+            this.dgvGuidanceTargetStudents.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void GuidanceTargetClassCombo_SelectedIndexChanged(object sender, EventArgs e)
+        private void GuidanceTargetLevelCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.lq.SelectedIndex == 0)
+            if (this.cbGuidanceTargetLevel.SelectedIndex == 0)
             {
-                this.SetComboBox(this.V11WA7PY99, true);
-                this.CbeC344uaR.Enabled = false;
+                this.SetComboBox(this.cbGuidanceTargetGroup, true);
+                this.dgvGuidanceTargetStudents.Enabled = false;
                 return;
             }
-            this.LoadGuidanceTargetGroups(Convert.ToInt64(this.lq.SelectedValue));
+            this.LoadGuidanceTargetGroups(Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceTargetGroups(long classId)
         {
-            this.V11WA7PY99.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
-            this.V11WA7PY99.Enabled = true;
-            this.CbeC344uaR.Enabled = false;
+            this.cbGuidanceTargetGroup.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
+            this.cbGuidanceTargetGroup.Enabled = true;
+            this.dgvGuidanceTargetStudents.Enabled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTargetGroupCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.V11WA7PY99.SelectedIndex == 0)
+            if (this.cbGuidanceTargetGroup.SelectedIndex == 0)
             {
-                this.CbeC344uaR.Enabled = false;
+                this.dgvGuidanceTargetStudents.Enabled = false;
                 return;
             }
-            this.LoadGuidanceTargetStudents(Convert.ToInt64(this.lq.SelectedValue), Convert.ToInt64(this.V11WA7PY99.SelectedValue));
+            this.LoadGuidanceTargetStudents(Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue), Convert.ToInt64(this.cbGuidanceTargetGroup.SelectedValue));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceTargetStudents(long classId, long groupId)
         {
-            this.CbeC344uaR.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblStudentsRegInfo(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
-            this.CbeC344uaR.Enabled = true;
+            this.dgvGuidanceTargetStudents.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblStudentsRegInfo(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
+            this.dgvGuidanceTargetStudents.Enabled = true;
         }
 
         /// <summary>
@@ -685,11 +685,11 @@ namespace DanaToAmoozyar2
         private void FirstNumberBox_Changed(object sender, EventArgs e)
         {
             int number;
-            if (!int.TryParse(this.lf.Text, out number))
+            if (!int.TryParse(this.txtFirstNumber.Text, out number))
             {
                 {
                     MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57550));
-                    this.lf.Text = elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57652);
+                    this.txtFirstNumber.Text = elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57652);
                 }
             }
         }
@@ -698,11 +698,11 @@ namespace DanaToAmoozyar2
         private void SecondNumberBox_Changed(object sender, EventArgs e)
         {
             int number;
-            if (!int.TryParse(this.qYXCRXIXHd.Text, out number))
+            if (!int.TryParse(this.txtSecondNumber.Text, out number))
             {
                 {
                     MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57664));
-                    this.qYXCRXIXHd.Text = elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57766);
+                    this.txtSecondNumber.Text = elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(57766);
                 }
             }
         }
@@ -719,26 +719,26 @@ namespace DanaToAmoozyar2
         /// DanaConvert3 path looks them up; the work database's list takes the major instead.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadAllClassStudents(int yearId, int gradeId, int fieldId, int termId)
+        private void LoadDanaCourses(int yearId, int gradeId, int fieldId, int termId)
         {
             List<double?> classNumbers = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetGroupCodes(yearId, gradeId, fieldId, termId, Global.SchoolCodes) : null;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3 && (classNumbers == null || classNumbers.Count <= 0))
             {
                 return;
             }
-            this.PVMCG2mpXv.Enabled = true;
+            this.dgvHighSchoolSourceCourses.Enabled = true;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
                 // This call gets the class-number list instead of termId; the list was already
                 // filtered by term above.
-                this.PVMCG2mpXv.DataSource = DanaHManager.GetCourses(yearId, gradeId, fieldId, classNumbers.ToArray(), Global.SchoolCodes, false);
+                this.dgvHighSchoolSourceCourses.DataSource = DanaHManager.GetCourses(yearId, gradeId, fieldId, classNumbers.ToArray(), Global.SchoolCodes, false);
             }
             else
             {
-                this.PVMCG2mpXv.DataSource = Dana.CoursesInDana(yearId, gradeId, fieldId, termId, false);
+                this.dgvHighSchoolSourceCourses.DataSource = Dana.CoursesInDana(yearId, gradeId, fieldId, termId, false);
             }
             // Called after binding so the handler sees the new rows.
-            this.CourseSelectAll_CheckedChanged(this.IqICL9oa6V, new EventArgs());
+            this.CourseSelectAll_CheckedChanged(this.chkCourseSelectAll, new EventArgs());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -748,17 +748,17 @@ namespace DanaToAmoozyar2
 
         private void SourceSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            this.dataGridCheckBoxes(this.bGgWrsD9lm, this.uGyW47w1LX.Checked);
+            this.dataGridCheckBoxes(this.dgvReadDanaGoza, this.chkStudentSourceSelectAll.Checked);
         }
 
         private void GuidanceSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            this.dataGridCheckBoxes(this.ZKTWWfCqdu, this.KWaWoH9VWY.Checked);
+            this.dataGridCheckBoxes(this.dgvGuidanceSourceStudents, this.chkGuidanceSourceSelectAll.Checked);
         }
 
         private void CourseSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            this.dataGridCheckBoxes(this.PVMCG2mpXv, this.IqICL9oa6V.Checked);
+            this.dataGridCheckBoxes(this.dgvHighSchoolSourceCourses, this.chkCourseSelectAll.Checked);
         }
     }
 }

@@ -16,26 +16,26 @@ namespace DanaToAmoozyar2
 		{
 			if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 			{
-				this.mtsCyit1XP.DataSource = DanaHManager.GetDores(year, true);
+				this.cbCourseSourcePeriod.DataSource = DanaHManager.GetDores(year, true);
 			}
 			else
 			{
-				this.mtsCyit1XP.DataSource = Dana.DoreInDana(year);
+				this.cbCourseSourcePeriod.DataSource = Dana.DoreInDana(year);
 			}
-			this.mtsCyit1XP.Enabled = true;
+			this.cbCourseSourcePeriod.Enabled = true;
 			// A new period list makes any lower choice stale, so grade and class are cleared, and
 			// the grid stays disabled until a class is picked.
-			this.SetComboBox(this.CFCC9NurS1, true);
-			this.SetComboBox(this.gUyC17bxWy, true);
-			this.PVMCG2mpXv.Enabled = false;
+			this.SetComboBox(this.cbCourseSourceGrade, true);
+			this.SetComboBox(this.cbCourseSourceMajor, true);
+			this.dgvHighSchoolSourceCourses.Enabled = false;
 		}
 
 		private void FillDanaGrades()
 		{
-			this.CFCC9NurS1.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-			this.CFCC9NurS1.Enabled = true;
-			this.SetComboBox(this.gUyC17bxWy, true);
-			this.PVMCG2mpXv.Enabled = false;
+			this.cbCourseSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+			this.cbCourseSourceGrade.Enabled = true;
+			this.SetComboBox(this.cbCourseSourceMajor, true);
+			this.dgvHighSchoolSourceCourses.Enabled = false;
 		}
 
 		private void DanaYear_SelectedIndexChanged(object sender, EventArgs e)
@@ -43,31 +43,31 @@ namespace DanaToAmoozyar2
 			// Index 0 is taken as the placeholder entry at the top of every cascading list.
 			// Choosing it clears and disables all lists below it, and keeps the transfer grid
 			// disabled.
-			if (this.iaDCwePEt4.SelectedIndex == 0)
+			if (this.cbDHSalt.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.mtsCyit1XP, true);
-				this.SetComboBox(this.CFCC9NurS1, true);
-				this.SetComboBox(this.gUyC17bxWy, true);
-				this.PVMCG2mpXv.Enabled = false;
+				this.SetComboBox(this.cbCourseSourcePeriod, true);
+				this.SetComboBox(this.cbCourseSourceGrade, true);
+				this.SetComboBox(this.cbCourseSourceMajor, true);
+				this.dgvHighSchoolSourceCourses.Enabled = false;
 			}
 			else
 			{
-				this.FillDanaPeriods(Convert.ToInt32(this.iaDCwePEt4.SelectedValue));
+				this.FillDanaPeriods(Convert.ToInt32(this.cbDHSalt.SelectedValue));
 			}
 		}
 
 		private void DanaPeriod_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.toolTip.SetToolTip(this.mtsCyit1XP, this.mtsCyit1XP.Text);
-			if (this.mtsCyit1XP.SelectedIndex == 0)
+			this.toolTip.SetToolTip(this.cbCourseSourcePeriod, this.cbCourseSourcePeriod.Text);
+			if (this.cbCourseSourcePeriod.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.CFCC9NurS1, true);
-				this.SetComboBox(this.gUyC17bxWy, true);
-				this.PVMCG2mpXv.Enabled = false;
+				this.SetComboBox(this.cbCourseSourceGrade, true);
+				this.SetComboBox(this.cbCourseSourceMajor, true);
+				this.dgvHighSchoolSourceCourses.Enabled = false;
 			}
-			else if (this.CFCC9NurS1.SelectedIndex > 0 && this.CFCC9NurS1.SelectedIndex != -1)
+			else if (this.cbCourseSourceGrade.SelectedIndex > 0 && this.cbCourseSourceGrade.SelectedIndex != -1)
 			{
-				this.FillDanaClasses(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue));
+				this.FillDanaMajors(Convert.ToInt32(this.cbDHSalt.SelectedValue), Convert.ToInt32(this.cbCourseSourcePeriod.SelectedValue), Convert.ToInt32(this.cbCourseSourceGrade.SelectedValue));
 			}
 			else
 			{
@@ -77,36 +77,36 @@ namespace DanaToAmoozyar2
 
 		private void DanaGrade_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.CFCC9NurS1.SelectedIndex == 0)
+			if (this.cbCourseSourceGrade.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.gUyC17bxWy, true);
-				this.PVMCG2mpXv.Enabled = false;
+				this.SetComboBox(this.cbCourseSourceMajor, true);
+				this.dgvHighSchoolSourceCourses.Enabled = false;
 			}
 			else
 			{
-				this.FillDanaClasses(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue));
+				this.FillDanaMajors(Convert.ToInt32(this.cbDHSalt.SelectedValue), Convert.ToInt32(this.cbCourseSourcePeriod.SelectedValue), Convert.ToInt32(this.cbCourseSourceGrade.SelectedValue));
 			}
 		}
 
-		private void FillDanaClasses(int year, int period, int grade)
+		private void FillDanaMajors(int year, int period, int grade)
 		{
-			this.gUyC17bxWy.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetMajors(year, period, grade, true) : Dana.GradesMajorsInDana(year, period, grade));
-			this.gUyC17bxWy.Enabled = true;
-			this.PVMCG2mpXv.Enabled = false;
+			this.cbCourseSourceMajor.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetMajors(year, period, grade, true) : Dana.GradesMajorsInDana(year, period, grade));
+			this.cbCourseSourceMajor.Enabled = true;
+			this.dgvHighSchoolSourceCourses.Enabled = false;
 		}
 
-		private void DanaClass_SelectedIndexChanged(object sender, EventArgs e)
+		private void DanaMajor_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.LoadAllClassStudents(Convert.ToInt32(this.iaDCwePEt4.SelectedValue), Convert.ToInt32(this.mtsCyit1XP.SelectedValue), Convert.ToInt32(this.CFCC9NurS1.SelectedValue), Convert.ToInt32(this.gUyC17bxWy.SelectedValue));
+			this.LoadDanaCourses(Convert.ToInt32(this.cbDHSalt.SelectedValue), Convert.ToInt32(this.cbCourseSourcePeriod.SelectedValue), Convert.ToInt32(this.cbCourseSourceGrade.SelectedValue), Convert.ToInt32(this.cbCourseSourceMajor.SelectedValue));
 		}
 
-		private void TransferStudents_Click(object sender, EventArgs e)
+		private void TransferCourses_Click(object sender, EventArgs e)
 		{
 			Cursor cursor = base.Cursor;
 			base.Cursor = Cursors.WaitCursor;
 			// The transfer state is worked out before the replace question is asked, because the
 			// answer is only needed when some ticked students already exist in the target group.
-			short num = (Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? this.GetTransferState(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue)) : Both.CoursesExistState(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue));
+			short num = (Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? this.GetTransferState(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue)) : Both.CoursesExistState(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue));
 			this.Cursor = cursor;
 			bool orginalOrNewFile = true;
 			short b = num;
@@ -128,16 +128,16 @@ namespace DanaToAmoozyar2
 			{
 				// The bool result is not checked here. The target list is reloaded below in every
 				// case, so it shows whatever was actually moved.
-				this.TransferCheckedRows(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue), orginalOrNewFile);
+				this.TransferCheckedRows(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue), orginalOrNewFile);
 			}
 			else
 			{
-				Both.RegisterCourses(this.PVMCG2mpXv, Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue), orginalOrNewFile);
+				Both.RegisterCourses(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue), orginalOrNewFile);
 			}
 			// The target student list is refreshed from the database, so the grid shows the
 			// students after the transfer and not the earlier selection.
-			this.FillAmoozyarStudents(Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue));
-			this.lh.Enabled = true;
+			this.FillAmoozyarCourses(Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue));
+			this.dgvHighSchoolTargetCourses.Enabled = true;
 			this.Cursor = cursor;
 		}
 
@@ -231,132 +231,132 @@ namespace DanaToAmoozyar2
 
 		private void AmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.ZewCUpLgBk.SelectedIndex == 0)
+			if (this.cbAmoozGrd.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.dwQCFRpeCQ, true);
-				this.SetComboBox(this.q7PCE5GIrM, true);
-				this.SetComboBox(this.iu7CahFDJC, true);
-				this.lh.Enabled = false;
+				this.SetComboBox(this.cbCourseTargetGrade, true);
+				this.SetComboBox(this.cbCourseTargetLevel, true);
+				this.SetComboBox(this.cbCourseTargetCourseType, true);
+				this.dgvHighSchoolTargetCourses.Enabled = false;
 			}
 			else
 			{
-				this.FillAmoozyarBranches(Convert.ToInt64(this.ZewCUpLgBk.SelectedValue));
+				this.FillAmoozyarGrades(Convert.ToInt64(this.cbAmoozGrd.SelectedValue));
 			}
 		}
 
-		private void FillAmoozyarBranches(long yearId)
+		private void FillAmoozyarGrades(long yearId)
 		{
-			this.dwQCFRpeCQ.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
-			this.dwQCFRpeCQ.Enabled = true;
-			this.SetComboBox(this.q7PCE5GIrM, true);
-			this.SetComboBox(this.iu7CahFDJC, true);
-			this.lh.Enabled = false;
+			this.cbCourseTargetGrade.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
+			this.cbCourseTargetGrade.Enabled = true;
+			this.SetComboBox(this.cbCourseTargetLevel, true);
+			this.SetComboBox(this.cbCourseTargetCourseType, true);
+			this.dgvHighSchoolTargetCourses.Enabled = false;
 		}
 
-		private void AmoozyarBranch_SelectedIndexChanged(object sender, EventArgs e)
+		private void AmoozyarGrade_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.dwQCFRpeCQ.SelectedIndex == 0)
+			if (this.cbCourseTargetGrade.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.q7PCE5GIrM, true);
-				this.SetComboBox(this.iu7CahFDJC, true);
-				this.lh.Enabled = false;
+				this.SetComboBox(this.cbCourseTargetLevel, true);
+				this.SetComboBox(this.cbCourseTargetCourseType, true);
+				this.dgvHighSchoolTargetCourses.Enabled = false;
 			}
 			else
 			{
-				this.FillAmoozyarGroups(Convert.ToInt64(this.ZewCUpLgBk.SelectedValue), Convert.ToInt64(this.dwQCFRpeCQ.SelectedValue));
+				this.FillAmoozyarLevels(Convert.ToInt64(this.cbAmoozGrd.SelectedValue), Convert.ToInt64(this.cbCourseTargetGrade.SelectedValue));
 			}
 		}
 
-		private void FillAmoozyarGroups(long firstId, long secondId)
+		private void FillAmoozyarLevels(long firstId, long secondId)
 		{
 			// Unlike the branch fill, this leaves the class list as it is. The group handler
 			// clears or refills it afterwards.
-			this.q7PCE5GIrM.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
-			this.q7PCE5GIrM.Enabled = true;
+			this.cbCourseTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
+			this.cbCourseTargetLevel.Enabled = true;
 		}
 
-		private void AmoozyarGroup_SelectedIndexChanged(object sender, EventArgs e)
+		private void AmoozyarLevel_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.q7PCE5GIrM.SelectedIndex == 0)
+			if (this.cbCourseTargetLevel.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.iu7CahFDJC, true);
-				this.lh.Enabled = false;
+				this.SetComboBox(this.cbCourseTargetCourseType, true);
+				this.dgvHighSchoolTargetCourses.Enabled = false;
 			}
 			else
 			{
 				// The class list is enabled before it is filled, and the fill enables it again as
 				// well.
-				this.iu7CahFDJC.Enabled = true;
-				this.FillAmoozyarClasses(Convert.ToInt64(this.dwQCFRpeCQ.SelectedValue), Convert.ToInt64(this.q7PCE5GIrM.SelectedValue));
+				this.cbCourseTargetCourseType.Enabled = true;
+				this.FillAmoozyarCourseTypes(Convert.ToInt64(this.cbCourseTargetGrade.SelectedValue), Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue));
 			}
 		}
 
-		private void FillAmoozyarClasses(long branchId, long groupId)
+		private void FillAmoozyarCourseTypes(long branchId, long groupId)
 		{
-			this.iu7CahFDJC.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesType(branchId, groupId, true) : Amoozyar2.GradeTypeInAmooz2(branchId, groupId));
-			this.iu7CahFDJC.Enabled = true;
+			this.cbCourseTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesType(branchId, groupId, true) : Amoozyar2.GradeTypeInAmooz2(branchId, groupId));
+			this.cbCourseTargetCourseType.Enabled = true;
 		}
 
-		private void AmoozyarClass_SelectedIndexChanged(object sender, EventArgs e)
+		private void AmoozyarCourseType_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.FillAmoozyarStudents(Convert.ToInt64(this.q7PCE5GIrM.SelectedValue), Convert.ToInt64(this.iu7CahFDJC.SelectedValue));
+			this.FillAmoozyarCourses(Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue));
 		}
 
-		private void FillAmoozyarStudents(long firstId, long secondId)
+		private void FillAmoozyarCourses(long firstId, long secondId)
 		{
-			this.lh.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
-			this.lh.Enabled = true;
+			this.dgvHighSchoolTargetCourses.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
+			this.dgvHighSchoolTargetCourses.Enabled = true;
 		}
 
 		private void GuideYear_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.d3rCBQKsa7.SelectedIndex == 0)
+			if (this.dcbGNGhTalarDan.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.xvuC8wj8g7, true);
-				this.updCujkY4w.Enabled = false;
+				this.SetComboBox(this.cbLessonSourceGrade, true);
+				this.updGhAmoozyar.Enabled = false;
 			}
 			else
 			{
-				this.FillGuideGrades(Convert.ToInt32(this.d3rCBQKsa7.SelectedValue));
+				this.FillGuideGrades(Convert.ToInt32(this.dcbGNGhTalarDan.SelectedValue));
 			}
 		}
 
 		private void FillGuideGrades(int year)
 		{
-			this.xvuC8wj8g7.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-			this.xvuC8wj8g7.Enabled = true;
-			this.updCujkY4w.Enabled = false;
+			this.cbLessonSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+			this.cbLessonSourceGrade.Enabled = true;
+			this.updGhAmoozyar.Enabled = false;
 		}
 
 		private void GuideGrade_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.xvuC8wj8g7.SelectedIndex == 0)
+			if (this.cbLessonSourceGrade.SelectedIndex == 0)
 			{
-				this.updCujkY4w.Enabled = false;
+				this.updGhAmoozyar.Enabled = false;
 			}
 			else
 			{
-				this.FillGuideStudents(Convert.ToInt32(this.d3rCBQKsa7.SelectedValue), Convert.ToInt32(this.xvuC8wj8g7.SelectedValue));
+				this.FillGuideLessons(Convert.ToInt32(this.dcbGNGhTalarDan.SelectedValue), Convert.ToInt32(this.cbLessonSourceGrade.SelectedValue));
 			}
 		}
 
-		private void FillGuideStudents(int year, int grade)
+		private void FillGuideLessons(int year, int grade)
 		{
-			this.updCujkY4w.Enabled = true;
-			this.updCujkY4w.DataSource = DanaGManager.GetLessonsFor_Semester_Grade(year, grade, Global.SchoolCodes, false);
+			this.updGhAmoozyar.Enabled = true;
+			this.updGhAmoozyar.DataSource = DanaGManager.GetLessonsFor_Semester_Grade(year, grade, Global.SchoolCodes, false);
 			// The select-all handler is run by hand so the tick state of the new rows follows the
 			// current checkbox.
-			this.LessonSelectAll_CheckedChanged(this.yOFCch378i, new EventArgs());
+			this.LessonSelectAll_CheckedChanged(this.chkLessonSelectAll, new EventArgs());
 		}
 
-		private void TransferGuideStudents_Click(object sender, EventArgs e)
+		private void TransferGuideLessons_Click(object sender, EventArgs e)
 		{
 			Cursor cursor = base.Cursor;
 			base.Cursor = Cursors.WaitCursor;
 			// This tab takes the local path for DanaG, while the student tab uses SchoolR.
 			// GetTransferState and TransferCheckedRows still branch on SchoolR inside, so for
 			// DanaG they take their non-SchoolR branch.
-			short num = (Global.WhichGrade == Global.DanaAppGrades.DanaG) ? this.GetTransferState(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue)) : Both.CoursesExistState(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue));
+			short num = (Global.WhichGrade == Global.DanaAppGrades.DanaG) ? this.GetTransferState(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue)) : Both.CoursesExistState(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue));
 			this.Cursor = cursor;
 			bool orginalOrNewFile = true;
 			short b = num;
@@ -371,117 +371,117 @@ namespace DanaToAmoozyar2
 			}
 			cursor = base.Cursor;
 			base.Cursor = Cursors.WaitCursor;
-			this.xUOI3xRWPN.Enabled = true;
+			this.dgvDAmozerGhKol.Enabled = true;
 			if (Global.WhichGrade == Global.DanaAppGrades.DanaG)
 			{
-				this.TransferCheckedRows(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), orginalOrNewFile);
+				this.TransferCheckedRows(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), orginalOrNewFile);
 				// The target grid is reloaded straight after the transfer, so it shows the
 				// students now stored in the chosen group and class.
-				this.xUOI3xRWPN.DataSource = AmoozyarManager.GetTblCoursesReg(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), false);
+				this.dgvDAmozerGhKol.DataSource = AmoozyarManager.GetTblCoursesReg(Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), false);
 			}
 			else
 			{
-				Both.RegisterCourses(this.updCujkY4w, Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), orginalOrNewFile);
-				this.xUOI3xRWPN.DataSource = Amoozyar2.CourseInLevelInAmooz2(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue), false);
+				Both.RegisterCourses(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), orginalOrNewFile);
+				this.dgvDAmozerGhKol.DataSource = Amoozyar2.CourseInLevelInAmooz2(Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), false);
 			}
 			this.Cursor = cursor;
 		}
 
 		private void GuideAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.ZBbIZnf3rm.SelectedIndex == 0)
+			if (this.cbDAmoozerGhTalarYear.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.aaWIm0UGCf, true);
-				this.SetComboBox(this.kz, true);
-				this.SetComboBox(this.a88I26K92Q, true);
-				this.xUOI3xRWPN.Enabled = false;
+				this.SetComboBox(this.cbLessonTargetGrade, true);
+				this.SetComboBox(this.cbLessonTargetLevel, true);
+				this.SetComboBox(this.cbLessonTargetCourseType, true);
+				this.dgvDAmozerGhKol.Enabled = false;
 			}
 			else
 			{
-				this.FillGuideAmoozyarBranches(Convert.ToInt64(this.ZBbIZnf3rm.SelectedValue));
+				this.FillGuideAmoozyarGrades(Convert.ToInt64(this.cbDAmoozerGhTalarYear.SelectedValue));
 			}
 		}
 
-		private void FillGuideAmoozyarBranches(long yearId)
+		private void FillGuideAmoozyarGrades(long yearId)
 		{
-			this.aaWIm0UGCf.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
-			this.aaWIm0UGCf.Enabled = true;
-			this.SetComboBox(this.kz, true);
-			this.SetComboBox(this.a88I26K92Q, true);
-			this.xUOI3xRWPN.Enabled = false;
+			this.cbLessonTargetGrade.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
+			this.cbLessonTargetGrade.Enabled = true;
+			this.SetComboBox(this.cbLessonTargetLevel, true);
+			this.SetComboBox(this.cbLessonTargetCourseType, true);
+			this.dgvDAmozerGhKol.Enabled = false;
 		}
 
-		private void GuideAmoozyarBranch_SelectedIndexChanged(object sender, EventArgs e)
+		private void GuideAmoozyarGrade_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.aaWIm0UGCf.SelectedIndex == 0)
+			if (this.cbLessonTargetGrade.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.kz, true);
-				this.SetComboBox(this.a88I26K92Q, true);
-				this.xUOI3xRWPN.Enabled = false;
+				this.SetComboBox(this.cbLessonTargetLevel, true);
+				this.SetComboBox(this.cbLessonTargetCourseType, true);
+				this.dgvDAmozerGhKol.Enabled = false;
 				return;
 			}
-			this.FillGuideAmoozyarGroups(Convert.ToInt64(this.ZBbIZnf3rm.SelectedValue), Convert.ToInt64(this.aaWIm0UGCf.SelectedValue));
+			this.FillGuideAmoozyarLevels(Convert.ToInt64(this.cbDAmoozerGhTalarYear.SelectedValue), Convert.ToInt64(this.cbLessonTargetGrade.SelectedValue));
 		}
 
-		private void FillGuideAmoozyarGroups(long firstId, long secondId)
+		private void FillGuideAmoozyarLevels(long firstId, long secondId)
 		{
-			this.kz.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
-			this.kz.Enabled = true;
+			this.cbLessonTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
+			this.cbLessonTargetLevel.Enabled = true;
 		}
 
-		private void GuideAmoozyarGroup_SelectedIndexChanged(object sender, EventArgs e)
+		private void GuideAmoozyarLevel_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.kz.SelectedIndex == 0)
+			if (this.cbLessonTargetLevel.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.a88I26K92Q, true);
-				this.xUOI3xRWPN.Enabled = false;
+				this.SetComboBox(this.cbLessonTargetCourseType, true);
+				this.dgvDAmozerGhKol.Enabled = false;
 				return;
 			}
-			this.a88I26K92Q.Enabled = true;
-			this.FillGuideAmoozyarClasses(Convert.ToInt64(this.aaWIm0UGCf.SelectedValue), Convert.ToInt64(this.kz.SelectedValue));
+			this.cbLessonTargetCourseType.Enabled = true;
+			this.FillGuideAmoozyarCourseTypes(Convert.ToInt64(this.cbLessonTargetGrade.SelectedValue), Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue));
 		}
 
-		private void FillGuideAmoozyarClasses(long firstId, long secondId)
+		private void FillGuideAmoozyarCourseTypes(long firstId, long secondId)
 		{
-			this.a88I26K92Q.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesType(firstId, secondId, true) : Amoozyar2.GradeTypeInAmooz2(firstId, secondId));
-			this.a88I26K92Q.Enabled = true;
+			this.cbLessonTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesType(firstId, secondId, true) : Amoozyar2.GradeTypeInAmooz2(firstId, secondId));
+			this.cbLessonTargetCourseType.Enabled = true;
 		}
 
-		private void GuideAmoozyarClass_SelectedIndexChanged(object sender, EventArgs e)
+		private void GuideAmoozyarCourseType_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.FillGuideAmoozyarStudents(Convert.ToInt64(this.kz.SelectedValue), Convert.ToInt64(this.a88I26K92Q.SelectedValue));
+			this.FillGuideAmoozyarLessons(Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue));
 		}
 
-		private void FillGuideAmoozyarStudents(long firstId, long secondId)
+		private void FillGuideAmoozyarLessons(long firstId, long secondId)
 		{
-			this.xUOI3xRWPN.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
-			this.xUOI3xRWPN.Enabled = true;
+			this.dgvDAmozerGhKol.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
+			this.dgvDAmozerGhKol.Enabled = true;
 		}
 
-		private void LoadSelection_Click(object sender, EventArgs e)
+		private void TransferTeachers_Click(object sender, EventArgs e)
 		{
 			Cursor cursor = base.Cursor;
 			base.Cursor = Cursors.WaitCursor;
-			Both.RegisterTeachers(this.SxVIXCU0Ot, Convert.ToInt64(this.BGTWGbArFK.SelectedValue), Convert.ToInt32(this.t3iWmusU7F.SelectedValue), Convert.ToInt32(this.lw.SelectedValue));
+			Both.RegisterTeachers(this.dgvSourceTeachers, Convert.ToInt64(this.cbDAmoozerPishBinyTalaar.SelectedValue), Convert.ToInt32(this.cbDHPYearTalar.SelectedValue), Convert.ToInt32(this.cbTeacherSourcePeriod.SelectedValue));
 			// In DanaA mode the list is loaded with no year. In the other modes it is filtered by
 			// the selected year, with that id narrowed to Int32.
-			this.t6pINOVjWK.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaA) ? Amoozyar2.PersonalsInAmooz2() : AmoozyarManager.GetTblPersonal(Convert.ToInt32(this.BGTWGbArFK.SelectedValue), false));
+			this.dgvTargetTeachers.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaA) ? Amoozyar2.PersonalsInAmooz2() : AmoozyarManager.GetTblPersonal(Convert.ToInt32(this.cbDAmoozerPishBinyTalaar.SelectedValue), false));
 			this.Cursor = cursor;
 		}
 
 		private void ScoreYear_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.Su6Ikx8els.SelectedIndex == 0)
+			if (this.cbDHsSaltGradesExar.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.ku, true);
-				this.SetComboBox(this.vEeI0QI8mS, true);
-				this.SetComboBox(this.L4ZIQW78gW, true);
-				this.OgDI5xcfWD.Enabled = false;
-				this.RxS8PZGKyv.Visible = false;
+				this.SetComboBox(this.cbScoreSourcePeriod, true);
+				this.SetComboBox(this.cbScoreSourceGrade, true);
+				this.SetComboBox(this.cbScoreSourceMajor, true);
+				this.btnScoreSelectCourses.Enabled = false;
+				this.pnlScorePreview.Visible = false;
 			}
 			else
 			{
-				this.FillScorePeriods(Convert.ToInt32(this.Su6Ikx8els.SelectedValue));
+				this.FillScorePeriods(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue));
 			}
 		}
 
@@ -489,32 +489,32 @@ namespace DanaToAmoozyar2
 		{
 			if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 			{
-				this.ku.DataSource = DanaHManager.GetDores(year, true);
+				this.cbScoreSourcePeriod.DataSource = DanaHManager.GetDores(year, true);
 			}
 			else
 			{
-				this.ku.DataSource = Dana.DoreInDana(year);
+				this.cbScoreSourcePeriod.DataSource = Dana.DoreInDana(year);
 			}
-			this.ku.Enabled = true;
-			this.SetComboBox(this.vEeI0QI8mS, true);
-			this.SetComboBox(this.L4ZIQW78gW, true);
-			this.OgDI5xcfWD.Enabled = false;
-			this.RxS8PZGKyv.Visible = false;
+			this.cbScoreSourcePeriod.Enabled = true;
+			this.SetComboBox(this.cbScoreSourceGrade, true);
+			this.SetComboBox(this.cbScoreSourceMajor, true);
+			this.btnScoreSelectCourses.Enabled = false;
+			this.pnlScorePreview.Visible = false;
 		}
 
 		private void ScorePeriod_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.toolTip.SetToolTip(this.ku, this.ku.Text);
-			if (this.ku.SelectedIndex == 0)
+			this.toolTip.SetToolTip(this.cbScoreSourcePeriod, this.cbScoreSourcePeriod.Text);
+			if (this.cbScoreSourcePeriod.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.vEeI0QI8mS, true);
-				this.SetComboBox(this.L4ZIQW78gW, true);
-				this.OgDI5xcfWD.Enabled = false;
-				this.RxS8PZGKyv.Visible = false;
+				this.SetComboBox(this.cbScoreSourceGrade, true);
+				this.SetComboBox(this.cbScoreSourceMajor, true);
+				this.btnScoreSelectCourses.Enabled = false;
+				this.pnlScorePreview.Visible = false;
 			}
-			else if (this.vEeI0QI8mS.SelectedIndex > 0)
+			else if (this.cbScoreSourceGrade.SelectedIndex > 0)
 			{
-				this.FillScoreClasses(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue));
+				this.FillScoreMajors(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue));
 			}
 			else
 			{
@@ -522,76 +522,76 @@ namespace DanaToAmoozyar2
 			}
 		}
 
-		private void FillScoreClasses(int year, int period, int grade)
+		private void FillScoreMajors(int year, int period, int grade)
 		{
-			this.L4ZIQW78gW.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetMajors(year, period, grade, true) : Dana.GradesMajorsInDana(year, period, grade));
-			this.L4ZIQW78gW.Enabled = true;
-			this.OgDI5xcfWD.Enabled = false;
-			this.RxS8PZGKyv.Visible = false;
+			this.cbScoreSourceMajor.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? DanaHManager.GetMajors(year, period, grade, true) : Dana.GradesMajorsInDana(year, period, grade));
+			this.cbScoreSourceMajor.Enabled = true;
+			this.btnScoreSelectCourses.Enabled = false;
+			this.pnlScorePreview.Visible = false;
 		}
 
 		private void FillScoreGrades()
 		{
-			this.vEeI0QI8mS.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-			this.vEeI0QI8mS.Enabled = true;
-			this.SetComboBox(this.L4ZIQW78gW, true);
-			this.OgDI5xcfWD.Enabled = false;
-			this.RxS8PZGKyv.Visible = false;
+			this.cbScoreSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+			this.cbScoreSourceGrade.Enabled = true;
+			this.SetComboBox(this.cbScoreSourceMajor, true);
+			this.btnScoreSelectCourses.Enabled = false;
+			this.pnlScorePreview.Visible = false;
 		}
 
 		private void ScoreGrade_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.vEeI0QI8mS.SelectedIndex == 0)
+			if (this.cbScoreSourceGrade.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.L4ZIQW78gW, true);
-				this.OgDI5xcfWD.Enabled = false;
-				this.RxS8PZGKyv.Visible = false;
+				this.SetComboBox(this.cbScoreSourceMajor, true);
+				this.btnScoreSelectCourses.Enabled = false;
+				this.pnlScorePreview.Visible = false;
 			}
 			else
 			{
-				this.FillScoreClasses(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue));
+				this.FillScoreMajors(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue));
 			}
 		}
 
-		private void ScoreClass_SelectedIndexChanged(object sender, EventArgs e)
+		private void ScoreMajor_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.L4ZIQW78gW.SelectedIndex > 0)
+			if (this.cbScoreSourceMajor.SelectedIndex > 0)
 			{
-				this.OgDI5xcfWD.Enabled = true;
+				this.btnScoreSelectCourses.Enabled = true;
 				return;
 			}
-			this.OgDI5xcfWD.Enabled = false;
-			this.RxS8PZGKyv.Visible = false;
+			this.btnScoreSelectCourses.Enabled = false;
+			this.pnlScorePreview.Visible = false;
 		}
 
-		private void LoadScores_Click(object sender, EventArgs e)
+		private void ScoreSelectCourses_Click(object sender, EventArgs e)
 		{
-			this.RxS8PZGKyv.Visible = false;
+			this.pnlScorePreview.Visible = false;
 			// The whole form is disabled while scores load. The loader receives this form, so the
 			// loader has to re-enable it when it finishes.
 			base.Enabled = false;
-			this.frmSelectCourse.ShowFor(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue), this, DanaPManager.ScoreModels.Scor3);
+			this.frmSelectCourse.ShowFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue), this, DanaPManager.ScoreModels.Scor3);
 		}
 
-		private void TransferScores_Click(object sender, EventArgs e)
+		private void ScorePreview_EnabledChanged(object sender, EventArgs e)
 		{
-			// A visible RxS8PZGKyv panel blocks the transfer. Every change higher up in the score
+			// A visible pnlScorePreview panel blocks the transfer. Every change higher up in the score
 			// lists hides it again.
-			if (!this.RxS8PZGKyv.Visible)
+			if (!this.pnlScorePreview.Visible)
 			{
-				if (this.OgDI5xcfWD.Enabled && this.PGoIpjvOfR.Enabled)
+				if (this.btnScoreSelectCourses.Enabled && this.btnScoreExamGroups.Enabled)
 				{
 					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 					{
 						// Both checks must pass before anything is sent: first on the target
 						// group, then on the source year, period, grade and class. The || stops at
 						// the first failing check.
-						if (!frmExamGroupSelectionDabestan.CheckIfNewExam(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
+						if (!frmExamGroupSelectionDabestan.CheckIfNewExam(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
 						{
 							return;
 						}
 					}
-					else if (!frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(this.TcfIODF1Uq.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.Su6Ikx8els.SelectedValue), Convert.ToInt32(this.ku.SelectedValue), Convert.ToInt32(this.vEeI0QI8mS.SelectedValue), Convert.ToInt32(this.L4ZIQW78gW.SelectedValue)))
+					else if (!frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
 					{
 						return;
 					}
@@ -607,36 +607,36 @@ namespace DanaToAmoozyar2
 					{
 						return;
 					}
-					this.frm5840DanaCheckedChanged();
+					this.BuildHighSchoolScoreTabs();
 				}
 			}
 		}
 
 		private void SelectAll_CheckedChanged(object sender, EventArgs e)
 		{
-			foreach (TabPage tabPage in this.QLhI8lqNXp.TabPages)
+			foreach (TabPage tabPage in this.tabScoreSourceCourses.TabPages)
 			{
 				// Each tab page is assumed to hold its grid as its first control, and the cast
 				// throws if it does not.
-				this.dataGridCheckBoxes((DataGridView)tabPage.Controls[0], this.kj.Checked);
+				this.dataGridCheckBoxes((DataGridView)tabPage.Controls[0], this.chkScoreSelectAll.Checked);
 			}
 		}
 
 		private void LessonSelectAll_CheckedChanged(object sender, EventArgs e)
 		{
-			this.dataGridCheckBoxes(this.updCujkY4w, this.yOFCch378i.Checked);
+			this.dataGridCheckBoxes(this.updGhAmoozyar, this.chkLessonSelectAll.Checked);
 		}
 
 		private void ScoreAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.kr.SelectedIndex == 0)
+			if (this.cbAmoozConfirmGrd.SelectedIndex == 0)
 			{
-				this.SetComboBox(this.QaBIlP9DV5, true);
-				this.SetComboBox(this.TcfIODF1Uq, true);
-				this.RxS8PZGKyv.Visible = false;
+				this.SetComboBox(this.cbScoreTargetGrade, true);
+				this.SetComboBox(this.cbScoreTargetLevel, true);
+				this.pnlScorePreview.Visible = false;
 				return;
 			}
-			this.CboGradeSelectionChangeCommitted(Convert.ToInt64(this.kr.SelectedValue));
+			this.FillScoreAmoozyarGrades(Convert.ToInt64(this.cbAmoozConfirmGrd.SelectedValue));
 		}
 
 		/// <summary>
@@ -644,18 +644,18 @@ namespace DanaToAmoozyar2
 		/// high-school data files keep the teachers' page too, so their years are bound here, the
 		/// current year selected as FillComboBoxes does.
 		/// </summary>
-		private void CourseScoreTabs_Load(object sender, EventArgs e)
+		private void TeacherYearLists_Load(object sender, EventArgs e)
 		{
 			if (Global.WhichGrade != Global.DanaAppGrades.p_1)
 			{
 				return;
 			}
 			System.Data.DataTable danaYears = Dana.YearsInDana();
-			this.t3iWmusU7F.DataSource = Both.AddEmptyRow(danaYears);
-			this.t3iWmusU7F.SelectedIndex = Dana.CurrentYearIndex(danaYears) + 1;
+			this.cbDHPYearTalar.DataSource = Both.AddEmptyRow(danaYears);
+			this.cbDHPYearTalar.SelectedIndex = Dana.CurrentYearIndex(danaYears) + 1;
 			System.Data.DataTable amoozyarYears = Amoozyar2.YearsInAmooz2();
-			this.BGTWGbArFK.DataSource = Both.AddEmptyRow(amoozyarYears);
-			this.BGTWGbArFK.SelectedIndex = AmoozyarManager.GetCurrentYearIndex(amoozyarYears) + 1;
+			this.cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(amoozyarYears);
+			this.cbDAmoozerPishBinyTalaar.SelectedIndex = AmoozyarManager.GetCurrentYearIndex(amoozyarYears) + 1;
 		}
 	}
 }

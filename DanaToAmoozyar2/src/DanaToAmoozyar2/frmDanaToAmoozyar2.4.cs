@@ -19,90 +19,90 @@ namespace DanaToAmoozyar2
         /// Choosing a grade reloads the majors for that group, then resets the lesson list and
         /// hides the progress panel so nothing from the previous grade stays on screen.
         /// </summary>
-        void CboGradeSelectionChangeCommitted(long GroupId)
+        void FillScoreAmoozyarGrades(long GroupId)
         {
             // Dana3 loads its majors through LinqDana; every other grade loads them through
             // Amoozyar2.
             if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
-                QaBIlP9DV5.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(GroupId, true);
+                cbScoreTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(GroupId, true);
             else
-                QaBIlP9DV5.DataSource = Amoozyar2.GradesRegInAmooz2(GroupId);
-            QaBIlP9DV5.Enabled = true;
-            SetComboBox(TcfIODF1Uq, true);
-            RxS8PZGKyv.Visible = false;
+                cbScoreTargetGrade.DataSource = Amoozyar2.GradesRegInAmooz2(GroupId);
+            cbScoreTargetGrade.Enabled = true;
+            SetComboBox(cbScoreTargetLevel, true);
+            pnlScorePreview.Visible = false;
         }
 
         /// <summary>
         /// Index 0 is the placeholder entry, so choosing it resets the lesson list instead of
         /// loading lessons.
         /// </summary>
-        void CboMajorsSelectionChangeCommitted(object sender, EventArgs e)
+        void ScoreAmoozyarGrade_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            if (QaBIlP9DV5.SelectedIndex == 0)
+            if (cbScoreTargetGrade.SelectedIndex == 0)
             {
-                SetComboBox(TcfIODF1Uq, true);
-                RxS8PZGKyv.Visible = false;
+                SetComboBox(cbScoreTargetLevel, true);
+                pnlScorePreview.Visible = false;
                 return;
             }
-            SetData(Convert.ToInt64(kr.SelectedValue), Convert.ToInt64(QaBIlP9DV5.SelectedValue));
+            FillScoreAmoozyarLevels(Convert.ToInt64(cbAmoozConfirmGrd.SelectedValue), Convert.ToInt64(cbScoreTargetGrade.SelectedValue));
         }
 
         /// <summary>
         /// Fills the lesson combo for the chosen grade and major and hides the progress panel,
         /// since any earlier results no longer match the selection.
         /// </summary>
-        private void SetData(long GradeId, long MajorId)
+        private void FillScoreAmoozyarLevels(long GradeId, long MajorId)
         {
-            TcfIODF1Uq.DataSource = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? LinqDana.AmoozyarManager.GetTblLevelsReg(GradeId, MajorId, true) : Amoozyar2.LevelsRegInAmooz2(GradeId, MajorId);
-            TcfIODF1Uq.Enabled = true;
-            RxS8PZGKyv.Visible = false;
+            cbScoreTargetLevel.DataSource = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? LinqDana.AmoozyarManager.GetTblLevelsReg(GradeId, MajorId, true) : Amoozyar2.LevelsRegInAmooz2(GradeId, MajorId);
+            cbScoreTargetLevel.Enabled = true;
+            pnlScorePreview.Visible = false;
         }
         /// <summary>
         /// The button's enabled state follows the combo that raised the event, so the sender must
         /// be a ComboBox.
         /// </summary>
-        void CmbSelectionChangeCommitted(object sender, EventArgs e)
+        void ScoreAmoozyarLevel_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            PGoIpjvOfR.Enabled = (sender as ComboBox).Enabled;
+            btnScoreExamGroups.Enabled = (sender as ComboBox).Enabled;
         }
 
         /// <summary>
         /// The whole form is disabled here; nothing in this method enables it again.
         /// </summary>
-        private void btnDesign_Click(object sender, EventArgs e)
+        private void ScoreExamGroups_Click(object sender, EventArgs e)
         {
-            RxS8PZGKyv.Visible = false;
+            pnlScorePreview.Visible = false;
             Enabled = false;
 
             // The lesson id comes from the lesson combo's selected value, so a lesson must be
             // selected before this runs.
             if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
-                frmExamGroupSelectionDabestan.Initialize(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
+                frmExamGroupSelectionDabestan.Initialize(Convert.ToInt64(cbScoreTargetLevel.SelectedValue), this);
             else
-                frmExamGroupSelection.Initialize(Convert.ToInt64(TcfIODF1Uq.SelectedValue), this);
+                frmExamGroupSelection.Initialize(Convert.ToInt64(cbScoreTargetLevel.SelectedValue), this);
         }
 
         /// <summary>
         /// Despite its name, this handler expects a ComboBox sender; index 0 counts as no selection
         /// and disables the button.
         /// </summary>
-        void ChkCheckedChanged(object sender, EventArgs e)
+        void ScoreAmoozyarLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
             if ((sender as ComboBox).SelectedIndex > 0)
-                PGoIpjvOfR.Enabled = true;
+                btnScoreExamGroups.Enabled = true;
             else
             {
-                RxS8PZGKyv.Visible = false;
-                PGoIpjvOfR.Enabled = false;
+                pnlScorePreview.Visible = false;
+                btnScoreExamGroups.Enabled = false;
             }
         }
 
         /// <summary>
-        /// Builds one score tab per selected course in QLhI8lqNXp and, when a design exists, a
-        /// matching tab in I1f83KG8d4. Both tab controls are cleared first so that running this
+        /// Builds one score tab per selected course in tabScoreSourceCourses and, when a design exists, a
+        /// matching tab in tabScoreTargetCourses. Both tab controls are cleared first so that running this
         /// again does not add duplicate tabs.
         /// </summary>
-        void frm5840DanaCheckedChanged()
+        void BuildHighSchoolScoreTabs()
         {
             if (LP1.EFClasses.dcCommon.ValidDate(252))
             {
@@ -110,12 +110,12 @@ namespace DanaToAmoozyar2
                 // built.
                 Cursor CUR = Cursor;
                 Cursor = Cursors.WaitCursor;
-                QLhI8lqNXp.TabPages.Clear();
-                I1f83KG8d4.TabPages.Clear();
-                RxS8PZGKyv.Visible = true;
+                tabScoreSourceCourses.TabPages.Clear();
+                tabScoreTargetCourses.TabPages.Clear();
+                pnlScorePreview.Visible = true;
                 foreach (var c in SelectedCourse)
                 {
-                    var lis = Dana.ResultsInDana(Convert.ToInt32(Su6Ikx8els.SelectedValue), Convert.ToInt32(ku.SelectedValue), Convert.ToInt32(vEeI0QI8mS.SelectedValue), Convert.ToInt32(L4ZIQW78gW.SelectedValue), c, SelectedExamGroups);
+                    var lis = Dana.ResultsInDana(Convert.ToInt32(cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(cbScoreSourceGrade.SelectedValue), Convert.ToInt32(cbScoreSourceMajor.SelectedValue), c, SelectedExamGroups);
                     DataGridViewTextBoxColumn colStudentNo = new DataGridViewTextBoxColumn
                     {
                         DataPropertyName = "std_TvTag",
@@ -161,7 +161,7 @@ namespace DanaToAmoozyar2
                     };
                     // Column order is a contract. The checkbox is cell 0, the row number is cell
                     // 1, the union code is cell 2, the name is cell 3 and the student number is
-                    // cell 4. S_100Send and S2_100Send read row.Cells[0], Cells[2] and Cells[c] by
+                    // cell 4. TransferHighSchoolCourseScores and TransferGuidanceCourseScores read row.Cells[0], Cells[2] and Cells[c] by
                     // position, so reordering these columns changes which values are sent.
                     dgvData.Columns.AddRange(colCheck, colRadif, colUnionCode, colName, colStudentNo);
                     var lstExamGp = new List<DalHigh.EnumExamModelType>();
@@ -298,12 +298,12 @@ namespace DanaToAmoozyar2
                     tp.Size = new System.Drawing.Size(467, 338);
                     tp.TabIndex = 0;
                     tp.UseVisualStyleBackColor = true;
-                    QLhI8lqNXp.TabPages.Add(tp);
+                    tabScoreSourceCourses.TabPages.Add(tp);
 
                     string title = "";
                     // FillGvDesign fills title through ref. If title is still empty, there is no
                     // design for this course and no second tab is created.
-                    DataTable dt = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(TcfIODF1Uq.SelectedValue), c, SelectedExamGroups, ref title);
+                    DataTable dt = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(cbScoreTargetLevel.SelectedValue), c, SelectedExamGroups, ref title);
                     if (!(title == ""))
                     {
                         DataGridViewTextBoxColumn colStdNoData = new DataGridViewTextBoxColumn
@@ -371,19 +371,19 @@ namespace DanaToAmoozyar2
                         tp1.Size = new System.Drawing.Size(467, 338);
                         tp1.TabIndex = 0;
                         tp1.UseVisualStyleBackColor = true;
-                        I1f83KG8d4.TabPages.Add(tp1);
+                        tabScoreTargetCourses.TabPages.Add(tp1);
                     }
 
                 }
 
 
-                // Setting Checked to its current value raises no CheckedChanged event. So when kj
+                // Setting Checked to its current value raises no CheckedChanged event. So when chkScoreSelectAll
                 // is already checked, the handler is called directly; otherwise setting Checked to
                 // true raises the event.
-                if (kj.Checked)
-                    SelectAll_CheckedChanged(kj, new EventArgs());
+                if (chkScoreSelectAll.Checked)
+                    SelectAll_CheckedChanged(chkScoreSelectAll, new EventArgs());
                 else
-                    kj.Checked = true;
+                    chkScoreSelectAll.Checked = true;
 
 
                 // Restores the cursor that was saved before the tabs were built.
@@ -420,13 +420,13 @@ namespace DanaToAmoozyar2
                             SelectedCourse,
                             frmSelectCourse,
                             SelectedExamGroups,
-                            Convert.ToInt64(TcfIODF1Uq.SelectedValue),
-                            QLhI8lqNXp,
+                            Convert.ToInt64(cbScoreTargetLevel.SelectedValue),
+                            tabScoreSourceCourses,
                             We
                         };
                     // A BackgroundWorker throws if RunWorkerAsync is called while it is still
                     // busy.
-                    jvhBJ5ddmb.RunWorkerAsync(obj);
+                    transferWorker.RunWorkerAsync(obj);
                 }
                 else
                 {
@@ -438,11 +438,11 @@ namespace DanaToAmoozyar2
                             SelectedCourse,
                             frmSelectCourse,
                             SelectedExamGroups,
-                            Convert.ToInt64(TcfIODF1Uq.SelectedValue),
-                            QLhI8lqNXp,
+                            Convert.ToInt64(cbScoreTargetLevel.SelectedValue),
+                            tabScoreSourceCourses,
                             We
                         };
-                    jvhBJ5ddmb.RunWorkerAsync(obj);
+                    transferWorker.RunWorkerAsync(obj);
                 }
                 // The cursor is restored right away because the work continues asynchronously.
                 Cursor = CUR;
@@ -454,7 +454,7 @@ namespace DanaToAmoozyar2
         /// per selected group, so it points at that group's score column in the grid. For example,
         /// with groups [-1, 7, 0], i=1 reads cell 5 and i=2 reads cell 6.
         /// </summary>
-        private void S_100Send(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
+        private void TransferHighSchoolCourseScores(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
         {
             if (!LP1.EFClasses.dcCommon.ValidDate(260))
             {
@@ -612,10 +612,10 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Same flow as S_100Send, but through TransferManagerGuide with fixed titles. Here the
+        /// Same flow as TransferHighSchoolCourseScores, but through TransferManagerGuide with fixed titles. Here the
         /// maximum is always 20 and IS5 is always false.
         /// </summary>
-        private void S2_100Send(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
+        private void TransferGuidanceCourseScores(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
         {
             if (!LP1.EFClasses.dcCommon.ValidDate(264))
             {
@@ -656,7 +656,7 @@ namespace DanaToAmoozyar2
                         }
 
                         // Group ids found by title are written back into the caller's list, as in
-                        // S_100Send.
+                        // TransferHighSchoolCourseScores.
                         lisExamGroup[i] = LinqDana.TransferManagerGuide.ExamGroupIsDefined(sid, title);
                     }
 
@@ -674,7 +674,7 @@ namespace DanaToAmoozyar2
                                 if (!((double)row[c - 2] == 99))
                                 {
                                     // In send-all mode the result updates no counters, as in
-                                    // S_100Send.
+                                    // TransferHighSchoolCourseScores.
                                     LinqDana.TransferManagerGuide.TransferStdResult(sid, gpcode,
                                        row[0].ToString(),
                                        (double)row[c - 2], SendIt, IS5);
@@ -697,7 +697,7 @@ namespace DanaToAmoozyar2
                                                LinqDana.TransferManagerGuide.TransferStdResult(sid, gpcode,
                                                    ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
                                                    Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
-                                        // Same return-code mapping as S_100Send, applied to the
+                                        // Same return-code mapping as TransferHighSchoolCourseScores, applied to the
                                         // TransferManagerGuide counters.
                                         switch (existNo)
                                         {
@@ -723,11 +723,11 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// UNDIhpZqXY is usable only while the progress panel is visible.
+        /// btnSendScores is usable only while the progress panel is visible.
         /// </summary>
-        private void ProgressPanelVisibleChanged(object sender, EventArgs e)
+        private void ScorePreviewPanel_VisibleChanged(object sender, EventArgs e)
         {
-            UNDIhpZqXY.Enabled = RxS8PZGKyv.Visible;
+            btnSendScores.Enabled = pnlScorePreview.Visible;
         }
     }
 }

@@ -6,91 +6,91 @@ namespace DanaToAmoozyar2
         /// The controls of frmDanaToAmoozyar2.5.cs: the score report of the three-level sources and
         /// the primary-school student transfer, on the pages of the first part that Load keeps for them.
         /// </summary>
-        partial void InitializePart5()
+        partial void InitializeGuidanceScoresAndPrimaryStudents()
         {
-            this.cbGNConfirmGrdDan = this.comboBoxEduLevel = new ListComboBox();
-            this.comboBoxEduYear = new ListComboBox();
-            this.comboBoxPaye = new ListComboBox();
-            this.labelPaye = new System.Windows.Forms.Label();
+            this.cbGNConfirmGrdDan = new ListComboBox();
+            this.cbGuidanceScoreSourceGrade = new ListComboBox();
+            this.cbGuidanceScoreSourceClass = new ListComboBox();
+            this.lblGuidanceScoreSourceClass = new System.Windows.Forms.Label();
             this.buttonLoadDana = new System.Windows.Forms.Button();
-            this.dcbDAmoozerConfirmGrdGhTalar = this.comboBoxAmoozyarEduLevel = new ListComboBox();
+            this.dcbDAmoozerConfirmGrdGhTalar = new ListComboBox();
             this.comboBoxAmoozyarGradeGroup = new ListComboBox();
             this.comboBoxAmoozyarGroup = new ListComboBox();
             this.buttonLoadAmoozyar = new System.Windows.Forms.Button();
             this.panelResult = new System.Windows.Forms.Panel();
-            this.tabControl1 = new System.Windows.Forms.TabControl();
-            this.tabControl2 = new System.Windows.Forms.TabControl();
+            this.tabGuidanceScoreSourceCourses = new System.Windows.Forms.TabControl();
+            this.tabGuidanceScoreTargetCourses = new System.Windows.Forms.TabControl();
             this.checkBoxSelectAll = new System.Windows.Forms.CheckBox();
             this.btnSichingSend = new System.Windows.Forms.Button();
-            this.cbPGradDB = this.comboBoxTransferEduLevel = new ListComboBox();
-            this.comboBoxTransferEduYear = new ListComboBox();
-            this.comboBoxTransferPaye = new ListComboBox();
-            this.dkcja9Nd0c = this.dataGridViewTransferClasses = new System.Windows.Forms.DataGridView();
+            this.cbPGradDB = new ListComboBox();
+            this.cbPrimaryStudentSourceGrade = new ListComboBox();
+            this.cbPrimaryStudentSourceClass = new ListComboBox();
+            this.dgvPrimarySourceStudents = new System.Windows.Forms.DataGridView();
             this.colTransferSelect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colTransferLastName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colTransferNationalCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colTransferFirstName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.buttonCheckAllClasses = new System.Windows.Forms.Button();
-            this.buttonUncheckAllClasses = new System.Windows.Forms.Button();
-            this.cbPGNGradYear = this.ZMSj0i3ZXe = this.comboBoxTransferAmoozyarLevel = new ListComboBox();
-            this.WTojxauAWX = this.comboBoxTransferAmoozyarYear = new ListComboBox();
-            this.ju = this.comboBoxTransferAmoozyarGradeGroup = new ListComboBox();
-            this.Zu2js6KZMM = this.comboBoxTransferAmoozyarGroup = new ListComboBox();
-            this.rg0jevFSn5 = this.listTransferGroups = new System.Windows.Forms.DataGridView();
-            this.rg0jevFSn5FName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.rg0jevFSn5LName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.rg0jevFSn5NationalNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.btnPrimarySourceStudentsCheckAll = new System.Windows.Forms.Button();
+            this.btnPrimarySourceStudentsUncheckAll = new System.Windows.Forms.Button();
+            this.cbPGNGradYear = new ListComboBox();
+            this.cbPrimaryStudentTargetGrade = new ListComboBox();
+            this.cbPrimaryStudentTargetLevel = new ListComboBox();
+            this.cbPrimaryStudentTargetClass = new ListComboBox();
+            this.dgvPrimaryTargetStudents = new System.Windows.Forms.DataGridView();
+            this.dgvPrimaryTargetStudentsFName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvPrimaryTargetStudentsLName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvPrimaryTargetStudentsNationalNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.buttonTransfer = new System.Windows.Forms.Button();
             this.panelResult.SuspendLayout();
             // 
             // tabPPPTalar: the score report
             // 
-            this.tabPPPTalar.Controls.Add(this.comboBoxEduLevel);
-            this.tabPPPTalar.Controls.Add(this.comboBoxEduYear);
-            this.tabPPPTalar.Controls.Add(this.labelPaye);
-            this.tabPPPTalar.Controls.Add(this.comboBoxPaye);
+            this.tabPPPTalar.Controls.Add(this.cbGNConfirmGrdDan);
+            this.tabPPPTalar.Controls.Add(this.cbGuidanceScoreSourceGrade);
+            this.tabPPPTalar.Controls.Add(this.lblGuidanceScoreSourceClass);
+            this.tabPPPTalar.Controls.Add(this.cbGuidanceScoreSourceClass);
             this.tabPPPTalar.Controls.Add(this.buttonLoadDana);
-            this.tabPPPTalar.Controls.Add(this.comboBoxAmoozyarEduLevel);
+            this.tabPPPTalar.Controls.Add(this.dcbDAmoozerConfirmGrdGhTalar);
             this.tabPPPTalar.Controls.Add(this.comboBoxAmoozyarGradeGroup);
             this.tabPPPTalar.Controls.Add(this.comboBoxAmoozyarGroup);
             this.tabPPPTalar.Controls.Add(this.buttonLoadAmoozyar);
             this.tabPPPTalar.Controls.Add(this.panelResult);
             this.tabPPPTalar.Controls.Add(this.btnSichingSend);
             // 
-            // comboBoxEduLevel
+            // cbGNConfirmGrdDan
             // 
-            this.comboBoxEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxEduLevel.Location = new System.Drawing.Point(10, 10);
-            this.comboBoxEduLevel.Name = "comboBoxEduLevel";
-            this.comboBoxEduLevel.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxEduLevel_SelectedIndexChanged);
+            this.cbGNConfirmGrdDan.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbGNConfirmGrdDan.Location = new System.Drawing.Point(10, 10);
+            this.cbGNConfirmGrdDan.Name = "cbGNConfirmGrdDan";
+            this.cbGNConfirmGrdDan.Size = new System.Drawing.Size(150, 21);
+            this.cbGNConfirmGrdDan.SelectedIndexChanged += new System.EventHandler(this.GuidanceScoreSourceYear_SelectedIndexChanged);
             // 
-            // comboBoxEduYear
+            // cbGuidanceScoreSourceGrade
             // 
-            this.comboBoxEduYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxEduYear.Enabled = false;
-            this.comboBoxEduYear.Location = new System.Drawing.Point(170, 10);
-            this.comboBoxEduYear.Name = "comboBoxEduYear";
-            this.comboBoxEduYear.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxEduYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxEduYear_SelectedIndexChanged);
+            this.cbGuidanceScoreSourceGrade.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbGuidanceScoreSourceGrade.Enabled = false;
+            this.cbGuidanceScoreSourceGrade.Location = new System.Drawing.Point(170, 10);
+            this.cbGuidanceScoreSourceGrade.Name = "cbGuidanceScoreSourceGrade";
+            this.cbGuidanceScoreSourceGrade.Size = new System.Drawing.Size(150, 21);
+            this.cbGuidanceScoreSourceGrade.SelectedIndexChanged += new System.EventHandler(this.GuidanceScoreSourceGrade_SelectedIndexChanged);
             // 
-            // labelPaye
+            // lblGuidanceScoreSourceClass
             // 
-            this.labelPaye.AutoSize = true;
-            this.labelPaye.Location = new System.Drawing.Point(330, 13);
-            this.labelPaye.Name = "labelPaye";
-            this.labelPaye.Text = "کلاس";
-            this.labelPaye.Visible = false;
+            this.lblGuidanceScoreSourceClass.AutoSize = true;
+            this.lblGuidanceScoreSourceClass.Location = new System.Drawing.Point(330, 13);
+            this.lblGuidanceScoreSourceClass.Name = "lblGuidanceScoreSourceClass";
+            this.lblGuidanceScoreSourceClass.Text = "کلاس";
+            this.lblGuidanceScoreSourceClass.Visible = false;
             // 
-            // comboBoxPaye
+            // cbGuidanceScoreSourceClass
             // 
-            this.comboBoxPaye.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxPaye.Enabled = false;
-            this.comboBoxPaye.Location = new System.Drawing.Point(370, 10);
-            this.comboBoxPaye.Name = "comboBoxPaye";
-            this.comboBoxPaye.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxPaye.Visible = false;
-            this.comboBoxPaye.SelectedIndexChanged += new System.EventHandler(this.ReportOptions_Changed);
+            this.cbGuidanceScoreSourceClass.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbGuidanceScoreSourceClass.Enabled = false;
+            this.cbGuidanceScoreSourceClass.Location = new System.Drawing.Point(370, 10);
+            this.cbGuidanceScoreSourceClass.Name = "cbGuidanceScoreSourceClass";
+            this.cbGuidanceScoreSourceClass.Size = new System.Drawing.Size(150, 21);
+            this.cbGuidanceScoreSourceClass.Visible = false;
+            this.cbGuidanceScoreSourceClass.SelectedIndexChanged += new System.EventHandler(this.ReportOptions_Changed);
             // 
             // buttonLoadDana
             // 
@@ -101,13 +101,13 @@ namespace DanaToAmoozyar2
             this.buttonLoadDana.UseVisualStyleBackColor = true;
             this.buttonLoadDana.Click += new System.EventHandler(this.buttonLoadDana_Click);
             // 
-            // comboBoxAmoozyarEduLevel
+            // dcbDAmoozerConfirmGrdGhTalar
             // 
-            this.comboBoxAmoozyarEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxAmoozyarEduLevel.Location = new System.Drawing.Point(10, 40);
-            this.comboBoxAmoozyarEduLevel.Name = "comboBoxAmoozyarEduLevel";
-            this.comboBoxAmoozyarEduLevel.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxAmoozyarEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxAmoozyarEduLevel_SelectedIndexChanged);
+            this.dcbDAmoozerConfirmGrdGhTalar.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.dcbDAmoozerConfirmGrdGhTalar.Location = new System.Drawing.Point(10, 40);
+            this.dcbDAmoozerConfirmGrdGhTalar.Name = "dcbDAmoozerConfirmGrdGhTalar";
+            this.dcbDAmoozerConfirmGrdGhTalar.Size = new System.Drawing.Size(150, 21);
+            this.dcbDAmoozerConfirmGrdGhTalar.SelectedIndexChanged += new System.EventHandler(this.GuidanceScoreTargetYear_SelectedIndexChanged);
             // 
             // comboBoxAmoozyarGradeGroup
             // 
@@ -140,8 +140,8 @@ namespace DanaToAmoozyar2
             // 
             // panelResult
             // 
-            this.panelResult.Controls.Add(this.tabControl1);
-            this.panelResult.Controls.Add(this.tabControl2);
+            this.panelResult.Controls.Add(this.tabGuidanceScoreSourceCourses);
+            this.panelResult.Controls.Add(this.tabGuidanceScoreTargetCourses);
             this.panelResult.Controls.Add(this.checkBoxSelectAll);
             this.panelResult.Location = new System.Drawing.Point(6, 70);
             this.panelResult.Name = "panelResult";
@@ -149,17 +149,17 @@ namespace DanaToAmoozyar2
             this.panelResult.Visible = false;
             this.panelResult.VisibleChanged += new System.EventHandler(this.panelResult_VisibleChanged);
             // 
-            // tabControl1
+            // tabGuidanceScoreSourceCourses
             // 
-            this.tabControl1.Location = new System.Drawing.Point(5, 30);
-            this.tabControl1.Name = "tabControl1";
-            this.tabControl1.Size = new System.Drawing.Size(430, 365);
+            this.tabGuidanceScoreSourceCourses.Location = new System.Drawing.Point(5, 30);
+            this.tabGuidanceScoreSourceCourses.Name = "tabGuidanceScoreSourceCourses";
+            this.tabGuidanceScoreSourceCourses.Size = new System.Drawing.Size(430, 365);
             // 
-            // tabControl2
+            // tabGuidanceScoreTargetCourses
             // 
-            this.tabControl2.Location = new System.Drawing.Point(440, 30);
-            this.tabControl2.Name = "tabControl2";
-            this.tabControl2.Size = new System.Drawing.Size(425, 365);
+            this.tabGuidanceScoreTargetCourses.Location = new System.Drawing.Point(440, 30);
+            this.tabGuidanceScoreTargetCourses.Name = "tabGuidanceScoreTargetCourses";
+            this.tabGuidanceScoreTargetCourses.Size = new System.Drawing.Size(425, 365);
             // 
             // checkBoxSelectAll
             // 
@@ -182,62 +182,62 @@ namespace DanaToAmoozyar2
             // 
             // tabGH: the primary-school students into a class (their target side is .6's)
             // 
-            this.tabGH.Controls.Add(this.comboBoxTransferEduLevel);
-            this.tabGH.Controls.Add(this.comboBoxTransferEduYear);
-            this.tabGH.Controls.Add(this.comboBoxTransferPaye);
-            this.tabGH.Controls.Add(this.dataGridViewTransferClasses);
-            this.tabGH.Controls.Add(this.buttonCheckAllClasses);
-            this.tabGH.Controls.Add(this.buttonUncheckAllClasses);
-            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarLevel);
-            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarYear);
-            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarGradeGroup);
-            this.tabGH.Controls.Add(this.comboBoxTransferAmoozyarGroup);
-            this.tabGH.Controls.Add(this.listTransferGroups);
+            this.tabGH.Controls.Add(this.cbPGradDB);
+            this.tabGH.Controls.Add(this.cbPrimaryStudentSourceGrade);
+            this.tabGH.Controls.Add(this.cbPrimaryStudentSourceClass);
+            this.tabGH.Controls.Add(this.dgvPrimarySourceStudents);
+            this.tabGH.Controls.Add(this.btnPrimarySourceStudentsCheckAll);
+            this.tabGH.Controls.Add(this.btnPrimarySourceStudentsUncheckAll);
+            this.tabGH.Controls.Add(this.cbPGNGradYear);
+            this.tabGH.Controls.Add(this.cbPrimaryStudentTargetGrade);
+            this.tabGH.Controls.Add(this.cbPrimaryStudentTargetLevel);
+            this.tabGH.Controls.Add(this.cbPrimaryStudentTargetClass);
+            this.tabGH.Controls.Add(this.dgvPrimaryTargetStudents);
             this.tabGH.Controls.Add(this.buttonTransfer);
             // 
-            // comboBoxTransferEduLevel
+            // cbPGradDB
             // 
-            this.comboBoxTransferEduLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferEduLevel.Location = new System.Drawing.Point(10, 10);
-            this.comboBoxTransferEduLevel.Name = "comboBoxTransferEduLevel";
-            this.comboBoxTransferEduLevel.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferEduLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferEduLevel_SelectedIndexChanged);
+            this.cbPGradDB.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPGradDB.Location = new System.Drawing.Point(10, 10);
+            this.cbPGradDB.Name = "cbPGradDB";
+            this.cbPGradDB.Size = new System.Drawing.Size(150, 21);
+            this.cbPGradDB.SelectedIndexChanged += new System.EventHandler(this.PrimaryStudentSourceYear_SelectedIndexChanged);
             // 
-            // comboBoxTransferEduYear
+            // cbPrimaryStudentSourceGrade
             // 
-            this.comboBoxTransferEduYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferEduYear.Enabled = false;
-            this.comboBoxTransferEduYear.Location = new System.Drawing.Point(170, 10);
-            this.comboBoxTransferEduYear.Name = "comboBoxTransferEduYear";
-            this.comboBoxTransferEduYear.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferEduYear.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferEduYear_SelectedIndexChanged);
+            this.cbPrimaryStudentSourceGrade.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPrimaryStudentSourceGrade.Enabled = false;
+            this.cbPrimaryStudentSourceGrade.Location = new System.Drawing.Point(170, 10);
+            this.cbPrimaryStudentSourceGrade.Name = "cbPrimaryStudentSourceGrade";
+            this.cbPrimaryStudentSourceGrade.Size = new System.Drawing.Size(150, 21);
+            this.cbPrimaryStudentSourceGrade.SelectedIndexChanged += new System.EventHandler(this.PrimaryStudentSourceGrade_SelectedIndexChanged);
             // 
-            // comboBoxTransferPaye
+            // cbPrimaryStudentSourceClass
             // 
-            this.comboBoxTransferPaye.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferPaye.Enabled = false;
-            this.comboBoxTransferPaye.Location = new System.Drawing.Point(330, 10);
-            this.comboBoxTransferPaye.Name = "comboBoxTransferPaye";
-            this.comboBoxTransferPaye.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferPaye.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferPaye_SelectedIndexChanged);
+            this.cbPrimaryStudentSourceClass.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPrimaryStudentSourceClass.Enabled = false;
+            this.cbPrimaryStudentSourceClass.Location = new System.Drawing.Point(330, 10);
+            this.cbPrimaryStudentSourceClass.Name = "cbPrimaryStudentSourceClass";
+            this.cbPrimaryStudentSourceClass.Size = new System.Drawing.Size(150, 21);
+            this.cbPrimaryStudentSourceClass.SelectedIndexChanged += new System.EventHandler(this.PrimaryStudentSourceClass_SelectedIndexChanged);
             // 
-            // dataGridViewTransferClasses
+            // dgvPrimarySourceStudents
             // 
-            this.dataGridViewTransferClasses.AllowUserToAddRows = false;
-            this.dataGridViewTransferClasses.AllowUserToDeleteRows = false;
-            this.dataGridViewTransferClasses.AutoGenerateColumns = false;
-            this.dataGridViewTransferClasses.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridViewTransferClasses.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.dgvPrimarySourceStudents.AllowUserToAddRows = false;
+            this.dgvPrimarySourceStudents.AllowUserToDeleteRows = false;
+            this.dgvPrimarySourceStudents.AutoGenerateColumns = false;
+            this.dgvPrimarySourceStudents.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvPrimarySourceStudents.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colTransferSelect,
             this.colTransferLastName,
             this.colTransferNationalCode,
             this.colTransferFirstName});
-            this.dataGridViewTransferClasses.Enabled = false;
-            this.dataGridViewTransferClasses.Location = new System.Drawing.Point(10, 40);
-            this.dataGridViewTransferClasses.Name = "dataGridViewTransferClasses";
-            this.dataGridViewTransferClasses.RowHeadersVisible = false;
-            this.dataGridViewTransferClasses.Size = new System.Drawing.Size(425, 400);
-            this.dataGridViewTransferClasses.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
+            this.dgvPrimarySourceStudents.Enabled = false;
+            this.dgvPrimarySourceStudents.Location = new System.Drawing.Point(10, 40);
+            this.dgvPrimarySourceStudents.Name = "dgvPrimarySourceStudents";
+            this.dgvPrimarySourceStudents.RowHeadersVisible = false;
+            this.dgvPrimarySourceStudents.Size = new System.Drawing.Size(425, 400);
+            this.dgvPrimarySourceStudents.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
             // 
             // colTransferSelect
             // 
@@ -266,79 +266,79 @@ namespace DanaToAmoozyar2
             this.colTransferFirstName.Name = "colTransferFirstName";
             this.colTransferFirstName.ReadOnly = true;
             // 
-            // buttonCheckAllClasses
+            // btnPrimarySourceStudentsCheckAll
             // 
-            this.buttonCheckAllClasses.Location = new System.Drawing.Point(10, 446);
-            this.buttonCheckAllClasses.Name = "buttonCheckAllClasses";
-            this.buttonCheckAllClasses.Size = new System.Drawing.Size(110, 25);
-            this.buttonCheckAllClasses.Text = "انتخاب همه";
-            this.buttonCheckAllClasses.UseVisualStyleBackColor = true;
-            this.buttonCheckAllClasses.Click += new System.EventHandler(this.buttonCheckAllClasses_Click);
+            this.btnPrimarySourceStudentsCheckAll.Location = new System.Drawing.Point(10, 446);
+            this.btnPrimarySourceStudentsCheckAll.Name = "btnPrimarySourceStudentsCheckAll";
+            this.btnPrimarySourceStudentsCheckAll.Size = new System.Drawing.Size(110, 25);
+            this.btnPrimarySourceStudentsCheckAll.Text = "انتخاب همه";
+            this.btnPrimarySourceStudentsCheckAll.UseVisualStyleBackColor = true;
+            this.btnPrimarySourceStudentsCheckAll.Click += new System.EventHandler(this.PrimarySourceStudentsCheckAll_Click);
             // 
-            // buttonUncheckAllClasses
+            // btnPrimarySourceStudentsUncheckAll
             // 
-            this.buttonUncheckAllClasses.Location = new System.Drawing.Point(130, 446);
-            this.buttonUncheckAllClasses.Name = "buttonUncheckAllClasses";
-            this.buttonUncheckAllClasses.Size = new System.Drawing.Size(110, 25);
-            this.buttonUncheckAllClasses.Text = "لغو انتخاب همه";
-            this.buttonUncheckAllClasses.UseVisualStyleBackColor = true;
-            this.buttonUncheckAllClasses.Click += new System.EventHandler(this.buttonUncheckAllClasses_Click);
+            this.btnPrimarySourceStudentsUncheckAll.Location = new System.Drawing.Point(130, 446);
+            this.btnPrimarySourceStudentsUncheckAll.Name = "btnPrimarySourceStudentsUncheckAll";
+            this.btnPrimarySourceStudentsUncheckAll.Size = new System.Drawing.Size(110, 25);
+            this.btnPrimarySourceStudentsUncheckAll.Text = "لغو انتخاب همه";
+            this.btnPrimarySourceStudentsUncheckAll.UseVisualStyleBackColor = true;
+            this.btnPrimarySourceStudentsUncheckAll.Click += new System.EventHandler(this.PrimarySourceStudentsUncheckAll_Click);
             // 
-            // comboBoxTransferAmoozyarLevel
+            // cbPGNGradYear
             // 
-            this.comboBoxTransferAmoozyarLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferAmoozyarLevel.Location = new System.Drawing.Point(445, 10);
-            this.comboBoxTransferAmoozyarLevel.Name = "comboBoxTransferAmoozyarLevel";
-            this.comboBoxTransferAmoozyarLevel.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferAmoozyarLevel.SelectedIndexChanged += new System.EventHandler(this.comboBoxTransferAmoozyarLevel_SelectedIndexChanged);
+            this.cbPGNGradYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPGNGradYear.Location = new System.Drawing.Point(445, 10);
+            this.cbPGNGradYear.Name = "cbPGNGradYear";
+            this.cbPGNGradYear.Size = new System.Drawing.Size(150, 21);
+            this.cbPGNGradYear.SelectedIndexChanged += new System.EventHandler(this.PrimaryStudentTargetYear_SelectedIndexChanged);
             // 
-            // comboBoxTransferAmoozyarYear
+            // cbPrimaryStudentTargetGrade
             // 
-            this.comboBoxTransferAmoozyarYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferAmoozyarYear.Enabled = false;
-            this.comboBoxTransferAmoozyarYear.Location = new System.Drawing.Point(605, 10);
-            this.comboBoxTransferAmoozyarYear.Name = "comboBoxTransferAmoozyarYear";
-            this.comboBoxTransferAmoozyarYear.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferAmoozyarYear.SelectedIndexChanged += new System.EventHandler(this.QsmVF45UvK);
+            this.cbPrimaryStudentTargetGrade.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPrimaryStudentTargetGrade.Enabled = false;
+            this.cbPrimaryStudentTargetGrade.Location = new System.Drawing.Point(605, 10);
+            this.cbPrimaryStudentTargetGrade.Name = "cbPrimaryStudentTargetGrade";
+            this.cbPrimaryStudentTargetGrade.Size = new System.Drawing.Size(150, 21);
+            this.cbPrimaryStudentTargetGrade.SelectedIndexChanged += new System.EventHandler(this.PrimaryStudentTargetGrade_SelectedIndexChanged);
             // 
-            // comboBoxTransferAmoozyarGradeGroup
+            // cbPrimaryStudentTargetLevel
             // 
-            this.comboBoxTransferAmoozyarGradeGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferAmoozyarGradeGroup.Enabled = false;
-            this.comboBoxTransferAmoozyarGradeGroup.Location = new System.Drawing.Point(445, 40);
-            this.comboBoxTransferAmoozyarGradeGroup.Name = "comboBoxTransferAmoozyarGradeGroup";
-            this.comboBoxTransferAmoozyarGradeGroup.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferAmoozyarGradeGroup.SelectedIndexChanged += new System.EventHandler(this.VcmVa9xJ7D);
+            this.cbPrimaryStudentTargetLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPrimaryStudentTargetLevel.Enabled = false;
+            this.cbPrimaryStudentTargetLevel.Location = new System.Drawing.Point(445, 40);
+            this.cbPrimaryStudentTargetLevel.Name = "cbPrimaryStudentTargetLevel";
+            this.cbPrimaryStudentTargetLevel.Size = new System.Drawing.Size(150, 21);
+            this.cbPrimaryStudentTargetLevel.SelectedIndexChanged += new System.EventHandler(this.PrimaryStudentTargetLevel_SelectedIndexChanged);
             // 
-            // comboBoxTransferAmoozyarGroup
+            // cbPrimaryStudentTargetClass
             // 
-            this.comboBoxTransferAmoozyarGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxTransferAmoozyarGroup.Enabled = false;
-            this.comboBoxTransferAmoozyarGroup.Location = new System.Drawing.Point(605, 40);
-            this.comboBoxTransferAmoozyarGroup.Name = "comboBoxTransferAmoozyarGroup";
-            this.comboBoxTransferAmoozyarGroup.Size = new System.Drawing.Size(150, 21);
-            this.comboBoxTransferAmoozyarGroup.SelectedIndexChanged += new System.EventHandler(this.dmYVrX73HM);
+            this.cbPrimaryStudentTargetClass.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbPrimaryStudentTargetClass.Enabled = false;
+            this.cbPrimaryStudentTargetClass.Location = new System.Drawing.Point(605, 40);
+            this.cbPrimaryStudentTargetClass.Name = "cbPrimaryStudentTargetClass";
+            this.cbPrimaryStudentTargetClass.Size = new System.Drawing.Size(150, 21);
+            this.cbPrimaryStudentTargetClass.SelectedIndexChanged += new System.EventHandler(this.PrimaryStudentTargetClass_SelectedIndexChanged);
             // 
-            // listTransferGroups
+            // dgvPrimaryTargetStudents
             // 
             // The students the chosen class holds (.6 binds them with its columns).
-            this.listTransferGroups.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.rg0jevFSn5FName, this.rg0jevFSn5LName, this.rg0jevFSn5NationalNo });
-            this.listTransferGroups.AllowUserToAddRows = false;
-            this.listTransferGroups.Enabled = false;
-            this.listTransferGroups.ReadOnly = true;
-            this.listTransferGroups.Location = new System.Drawing.Point(445, 70);
-            this.listTransferGroups.Name = "listTransferGroups";
-            this.listTransferGroups.Size = new System.Drawing.Size(425, 370);
-            this.listTransferGroups.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
-            this.rg0jevFSn5FName.DataPropertyName = "FName";
-            this.rg0jevFSn5FName.HeaderText = "نام";
-            this.rg0jevFSn5FName.Name = "rg0jevFSn5FName";
-            this.rg0jevFSn5LName.DataPropertyName = "LName";
-            this.rg0jevFSn5LName.HeaderText = "نام خانوادگی";
-            this.rg0jevFSn5LName.Name = "rg0jevFSn5LName";
-            this.rg0jevFSn5NationalNo.DataPropertyName = "NationalNo";
-            this.rg0jevFSn5NationalNo.HeaderText = "کد ملی";
-            this.rg0jevFSn5NationalNo.Name = "rg0jevFSn5NationalNo";
+            this.dgvPrimaryTargetStudents.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dgvPrimaryTargetStudentsFName, this.dgvPrimaryTargetStudentsLName, this.dgvPrimaryTargetStudentsNationalNo });
+            this.dgvPrimaryTargetStudents.AllowUserToAddRows = false;
+            this.dgvPrimaryTargetStudents.Enabled = false;
+            this.dgvPrimaryTargetStudents.ReadOnly = true;
+            this.dgvPrimaryTargetStudents.Location = new System.Drawing.Point(445, 70);
+            this.dgvPrimaryTargetStudents.Name = "dgvPrimaryTargetStudents";
+            this.dgvPrimaryTargetStudents.Size = new System.Drawing.Size(425, 370);
+            this.dgvPrimaryTargetStudents.EnabledChanged += new System.EventHandler(this.TransferState_Changed);
+            this.dgvPrimaryTargetStudentsFName.DataPropertyName = "FName";
+            this.dgvPrimaryTargetStudentsFName.HeaderText = "نام";
+            this.dgvPrimaryTargetStudentsFName.Name = "dgvPrimaryTargetStudentsFName";
+            this.dgvPrimaryTargetStudentsLName.DataPropertyName = "LName";
+            this.dgvPrimaryTargetStudentsLName.HeaderText = "نام خانوادگی";
+            this.dgvPrimaryTargetStudentsLName.Name = "dgvPrimaryTargetStudentsLName";
+            this.dgvPrimaryTargetStudentsNationalNo.DataPropertyName = "NationalNo";
+            this.dgvPrimaryTargetStudentsNationalNo.HeaderText = "کد ملی";
+            this.dgvPrimaryTargetStudentsNationalNo.Name = "dgvPrimaryTargetStudentsNationalNo";
             // 
             // buttonTransfer
             // 
@@ -348,7 +348,7 @@ namespace DanaToAmoozyar2
             this.buttonTransfer.Size = new System.Drawing.Size(110, 25);
             this.buttonTransfer.Text = "انتقال";
             this.buttonTransfer.UseVisualStyleBackColor = true;
-            this.buttonTransfer.Click += new System.EventHandler(this.DYJVUZdMWc);
+            this.buttonTransfer.Click += new System.EventHandler(this.TransferPrimaryStudents_Click);
             // 
             // frmDanaToAmoozyar2
             // 
@@ -358,35 +358,31 @@ namespace DanaToAmoozyar2
             this.panelResult.PerformLayout();
         }
 
-        private ListComboBox comboBoxEduLevel;
-        private ListComboBox comboBoxEduYear;
-        private ListComboBox comboBoxPaye;
-        private System.Windows.Forms.Label labelPaye;
+        private ListComboBox cbGuidanceScoreSourceGrade;
+        private ListComboBox cbGuidanceScoreSourceClass;
+        private System.Windows.Forms.Label lblGuidanceScoreSourceClass;
         private System.Windows.Forms.Button buttonLoadDana;
-        private ListComboBox comboBoxAmoozyarEduLevel;
         private ListComboBox comboBoxAmoozyarGradeGroup;
         private ListComboBox comboBoxAmoozyarGroup;
         private System.Windows.Forms.Button buttonLoadAmoozyar;
         private System.Windows.Forms.Panel panelResult;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabControl tabControl2;
+        private System.Windows.Forms.TabControl tabGuidanceScoreSourceCourses;
+        private System.Windows.Forms.TabControl tabGuidanceScoreTargetCourses;
         private System.Windows.Forms.CheckBox checkBoxSelectAll;
         private System.Windows.Forms.Button btnSichingSend;
-        private ListComboBox comboBoxTransferEduLevel;
-        private ListComboBox comboBoxTransferEduYear;
-        private ListComboBox comboBoxTransferPaye;
-        private System.Windows.Forms.DataGridView dataGridViewTransferClasses;
+        private ListComboBox cbPrimaryStudentSourceGrade;
+        private ListComboBox cbPrimaryStudentSourceClass;
+        private System.Windows.Forms.DataGridView dgvPrimarySourceStudents;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colTransferSelect;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTransferLastName;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTransferNationalCode;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTransferFirstName;
-        private System.Windows.Forms.Button buttonCheckAllClasses;
-        private System.Windows.Forms.Button buttonUncheckAllClasses;
-        private ListComboBox comboBoxTransferAmoozyarLevel;
-        private ListComboBox comboBoxTransferAmoozyarYear;
-        private ListComboBox comboBoxTransferAmoozyarGradeGroup;
-        private ListComboBox comboBoxTransferAmoozyarGroup;
-        private System.Windows.Forms.DataGridView listTransferGroups;
+        private System.Windows.Forms.Button btnPrimarySourceStudentsCheckAll;
+        private System.Windows.Forms.Button btnPrimarySourceStudentsUncheckAll;
+        private ListComboBox cbPrimaryStudentTargetGrade;
+        private ListComboBox cbPrimaryStudentTargetLevel;
+        private ListComboBox cbPrimaryStudentTargetClass;
+        private System.Windows.Forms.DataGridView dgvPrimaryTargetStudents;
         private System.Windows.Forms.Button buttonTransfer;
     }
 }

@@ -14,38 +14,38 @@ namespace DanaToAmoozyar2
         /// Index 0 is the placeholder entry. Picking it clears every combo below this one and hides
         /// the results, so no grid is left built from a selection that no longer exists.
         /// </summary>
-        void comboBoxEduLevel_SelectedIndexChanged(object sender, EventArgs e)
+        void GuidanceScoreSourceYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxEduLevel.SelectedIndex == 0)
+            if (cbGNConfirmGrdDan.SelectedIndex == 0)
             {
-                SetComboBox(comboBoxEduYear, true);
-                SetComboBox(comboBoxPaye, true);
+                SetComboBox(cbGuidanceScoreSourceGrade, true);
+                SetComboBox(cbGuidanceScoreSourceClass, true);
                 panelResult.Visible = false;
                 return;
             }
-            LoadEduYears(Convert.ToInt32(comboBoxEduLevel.SelectedValue));
+            LoadGuidanceScoreSourceGrades(Convert.ToInt32(cbGNConfirmGrdDan.SelectedValue));
         }
         /// <summary>
         /// The eduLevelId argument is not used; the year list comes from Dana.dtGrades whatever
         /// level is picked. The caller only gets here when the selected index is not 0.
         /// </summary>
-        void LoadEduYears(int eduLevelId) //combobox index !=0
+        void LoadGuidanceScoreSourceGrades(int eduLevelId) //combobox index !=0
         {
-            comboBoxEduYear.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-            comboBoxEduYear.Enabled = true;
-            SetComboBox(comboBoxPaye, true);
+            cbGuidanceScoreSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            cbGuidanceScoreSourceGrade.Enabled = true;
+            SetComboBox(cbGuidanceScoreSourceClass, true);
             panelResult.Visible = false;
         }
 
-        void comboBoxEduYear_SelectedIndexChanged(object sender, EventArgs e)
+        void GuidanceScoreSourceGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxEduYear.SelectedIndex == 0)
+            if (cbGuidanceScoreSourceGrade.SelectedIndex == 0)
             {
-                SetComboBox(comboBoxPaye, true);
+                SetComboBox(cbGuidanceScoreSourceClass, true);
                 panelResult.Visible = false;
                 return;
             }
-            LoadPayes(Convert.ToInt32(comboBoxEduLevel.SelectedValue), Convert.ToInt32(comboBoxEduYear.SelectedValue));
+            LoadGuidanceScoreSourceClasses(Convert.ToInt32(cbGNConfirmGrdDan.SelectedValue), Convert.ToInt32(cbGuidanceScoreSourceGrade.SelectedValue));
         }
         void buttonLoadDana_Click(object sender, EventArgs e)
         {
@@ -58,27 +58,27 @@ namespace DanaToAmoozyar2
             // entry.
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration)
             {
-                frmSelectCourse.ShowFor(Convert.ToInt32(comboBoxEduLevel.SelectedValue), 0, Convert.ToInt32(comboBoxEduYear.SelectedValue), 0, this, LinqDana.DanaPManager.ScoreModels.Scor3);
+                frmSelectCourse.ShowFor(Convert.ToInt32(cbGNConfirmGrdDan.SelectedValue), 0, Convert.ToInt32(cbGuidanceScoreSourceGrade.SelectedValue), 0, this, LinqDana.DanaPManager.ScoreModels.Scor3);
             }
             else
             {
-                comboBoxPaye.Visible = labelPaye.Visible = true;
+                cbGuidanceScoreSourceClass.Visible = lblGuidanceScoreSourceClass.Visible = true;
                 frmSelectCourse.ShowFor(0, 0, 0, 0, this, LinqDana.DanaPManager.ScoreModels.Scor3);
             }
         }
-        void LoadPayes(int eduLevelId, int eduYearId)
+        void LoadGuidanceScoreSourceClasses(int eduLevelId, int eduYearId)
         {
             // In Migration mode the grade list is replaced by one "all" item with value 0, and
             // that 0 is what LoadCourseScores later gets as the grade id.
             if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
-                comboBoxPaye.DataSource = Dana.ClassInAmooz(eduLevelId, eduYearId, true);
+                cbGuidanceScoreSourceClass.DataSource = Dana.ClassInAmooz(eduLevelId, eduYearId, true);
             else
             {
-                comboBoxPaye.Items.Clear();
-                comboBoxPaye.Items.Add(new ComboItem<string, int>("همه ", 0));
-                comboBoxPaye.SelectedIndex = 0;
+                cbGuidanceScoreSourceClass.Items.Clear();
+                cbGuidanceScoreSourceClass.Items.Add(new ComboItem<string, int>("همه ", 0));
+                cbGuidanceScoreSourceClass.SelectedIndex = 0;
             }
-            comboBoxPaye.Enabled = true;
+            cbGuidanceScoreSourceClass.Enabled = true;
             panelResult.Visible = false;
         }
 
@@ -93,7 +93,7 @@ namespace DanaToAmoozyar2
             // All three controls must be enabled, meaning both sources are loaded and a grade can
             // be picked, before any check runs. This keeps CheckGroup from being called with a
             // SelectedValue that is not set yet.
-            if (buttonLoadDana.Enabled == false || buttonLoadAmoozyar.Enabled == false || comboBoxPaye.Enabled == false)
+            if (buttonLoadDana.Enabled == false || buttonLoadAmoozyar.Enabled == false || cbGuidanceScoreSourceClass.Enabled == false)
                 return;
 
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
@@ -112,7 +112,7 @@ namespace DanaToAmoozyar2
 
             if (SelectedCourse.Count == 0)
                 return;
-            ImportToExcel();
+            BuildGuidanceScoreTabs();
         }
         /// <summary>
         /// Same gate as ReportSelection_Changed but without the visible-panel check, so an option
@@ -121,12 +121,12 @@ namespace DanaToAmoozyar2
         /// </summary>
         void ReportOptions_Changed(object sender, EventArgs e)
         {
-            if (buttonLoadDana.Enabled == false || buttonLoadAmoozyar.Enabled == false || comboBoxPaye.Enabled == false)
+            if (buttonLoadDana.Enabled == false || buttonLoadAmoozyar.Enabled == false || cbGuidanceScoreSourceClass.Enabled == false)
                 return;
 
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
             {
-                comboBoxPaye.Visible = labelPaye.Visible = true;
+                cbGuidanceScoreSourceClass.Visible = lblGuidanceScoreSourceClass.Visible = true;
                 if (frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
                     return;
             }
@@ -141,19 +141,19 @@ namespace DanaToAmoozyar2
 
             if (SelectedCourse.Count == 0)
                 return;
-            ImportToExcel();
+            BuildGuidanceScoreTabs();
         }
 
         void checkBoxSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            foreach (TabPage page in tabControl1.TabPages)
+            foreach (TabPage page in tabGuidanceScoreSourceCourses.TabPages)
             {
                 dataGridCheckBoxes((DataGridView)page.Controls[0], checkBoxSelectAll.Checked);
             }
         }
-        void comboBoxAmoozyarEduLevel_SelectedIndexChanged(object sender, EventArgs e)
+        void GuidanceScoreTargetYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxAmoozyarEduLevel.SelectedIndex == 0)
+            if (dcbDAmoozerConfirmGrdGhTalar.SelectedIndex == 0)
             {
                 SetComboBox(comboBoxAmoozyarGradeGroup, true);
                 SetComboBox(comboBoxAmoozyarGroup, true);
@@ -161,7 +161,7 @@ namespace DanaToAmoozyar2
                 return;
             }
 
-            LoadAmoozyarGradeGroups(Convert.ToInt64(comboBoxAmoozyarEduLevel.SelectedValue));
+            LoadAmoozyarGradeGroups(Convert.ToInt64(dcbDAmoozerConfirmGrdGhTalar.SelectedValue));
         }
 
         void LoadAmoozyarGradeGroups(long eduLevelId) //combobox index !=0
@@ -181,7 +181,7 @@ namespace DanaToAmoozyar2
                 panelResult.Visible = false;
                 return;
             }
-            LoadAmoozyarGroups(Convert.ToInt64(comboBoxAmoozyarEduLevel.SelectedValue), Convert.ToInt64(comboBoxAmoozyarGradeGroup.SelectedValue));
+            LoadAmoozyarGroups(Convert.ToInt64(dcbDAmoozerConfirmGrdGhTalar.SelectedValue), Convert.ToInt64(comboBoxAmoozyarGradeGroup.SelectedValue));
         }
 
         void LoadAmoozyarGroups(long eduLevelId, long gradeGroupId)
@@ -208,7 +208,7 @@ namespace DanaToAmoozyar2
             this.Enabled = false;
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
             {
-                comboBoxPaye.Visible = labelPaye.Visible = true;
+                cbGuidanceScoreSourceClass.Visible = lblGuidanceScoreSourceClass.Visible = true;
                 frmExamGroupSelection.Initialize(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue), this);
             }
             else
@@ -235,12 +235,12 @@ namespace DanaToAmoozyar2
         /// per class on the right, so each call drops every earlier grid, its rows and its check
         /// marks before anything new is added.
         /// </summary>
-        void ImportToExcel()
+        void BuildGuidanceScoreTabs()
         {
             System.Windows.Forms.Cursor oldCursor = Cursor; Cursor = Cursors.WaitCursor;
 
-            tabControl1.TabPages.Clear();
-            tabControl2.TabPages.Clear();
+            tabGuidanceScoreSourceCourses.TabPages.Clear();
+            tabGuidanceScoreTargetCourses.TabPages.Clear();
             panelResult.Visible = true;
 
             foreach (int courseId in SelectedCourse)
@@ -406,15 +406,15 @@ namespace DanaToAmoozyar2
                 danaGrid.RowPostPaint += updGhAmoozyar_RowPostPaint;
                 if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
                 {
-                    danaGrid.DataSource = Dana.ResultsInAmoz(Convert.ToInt32(comboBoxEduLevel.SelectedValue),
-                        Convert.ToInt32(comboBoxEduYear.SelectedValue),
-                        Convert.ToInt32(comboBoxPaye.SelectedValue),
+                    danaGrid.DataSource = Dana.ResultsInAmoz(Convert.ToInt32(cbGNConfirmGrdDan.SelectedValue),
+                        Convert.ToInt32(cbGuidanceScoreSourceGrade.SelectedValue),
+                        Convert.ToInt32(cbGuidanceScoreSourceClass.SelectedValue),
                         courseId, SelectedExamGroups);
                 }
                 else
                 {
-                    danaGrid.DataSource = LinqDana.DanaGManager.LoadCourseScores(Convert.ToInt32(comboBoxEduLevel.SelectedValue), Convert.ToInt32(comboBoxEduYear.SelectedValue),
-                        Convert.ToInt32(comboBoxPaye.SelectedValue), courseId, SelectedExamGroups);
+                    danaGrid.DataSource = LinqDana.DanaGManager.LoadCourseScores(Convert.ToInt32(cbGNConfirmGrdDan.SelectedValue), Convert.ToInt32(cbGuidanceScoreSourceGrade.SelectedValue),
+                        Convert.ToInt32(cbGuidanceScoreSourceClass.SelectedValue), courseId, SelectedExamGroups);
                 }
                 #endregion
 
@@ -428,7 +428,7 @@ namespace DanaToAmoozyar2
                 danaPage.Size = new Size(467, 338);
                 danaPage.TabIndex = 0;
                 danaPage.UseVisualStyleBackColor = true;
-                tabControl1.TabPages.Add(danaPage);
+                tabGuidanceScoreSourceCourses.TabPages.Add(danaPage);
 
                 string className = string.Empty;
 
@@ -437,7 +437,7 @@ namespace DanaToAmoozyar2
                     courseId, SelectedExamGroups, ref className);
 
                 // The class tab is skipped when CourseResultsInAmooz2 finds no course and leaves
-                // the title empty, so tabControl2 can hold fewer pages than tabControl1 and its
+                // the title empty, so tabGuidanceScoreTargetCourses can hold fewer pages than tabGuidanceScoreSourceCourses and its
                 // page indexes need not match course indexes.
                 if (className != string.Empty)
                 {
@@ -522,7 +522,7 @@ namespace DanaToAmoozyar2
                     amoozyarPage.Size = new Size(467, 338);
                     amoozyarPage.TabIndex = 0;
                     amoozyarPage.UseVisualStyleBackColor = true;
-                    tabControl2.TabPages.Add(amoozyarPage);
+                    tabGuidanceScoreTargetCourses.TabPages.Add(amoozyarPage);
                 }
             }
             // Setting Checked to true only raises CheckedChanged when the value actually changes,
@@ -558,9 +558,9 @@ namespace DanaToAmoozyar2
                 workerArgs.Add(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue));
                 // The tab control itself is passed so the worker can read the ticked rows from its
                 // grids. That means touching UI controls from the worker thread.
-                workerArgs.Add(tabControl1);
+                workerArgs.Add(tabGuidanceScoreSourceCourses);
                 workerArgs.Add(userAccepted);
-                jvhBJ5ddmb.RunWorkerAsync(workerArgs);
+                transferWorker.RunWorkerAsync(workerArgs);
             }
             else
             {
@@ -571,9 +571,9 @@ namespace DanaToAmoozyar2
                 workerArgs.Add(frmSelectCourse);
                 workerArgs.Add(SelectedExamGroups);
                 workerArgs.Add(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue));
-                workerArgs.Add(tabControl1);
+                workerArgs.Add(tabGuidanceScoreSourceCourses);
                 workerArgs.Add(userAccepted);
-                jvhBJ5ddmb.RunWorkerAsync(workerArgs);
+                transferWorker.RunWorkerAsync(workerArgs);
             }
         }
 
@@ -588,79 +588,79 @@ namespace DanaToAmoozyar2
             btnSichingSend.Enabled = panelResult.Visible;
         }
 
-        void comboBoxTransferEduLevel_SelectedIndexChanged(object sender, EventArgs e)
+        void PrimaryStudentSourceYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxTransferEduLevel.SelectedIndex == 0)
+            if (cbPGradDB.SelectedIndex == 0)
             {
-                SetComboBox(comboBoxTransferEduYear, true);
-                SetComboBox(comboBoxTransferPaye, true);
-                dataGridViewTransferClasses.Enabled = false;
+                SetComboBox(cbPrimaryStudentSourceGrade, true);
+                SetComboBox(cbPrimaryStudentSourceClass, true);
+                dgvPrimarySourceStudents.Enabled = false;
                 return;
             }
-            LoadTransferEduYears();
+            LoadPrimaryStudentSourceGrades();
         }
 
-        void LoadTransferEduYears()
+        void LoadPrimaryStudentSourceGrades()
         {
-            comboBoxTransferEduYear.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-            comboBoxTransferEduYear.Enabled = true;
-            SetComboBox(comboBoxTransferPaye, true);
-            dataGridViewTransferClasses.Enabled = false;
+            cbPrimaryStudentSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            cbPrimaryStudentSourceGrade.Enabled = true;
+            SetComboBox(cbPrimaryStudentSourceClass, true);
+            dgvPrimarySourceStudents.Enabled = false;
         }
 
 
-        void comboBoxTransferEduYear_SelectedIndexChanged(object sender, EventArgs e)
+        void PrimaryStudentSourceGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxTransferEduYear.SelectedIndex == 0)
+            if (cbPrimaryStudentSourceGrade.SelectedIndex == 0)
             {
-                SetComboBox(comboBoxTransferPaye, true);
-                dataGridViewTransferClasses.Enabled = false;
+                SetComboBox(cbPrimaryStudentSourceClass, true);
+                dgvPrimarySourceStudents.Enabled = false;
                 return;
             }
-            LoadTransferPayes(Convert.ToInt32(comboBoxTransferEduLevel.SelectedValue), Convert.ToInt32(comboBoxTransferEduYear.SelectedValue));
+            LoadPrimaryStudentSourceClasses(Convert.ToInt32(cbPGradDB.SelectedValue), Convert.ToInt32(cbPrimaryStudentSourceGrade.SelectedValue));
         }
-        void LoadTransferPayes(int eduLevelId, int eduYearId)
+        void LoadPrimaryStudentSourceClasses(int eduLevelId, int eduYearId)
         {
             // The grade list is limited to the configured school codes. Each new list resets the
             // classes grid to disabled until a real grade is picked.
-            comboBoxTransferPaye.DataSource = LinqDana.DanaPManager.GetClassInGradeInYear(eduLevelId, eduYearId, PajooheshConvert.Global.SchoolCodes, true, false);
-            comboBoxTransferPaye.Enabled = true;
-            dataGridViewTransferClasses.Enabled = false;
+            cbPrimaryStudentSourceClass.DataSource = LinqDana.DanaPManager.GetClassInGradeInYear(eduLevelId, eduYearId, PajooheshConvert.Global.SchoolCodes, true, false);
+            cbPrimaryStudentSourceClass.Enabled = true;
+            dgvPrimarySourceStudents.Enabled = false;
         }
 
 
 
-        void comboBoxTransferPaye_SelectedIndexChanged(object sender, EventArgs e)
+        void PrimaryStudentSourceClass_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxTransferPaye.SelectedIndex > 0)
+            if (cbPrimaryStudentSourceClass.SelectedIndex > 0)
             {
-                this.LoadTransferClasses(Convert.ToInt32(comboBoxTransferEduLevel.SelectedValue), Convert.ToInt32(comboBoxTransferEduYear.SelectedValue),
-                    Convert.ToInt32(comboBoxTransferPaye.SelectedValue));
+                this.LoadPrimarySourceStudents(Convert.ToInt32(cbPGradDB.SelectedValue), Convert.ToInt32(cbPrimaryStudentSourceGrade.SelectedValue),
+                    Convert.ToInt32(cbPrimaryStudentSourceClass.SelectedValue));
                 return;
             }
 
-            dataGridViewTransferClasses.Enabled = false;
+            dgvPrimarySourceStudents.Enabled = false;
         }
         /// <summary>
         /// The grid is turned on before binding, and every class is ticked by default right after
         /// the new rows are bound.
         /// </summary>
-        void LoadTransferClasses(int eduLevelId, int eduYearId, int payeId)
+        void LoadPrimarySourceStudents(int eduLevelId, int eduYearId, int payeId)
         {
-            dataGridViewTransferClasses.Enabled = true;
-            dataGridViewTransferClasses.DataSource = LinqDana.DanaPManager.GetStdsInYear(eduLevelId, eduYearId, payeId,
+            dgvPrimarySourceStudents.Enabled = true;
+            dgvPrimarySourceStudents.DataSource = LinqDana.DanaPManager.GetStdsInYear(eduLevelId, eduYearId, payeId,
                 PajooheshConvert.Global.SchoolCodes);
-            buttonCheckAllClasses_Click(buttonCheckAllClasses, new EventArgs());
+            PrimarySourceStudentsCheckAll_Click(btnPrimarySourceStudentsCheckAll, new EventArgs());
         }
 
 
-        void buttonUncheckAllClasses_Click(object sender, EventArgs e)
+        void PrimarySourceStudentsUncheckAll_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes(dataGridViewTransferClasses, false);
+            dataGridCheckBoxes(dgvPrimarySourceStudents, false);
         }
-        void buttonCheckAllClasses_Click(object sender, EventArgs e)
+        void PrimarySourceStudentsCheckAll_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes(dataGridViewTransferClasses, true);
+            dataGridCheckBoxes(dgvPrimarySourceStudents, true);
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace DanaToAmoozyar2
         /// </summary>
         void TransferState_Changed(object sender, EventArgs e)
         {
-            if (dataGridViewTransferClasses.Enabled == true && listTransferGroups.Enabled == true)
+            if (dgvPrimarySourceStudents.Enabled == true && dgvPrimaryTargetStudents.Enabled == true)
             {
                 buttonTransfer.Enabled = true;
                 return;
@@ -682,17 +682,17 @@ namespace DanaToAmoozyar2
         /// Index 0 clears the whole target chain below the level and turns off the group list,
         /// which also blocks the transfer button.
         /// </summary>
-        void comboBoxTransferAmoozyarLevel_SelectedIndexChanged(object sender, EventArgs e)
+        void PrimaryStudentTargetYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxTransferAmoozyarLevel.SelectedIndex == 0)
+            if (cbPGNGradYear.SelectedIndex == 0)
             {
-                SetComboBox(comboBoxTransferAmoozyarYear, true);
-                SetComboBox(comboBoxTransferAmoozyarGradeGroup, true);
-                SetComboBox(comboBoxTransferAmoozyarGroup, true);
-                listTransferGroups.Enabled = false;
+                SetComboBox(cbPrimaryStudentTargetGrade, true);
+                SetComboBox(cbPrimaryStudentTargetLevel, true);
+                SetComboBox(cbPrimaryStudentTargetClass, true);
+                dgvPrimaryTargetStudents.Enabled = false;
                 return;
             }
-            NSkV0mPLhM(Convert.ToInt64(comboBoxTransferAmoozyarLevel.SelectedValue));
+            LoadPrimaryStudentTargetGrades(Convert.ToInt64(cbPGNGradYear.SelectedValue));
         }
     }
 

@@ -22,95 +22,95 @@ namespace DanaToAmoozyar2
         /// The combos form a chain, and each level refills only the next one. Every level further
         /// down is passed to SetComboBox, and the grid is disabled until the last level is chosen.
         /// </summary>
-        void NSkV0mPLhM(long parentId)
+        void LoadPrimaryStudentTargetGrades(long parentId)
         {
-            WTojxauAWX.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
-            WTojxauAWX.Enabled = true;
+            cbPrimaryStudentTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
+            cbPrimaryStudentTargetGrade.Enabled = true;
 
 
-            SetComboBox(ju, true);
-            SetComboBox(Zu2js6KZMM, true);
+            SetComboBox(cbPrimaryStudentTargetLevel, true);
+            SetComboBox(cbPrimaryStudentTargetClass, true);
 
-            rg0jevFSn5.Enabled = false;
+            dgvPrimaryTargetStudents.Enabled = false;
         }
 
-        void QsmVF45UvK(object sender, EventArgs e)
+        void PrimaryStudentTargetGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is treated as the empty entry at the top of the list. Choosing it clears the
             // levels below and disables the grid instead of querying with that entry's value.
-            if (WTojxauAWX.SelectedIndex == 0)
+            if (cbPrimaryStudentTargetGrade.SelectedIndex == 0)
             {
-                SetComboBox(ju, true);
-                SetComboBox(Zu2js6KZMM, true);
+                SetComboBox(cbPrimaryStudentTargetLevel, true);
+                SetComboBox(cbPrimaryStudentTargetClass, true);
 
-                rg0jevFSn5.Enabled = false;
+                dgvPrimaryTargetStudents.Enabled = false;
                 return;
             }
-            nv(Convert.ToInt64(ZMSj0i3ZXe.SelectedValue),
-                Convert.ToInt64(WTojxauAWX.SelectedValue));
+            LoadPrimaryStudentTargetLevels(Convert.ToInt64(cbPGNGradYear.SelectedValue),
+                Convert.ToInt64(cbPrimaryStudentTargetGrade.SelectedValue));
         }
 
 
-        void nv(long parentId, long groupId)
+        void LoadPrimaryStudentTargetLevels(long parentId, long groupId)
         {
-            ju.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
-            ju.Enabled = true;
+            cbPrimaryStudentTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
+            cbPrimaryStudentTargetLevel.Enabled = true;
 
 
-            SetComboBox(Zu2js6KZMM, true);
+            SetComboBox(cbPrimaryStudentTargetClass, true);
 
-            rg0jevFSn5.Enabled = false;
+            dgvPrimaryTargetStudents.Enabled = false;
         }
 
-        void VcmVa9xJ7D(object sender, EventArgs e)
+        void PrimaryStudentTargetLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ju.SelectedIndex == 0)
+            if (cbPrimaryStudentTargetLevel.SelectedIndex == 0)
             {
-                SetComboBox(Zu2js6KZMM, true);
+                SetComboBox(cbPrimaryStudentTargetClass, true);
 
-                rg0jevFSn5.Enabled = false;
+                dgvPrimaryTargetStudents.Enabled = false;
                 return;
             }
-            xfEVk2cSci(Convert.ToInt64(ju.SelectedValue));
+            LoadPrimaryStudentTargetClasses(Convert.ToInt64(cbPrimaryStudentTargetLevel.SelectedValue));
         }
 
 
-        void xfEVk2cSci(long selectedId)
+        void LoadPrimaryStudentTargetClasses(long selectedId)
         {
-            Zu2js6KZMM.DataSource = LinqDana.AmoozyarManager.GetTblClasses(selectedId, true);
-            Zu2js6KZMM.Enabled = true;
+            cbPrimaryStudentTargetClass.DataSource = LinqDana.AmoozyarManager.GetTblClasses(selectedId, true);
+            cbPrimaryStudentTargetClass.Enabled = true;
 
 
-            rg0jevFSn5.Enabled = false;
+            dgvPrimaryTargetStudents.Enabled = false;
         }
 
-        void dmYVrX73HM(object sender, EventArgs e)
+        void PrimaryStudentTargetClass_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Zu2js6KZMM.SelectedIndex == 0)
+            if (cbPrimaryStudentTargetClass.SelectedIndex == 0)
             {
-                rg0jevFSn5.Enabled = false;
+                dgvPrimaryTargetStudents.Enabled = false;
                 return;
             }
             // The grid query uses the middle level's value along with the last one. The top level
             // is not passed.
-            cFDVEGSiEC(Convert.ToInt64(ju.SelectedValue),
-                   Convert.ToInt64(Zu2js6KZMM.SelectedValue));
+            LoadPrimaryTargetStudents(Convert.ToInt64(cbPrimaryStudentTargetLevel.SelectedValue),
+                   Convert.ToInt64(cbPrimaryStudentTargetClass.SelectedValue));
         }
 
 
-        void cFDVEGSiEC(long firstId, long secondId)
+        void LoadPrimaryTargetStudents(long firstId, long secondId)
         {
             // AutoGenerateColumns is turned off before the source is set, so the grid keeps its
             // designer columns. The conversion code reads cells by column name and by column 0.
-            rg0jevFSn5.AutoGenerateColumns = false;
-            rg0jevFSn5.DataSource = LinqDana.AmoozyarManager.GetTblStudentsRegInfo(firstId, secondId);
+            dgvPrimaryTargetStudents.AutoGenerateColumns = false;
+            dgvPrimaryTargetStudents.DataSource = LinqDana.AmoozyarManager.GetTblStudentsRegInfo(firstId, secondId);
 
 
-            rg0jevFSn5.Enabled = true;
+            dgvPrimaryTargetStudents.Enabled = true;
 
         }
 
-        void DYJVUZdMWc(object sender, EventArgs e)
+        void TransferPrimaryStudents_Click(object sender, EventArgs e)
         {
             // The numeric codes passed to CmBAiLhoG differ in each handler, so each conversion is
             // gated on its own code.
@@ -123,7 +123,7 @@ namespace DanaToAmoozyar2
 
             // The selection is scanned before anything is written. The result decides whether the
             // user is asked about forceCheck.
-            short result = GetTargetMembershipState(dkcja9Nd0c, Convert.ToInt64(ju.SelectedValue));
+            short result = GetTargetMembershipState(dgvPrimarySourceStudents, Convert.ToInt64(cbPrimaryStudentTargetLevel.SelectedValue));
             this.Cursor = cTmp;
 
             bool forceCheck = true;
@@ -157,16 +157,16 @@ namespace DanaToAmoozyar2
             cTmp = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
-            if (!TransferStudents(dkcja9Nd0c,
-                    Convert.ToInt64(ju.SelectedValue), Convert.ToInt64(Zu2js6KZMM.SelectedValue), true, forceCheck))
+            if (!TransferStudents(dgvPrimarySourceStudents,
+                    Convert.ToInt64(cbPrimaryStudentTargetLevel.SelectedValue), Convert.ToInt64(cbPrimaryStudentTargetClass.SelectedValue), true, forceCheck))
                 MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده" + Environment.NewLine + "این مشکل احتمالا به دلیل نبود یا تغییر نام درس است", "خطا در تبدیل",
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 
             // Reloads the grid after the transfer, whether it succeeded or not, so the rows show
             // the state they are in now.
-            cFDVEGSiEC(Convert.ToInt64(ju.SelectedValue), Convert.ToInt64(Zu2js6KZMM.SelectedValue));
+            LoadPrimaryTargetStudents(Convert.ToInt64(cbPrimaryStudentTargetLevel.SelectedValue), Convert.ToInt64(cbPrimaryStudentTargetClass.SelectedValue));
 
-            rg0jevFSn5.Enabled = true;
+            dgvPrimaryTargetStudents.Enabled = true;
 
             this.Cursor = cTmp;
         }
@@ -176,55 +176,55 @@ namespace DanaToAmoozyar2
 
         #region دروس و گزارشات
 
-        void BLdV4gEIT8(int yearCode)
+        void LoadPrimaryCourseSourcePeriods(int yearCode)
         {
-            OH8j84rneM.DataSource = LinqDana.DanaPManager.GetDoreInYear(yearCode, true);
-            OH8j84rneM.Enabled = true;
+            cbPrimaryCourseSourcePeriod.DataSource = LinqDana.DanaPManager.GetDoreInYear(yearCode, true);
+            cbPrimaryCourseSourcePeriod.Enabled = true;
 
-            SetComboBox(jq, true);
+            SetComboBox(cbPrimaryCourseSourceGrade, true);
 
-            GvTjgQfBNT.Enabled = false;
+            dgvPrimarySourceCourses.Enabled = false;
         }
 
-        void C11VS7To4d(object sender, EventArgs e)
+        void PrimaryCourseSourceYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (glTjCiBigc.SelectedIndex == 0)
+            if (cbPGNGheleHTalarFarm.SelectedIndex == 0)
             {
-                SetComboBox(OH8j84rneM, true);
+                SetComboBox(cbPrimaryCourseSourcePeriod, true);
 
-                SetComboBox(jq, true);
+                SetComboBox(cbPrimaryCourseSourceGrade, true);
 
-                SetComboBox(F31WZUC73w, true);
+                SetComboBox(cbPrimaryCourseScoreModel, true);
 
-                GvTjgQfBNT.Enabled = false;
+                dgvPrimarySourceCourses.Enabled = false;
                 return;
             }
-            BLdV4gEIT8(Convert.ToInt32(glTjCiBigc.SelectedValue));
+            LoadPrimaryCourseSourcePeriods(Convert.ToInt32(cbPGNGheleHTalarFarm.SelectedValue));
         }
 
 
 
 
-        void fufVN26PrH()
+        void LoadPrimaryCourseSourceGrades()
         {
-            jq.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-            jq.Enabled = true;
+            cbPrimaryCourseSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            cbPrimaryCourseSourceGrade.Enabled = true;
 
-            GvTjgQfBNT.Enabled = false;
+            dgvPrimarySourceCourses.Enabled = false;
         }
 
-        void nw(object sender, EventArgs e)
+        void PrimaryCourseSourcePeriod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (OH8j84rneM.SelectedIndex == 0)
+            if (cbPrimaryCourseSourcePeriod.SelectedIndex == 0)
             {
-                SetComboBox(jq, true);
+                SetComboBox(cbPrimaryCourseSourceGrade, true);
 
-                SetComboBox(F31WZUC73w, true);
+                SetComboBox(cbPrimaryCourseScoreModel, true);
 
-                GvTjgQfBNT.Enabled = false;
+                dgvPrimarySourceCourses.Enabled = false;
                 return;
             }
-            fufVN26PrH();
+            LoadPrimaryCourseSourceGrades();
         }
 
 
@@ -234,60 +234,60 @@ namespace DanaToAmoozyar2
         /// The kind list is filled here, and its current value is read straight afterwards for the
         /// grid query, so the order of these steps matters.
         /// </summary>
-        void NFPVYcf7YK(object sender, EventArgs e)
+        void PrimaryCourseSourceGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (jq.SelectedIndex == 0)
+            if (cbPrimaryCourseSourceGrade.SelectedIndex == 0)
             {
-                GvTjgQfBNT.Enabled = false;
+                dgvPrimarySourceCourses.Enabled = false;
                 return;
             }
 
-            F31WZUC73w.DataSource = LinqDana.DanaPManager.GetALLScoringModels();
-            F31WZUC73w.Enabled = true;
+            cbPrimaryCourseScoreModel.DataSource = LinqDana.DanaPManager.GetALLScoringModels();
+            cbPrimaryCourseScoreModel.Enabled = true;
 
-            GvTjgQfBNT.Enabled = true;
+            dgvPrimarySourceCourses.Enabled = true;
 
             // Convert.ToInt16 throws if the kind list's value does not fit in a short.
-            YhBVfBQaPG(Convert.ToInt32(glTjCiBigc.SelectedValue),
-                       Convert.ToInt32(OH8j84rneM.SelectedValue),
-                       Convert.ToInt32(jq.SelectedValue),
-                       Convert.ToInt16(F31WZUC73w.SelectedValue));
+            LoadPrimarySourceCourses(Convert.ToInt32(cbPGNGheleHTalarFarm.SelectedValue),
+                       Convert.ToInt32(cbPrimaryCourseSourcePeriod.SelectedValue),
+                       Convert.ToInt32(cbPrimaryCourseSourceGrade.SelectedValue),
+                       Convert.ToInt16(cbPrimaryCourseScoreModel.SelectedValue));
         }
 
-        void nx(object sender, EventArgs e)
+        void PrimaryCourseScoreModel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (jq.SelectedIndex == 0)
+            if (cbPrimaryCourseSourceGrade.SelectedIndex == 0)
             {
-                GvTjgQfBNT.Enabled = false;
+                dgvPrimarySourceCourses.Enabled = false;
                 return;
             }
-            GvTjgQfBNT.Enabled = true;
+            dgvPrimarySourceCourses.Enabled = true;
 
-            YhBVfBQaPG(Convert.ToInt32(glTjCiBigc.SelectedValue),
-                       Convert.ToInt32(OH8j84rneM.SelectedValue),
-                       Convert.ToInt32(jq.SelectedValue),
-                       Convert.ToInt16(F31WZUC73w.SelectedValue));
+            LoadPrimarySourceCourses(Convert.ToInt32(cbPGNGheleHTalarFarm.SelectedValue),
+                       Convert.ToInt32(cbPrimaryCourseSourcePeriod.SelectedValue),
+                       Convert.ToInt32(cbPrimaryCourseSourceGrade.SelectedValue),
+                       Convert.ToInt16(cbPrimaryCourseScoreModel.SelectedValue));
         }
 
-        void YhBVfBQaPG(int yearCode, int secondCode, int gradeCode, short kind)
+        void LoadPrimarySourceCourses(int yearCode, int secondCode, int gradeCode, short kind)
         {
-            GvTjgQfBNT.DataSource = LinqDana.DanaPManager.po(yearCode, secondCode, gradeCode, kind);
+            dgvPrimarySourceCourses.DataSource = LinqDana.DanaPManager.po(yearCode, secondCode, gradeCode, kind);
 
 
 
             // Every reload of the grid is followed by dataGridCheckBoxes with true. The two buttons below
             // call it with true and false.
-            dataGridCheckBoxes(GvTjgQfBNT, true);
+            dataGridCheckBoxes(dgvPrimarySourceCourses, true);
         }
 
-        void WvHVyUw3R6(object sender, EventArgs e)
+        void CoursesCheckAll_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes(GvTjgQfBNT, true);
+            dataGridCheckBoxes(dgvPrimarySourceCourses, true);
         }
 
-        void JySV7FGjXb(object sender, EventArgs e)
+        void CoursesUncheckAll_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes(GvTjgQfBNT, false);
+            dataGridCheckBoxes(dgvPrimarySourceCourses, false);
 
         }
 
@@ -295,15 +295,15 @@ namespace DanaToAmoozyar2
         /// The transfer button is enabled only while both the source grid and the target list are
         /// enabled.
         /// </summary>
-        void nS4Vw71tMy(object sender, EventArgs e)
+        void PrimaryCourseTransferState_Changed(object sender, EventArgs e)
         {
-            if (GvTjgQfBNT.Enabled && t10B2apiPM.Enabled)
+            if (dgvPrimarySourceCourses.Enabled && dgvPrimaryTargetCourses.Enabled)
             {
-                jo.Enabled = true;
+                btnTransferPrimaryCourses.Enabled = true;
             }
             else
             {
-                jo.Enabled = false;
+                btnTransferPrimaryCourses.Enabled = false;
             }
 
         }
@@ -316,79 +316,79 @@ namespace DanaToAmoozyar2
 
         #region تبدیل جلسات
 
-        void ny(object sender, EventArgs e)
+        void PrimaryCourseTargetYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (jp.SelectedIndex == 0)
+            if (cbPGNGhTalarYear.SelectedIndex == 0)
             {
-                SetComboBox(Jf8B3wRC0P, true);
-                SetComboBox(QSJjArIuQs, true);
+                SetComboBox(cbPrimaryCourseTargetGrade, true);
+                SetComboBox(cbPrimaryCourseTargetLevel, true);
 
                 return;
             }
-            Gh2V69afJQ(Convert.ToInt64(jp.SelectedValue));
+            LoadPrimaryCourseTargetGrades(Convert.ToInt64(cbPGNGhTalarYear.SelectedValue));
         }
 
 
-        void Gh2V69afJQ(long parentId)
+        void LoadPrimaryCourseTargetGrades(long parentId)
         {
-            Jf8B3wRC0P.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
-            Jf8B3wRC0P.Enabled = true;
+            cbPrimaryCourseTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
+            cbPrimaryCourseTargetGrade.Enabled = true;
 
 
-            SetComboBox(QSJjArIuQs, true);
+            SetComboBox(cbPrimaryCourseTargetLevel, true);
 
-            t10B2apiPM.Enabled = false;
+            dgvPrimaryTargetCourses.Enabled = false;
         }
 
-        void n4RVvKb169(object sender, EventArgs e)
+        void PrimaryCourseTargetGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Jf8B3wRC0P.SelectedIndex == 0)
+            if (cbPrimaryCourseTargetGrade.SelectedIndex == 0)
             {
-                SetComboBox(QSJjArIuQs, true);
+                SetComboBox(cbPrimaryCourseTargetLevel, true);
 
-                t10B2apiPM.Enabled = false;
+                dgvPrimaryTargetCourses.Enabled = false;
                 return;
             }
-            oSZVLgaIHI(Convert.ToInt64(jp.SelectedValue), Convert.ToInt64(Jf8B3wRC0P.SelectedValue));
+            LoadPrimaryCourseTargetLevels(Convert.ToInt64(cbPGNGhTalarYear.SelectedValue), Convert.ToInt64(cbPrimaryCourseTargetGrade.SelectedValue));
         }
 
 
 
-        void oSZVLgaIHI(long parentId, long groupId)
+        void LoadPrimaryCourseTargetLevels(long parentId, long groupId)
         {
-            QSJjArIuQs.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
-            QSJjArIuQs.Enabled = true;
+            cbPrimaryCourseTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
+            cbPrimaryCourseTargetLevel.Enabled = true;
         }
 
         /// <summary>
         /// The target list is filled or disabled based only on the id sign, with no index-0 test.
         /// Zero or a negative id disables the target list.
         /// </summary>
-        void SZOVGpyWni(object sender, EventArgs e)
+        void PrimaryCourseTargetLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Q9XV2O4ywx(Convert.ToInt64(QSJjArIuQs.SelectedValue));
+            LoadPrimaryTargetCourses(Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue));
         }
 
-        void Q9XV2O4ywx(long selectedId)
+        void LoadPrimaryTargetCourses(long selectedId)
         {
             if (selectedId > 0)
             {
-                t10B2apiPM.Enabled = true;
-                // Passes 0 and false, the same values the session conversion passes to eolVbarNSh,
+                dgvPrimaryTargetCourses.Enabled = true;
+                // Passes 0 and false, the same values the session conversion passes to RegisterCheckedCourses,
                 // which also uses 0.
-                t10B2apiPM.DataSource = LinqDana.AmoozyarManager.GetTblCoursesReg2(selectedId, 0, false);
+                dgvPrimaryTargetCourses.DataSource = LinqDana.AmoozyarManager.GetTblCoursesReg2(selectedId, 0, false);
             }
             else
-                t10B2apiPM.Enabled = false;
+                dgvPrimaryTargetCourses.Enabled = false;
         }
 
-        void G1UVmt4362(object sender, EventArgs e)
+        void TransferPrimaryCourses_Click(object sender, EventArgs e)
         {
             if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(288))
             {
                 Cursor cTmp = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
-                short result = rwUVPC2RXL(GvTjgQfBNT, Convert.ToInt64(QSJjArIuQs.SelectedValue));
+                short result = GetCourseRegistrationState(dgvPrimarySourceCourses, Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue));
                 this.Cursor = cTmp;
 
                 bool forceCheck = true;
@@ -423,19 +423,19 @@ namespace DanaToAmoozyar2
 
                 cTmp = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
-                // The last argument is true for every F31WZUC73w value except 3.
-                bool Checked = eolVbarNSh(GvTjgQfBNT, Convert.ToInt64(QSJjArIuQs.SelectedValue), 0, forceCheck,
-                                                         Convert.ToInt32(glTjCiBigc.SelectedValue),
-                                                         Convert.ToInt32(OH8j84rneM.SelectedValue),
-                                                         (Convert.ToInt16(F31WZUC73w.SelectedValue) != 3));
+                // The last argument is true for every cbPrimaryCourseScoreModel value except 3.
+                bool Checked = RegisterCheckedCourses(dgvPrimarySourceCourses, Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue), 0, forceCheck,
+                                                         Convert.ToInt32(cbPGNGheleHTalarFarm.SelectedValue),
+                                                         Convert.ToInt32(cbPrimaryCourseSourcePeriod.SelectedValue),
+                                                         (Convert.ToInt16(cbPrimaryCourseScoreModel.SelectedValue) != 3));
                 if (!Checked)
                     MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده" + Environment.NewLine + "این مشکل احتمالا به دلیل نبود یا تغییر نام درس است", "خطا در تبدیل",
                         MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 
 
                 // Reloads the target list so it shows what the conversion just wrote.
-                Q9XV2O4ywx(Convert.ToInt64(QSJjArIuQs.SelectedValue));
-                t10B2apiPM.Enabled = true;
+                LoadPrimaryTargetCourses(Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue));
+                dgvPrimaryTargetCourses.Enabled = true;
                 this.Cursor = cTmp;
             }
 
@@ -447,7 +447,7 @@ namespace DanaToAmoozyar2
         /// rejects. Rows converted before that row are not rolled back here, so a false result can
         /// follow a partial conversion.
         /// </summary>
-        bool eolVbarNSh(DataGridView grid, long targetId, int offset, bool forceCheck, int yearCode,
+        bool RegisterCheckedCourses(DataGridView grid, long targetId, int offset, bool forceCheck, int yearCode,
                             int secondCode, bool flag)
         {
             foreach (DataGridViewRow row in grid.Rows)
@@ -468,7 +468,7 @@ namespace DanaToAmoozyar2
         /// example, ticked rows answering true, true, false give 2 on the third row. Unticked rows
         /// never change the result.
         /// </summary>
-        short rwUVPC2RXL(DataGridView grid, long targetId)
+        short GetCourseRegistrationState(DataGridView grid, long targetId)
         {
             short nRet = -1;
 
@@ -502,155 +502,155 @@ namespace DanaToAmoozyar2
 
         #region تبدیل کارنامه ها
 
-        void PTJVMAK32S(object sender, EventArgs e)
+        void PrimaryTeacherSourceYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (RAR8IXf40T.SelectedIndex == 0)
+            if (cbPGNYearDabestanFarm.SelectedIndex == 0)
             {
-                SetComboBox(iRTjKaFZdE, true);
+                SetComboBox(cbPrimaryTeacherSourceGrade, true);
 
                 return;
             }
             // The grade list is loaded only the first time. After that, a change of year resets
             // its selection to 0 instead of reloading it.
-            if (iRTjKaFZdE.DataSource == null)
+            if (cbPrimaryTeacherSourceGrade.DataSource == null)
             {
 
 
-                r6yVdu3mWX();
+                LoadPrimaryTeacherSourceGrades();
 
 
             }
             else
             {
-                iRTjKaFZdE.SelectedValue = 0;
+                cbPrimaryTeacherSourceGrade.SelectedValue = 0;
             }
         }
 
-        void r6yVdu3mWX()
+        void LoadPrimaryTeacherSourceGrades()
         {
-            iRTjKaFZdE.DataSource = Both.AddEmptyRow(Dana.dtGrades);
-            iRTjKaFZdE.Enabled = true;
+            cbPrimaryTeacherSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
+            cbPrimaryTeacherSourceGrade.Enabled = true;
 
 
 
         }
 
-        void ugAVZ7O3ty(object sender, EventArgs e)
+        void PrimaryTeacherSourceGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Z5OVK8mj6n(Convert.ToInt32(RAR8IXf40T.SelectedValue),
-                    Convert.ToInt32(iRTjKaFZdE.SelectedValue));
+            LoadPrimarySourceTeachers(Convert.ToInt32(cbPGNYearDabestanFarm.SelectedValue),
+                    Convert.ToInt32(cbPrimaryTeacherSourceGrade.SelectedValue));
         }
 
-        void Z5OVK8mj6n(int yearCode, int gradeCode)
+        void LoadPrimarySourceTeachers(int yearCode, int gradeCode)
         {
-            jy.Enabled = true;
+            dgvPrimarySourceTeachers.Enabled = true;
             // The report-card grid is also filtered by the global SchoolCodes, not only by the
             // year and grade chosen here.
-            jy.DataSource = LinqDana.DanaPManager.GetClassTeachersInGrade(yearCode, gradeCode, PajooheshConvert.Global.SchoolCodes);
+            dgvPrimarySourceTeachers.DataSource = LinqDana.DanaPManager.GetClassTeachersInGrade(yearCode, gradeCode, PajooheshConvert.Global.SchoolCodes);
 
 
-            dataGridCheckBoxes(jy, true);
+            dataGridCheckBoxes(dgvPrimarySourceTeachers, true);
         }
 
-        void qomV32tCZQ(object sender, EventArgs e)
+        void TeachersCheckAll_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes(jy, true);
+            dataGridCheckBoxes(dgvPrimarySourceTeachers, true);
         }
 
-        void uBeVzqcJY6(object sender, EventArgs e)
+        void TeachersUncheckAll_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes(jy, false);
+            dataGridCheckBoxes(dgvPrimarySourceTeachers, false);
 
         }
 
         /// <summary>
-        /// Same gating as nS4Vw71tMy, applied to the report-card grid and its target list.
+        /// Same gating as PrimaryCourseTransferState_Changed, applied to the report-card grid and its target list.
         /// </summary>
-        void pyMqHkGZk6(object sender, EventArgs e)
+        void PrimaryTeacherTransferState_Changed(object sender, EventArgs e)
         {
-            if (jy.Enabled && w1gj6igt1n.Enabled)
+            if (dgvPrimarySourceTeachers.Enabled && dgvPrimaryTargetTeachers.Enabled)
             {
-                e7ljyyCB5a.Enabled = true;
+                btnTransferPrimaryTeachers.Enabled = true;
             }
             else
             {
-                e7ljyyCB5a.Enabled = false;
+                btnTransferPrimaryTeachers.Enabled = false;
             }
 
         }
 
-        void reoqA8bEJM(object sender, EventArgs e)
+        void PrimaryTeacherTargetYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ma7jwGnA2c.SelectedIndex == 0)
+            if (cbPGNPishBinyYear.SelectedIndex == 0)
             {
-                SetComboBox(jx, true);
-                SetComboBox(mB4jMUV3mW, true);
+                SetComboBox(cbPrimaryTeacherTargetGrade, true);
+                SetComboBox(cbPrimaryTeacherTargetLevel, true);
 
-                w1gj6igt1n.Enabled = false;
+                dgvPrimaryTargetTeachers.Enabled = false;
                 return;
             }
-            epTqVR6moU(Convert.ToInt64(ma7jwGnA2c.SelectedValue));
+            LoadPrimaryTeacherTargetGrades(Convert.ToInt64(cbPGNPishBinyYear.SelectedValue));
         }
 
 
-        void epTqVR6moU(long parentId)
+        void LoadPrimaryTeacherTargetGrades(long parentId)
         {
-            jx.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
-            jx.Enabled = true;
+            cbPrimaryTeacherTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
+            cbPrimaryTeacherTargetGrade.Enabled = true;
 
 
-            SetComboBox(mB4jMUV3mW, true);
+            SetComboBox(cbPrimaryTeacherTargetLevel, true);
 
-            w1gj6igt1n.Enabled = false;
+            dgvPrimaryTargetTeachers.Enabled = false;
         }
 
-        void JNRqqFgYc9(object sender, EventArgs e)
+        void PrimaryTeacherTargetGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (jx.SelectedIndex == 0)
+            if (cbPrimaryTeacherTargetGrade.SelectedIndex == 0)
             {
-                SetComboBox(mB4jMUV3mW, true);
+                SetComboBox(cbPrimaryTeacherTargetLevel, true);
 
-                w1gj6igt1n.Enabled = false;
+                dgvPrimaryTargetTeachers.Enabled = false;
                 return;
             }
-            JltqBvHZvl(Convert.ToInt64(ma7jwGnA2c.SelectedValue), Convert.ToInt64(jx.SelectedValue));
+            LoadPrimaryTeacherTargetLevels(Convert.ToInt64(cbPGNPishBinyYear.SelectedValue), Convert.ToInt64(cbPrimaryTeacherTargetGrade.SelectedValue));
         }
 
 
-        void JltqBvHZvl(long parentId, long groupId)
+        void LoadPrimaryTeacherTargetLevels(long parentId, long groupId)
         {
-            mB4jMUV3mW.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
-            mB4jMUV3mW.Enabled = true;
+            cbPrimaryTeacherTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
+            cbPrimaryTeacherTargetLevel.Enabled = true;
 
-            w1gj6igt1n.Enabled = false;
+            dgvPrimaryTargetTeachers.Enabled = false;
         }
 
-        void Of1qjQGdPq(object sender, EventArgs e)
+        void PrimaryTeacherTargetLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            fu7q8FuaXC(Convert.ToInt64(mB4jMUV3mW.SelectedValue));
+            LoadPrimaryTargetTeachers(Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue));
         }
 
         /// <summary>
         /// An id of zero or less disables the target list instead of querying it.
         /// </summary>
-        void fu7q8FuaXC(long selectedId)
+        void LoadPrimaryTargetTeachers(long selectedId)
         {
             if (selectedId > 0)
             {
-                w1gj6igt1n.DataSource = LinqDana.AmoozyarManager.GetTblDecriptiveTeachers(selectedId);
-                w1gj6igt1n.Enabled = true;
+                dgvPrimaryTargetTeachers.DataSource = LinqDana.AmoozyarManager.GetTblDecriptiveTeachers(selectedId);
+                dgvPrimaryTargetTeachers.Enabled = true;
             }
             else
-                w1gj6igt1n.Enabled = false;
+                dgvPrimaryTargetTeachers.Enabled = false;
         }
 
-        void rQAqII1PNh(object sender, EventArgs e)
+        void TransferPrimaryTeachers_Click(object sender, EventArgs e)
         {
             if (!elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(292)) return;
 
             Cursor cTmp = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
-            short result = h38qcPCkrG(jy, Convert.ToInt64(mB4jMUV3mW.SelectedValue));
+            short result = GetClassExistenceState(dgvPrimarySourceTeachers, Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue));
             this.Cursor = cTmp;
 
             bool forceCheck = true;
@@ -670,7 +670,7 @@ namespace DanaToAmoozyar2
 
             // The second scan does not depend on the target. Its prompt sets cardFlag, which is
             // passed to RegisterTeacher.
-            short cardsResult = cZ8qWFhqTn(jy);
+            short cardsResult = GetTeacherExistenceState(dgvPrimarySourceTeachers);
             this.Cursor = cTmp;
 
             bool cardFlag = true;
@@ -693,12 +693,12 @@ namespace DanaToAmoozyar2
             this.Cursor = Cursors.WaitCursor;
             // Runs only after both prompts, so cardFlag and forceCheck are settled for the whole
             // batch.
-            if (!xLUqCheRd0(jy, Convert.ToInt64(mB4jMUV3mW.SelectedValue), cardFlag, forceCheck))
+            if (!RegisterCheckedTeachers(dgvPrimarySourceTeachers, Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue), cardFlag, forceCheck))
                 MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده", "خطا در تبدیل",
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 
-            fu7q8FuaXC(Convert.ToInt64(mB4jMUV3mW.SelectedValue));
-            w1gj6igt1n.Enabled = true;
+            LoadPrimaryTargetTeachers(Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue));
+            dgvPrimaryTargetTeachers.Enabled = true;
             this.Cursor = cTmp;
         }
 
@@ -708,7 +708,7 @@ namespace DanaToAmoozyar2
         /// the two calls would leave RegisterClass with no id to use. The loop stops at the first failure, and
         /// rows converted before it stay converted.
         /// </summary>
-        bool xLUqCheRd0(DataGridView grid, long targetId, bool cardFlag, bool forceCheck)
+        bool RegisterCheckedTeachers(DataGridView grid, long targetId, bool cardFlag, bool forceCheck)
         {
             foreach (DataGridViewRow row in grid.Rows)
             {
@@ -729,10 +729,10 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Uses the same four results as rwUVPC2RXL, -1, 0, 1 and 2, but each ticked row is checked
+        /// Uses the same four results as GetCourseRegistrationState, -1, 0, 1 and 2, but each ticked row is checked
         /// with TeacherExists alone and no target id is passed.
         /// </summary>
-        short cZ8qWFhqTn(DataGridView grid)
+        short GetTeacherExistenceState(DataGridView grid)
         {
             short nRet = -1;
 
@@ -756,10 +756,10 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Uses the same four results as rwUVPC2RXL, with ClassExists as the per-row check against
+        /// Uses the same four results as GetCourseRegistrationState, with ClassExists as the per-row check against
         /// targetId.
         /// </summary>
-        short h38qcPCkrG(DataGridView grid, long targetId)
+        short GetClassExistenceState(DataGridView grid, long targetId)
         {
             short nRet = -1;
 
@@ -787,85 +787,85 @@ namespace DanaToAmoozyar2
 
         #region تبدیل کارنامه تحصیلی
 
-        void nz(object sender, EventArgs e)
+        void DescriptiveSelectCourses_Click(object sender, EventArgs e)
         {
-            KHtBioRVoJ.Enabled = false;
+            btnTransferDescriptiveScores.Enabled = false;
 
             // The whole form is disabled before it hands itself to ShowFor as an argument. Nothing in
             // this file enables it again.
             this.Enabled = false;
             // -1 is passed for the second and fourth arguments, while the year and the chosen item
             // come from the combos.
-            frmSelectCourse.ShowFor(Convert.ToInt32(V5UBXHrgeA.SelectedValue), -1,
-                Convert.ToInt32(jn.SelectedValue), -1, this, LinqDana.DanaPManager.ScoreModels.Desc1);
+            frmSelectCourse.ShowFor(Convert.ToInt32(cbPGradFarmN.SelectedValue), -1,
+                Convert.ToInt32(cbDescriptiveSourceGrade.SelectedValue), -1, this, LinqDana.DanaPManager.ScoreModels.Desc1);
         }
 
 
-        void vl4qg4ZwQ5()
+        void LoadDescriptiveSourceGrades()
         {
-            jn.DataSource = LinqDana.DanaPManager.GetAllExam(Convert.ToInt32(V5UBXHrgeA.SelectedValue),
-                  Convert.ToInt32(ht9BfFwmJW.SelectedValue),
+            cbDescriptiveSourceGrade.DataSource = LinqDana.DanaPManager.GetAllExam(Convert.ToInt32(cbPGradFarmN.SelectedValue),
+                  Convert.ToInt32(cbDescriptiveSourcePeriod.SelectedValue),
                   LinqDana.DanaPManager.ScoreModels.Desc1);
-            jn.Enabled = true;
-            KHtBioRVoJ.Enabled = false;
-            rXJB04dnZK.Enabled = true;
-            eelByXXcup.Enabled = true;
+            cbDescriptiveSourceGrade.Enabled = true;
+            btnTransferDescriptiveScores.Enabled = false;
+            lblDescriptiveSourceGrade.Enabled = true;
+            btnDescriptiveSelectCourses.Enabled = true;
         }
 
 
-        void VgQqpKAIWQ(object sender, EventArgs e)
+        void DescriptiveSourcePeriod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ht9BfFwmJW.SelectedIndex == 0)
+            if (cbDescriptiveSourcePeriod.SelectedIndex == 0)
             {
-                SetComboBox(jn, true);
-                eelByXXcup.Enabled = false;
+                SetComboBox(cbDescriptiveSourceGrade, true);
+                btnDescriptiveSelectCourses.Enabled = false;
                 return;
             }
-            vl4qg4ZwQ5();
+            LoadDescriptiveSourceGrades();
         }
 
-        void eWgqhDKXi8(object sender, EventArgs e)
+        void DescriptiveSourceGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
             // This tests for -1, meaning no selection, not for the index-0 entry tested elsewhere.
             // Index 0 therefore counts as a real choice here.
-            if (jn.SelectedIndex == -1)
+            if (cbDescriptiveSourceGrade.SelectedIndex == -1)
             {
-                KHtBioRVoJ.Enabled = false;
+                btnTransferDescriptiveScores.Enabled = false;
                 return;
             }
-            eelByXXcup.Enabled = true;
+            btnDescriptiveSelectCourses.Enabled = true;
 
-            KHtBioRVoJ.Enabled = false;
+            btnTransferDescriptiveScores.Enabled = false;
         }
 
 
-        void YknqoO4TTk(int yearCode)
+        void LoadDescriptiveSourcePeriods(int yearCode)
         {
-            ht9BfFwmJW.DataSource = LinqDana.DanaPManager.GetDoreInYear(yearCode, true);
-            ht9BfFwmJW.Enabled = true;
+            cbDescriptiveSourcePeriod.DataSource = LinqDana.DanaPManager.GetDoreInYear(yearCode, true);
+            cbDescriptiveSourcePeriod.Enabled = true;
 
-            SetComboBox(jn, true);
+            SetComboBox(cbDescriptiveSourceGrade, true);
 
-            eelByXXcup.Enabled = false;
+            btnDescriptiveSelectCourses.Enabled = false;
 
         }
 
         /// <summary>
-        /// Clearing the year resets the second list and the item list, and disables eelByXXcup.
+        /// Clearing the year resets the second list and the item list, and disables btnDescriptiveSelectCourses.
         /// </summary>
-        void JUIquoCSuZ(object sender, EventArgs e)
+        void DescriptiveSourceYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (V5UBXHrgeA.SelectedIndex == 0)
+            if (cbPGradFarmN.SelectedIndex == 0)
             {
-                SetComboBox(ht9BfFwmJW, true);
-                SetComboBox(jn, true);
+                SetComboBox(cbDescriptiveSourcePeriod, true);
+                SetComboBox(cbDescriptiveSourceGrade, true);
 
-                eelByXXcup.Enabled = false;
+                btnDescriptiveSelectCourses.Enabled = false;
 
                 return;
             }
 
-            YknqoO4TTk(Convert.ToInt32(V5UBXHrgeA.SelectedValue));
+            LoadDescriptiveSourcePeriods(Convert.ToInt32(cbPGradFarmN.SelectedValue));
 
 
         }

@@ -16,13 +16,13 @@ namespace DanaToAmoozyar2
 
         private void ExamSelectionChanged(object sender, EventArgs e)
         {
-            KHtBioRVoJ.Enabled = false;
+            btnTransferDescriptiveScores.Enabled = false;
 
             // Tabs are built only when every selector is ready, at least one exam group is not -1,
             // and at least one course is selected; otherwise the transfer button stays disabled.
-            if (eelByXXcup.Enabled &&
-                GNHBFbhXc1.Enabled &&
-                frmWinExamGroupSelectionDabestan.IsSameDaoteban(Convert.ToInt64(rruBUEG0pT.SelectedValue)) &&
+            if (btnDescriptiveSelectCourses.Enabled &&
+                btnDescriptiveExamGroups.Enabled &&
+                frmWinExamGroupSelectionDabestan.IsSameDaoteban(Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue)) &&
                 SelectedExamGroups.Any(u => u != -1) &&
                 SelectedCourse.Count != 0)
             {
@@ -37,20 +37,20 @@ namespace DanaToAmoozyar2
 
             // Both tab controls are cleared before rebuilding so that tabs from a previous
             // selection never stay beside the new ones.
-            vd6BsK6mIJ.TabPages.Clear();
-            fLeBQM6e6r.TabPages.Clear();
+            tabDescriptiveTargetCourses.TabPages.Clear();
+            tabDescriptiveSourceCourses.TabPages.Clear();
 
             // The transfer button is enabled only after the count tabs are built; every selection
             // change elsewhere disables it again.
-            KHtBioRVoJ.Enabled = true;
+            btnTransferDescriptiveScores.Enabled = true;
 
             foreach (var subject in SelectedCourse)
             {
                 #region Desc1
 
-                var DT = Dana.ScoresInDana(Convert.ToInt32(V5UBXHrgeA.SelectedValue),
-                                 Convert.ToInt32(ht9BfFwmJW.SelectedValue),
-                                 Convert.ToInt32(jn.SelectedValue),
+                var DT = Dana.ScoresInDana(Convert.ToInt32(cbPGradFarmN.SelectedValue),
+                                 Convert.ToInt32(cbDescriptiveSourcePeriod.SelectedValue),
+                                 Convert.ToInt32(cbDescriptiveSourceGrade.SelectedValue),
                                  subject,
                                  SelectedExamGroups,
                                  DanaPManager.ScoreModels.Desc1);
@@ -176,14 +176,14 @@ namespace DanaToAmoozyar2
                     TabIndex = 0,
                     UseVisualStyleBackColor = true
                 };
-                fLeBQM6e6r.TabPages.Add(tp);
+                tabDescriptiveSourceCourses.TabPages.Add(tp);
 
                 #endregion
 
                 #region Desc3
 
                 var depDesc = "";
-                var dt3 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(rruBUEG0pT.SelectedValue),
+                var dt3 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue),
                                               subject,
                                               SelectedExamGroups,
                                               DanaPManager.ScoreModels.Desc1,
@@ -267,7 +267,7 @@ namespace DanaToAmoozyar2
                         TabIndex = 0,
                         UseVisualStyleBackColor = true
                     };
-                    vd6BsK6mIJ.TabPages.Add(tp3);
+                    tabDescriptiveTargetCourses.TabPages.Add(tp3);
                 }
 
                 #endregion
@@ -276,10 +276,10 @@ namespace DanaToAmoozyar2
             // Re-runs the select-all handler for the new tabs. If the box is already checked,
             // setting Checked to true raises no CheckedChanged, so the handler is called directly;
             // otherwise setting it raises the event once.
-            if (KomBO6rQB9.Checked)
-                SelectAllCheckBox_CheckedChanged(KomBO6rQB9, new EventArgs());
+            if (chkDescriptiveSelectAll.Checked)
+                SelectAllCheckBox_CheckedChanged(chkDescriptiveSelectAll, new EventArgs());
             else
-                KomBO6rQB9.Checked = true;
+                chkDescriptiveSelectAll.Checked = true;
 
             // The cursor saved at the start is restored only on the normal path; an exception
             // thrown while building leaves the wait cursor in place.
@@ -288,12 +288,12 @@ namespace DanaToAmoozyar2
 
         private void SelectAllCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            foreach (TabPage item in fLeBQM6e6r.TabPages)
+            foreach (TabPage item in tabDescriptiveSourceCourses.TabPages)
             {
                 // Each tab page in this control holds exactly one DataGridView as its first
                 // control, added by ShowCountTabs; a page built any other way would make this cast
                 // fail.
-                dataGridCheckBoxes((DataGridView)item.Controls[0], KomBO6rQB9.Checked);
+                dataGridCheckBoxes((DataGridView)item.Controls[0], chkDescriptiveSelectAll.Checked);
             }
         }
         #endregion
@@ -301,7 +301,7 @@ namespace DanaToAmoozyar2
         #region ZardBord
         private void DescriptiveTransferButton_Click(object sender, EventArgs e)
         {
-            JPBualVkXr = Cursor;
+            savedCursor = Cursor;
             // The answer is recorded, not acted on here: the transfer starts whether the user
             // picks Yes or No, and the answer goes to the worker as the last item of the argument
             // list.
@@ -318,11 +318,11 @@ namespace DanaToAmoozyar2
             frmProgressBar.Show();
             // The worker reads its arguments by position from this list, so the order of items
             // must match what the worker expects, with the mode string "EnterGroup" first.
-            var bw = new List<object> { "EnterGroup", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(rruBUEG0pT.SelectedValue), fLeBQM6e6r, Answer };
+            var bw = new List<object> { "EnterGroup", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue), tabDescriptiveSourceCourses, Answer };
 
             // RunWorkerAsync throws if the worker is still busy, so a second click during a
             // transfer fails here.
-            jvhBJ5ddmb.RunWorkerAsync(bw);
+            transferWorker.RunWorkerAsync(bw);
         }
         #endregion
 
@@ -330,63 +330,63 @@ namespace DanaToAmoozyar2
         {
             // Acts only on the selected tab of the first tab control; tabs of the second control
             // are not affected.
-            dataGridCheckBoxes((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], true);
+            dataGridCheckBoxes((DataGridView)tabDescriptiveSourceCourses.SelectedTab.Controls[0], true);
         }
 
         private void UncheckAllMenuItem_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes((DataGridView)fLeBQM6e6r.SelectedTab.Controls[0], false);
+            dataGridCheckBoxes((DataGridView)tabDescriptiveSourceCourses.SelectedTab.Controls[0], false);
         }
 
-        private void ArchiveComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void DescriptiveTargetYear_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is the placeholder entry; picking it resets and disables the dependent
             // period and exam lists instead of loading data.
-            if (FL0BNoErMc.SelectedIndex == 0)
+            if (cbPGNConfirmYear.SelectedIndex == 0)
             {
-                SetComboBox(t7tBrPGFq9, true);
-                SetComboBox(rruBUEG0pT, true);
+                SetComboBox(cbDescriptiveTargetGrade, true);
+                SetComboBox(cbDescriptiveTargetLevel, true);
 
-                KHtBioRVoJ.Enabled = false;
-                KHtBioRVoJ.Enabled = false;
+                btnTransferDescriptiveScores.Enabled = false;
+                btnTransferDescriptiveScores.Enabled = false;
                 return;
             }
             // Picking a new archive reloads the periods, which clears the exam list and disables
             // the transfer button.
-            LoadTimes(Convert.ToInt64(FL0BNoErMc.SelectedValue));
+            LoadDescriptiveTargetGrades(Convert.ToInt64(cbPGNConfirmYear.SelectedValue));
         }
 
-        private void LoadTimes(long ArchiveID)
+        private void LoadDescriptiveTargetGrades(long ArchiveID)
         {
-            t7tBrPGFq9.DataSource = AmoozyarManager.GetTblGradesReg(ArchiveID, true);
-            t7tBrPGFq9.Enabled = true;
-            SetComboBox(rruBUEG0pT, true);
-            KHtBioRVoJ.Enabled = false;
+            cbDescriptiveTargetGrade.DataSource = AmoozyarManager.GetTblGradesReg(ArchiveID, true);
+            cbDescriptiveTargetGrade.Enabled = true;
+            SetComboBox(cbDescriptiveTargetLevel, true);
+            btnTransferDescriptiveScores.Enabled = false;
         }
 
-        private void TimesComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void DescriptiveTargetGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (t7tBrPGFq9.SelectedIndex == 0)
+            if (cbDescriptiveTargetGrade.SelectedIndex == 0)
             {
-                SetComboBox(rruBUEG0pT, true);
-                KHtBioRVoJ.Enabled = false;
+                SetComboBox(cbDescriptiveTargetLevel, true);
+                btnTransferDescriptiveScores.Enabled = false;
                 return;
             }
             // Exams depend on both the archive and the period, so both selected values are passed.
-            LoadExams(Convert.ToInt64(FL0BNoErMc.SelectedValue), Convert.ToInt64(t7tBrPGFq9.SelectedValue));
+            LoadDescriptiveTargetLevels(Convert.ToInt64(cbPGNConfirmYear.SelectedValue), Convert.ToInt64(cbDescriptiveTargetGrade.SelectedValue));
         }
 
-        private void LoadExams(long ArchiveID, long TimesID)
+        private void LoadDescriptiveTargetLevels(long ArchiveID, long TimesID)
         {
-            rruBUEG0pT.DataSource = AmoozyarManager.GetTblLevelsReg(ArchiveID, TimesID, true); ;
-            rruBUEG0pT.Enabled = true;
-            KHtBioRVoJ.Enabled = false;
+            cbDescriptiveTargetLevel.DataSource = AmoozyarManager.GetTblLevelsReg(ArchiveID, TimesID, true); ;
+            cbDescriptiveTargetLevel.Enabled = true;
+            btnTransferDescriptiveScores.Enabled = false;
         }
         #region Exmine Selection
 
-        private void ExamComboBox_EnabledChanged(object sender, EventArgs e)
+        private void DescriptiveTargetLevel_EnabledChanged(object sender, EventArgs e)
         {
-            GNHBFbhXc1.Enabled = (sender as ComboBox).Enabled;
+            btnDescriptiveExamGroups.Enabled = (sender as ComboBox).Enabled;
         }
 
         private void SelectExamGroupsButton_Click(object sender, EventArgs e)
@@ -394,76 +394,76 @@ namespace DanaToAmoozyar2
             // The whole form is disabled while the group picker opens with this form as its owner;
             // the picker is expected to enable it again.
             Enabled = false;
-            frmWinExamGroupSelectionDabestan.ShowMe(Convert.ToInt64(rruBUEG0pT.SelectedValue), 1, this);
-            KHtBioRVoJ.Enabled = false;
+            frmWinExamGroupSelectionDabestan.ShowMe(Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue), 1, this);
+            btnTransferDescriptiveScores.Enabled = false;
         }
 
-        private void ExamComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void DescriptiveTargetLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Groups can be picked only after a real exam is chosen, since index 0 is the
             // placeholder.
-            GNHBFbhXc1.Enabled = (sender as ComboBox).SelectedIndex > 0;
-            KHtBioRVoJ.Enabled = false;
+            btnDescriptiveExamGroups.Enabled = (sender as ComboBox).SelectedIndex > 0;
+            btnTransferDescriptiveScores.Enabled = false;
         }
         #endregion
 
         private void YearComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (KBacDB3dKM.SelectedIndex == 0)
+            if (cbPGNDabestanGheleYearFarm.SelectedIndex == 0)
             {
-                SetComboBox(fmdcoWxIZY, true);
+                SetComboBox(cbNumericSourcePeriod, true);
 
-                SetComboBox(ma, true);
-                B7ocg3DYnP.Enabled = false;
+                SetComboBox(cbNumericSourceGrade, true);
+                btnNumericSelectCourses.Enabled = false;
                 return;
             }
-            LoadRounds(Convert.ToInt32(KBacDB3dKM.SelectedValue));
+            LoadRounds(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue));
         }
 
         private void LoadRounds(int Year)
         {
-            fmdcoWxIZY.DataSource = DanaPManager.GetDoreInYear(Year, true);
-            fmdcoWxIZY.Enabled = true;
+            cbNumericSourcePeriod.DataSource = DanaPManager.GetDoreInYear(Year, true);
+            cbNumericSourcePeriod.Enabled = true;
 
-            SetComboBox(ma, true);
-            B7ocg3DYnP.Enabled = false;
+            SetComboBox(cbNumericSourceGrade, true);
+            btnNumericSelectCourses.Enabled = false;
         }
 
-        private void LoadScoreTimes()
+        private void LoadNumericSourceGrades()
         {
-            ma.DataSource = DanaPManager.GetAllExam(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(fmdcoWxIZY.SelectedValue), DanaPManager.ScoreModels.Scor3);
-            ma.Enabled = true;
-            SLYcCGE7wh.Enabled = false;
-            me.Enabled = true;
-            B7ocg3DYnP.Enabled = true;
+            cbNumericSourceGrade.DataSource = DanaPManager.GetAllExam(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue), Convert.ToInt32(cbNumericSourcePeriod.SelectedValue), DanaPManager.ScoreModels.Scor3);
+            cbNumericSourceGrade.Enabled = true;
+            btnTransferNumericScores.Enabled = false;
+            lblNumericSourceGrade.Enabled = true;
+            btnNumericSelectCourses.Enabled = true;
         }
 
         private void RoundComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (fmdcoWxIZY.SelectedIndex == 0)
+            if (cbNumericSourcePeriod.SelectedIndex == 0)
             {
-                SetComboBox(ma, true);
-                B7ocg3DYnP.Enabled = false;
+                SetComboBox(cbNumericSourceGrade, true);
+                btnNumericSelectCourses.Enabled = false;
                 return;
             }
-            LoadScoreTimes();
+            LoadNumericSourceGrades();
         }
 
         private void SelectCoursesButton_Click(object sender, EventArgs e)
         {
-            SLYcCGE7wh.Enabled = false;
+            btnTransferNumericScores.Enabled = false;
             // The form stays disabled until the course picker returns control to it.
             Enabled = false;
-            frmSelectCourse.ShowFor(Convert.ToInt32(KBacDB3dKM.SelectedValue), -1, Convert.ToInt32(ma.SelectedValue), -1, this, DanaPManager.ScoreModels.Scor3);
+            frmSelectCourse.ShowFor(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue), -1, Convert.ToInt32(cbNumericSourceGrade.SelectedValue), -1, this, DanaPManager.ScoreModels.Scor3);
         }
 
         private void ScoreExamSelectionChanged(object sender, EventArgs e)
         {
-            SLYcCGE7wh.Enabled = false;
+            btnTransferNumericScores.Enabled = false;
 
             // This condition mirrors ExamSelectionChanged but uses the score-side selectors.
-            if (B7ocg3DYnP.Enabled && GlAWznpfrD.Enabled &&
-                frmWinExamGroupSelectionDabestan.IsSameDaoteban(Convert.ToInt64(iwQcBc84vb.SelectedValue)) &&
+            if (btnNumericSelectCourses.Enabled && btnNumericExamGroups.Enabled &&
+                frmWinExamGroupSelectionDabestan.IsSameDaoteban(Convert.ToInt64(cbNumericTargetLevel.SelectedValue)) &&
                 SelectedExamGroups.Any(u => u != -1) &&
                 SelectedCourse.Count != 0)
             {
@@ -471,19 +471,19 @@ namespace DanaToAmoozyar2
             }
         }
 
-        private void ScoreTimeComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void NumericSourceGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
             // This checks -1, meaning no selection, not the index-0 placeholder that the other
             // combo boxes check for.
-            if (ma.SelectedIndex == -1)
+            if (cbNumericSourceGrade.SelectedIndex == -1)
             {
-                SLYcCGE7wh.Enabled = false;
-                B7ocg3DYnP.Enabled = false;
+                btnTransferNumericScores.Enabled = false;
+                btnNumericSelectCourses.Enabled = false;
             }
             else
             {
-                B7ocg3DYnP.Enabled = true;
-                SLYcCGE7wh.Enabled = false;
+                btnNumericSelectCourses.Enabled = true;
+                btnTransferNumericScores.Enabled = false;
             }
         }
         #endregion

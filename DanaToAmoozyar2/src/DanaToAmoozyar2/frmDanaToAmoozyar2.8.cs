@@ -13,19 +13,19 @@ namespace DanaToAmoozyar2
     public partial class frmDanaToAmoozyar2 : Form
     {
         /// <summary>
-        /// The source tabs (t1Zc5QAB1r) get exactly one page per selected course, in SelectedCourse
+        /// The source tabs (tabNumericSourceCourses) get exactly one page per selected course, in SelectedCourse
         /// order. Later steps index these pages by course position, so that order must hold.
         /// </summary>
         private void PrepareCourseTables()
         {
             Cursor oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
-            t1Zc5QAB1r.TabPages.Clear();
-            SDxcn9TRM1.TabPages.Clear();
-            SLYcCGE7wh.Enabled = true;
+            tabNumericSourceCourses.TabPages.Clear();
+            tabNumericTargetCourses.TabPages.Clear();
+            btnTransferNumericScores.Enabled = true;
             foreach (int ideh in SelectedCourse)
             {
-                DataTable dt3 = Dana.ScoresInDana(Convert.ToInt32(KBacDB3dKM.SelectedValue), Convert.ToInt32(fmdcoWxIZY.SelectedValue), Convert.ToInt32(ma.SelectedValue), ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3);
+                DataTable dt3 = Dana.ScoresInDana(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue), Convert.ToInt32(cbNumericSourcePeriod.SelectedValue), Convert.ToInt32(cbNumericSourceGrade.SelectedValue), ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3);
                 DataGridViewTextBoxColumn dgvClmnLName = new DataGridViewTextBoxColumn
                 {
                     DataPropertyName = "Family",
@@ -138,11 +138,11 @@ namespace DanaToAmoozyar2
                 tabPage.Size = new Size(467, 338);
                 tabPage.TabIndex = 0;
                 tabPage.UseVisualStyleBackColor = true;
-                t1Zc5QAB1r.TabPages.Add(tabPage);
+                tabNumericSourceCourses.TabPages.Add(tabPage);
 
                 //**************************** Data2 *********************
                 string dataSrc = "";
-                DataTable dtAmoozyar2 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(iwQcBc84vb.SelectedValue),
+                DataTable dtAmoozyar2 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(cbNumericTargetLevel.SelectedValue),
                     ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3, ref dataSrc);
                 // A target tab is added only when the lookup returns a non-empty source name. The
                 // target tab control can therefore have fewer pages than the source, and its page
@@ -220,35 +220,35 @@ namespace DanaToAmoozyar2
                     tabPage2.Size = new Size(467, 338);
                     tabPage2.TabIndex = 0;
                     tabPage2.UseVisualStyleBackColor = true;
-                    SDxcn9TRM1.TabPages.Add(tabPage2);
+                    tabNumericTargetCourses.TabPages.Add(tabPage2);
                 }
             }
             // Setting Checked to true when it is already true raises no CheckedChanged. In that
             // case the handler is called directly, so the new grids still get their checkboxes
             // set.
-            if (IJYcRCay7t.Checked)
+            if (chkNumericSelectAll.Checked)
             {
-                checkBoxShowAllLines_CheckedChanged(IJYcRCay7t, new EventArgs());
+                NumericSelectAll_CheckedChanged(chkNumericSelectAll, new EventArgs());
             }
             else
             {
-                IJYcRCay7t.Checked = true;
+                chkNumericSelectAll.Checked = true;
             }
             this.Cursor = oldCursor;
         }
 
-        private void checkBoxShowAllLines_CheckedChanged(object sender, EventArgs e)
+        private void NumericSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            foreach (TabPage tpg in t1Zc5QAB1r.TabPages)
+            foreach (TabPage tpg in tabNumericSourceCourses.TabPages)
             {
                 // Each tab is expected to hold its grid as its first control.
-                dataGridCheckBoxes((DataGridView)tpg.Controls[0], IJYcRCay7t.Checked);
+                dataGridCheckBoxes((DataGridView)tpg.Controls[0], chkNumericSelectAll.Checked);
             }
         }
 
         private void BtnTransfer_Click(object sender, EventArgs e)
         {
-            JPBualVkXr = Cursor;
+            savedCursor = Cursor;
             // The user is asked before the wait cursor is set, so the dialog shows with the normal
             // cursor.
             bool downloadImage = DialogResult.Yes == MessageBox.Show(@"آیا تصاویر به همراه داده های نمره منتقل شوند؟", "انتقال تصاویر", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
@@ -259,80 +259,80 @@ namespace DanaToAmoozyar2
             frmProgressBar.Show();
             // The order of these arguments is the order that DoWork casts them back by index.
             // "Desc" selects the Scor3 path.
-            List<object> args = new List<object> { "Desc", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(iwQcBc84vb.SelectedValue), t1Zc5QAB1r, downloadImage };
-            jvhBJ5ddmb.RunWorkerAsync(args);
+            List<object> args = new List<object> { "Desc", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(cbNumericTargetLevel.SelectedValue), tabNumericSourceCourses, downloadImage };
+            transferWorker.RunWorkerAsync(args);
         }
 
-        private void TransferStudentInfoToolStripMenuItem_Click(object sender, EventArgs e)
+        private void NumericCheckAllMenuItem_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], true);
+            dataGridCheckBoxes((DataGridView)tabNumericSourceCourses.SelectedTab.Controls[0], true);
         }
 
-        private void CancelSelectedStudentsTransferToolStripMenuItem_Click(object sender, EventArgs e)
+        private void NumericUncheckAllMenuItem_Click(object sender, EventArgs e)
         {
-            dataGridCheckBoxes((DataGridView)t1Zc5QAB1r.SelectedTab.Controls[0], false);
+            dataGridCheckBoxes((DataGridView)tabNumericSourceCourses.SelectedTab.Controls[0], false);
         }
 
-        private void cmbbEducationGrade_SelectedIndexChanged(object sender, EventArgs e)
+        private void NumericTargetYear_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is the "none" entry. Choosing it clears the dependent combos and disables
             // the button that prepares the tables.
-            if (hiyc8Eagqt.SelectedIndex == 0)
+            if (cbPGNConfirmGhTalarYear.SelectedIndex == 0)
             {
-                SetComboBox(RTjcVO4eBJ, true);
-                SetComboBox(iwQcBc84vb, true);
-                SLYcCGE7wh.Enabled = false;
+                SetComboBox(cbNumericTargetGrade, true);
+                SetComboBox(cbNumericTargetLevel, true);
+                btnTransferNumericScores.Enabled = false;
             }
             else
             {
-                FillEducField(Convert.ToInt64(hiyc8Eagqt.SelectedValue));
+                LoadNumericTargetGrades(Convert.ToInt64(cbPGNConfirmGhTalarYear.SelectedValue));
             }
         }
 
-        private void FillEducField(long IdEdGrade)
+        private void LoadNumericTargetGrades(long IdEdGrade)
         {
-            RTjcVO4eBJ.DataSource = AmoozyarManager.GetTblGradesReg(IdEdGrade, true);
-            RTjcVO4eBJ.Enabled = true;
-            SetComboBox(iwQcBc84vb, true);
+            cbNumericTargetGrade.DataSource = AmoozyarManager.GetTblGradesReg(IdEdGrade, true);
+            cbNumericTargetGrade.Enabled = true;
+            SetComboBox(cbNumericTargetLevel, true);
             // Changing the grade invalidates any prepared tables and group choices, so both
             // buttons are disabled until new choices are made.
-            SLYcCGE7wh.Enabled = false;
-            GlAWznpfrD.Enabled = false;
+            btnTransferNumericScores.Enabled = false;
+            btnNumericExamGroups.Enabled = false;
         }
 
-        private void CmbbEduField_SelectedIndexChanged(object sender, EventArgs e)
+        private void NumericTargetGrade_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (RTjcVO4eBJ.SelectedIndex == 0)
+            if (cbNumericTargetGrade.SelectedIndex == 0)
             {
-                SetComboBox(iwQcBc84vb, true);
-                SLYcCGE7wh.Enabled = false;
+                SetComboBox(cbNumericTargetLevel, true);
+                btnTransferNumericScores.Enabled = false;
             }
             else
             {
-                FillSal(Convert.ToInt64(hiyc8Eagqt.SelectedValue), Convert.ToInt64(RTjcVO4eBJ.SelectedValue));
+                LoadNumericTargetLevels(Convert.ToInt64(cbPGNConfirmGhTalarYear.SelectedValue), Convert.ToInt64(cbNumericTargetGrade.SelectedValue));
             }
         }
 
-        private void FillSal(long EdGradeid,long EdFieldid)
+        private void LoadNumericTargetLevels(long EdGradeid,long EdFieldid)
         {
-            iwQcBc84vb.DataSource = AmoozyarManager.GetTblLevelsReg(EdGradeid, EdFieldid, true);
-            iwQcBc84vb.Enabled = true;
-            XRBcxrtgXu.Enabled = true;
+            cbNumericTargetLevel.DataSource = AmoozyarManager.GetTblLevelsReg(EdGradeid, EdFieldid, true);
+            cbNumericTargetLevel.Enabled = true;
+            btnNumericPrepare.Enabled = true;
         }
 
-        private void CmbbSal_SelectedIndexChanged(object sender, EventArgs e)
+        private void NumericTargetLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when the year list is empty or has no selection. Group selection
             // stays disabled until a year is chosen.
-            if (iwQcBc84vb.SelectedIndex < 0)
+            if (cbNumericTargetLevel.SelectedIndex < 0)
             {
-                GlAWznpfrD.Enabled = false;
+                btnNumericExamGroups.Enabled = false;
             }
             else
             {
-                GlAWznpfrD.Enabled = true;
+                btnNumericExamGroups.Enabled = true;
             }
-            SLYcCGE7wh.Enabled = false;
+            btnTransferNumericScores.Enabled = false;
         }
 
         private void BtnExamGroupSelection_Click(object sender, EventArgs e)
@@ -340,25 +340,25 @@ namespace DanaToAmoozyar2
             // The form is disabled while group selection runs. The call receives this form so that
             // it can re-enable it and hand back the chosen groups.
             Enabled = false;
-            frmWinExamGroupSelectionDabestan.ShowMe(Convert.ToInt64(iwQcBc84vb.SelectedValue), 3, this);
-            SLYcCGE7wh.Enabled = false;
+            frmWinExamGroupSelectionDabestan.ShowMe(Convert.ToInt64(cbNumericTargetLevel.SelectedValue), 3, this);
+            btnTransferNumericScores.Enabled = false;
         }
 
         private void BtnPrepare_Click(object sender, EventArgs e)
         {
-            if (iwQcBc84vb.SelectedIndex < 0)
+            if (cbNumericTargetLevel.SelectedIndex < 0)
             {
-                GlAWznpfrD.Enabled = false;
+                btnNumericExamGroups.Enabled = false;
             }
             else
             {
-                GlAWznpfrD.Enabled = true;
+                btnNumericExamGroups.Enabled = true;
             }
-            SLYcCGE7wh.Enabled = false;
+            btnTransferNumericScores.Enabled = false;
 
         }
 
-        private void DownloadTransferAndSaveStudents(int IdInparvaresh, string KdInParv, List<long> lisExamGroup, long Idsal, DataGridView dgv, bool DownImage, LinqDana.DanaPManager.ScoreModels Scr)
+        private void TransferPrimaryCourseScores(int IdInparvaresh, string KdInParv, List<long> lisExamGroup, long Idsal, DataGridView dgv, bool DownImage, LinqDana.DanaPManager.ScoreModels Scr)
         {
             // New exam groups created below get a base score of 20.
             double baseNum = 20;
@@ -452,14 +452,14 @@ namespace DanaToAmoozyar2
                             }
                             // This runs for every transferred row, whatever the result. l + 1
                             // gives the 1-based group position.
-                            TransferManagerDabestan.ImportTopicScores(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? KBacDB3dKM : V5UBXHrgeA).SelectedValue), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? fmdcoWxIZY : ht9BfFwmJW).SelectedValue), l + 1, DownImage, mohasebeyeTedadRedi);
+                            TransferManagerDabestan.ImportTopicScores(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? cbPGNDabestanGheleYearFarm : cbPGradFarmN).SelectedValue), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? cbNumericSourcePeriod : cbDescriptiveSourcePeriod).SelectedValue), l + 1, DownImage, mohasebeyeTedadRedi);
                         }
                     }
                 }
             }
         }
 
-        private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void TransferWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             List<object> args = (List<object>)e.Argument;
             // Each key runs one transfer mode. The result string tells the completion handler
@@ -471,13 +471,13 @@ namespace DanaToAmoozyar2
             {
                 case "Desc":
                     {
-                        if (jvhBJ5ddmb.CancellationPending)
+                        if (transferWorker.CancellationPending)
                         {
                             e.Cancel = true;
                             e.Result = "cancelled";
                             return;
                         }
-                        ProcessManagudePre((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Scor3);
+                        SendPrimaryCourseScores((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Scor3);
                         e.Result = "WinDabestan";
                         break;
                     }
@@ -485,20 +485,20 @@ namespace DanaToAmoozyar2
                 case "DescSch":
                 case "EnterGroup":
                     {
-                        if (jvhBJ5ddmb.CancellationPending)
+                        if (transferWorker.CancellationPending)
                         {
                             e.Cancel = true;
                             e.Result = "cancelled";
                             return;
                         }
-                        ProcessManagudePre((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Desc1);
+                        SendPrimaryCourseScores((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6], LinqDana.DanaPManager.ScoreModels.Desc1);
                         e.Result = "Dabestan";
                         break;
                     }
 
                 case "Accept":
                     {
-                        ProcessManagude((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        SendGuidanceCourseScoresThroughBoth((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
                         e.Result = "Azo2Dabestan";
                         break;
                     }
@@ -506,7 +506,7 @@ namespace DanaToAmoozyar2
                 case "Ok":
                 case "D3":
                     {
-                        UpdateOnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        SendCourseScores((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
                         e.Result = "G_H_O";
                         break;
                     }
@@ -514,45 +514,45 @@ namespace DanaToAmoozyar2
                 case "Ok2Scor1":
                 case "D1":
                     {
-                        UpdateBothOnlyExcept((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        SendCourseScoresThroughBoth((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
                         e.Result = "AmoozyarAzo2";
                         break;
                     }
 
                 case "Ok2Scor2":
                     {
-                        ProcessManagudeAll((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
+                        SendGuidanceCourseScores((List<int>)args[1], (frmCourses)args[2], (List<long>)args[3], (long)args[4], (TabControl)args[5], (bool)args[6]);
                         e.Result = "Azo2";
                         break;
                     }
             }
         }
 
-        private void UpdateBothOnlyExcept(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
+        private void SendCourseScoresThroughBoth(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
         {
             // The first report sets the bar's maximum (courses + 1); each course then reports its
-            // step, with the tags that backgroundWorker1_ProgressChanged reads.
+            // step, with the tags that TransferWorker_ProgressChanged reads.
             List<object> progress = new List<object> { "Manage_Start", lCourses.Count + 1, "" };
-            jvhBJ5ddmb.ReportProgress(0, progress);
+            transferWorker.ReportProgress(0, progress);
             for (int i = 0; i < lCourses.Count; i++)
             {
                 progress = new List<object> { "Progress", i + 1, "" + courses.GetCourseName(lCourses[i]) };
-                jvhBJ5ddmb.ReportProgress(0, progress);
+                transferWorker.ReportProgress(0, progress);
                 // The course at position i uses the grid on tab i of the source tab control, so
                 // tabs and courses must stay in the same order.
                 Both.TransferCourseScores(lCourses[i], courses.GetCourseName(lCourses[i]), lExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
             }
         }
 
-        private void UpdateOnlyExcept(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
+        private void SendCourseScores(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
         {
             List<object> progress = new List<object> { "Manage_Start", lCourses.Count + 1, "" };
-            jvhBJ5ddmb.ReportProgress(0, progress);
+            transferWorker.ReportProgress(0, progress);
             for (int i = 0; i < lCourses.Count; i++)
             {
                 progress = new List<object> { "Progress", i + 1, "" + courses.GetCourseName(lCourses[i]) };
-                jvhBJ5ddmb.ReportProgress(0, progress);
-                S_100Send(SelectedCourse[i], SelectedExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
+                transferWorker.ReportProgress(0, progress);
+                TransferHighSchoolCourseScores(SelectedCourse[i], SelectedExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
             }
         }
     }

@@ -6,16 +6,16 @@ namespace DanaToAmoozyar2
         /// The shared worker's progress and completion (.9), and the lists of the teacher
         /// transfer, whose controls .3 puts on its teachers' page.
         /// </summary>
-        partial void InitializePart9()
+        partial void InitializeTransferWorker()
         {
-            this.jvhBJ5ddmb.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker1_ProgressChanged);
-            this.jvhBJ5ddmb.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
-            this.t3iWmusU7F.SelectedIndexChanged += new System.EventHandler(this.cbLevels_SelectedIndexChanged);
-            this.lw.SelectedIndexChanged += new System.EventHandler(this.cbClasses_SelectedIndexChanged);
-            this.BGTWGbArFK.SelectedIndexChanged += new System.EventHandler(this.cbGrade_SelectedIndexChanged);
+            this.transferWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.TransferWorker_ProgressChanged);
+            this.transferWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.TransferWorker_RunWorkerCompleted);
+            this.cbDHPYearTalar.SelectedIndexChanged += new System.EventHandler(this.TeacherYear_SelectedIndexChanged);
+            this.cbTeacherSourcePeriod.SelectedIndexChanged += new System.EventHandler(this.TeacherPeriod_SelectedIndexChanged);
+            this.cbDAmoozerPishBinyTalaar.SelectedIndexChanged += new System.EventHandler(this.TeacherAmoozyarYear_SelectedIndexChanged);
         }
 
         /// <summary>The cursor that a transfer's launcher saves and its report puts back.</summary>
-        private System.Windows.Forms.Cursor JPBualVkXr;
+        private System.Windows.Forms.Cursor savedCursor;
     }
 }

@@ -20,19 +20,19 @@ namespace DanaToAmoozyar2
         /// <param name="e">آیدی واحد مدرسه مقصد</param>
         /// <param name="h">تب کنترل</param>
         /// <param name="m">نشان می دهد که آیا باید دانش آموزان گروه های مشابه با نام و نام خانوادگی و تاریخ تولد یکسان بر روی هم انداخته شوند یا خیر</param>
-        private void ProcessManagude(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m)
+        private void SendGuidanceCourseScoresThroughBoth(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m)
         {
             // Payload layout is fixed as [tag, int, text], and the handler unboxes item 1 with
             // (int). The maximum is the course count plus one, so with 3 courses the bar is set to
             // max 4 and reaches at most 3.
             List<object> objs = new List<object>() { "Manage_Start", lCourses.Count + 1, "تنظیمات درسی" };
-            jvhBJ5ddmb.ReportProgress(0, objs);
+            transferWorker.ReportProgress(0, objs);
             for (int i = 0; i < lCourses.Count; i++)
             {
                 // The value is i + 1, so the first course shows 1 and the last shows
                 // lCourses.Count.
                 objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
-                jvhBJ5ddmb.ReportProgress(0, objs);
+                transferWorker.ReportProgress(0, objs);
                 // Tab page i must belong to lCourses[i], and its first control must be a
                 // DataGridView, or the cast throws.
                 DataGridView dgv = (DataGridView)h.TabPages[i].Controls[0];
@@ -40,44 +40,44 @@ namespace DanaToAmoozyar2
             }
         }
 
-        private void ProcessManagudePre(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m, DanaPManager.ScoreModels sm)
+        private void SendPrimaryCourseScores(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m, DanaPManager.ScoreModels sm)
         {
-            // Same progress layout as ProcessManagude: the maximum is the count plus one and the
+            // Same progress layout as SendGuidanceCourseScoresThroughBoth: the maximum is the count plus one and the
             // values run from 1 to the count.
             List<object> objs = new List<object>() { "Manage_Start", lCourses.Count + 1, "تنظیمات درسی" };
-            jvhBJ5ddmb.ReportProgress(0, objs);
+            transferWorker.ReportProgress(0, objs);
             for (int i = 0; i < lCourses.Count; i++)
             {
                 objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
-                jvhBJ5ddmb.ReportProgress(0, objs);
+                transferWorker.ReportProgress(0, objs);
                 // Tab order must match the order of lCourses, because the grid is taken by the
                 // same index.
                 DataGridView dgv = (DataGridView)h.TabPages[i].Controls[0];
-                DownloadTransferAndSaveStudents(lCourses[i], c.GetCourseName(lCourses[i]), lExamGroups, e, dgv, m, sm);
+                TransferPrimaryCourseScores(lCourses[i], c.GetCourseName(lCourses[i]), lExamGroups, e, dgv, m, sm);
             }
         }
 
-        private void ProcessManagudeAll(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m)
+        private void SendGuidanceCourseScores(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m)
         {
             // The maximum is taken from lCourses, but the loop body reads SelectedCourse by the
             // same index. It must have at least lCourses.Count entries.
             List<object> objs = new List<object>() { "Manage_Start", lCourses.Count + 1, "تنظیمات درسی" };
-            jvhBJ5ddmb.ReportProgress(0, objs);
+            transferWorker.ReportProgress(0, objs);
             for (int i = 0; i < lCourses.Count; i++)
             {
                 objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
-                jvhBJ5ddmb.ReportProgress(0, objs);
+                transferWorker.ReportProgress(0, objs);
                 // Each call uses the grid on the matching tab of h and the SelectedExamGroups
                 // field rather than the parameter.
-                S2_100Send(SelectedCourse[i], SelectedExamGroups, e, (DataGridView)h.TabPages[i].Controls[0], m);
+                TransferGuidanceCourseScores(SelectedCourse[i], SelectedExamGroups, e, (DataGridView)h.TabPages[i].Controls[0], m);
             }
         }
 
-        void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        void TransferWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Once cancellation has been requested, later reports are dropped so the dialog stops
             // changing.
-            if (jvhBJ5ddmb.CancellationPending)
+            if (transferWorker.CancellationPending)
                 return;
             List<object> objs = (List<object>)e.UserState;
             // Only the "Manage_Start" and "Progress" tags are acted on; any other tag is ignored.
@@ -100,7 +100,7 @@ namespace DanaToAmoozyar2
 
         }
 
-        void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        void TransferWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A cancelled or failed run, or a null result, shows no report: the progress dialog is
             // closed and nothing is reloaded. Result is read only after a run that ended well.
@@ -114,34 +114,34 @@ namespace DanaToAmoozyar2
             switch (e.Result.ToString())
             {
                 case "WinDabestan":
-                    WinDabestan();
+                    ShowNumericScoreReport();
                     break;
                 case "Dabestan":
-                    Dabestan();
+                    ShowDescriptiveScoreReport();
                     break;
                 case "Azo2Dabestan":
-                    Azo2Dabestan();
+                    ShowGuidanceBothScoreReport();
                     break;
                 case "G_H_O":
-                    G_H_O();
+                    ShowHighSchoolScoreReport();
                     break;
                 case "AmoozyarAzo2":
-                    AmoozyarAzo2();
+                    ShowHighSchoolBothScoreReport();
                     break;
                 case "Azo2":
-                    Azo2();
+                    ShowGuidanceScoreReport();
                     break;
                 default:
                     break;
             }
         }
 
-        #region AmoozyarAzo2
+        #region ShowHighSchoolBothScoreReport
 
         /// <summary>
         /// گزارش نتیجه نمایش
         /// </summary>
-        private void AmoozyarAzo2()
+        private void ShowHighSchoolBothScoreReport()
         {
             // Builds the summary from the Both counters. Inserted and Updated always print a line,
             // even at zero, while Exist prints only when it is nonzero.
@@ -161,34 +161,34 @@ namespace DanaToAmoozyar2
                 s += "تعدادی از دانش آموزان در تنظیمات دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در تنظیمات دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
             // Restores the saved cursor before the modal message box so the user does not see a
             // wait cursor while reading.
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
             frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             // Saves the current cursor, then shows the wait cursor while the lists reload. The
             // last line of the method restores it.
-            JPBualVkXr = Cursor;
+            savedCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
-            ReloadData();
+            ReloadHighSchoolScoreTabs();
             // Primary grades rebind W4bu0Tnmxd; every other grade rebinds rb1uTxPlAQ.
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.دوره_ابتدایی)
                 frmExamGroupSelectionDabestan.MustRebind = true;
             else
                 frmExamGroupSelection.MustRebind = true;
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
         }
 
         #endregion
 
-        #region Azo2
+        #region ShowGuidanceScoreReport
 
         /// <summary>
         /// گزارش نتیجه انتقال
         /// </summary>
-        private void Azo2()
+        private void ShowGuidanceScoreReport()
         {
             string s = "اطلاعات انتقال یافته:\r\n";
-            // Same report as AmoozyarAzo2, read from the TransferManagerGuide counters.
+            // Same report as ShowHighSchoolBothScoreReport, read from the TransferManagerGuide counters.
             if (TransferManagerGuide.Inserted != 0)
                 s += "درس هایی که به تنظیمات درسی اضافه شدند: " + TransferManagerGuide.Inserted + "\r\n";
             else
@@ -201,26 +201,26 @@ namespace DanaToAmoozyar2
                 s += "درس هایی که در تنظیمات درسی وجود دارند: " + TransferManagerGuide.Exist + "\r\n";
             if (TransferManagerGuide.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در تنظیمات دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در تنظیمات دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
             // Here the message box is shown before the progress dialog is closed.
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             frmProgressBar.Close();
-            JPBualVkXr = Cursor;
+            savedCursor = Cursor;
             Cursor = Cursors.WaitCursor;
-            // Reloads with ReloadAzo2Data and always rebinds rb1uTxPlAQ, whatever the grade.
-            ReloadAzo2Data();
+            // Reloads with ReloadGuidanceScoreTabs and always rebinds rb1uTxPlAQ, whatever the grade.
+            ReloadGuidanceScoreTabs();
             frmExamGroupSelection.MustRebind = true;
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
         }
 
         #endregion
 
-        #region G_H_O
+        #region ShowHighSchoolScoreReport
 
         /// <summary>
         /// گزارش نتیجه انتقال
         /// </summary>
-        private void G_H_O()
+        private void ShowHighSchoolScoreReport()
         {
             string s = "اطلاعات انتقال یافته:\r\n";
             // Same report, read from the TransferManager counters.
@@ -236,30 +236,30 @@ namespace DanaToAmoozyar2
                 s += "درس هایی که در تنظیمات درسی وجود دارند: " + TransferManager.Exist + "\r\n";
             if (TransferManager.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در تنظیمات دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در تنظیمات دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
             frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
-            JPBualVkXr = Cursor;
+            savedCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
-            ReloadData();
+            ReloadHighSchoolScoreTabs();
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.دوره_ابتدایی)
                 frmExamGroupSelectionDabestan.MustRebind = true;
             else
                 frmExamGroupSelection.MustRebind = true;
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
         }
 
         #endregion
 
-        #region Azo2Dabestan
+        #region ShowGuidanceBothScoreReport
 
         /// <summary>
         /// گزارش نتیجه انتقال
         /// </summary>
-        private void Azo2Dabestan()
+        private void ShowGuidanceBothScoreReport()
         {
-            // Report read from the Both counters, followed by an Azo2 reload.
+            // Report read from the Both counters, followed by an ShowGuidanceScoreReport reload.
             string s = "اطلاعات انتقال یافته:\r\n";
             if (Both.Inserted != 0)
                 s += "درس هایی که به تنظیمات درسی اضافه شدند: " + Both.Inserted + "\r\n";
@@ -276,23 +276,23 @@ namespace DanaToAmoozyar2
             // This path never sets the wait cursor. The final line still assigns the saved cursor.
             frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
-            ReloadAzo2Data();
+            ReloadGuidanceScoreTabs();
             // The آمادگی grade rebinds UlZuFBggWA; every other grade rebinds rb1uTxPlAQ.
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.آمادگی)
                 frmWinExamGroupSelection.MustRebind = true;
             else
                 frmExamGroupSelection.MustRebind = true;
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
         }
 
         #endregion
 
-        #region Dabestan
+        #region ShowDescriptiveScoreReport
 
         /// <summary>
         /// گزارش نتیجه نمایش
         /// </summary>
-        private void Dabestan()
+        private void ShowDescriptiveScoreReport()
         {
             string s = "اطلاعات انتقال یافته:\r\n";
             // Wording here refers to the lesson table instead of lesson settings, and the counters
@@ -309,29 +309,29 @@ namespace DanaToAmoozyar2
                 s += "درس هایی که در جدول درسی وجود دارند: " + TransferManagerDabestan.Exist + "\r\n";
             if (TransferManagerDabestan.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در جدول دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در جدول دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
             frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
-            JPBualVkXr = Cursor;
+            savedCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
-            ReloadDabestanData();
-            // Both Dabestan paths rebind the same control, WZIuieaGrj.
+            ReloadDescriptiveScoreTabs();
+            // Both ShowDescriptiveScoreReport paths rebind the same control, WZIuieaGrj.
             frmWinExamGroupSelectionDabestan.MustRebind = true;
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
         }
 
         #endregion
 
-        #region WinDabestan
+        #region ShowNumericScoreReport
 
         /// <summary>
         /// گزارش نتیجه انتقال
         /// </summary>
-        private void WinDabestan()
+        private void ShowNumericScoreReport()
         {
             string s = "اطلاعات انتقال یافته:\r\n";
-            // Same counters as Dabestan; only the reload method differs.
+            // Same counters as ShowDescriptiveScoreReport; only the reload method differs.
             if (TransferManagerDabestan.Inserted != 0)
                 s += "درس هایی که به جدول درسی اضافه شدند: " + TransferManagerDabestan.Inserted + "\r\n";
             else
@@ -344,15 +344,15 @@ namespace DanaToAmoozyar2
                 s += "درس هایی که در جدول درسی وجود دارند: " + TransferManagerDabestan.Exist + "\r\n";
             if (TransferManagerDabestan.StdNotFound == true)
                 s += "تعدادی از دانش آموزان در جدول دانش آموزی موجود نیستند و یا هیچ شماره ای مطابق با شماره ملی آنها در جدول دانش آموزی موجود نمی باشد. این دانش آموزان انتقال نخواهند یافت.";
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
             frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
-            JPBualVkXr = Cursor;
+            savedCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
-            ReloadWinDabestanData();
+            ReloadNumericScoreTabs();
             frmWinExamGroupSelectionDabestan.MustRebind = true;
-            Cursor = JPBualVkXr;
+            Cursor = savedCursor;
         }
 
         #endregion
@@ -363,97 +363,97 @@ namespace DanaToAmoozyar2
         // so their target grids show what the target now holds.
 
         /// <summary>The score tabs of .4 (the "D3" and "D1" sends).</summary>
-        private void ReloadData()
+        private void ReloadHighSchoolScoreTabs()
         {
-            frm5840DanaCheckedChanged();
+            BuildHighSchoolScoreTabs();
         }
 
         /// <summary>The score tabs of .5 (its send's two modes).</summary>
-        private void ReloadAzo2Data()
+        private void ReloadGuidanceScoreTabs()
         {
-            ImportToExcel();
+            BuildGuidanceScoreTabs();
         }
 
         /// <summary>The descriptive score tabs of .7 ("DescSch", "EnterGroup").</summary>
-        private void ReloadDabestanData()
+        private void ReloadDescriptiveScoreTabs()
         {
             ShowCountTabs();
         }
 
         /// <summary>The numeric score tabs ("Desc").</summary>
-        private void ReloadWinDabestanData()
+        private void ReloadNumericScoreTabs()
         {
             PrepareCourseTables();
         }
 
         #endregion
 
-        private void cbLevels_SelectedIndexChanged(object sender, EventArgs e)
+        private void TeacherYear_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The first entry is handled separately. The class list is filled through the
             // two-argument overload, and the student list stays disabled until a class is chosen.
-            if (t3iWmusU7F.SelectedIndex == 0)
+            if (cbDHPYearTalar.SelectedIndex == 0)
             {
-                SetComboBox(lw, true);
-                SxVIXCU0Ot.Enabled = false;
+                SetComboBox(cbTeacherSourcePeriod, true);
+                dgvSourceTeachers.Enabled = false;
                 return;
             }
-            FillcbClasses(Convert.ToInt32(t3iWmusU7F.SelectedValue));
+            FillTeacherPeriods(Convert.ToInt32(cbDHPYearTalar.SelectedValue));
         }
 
-        private void cbClasses_SelectedIndexChanged(object sender, EventArgs e)
+        private void TeacherPeriod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            toolTip.SetToolTip(lw, lw.Text);
+            toolTip.SetToolTip(cbTeacherSourcePeriod, cbTeacherSourcePeriod.Text);
 
             // Students are loaded from the manager that matches the current grade.
             switch (Global.WhichGrade)
             {
                 case Global.DanaAppGrades.دوره_ابتدایی:
-                    SxVIXCU0Ot.DataSource = DanaHManager.GetTeachers(Convert.ToInt32(t3iWmusU7F.SelectedValue), Convert.ToInt32(lw.SelectedValue));
+                    dgvSourceTeachers.DataSource = DanaHManager.GetTeachers(Convert.ToInt32(cbDHPYearTalar.SelectedValue), Convert.ToInt32(cbTeacherSourcePeriod.SelectedValue));
                     break;
                 case Global.DanaAppGrades.دوره_متوسطه:
-                    SxVIXCU0Ot.DataSource = DanaGManager.GetTeachersFor_Semester_Dore(Convert.ToInt32(t3iWmusU7F.SelectedValue), Convert.ToInt32(lw.SelectedValue));
+                    dgvSourceTeachers.DataSource = DanaGManager.GetTeachersFor_Semester_Dore(Convert.ToInt32(cbDHPYearTalar.SelectedValue), Convert.ToInt32(cbTeacherSourcePeriod.SelectedValue));
                     break;
-                // Pre-university falls through to the default branch, as in FillcbClasses.
+                // Pre-university falls through to the default branch, as in FillTeacherPeriods.
                 case Global.DanaAppGrades.دوره_پیش_دانشگاهی:
                 default:
-                    SxVIXCU0Ot.DataSource = Dana.TeachersInDana();
+                    dgvSourceTeachers.DataSource = Dana.TeachersInDana();
                     break;
             }
-            SxVIXCU0Ot.Enabled = true;
+            dgvSourceTeachers.Enabled = true;
         }
 
         /// <summary>
         /// Fills the class list for one level and disables the student list, so a stale student
         /// list cannot stay usable after the level changes.
         /// </summary>
-        private void FillcbClasses(int levelId)
+        private void FillTeacherPeriods(int levelId)
         {
             switch (Global.WhichGrade)
             {
                 case Global.DanaAppGrades.دوره_ابتدایی:
-                    lw.DataSource = DanaHManager.GetDores(levelId, true);
+                    cbTeacherSourcePeriod.DataSource = DanaHManager.GetDores(levelId, true);
                     break;
                 case Global.DanaAppGrades.دوره_متوسطه:
-                    lw.DataSource = DanaGManager.GetDoresFor_Semester(levelId, true);
+                    cbTeacherSourcePeriod.DataSource = DanaGManager.GetDoresFor_Semester(levelId, true);
                     break;
                 // Pre-university falls through to the default branch and uses Dana.DoreInDana.
                 case Global.DanaAppGrades.دوره_پیش_دانشگاهی:
                 default:
-                    lw.DataSource = Dana.DoreInDana(levelId);
+                    cbTeacherSourcePeriod.DataSource = Dana.DoreInDana(levelId);
                     break;
             }
-            lw.Enabled = true;
-            SxVIXCU0Ot.Enabled = false;
+            cbTeacherSourcePeriod.Enabled = true;
+            dgvSourceTeachers.Enabled = false;
         }
 
-        private void cbGrade_SelectedIndexChanged(object sender, EventArgs e)
+        private void TeacherAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Primary and secondary grades get lessons filtered by the selected grade, with false
             // passed as the second argument. All other grades get every lesson from Amoozyar2.
-            t6pINOVjWK.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.دوره_ابتدایی) || (Global.WhichGrade == Global.DanaAppGrades.دوره_متوسطه))
-                ? AmoozyarManager.GetTblPersonal(Convert.ToInt32(BGTWGbArFK.SelectedValue), false) : Amoozyar2.PersonalsInAmooz2();
-            t6pINOVjWK.Enabled = true;
+            dgvTargetTeachers.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.دوره_ابتدایی) || (Global.WhichGrade == Global.DanaAppGrades.دوره_متوسطه))
+                ? AmoozyarManager.GetTblPersonal(Convert.ToInt32(cbDAmoozerPishBinyTalaar.SelectedValue), false) : Amoozyar2.PersonalsInAmooz2();
+            dgvTargetTeachers.Enabled = true;
         }
     }
 }

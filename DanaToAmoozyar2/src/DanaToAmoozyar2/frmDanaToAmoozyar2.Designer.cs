@@ -36,8 +36,8 @@ namespace DanaToAmoozyar2
             this.chGhUnCheckAmoozyar = new System.Windows.Forms.CheckBox();
             this.tabPPPTalar = new System.Windows.Forms.TabPage();
             this.tabGH = new System.Windows.Forms.TabPage();
-            this.checkBox43 = new System.Windows.Forms.CheckBox();
-            this.checkBox44 = new System.Windows.Forms.CheckBox();
+            this.chkPrimaryStudentsCheckAll = new System.Windows.Forms.CheckBox();
+            this.chkPrimaryStudentsUncheckAll = new System.Windows.Forms.CheckBox();
             this.dgbPPExamSelect = new System.Windows.Forms.GroupBox();
             this.cbPGNXamGroupsYear = new ListComboBox();
             this.dgvPDaneshamooz = new System.Windows.Forms.DataGridView();
@@ -51,8 +51,8 @@ namespace DanaToAmoozyar2
             this.dgvDateReadAmozGTkRow = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnDAmozerGhalak = new System.Windows.Forms.Button();
             this.tabGHDabestan = new System.Windows.Forms.TabPage();
-            this.checkBox47 = new System.Windows.Forms.CheckBox();
-            this.checkBox48 = new System.Windows.Forms.CheckBox();
+            this.chkPrimaryTeachersCheckAll = new System.Windows.Forms.CheckBox();
+            this.chkPrimaryTeachersUncheckAll = new System.Windows.Forms.CheckBox();
             this.dgvPDabesanReadmotagha = new System.Windows.Forms.DataGridView();
             this.dgvPDabesanReadmotaghaSel = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.tabGHDabestanTalar = new System.Windows.Forms.TabPage();
@@ -71,8 +71,8 @@ namespace DanaToAmoozyar2
             this.dgvPressureDabestanSel = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.tabGGTalar = new System.Windows.Forms.TabPage();
             this.lblDarDarasMzAlk = new System.Windows.Forms.Label();
-            this.checkBox45 = new System.Windows.Forms.CheckBox();
-            this.checkBox46 = new System.Windows.Forms.CheckBox();
+            this.chkHighSchoolStudentsCheckAll = new System.Windows.Forms.CheckBox();
+            this.chkHighSchoolStudentsUncheckAll = new System.Windows.Forms.CheckBox();
             this.tabGhGo = new System.Windows.Forms.TabPage();
             this.cbCoursesType = new ListComboBox();
             this.tabGP = new System.Windows.Forms.TabPage();
@@ -161,22 +161,22 @@ namespace DanaToAmoozyar2
             // tabGH: primary-school students into a class (.5, .6); below them the first part's
             // student grid and exam-group list, which no part holds
             // 
-            this.tabGH.Controls.Add(this.checkBox43);
-            this.tabGH.Controls.Add(this.checkBox44);
+            this.tabGH.Controls.Add(this.chkPrimaryStudentsCheckAll);
+            this.tabGH.Controls.Add(this.chkPrimaryStudentsUncheckAll);
             this.tabGH.Controls.Add(this.dgbPPExamSelect);
             this.tabGH.Controls.Add(this.dgvPDaneshamooz);
             this.tabGH.Name = "tabGH";
             this.tabGH.Text = "انتقال دانش آموزان دبستان";
-            this.checkBox43.AutoSize = true;
-            this.checkBox43.Location = new System.Drawing.Point(10, 505);
-            this.checkBox43.Name = "checkBox43";
-            this.checkBox43.Text = "انتخاب همه";
-            this.checkBox43.CheckedChanged += new System.EventHandler(this.checkBox43_CheckChanged);
-            this.checkBox44.AutoSize = true;
-            this.checkBox44.Location = new System.Drawing.Point(130, 505);
-            this.checkBox44.Name = "checkBox44";
-            this.checkBox44.Text = "لغو انتخاب همه";
-            this.checkBox44.CheckedChanged += new System.EventHandler(this.checkBox44_CheckChanged);
+            this.chkPrimaryStudentsCheckAll.AutoSize = true;
+            this.chkPrimaryStudentsCheckAll.Location = new System.Drawing.Point(10, 505);
+            this.chkPrimaryStudentsCheckAll.Name = "chkPrimaryStudentsCheckAll";
+            this.chkPrimaryStudentsCheckAll.Text = "انتخاب همه";
+            this.chkPrimaryStudentsCheckAll.CheckedChanged += new System.EventHandler(this.PrimaryStudentsCheckAll_CheckedChanged);
+            this.chkPrimaryStudentsUncheckAll.AutoSize = true;
+            this.chkPrimaryStudentsUncheckAll.Location = new System.Drawing.Point(130, 505);
+            this.chkPrimaryStudentsUncheckAll.Name = "chkPrimaryStudentsUncheckAll";
+            this.chkPrimaryStudentsUncheckAll.Text = "لغو انتخاب همه";
+            this.chkPrimaryStudentsUncheckAll.CheckedChanged += new System.EventHandler(this.PrimaryStudentsUncheckAll_CheckedChanged);
             this.dgbPPExamSelect.Controls.Add(this.cbPGNXamGroupsYear);
             this.dgbPPExamSelect.Enabled = false;
             this.dgbPPExamSelect.Location = new System.Drawing.Point(330, 490);
@@ -193,7 +193,7 @@ namespace DanaToAmoozyar2
             this.dgvPDaneshamooz.Location = new System.Drawing.Point(10, 540);
             this.dgvPDaneshamooz.Name = "dgvPDaneshamooz";
             this.dgvPDaneshamooz.Size = new System.Drawing.Size(860, 110);
-            this.dgvPDaneshamooz.EnabledChanged += new System.EventHandler(this.dataGridView5_EnabledChanged);
+            this.dgvPDaneshamooz.EnabledChanged += new System.EventHandler(this.PrimaryStudentGrid_EnabledChanged);
             this.dgvPDaneshamoozSel.HeaderText = "انتخاب";
             this.dgvPDaneshamoozSel.Name = "dgvPDaneshamoozSel";
             // 
@@ -223,7 +223,7 @@ namespace DanaToAmoozyar2
             this.dgvGhTalarDabestanReadMotaghayyer.Location = new System.Drawing.Point(10, 530);
             this.dgvGhTalarDabestanReadMotaghayyer.Name = "dgvGhTalarDabestanReadMotaghayyer";
             this.dgvGhTalarDabestanReadMotaghayyer.Size = new System.Drawing.Size(425, 110);
-            this.dgvGhTalarDabestanReadMotaghayyer.EnabledChanged += new System.EventHandler(this.btnDAmoozerGhalak_EnabledChanged);
+            this.dgvGhTalarDabestanReadMotaghayyer.EnabledChanged += new System.EventHandler(this.PrimaryCourseGrids_EnabledChanged);
             this.dgvGhTalarDabestanReadMotaghayyerSel.HeaderText = "انتخاب";
             this.dgvGhTalarDabestanReadMotaghayyerSel.Name = "dgvGhTalarDabestanReadMotaghayyerSel";
             this.dgvDateReadAmozGTk.AllowUserToAddRows = false;
@@ -233,7 +233,7 @@ namespace DanaToAmoozyar2
             this.dgvDateReadAmozGTk.Name = "dgvDateReadAmozGTk";
             this.dgvDateReadAmozGTk.Size = new System.Drawing.Size(425, 110);
             this.dgvDateReadAmozGTk.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dgvDateRead_RowPostPaint);
-            this.dgvDateReadAmozGTk.EnabledChanged += new System.EventHandler(this.btnDAmoozerGhalak_EnabledChanged);
+            this.dgvDateReadAmozGTk.EnabledChanged += new System.EventHandler(this.PrimaryCourseGrids_EnabledChanged);
             this.dgvDateReadAmozGTkRow.HeaderText = "ردیف";
             this.dgvDateReadAmozGTkRow.Name = "dgvDateReadAmozGTkRow";
             this.dgvDateReadAmozGTkRow.ReadOnly = true;
@@ -246,21 +246,21 @@ namespace DanaToAmoozyar2
             // tabGHDabestan: primary-school teachers (.6); below them the first part's grid, which
             // no part holds
             // 
-            this.tabGHDabestan.Controls.Add(this.checkBox47);
-            this.tabGHDabestan.Controls.Add(this.checkBox48);
+            this.tabGHDabestan.Controls.Add(this.chkPrimaryTeachersCheckAll);
+            this.tabGHDabestan.Controls.Add(this.chkPrimaryTeachersUncheckAll);
             this.tabGHDabestan.Controls.Add(this.dgvPDabesanReadmotagha);
             this.tabGHDabestan.Name = "tabGHDabestan";
             this.tabGHDabestan.Text = "انتقال معلمان دبستان";
-            this.checkBox47.AutoSize = true;
-            this.checkBox47.Location = new System.Drawing.Point(10, 505);
-            this.checkBox47.Name = "checkBox47";
-            this.checkBox47.Text = "انتخاب همه";
-            this.checkBox47.CheckedChanged += new System.EventHandler(this.checkBox47_CheckedChanged);
-            this.checkBox48.AutoSize = true;
-            this.checkBox48.Location = new System.Drawing.Point(130, 505);
-            this.checkBox48.Name = "checkBox48";
-            this.checkBox48.Text = "لغو انتخاب همه";
-            this.checkBox48.CheckedChanged += new System.EventHandler(this.checkBox48_CheckChanged);
+            this.chkPrimaryTeachersCheckAll.AutoSize = true;
+            this.chkPrimaryTeachersCheckAll.Location = new System.Drawing.Point(10, 505);
+            this.chkPrimaryTeachersCheckAll.Name = "chkPrimaryTeachersCheckAll";
+            this.chkPrimaryTeachersCheckAll.Text = "انتخاب همه";
+            this.chkPrimaryTeachersCheckAll.CheckedChanged += new System.EventHandler(this.PrimaryTeachersCheckAll_CheckedChanged);
+            this.chkPrimaryTeachersUncheckAll.AutoSize = true;
+            this.chkPrimaryTeachersUncheckAll.Location = new System.Drawing.Point(130, 505);
+            this.chkPrimaryTeachersUncheckAll.Name = "chkPrimaryTeachersUncheckAll";
+            this.chkPrimaryTeachersUncheckAll.Text = "لغو انتخاب همه";
+            this.chkPrimaryTeachersUncheckAll.CheckedChanged += new System.EventHandler(this.PrimaryTeachersUncheckAll_CheckedChanged);
             this.dgvPDabesanReadmotagha.AllowUserToAddRows = false;
             this.dgvPDabesanReadmotagha.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dgvPDabesanReadmotaghaSel });
             this.dgvPDabesanReadmotagha.Location = new System.Drawing.Point(10, 530);
@@ -335,24 +335,24 @@ namespace DanaToAmoozyar2
             // tabGGTalar: high-school students (.2) and the first part's marks of their grid
             // 
             this.tabGGTalar.Controls.Add(this.lblDarDarasMzAlk);
-            this.tabGGTalar.Controls.Add(this.checkBox45);
-            this.tabGGTalar.Controls.Add(this.checkBox46);
+            this.tabGGTalar.Controls.Add(this.chkHighSchoolStudentsCheckAll);
+            this.tabGGTalar.Controls.Add(this.chkHighSchoolStudentsUncheckAll);
             this.tabGGTalar.Name = "tabGGTalar";
             this.tabGGTalar.Text = "انتقال دانش آموزان";
             this.lblDarDarasMzAlk.AutoSize = true;
             this.lblDarDarasMzAlk.Location = new System.Drawing.Point(400, 72);
             this.lblDarDarasMzAlk.Name = "lblDarDarasMzAlk";
             this.lblDarDarasMzAlk.Text = "درس";
-            this.checkBox45.AutoSize = true;
-            this.checkBox45.Location = new System.Drawing.Point(130, 70);
-            this.checkBox45.Name = "checkBox45";
-            this.checkBox45.Text = "انتخاب همه";
-            this.checkBox45.CheckedChanged += new System.EventHandler(this.checkBox45_CheckChanged);
-            this.checkBox46.AutoSize = true;
-            this.checkBox46.Location = new System.Drawing.Point(250, 70);
-            this.checkBox46.Name = "checkBox46";
-            this.checkBox46.Text = "لغو انتخاب همه";
-            this.checkBox46.CheckedChanged += new System.EventHandler(this.checkBox46_CheckedChanged);
+            this.chkHighSchoolStudentsCheckAll.AutoSize = true;
+            this.chkHighSchoolStudentsCheckAll.Location = new System.Drawing.Point(130, 70);
+            this.chkHighSchoolStudentsCheckAll.Name = "chkHighSchoolStudentsCheckAll";
+            this.chkHighSchoolStudentsCheckAll.Text = "انتخاب همه";
+            this.chkHighSchoolStudentsCheckAll.CheckedChanged += new System.EventHandler(this.HighSchoolStudentsCheckAll_CheckedChanged);
+            this.chkHighSchoolStudentsUncheckAll.AutoSize = true;
+            this.chkHighSchoolStudentsUncheckAll.Location = new System.Drawing.Point(250, 70);
+            this.chkHighSchoolStudentsUncheckAll.Name = "chkHighSchoolStudentsUncheckAll";
+            this.chkHighSchoolStudentsUncheckAll.Text = "لغو انتخاب همه";
+            this.chkHighSchoolStudentsUncheckAll.CheckedChanged += new System.EventHandler(this.HighSchoolStudentsUncheckAll_CheckedChanged);
             // 
             // tabGhGo: high-school courses (.3) and the course types that Load binds
             // 
@@ -421,19 +421,19 @@ namespace DanaToAmoozyar2
             this.tabGH.PerformLayout();
             this.tabPPP.ResumeLayout(false);
             this.tabPPP.PerformLayout();
-            this.jvhBJ5ddmb = new System.ComponentModel.BackgroundWorker();
-            this.jvhBJ5ddmb.WorkerReportsProgress = true;
-            this.jvhBJ5ddmb.WorkerSupportsCancellation = true;
+            this.transferWorker = new System.ComponentModel.BackgroundWorker();
+            this.transferWorker.WorkerReportsProgress = true;
+            this.transferWorker.WorkerSupportsCancellation = true;
             // The parts .2 to .10 of the form put their controls on these pages.
-            InitializePart2();
-            InitializePart3();
-            InitializePart4();
-            InitializePart5();
-            InitializePart6();
-            InitializePart7();
-            InitializePart8();
-            InitializePart9();
-            InitializePart10();
+            InitializeStudentTransfers();
+            InitializeCourseAndTeacherTransfers();
+            InitializeHighSchoolScores();
+            InitializeGuidanceScoresAndPrimaryStudents();
+            InitializePrimaryTransfers();
+            InitializeDescriptiveScores();
+            InitializeNumericScores();
+            InitializeTransferWorker();
+            InitializeOneClickConversion();
             this.tabVariz.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -447,17 +447,17 @@ namespace DanaToAmoozyar2
         private ExamGroupSelectionDabestan frmExamGroupSelectionDabestan;
         private ExamGroupSelectionWinDabestan frmWinExamGroupSelectionDabestan;
         private System.Windows.Forms.ToolTip toolTip;
-        private System.ComponentModel.BackgroundWorker jvhBJ5ddmb;
+        private System.ComponentModel.BackgroundWorker transferWorker;
 
-        partial void InitializePart2();
-        partial void InitializePart3();
-        partial void InitializePart4();
-        partial void InitializePart5();
-        partial void InitializePart6();
-        partial void InitializePart7();
-        partial void InitializePart8();
-        partial void InitializePart9();
-        partial void InitializePart10();
+        partial void InitializeStudentTransfers();
+        partial void InitializeCourseAndTeacherTransfers();
+        partial void InitializeHighSchoolScores();
+        partial void InitializeGuidanceScoresAndPrimaryStudents();
+        partial void InitializePrimaryTransfers();
+        partial void InitializeDescriptiveScores();
+        partial void InitializeNumericScores();
+        partial void InitializeTransferWorker();
+        partial void InitializeOneClickConversion();
         private System.Windows.Forms.TabControl tabVariz;
         private System.Windows.Forms.TabPage tabPValP;
         private System.Windows.Forms.TabPage tabPPP;
@@ -513,8 +513,8 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.Label dfDoreonFDana;
         private System.Windows.Forms.CheckBox chGhAllAmoozyar;
         private System.Windows.Forms.CheckBox chGhUnCheckAmoozyar;
-        private System.Windows.Forms.CheckBox checkBox43;
-        private System.Windows.Forms.CheckBox checkBox44;
+        private System.Windows.Forms.CheckBox chkPrimaryStudentsCheckAll;
+        private System.Windows.Forms.CheckBox chkPrimaryStudentsUncheckAll;
         private System.Windows.Forms.GroupBox dgbPPExamSelect;
         private System.Windows.Forms.ComboBox cbPGNXamGroupsYear;
         private System.Windows.Forms.DataGridView dgvPDaneshamooz;
@@ -526,8 +526,8 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.DataGridView dgvDateReadAmozGTk;
         private System.Windows.Forms.DataGridViewTextBoxColumn dgvDateReadAmozGTkRow;
         private System.Windows.Forms.Button btnDAmozerGhalak;
-        private System.Windows.Forms.CheckBox checkBox47;
-        private System.Windows.Forms.CheckBox checkBox48;
+        private System.Windows.Forms.CheckBox chkPrimaryTeachersCheckAll;
+        private System.Windows.Forms.CheckBox chkPrimaryTeachersUncheckAll;
         private System.Windows.Forms.DataGridView dgvPDabesanReadmotagha;
         private System.Windows.Forms.DataGridViewCheckBoxColumn dgvPDabesanReadmotaghaSel;
         private System.Windows.Forms.CheckBox chGhALLPres;
@@ -543,8 +543,8 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.DataGridView dgvPressureDabestan;
         private System.Windows.Forms.DataGridViewCheckBoxColumn dgvPressureDabestanSel;
         private System.Windows.Forms.Label lblDarDarasMzAlk;
-        private System.Windows.Forms.CheckBox checkBox45;
-        private System.Windows.Forms.CheckBox checkBox46;
+        private System.Windows.Forms.CheckBox chkHighSchoolStudentsCheckAll;
+        private System.Windows.Forms.CheckBox chkHighSchoolStudentsUncheckAll;
         private System.Windows.Forms.ComboBox cbCoursesType;
         private System.Windows.Forms.DataGridView dgvDAmozerGhTkol;
     }

@@ -167,7 +167,7 @@ namespace DanaToAmoozyar2
 
 	                cbDHPYearTalar.DataSource = Both.AddEmptyRow(dthYears);
 	                cbDHPYearTalar.SelectedIndex = iYears;
-	                cbLevels_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                TeacherYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                DataTable dthYearsAmooz = LinqDana.AmoozyarManager.GetTblYears(true);
 	                int iYearsAmooz = LinqDana.AmoozyarManager.GetCurrentYearIndex(dthYearsAmooz) + 1;
@@ -186,7 +186,7 @@ namespace DanaToAmoozyar2
 
 	                cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(dthYearsAmooz);
 	                cbDAmoozerPishBinyTalaar.SelectedIndex = iYearsAmooz;
-	                cbGrade_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                TeacherAmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // This grid is filled from the selected value of cbDAmoozerPishBinyTalaar, so
 	                // it must come after that combo's index is set; the empty row's value is 0.
@@ -202,7 +202,7 @@ namespace DanaToAmoozyar2
 	                cbPGradFarmN.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
 	                cbPGradFarmN.SelectedIndex = cbPGradFarmN.Items.Count - 1;
 
-	                JUIquoCSuZ(new object(), EventArgs.Empty);
+	                DescriptiveSourceYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 
                     cbPGNYearDabestanFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
@@ -210,13 +210,13 @@ namespace DanaToAmoozyar2
                     // combos are bound to the same table and so hold the same number of items.
                     cbPGNYearDabestanFarm.SelectedIndex = cbPGradFarmN.Items.Count - 1;
 
-                    PTJVMAK32S(new object(), EventArgs.Empty);
+                    PrimaryTeacherSourceYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 
 	                cbPGNGheleHTalarFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
 	                cbPGNGheleHTalarFarm.SelectedIndex = cbPGNGheleHTalarFarm.Items.Count - 1;
 
-	                C11VS7To4d(new object(), EventArgs.Empty);
+	                PrimaryCourseSourceYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                
                     cbPGNDabestanGheleYearFarm.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
@@ -229,23 +229,23 @@ namespace DanaToAmoozyar2
 	                int iAmoozyarpYearGrad1 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtAmoozyarpYearsGrad1) + 1;
 	                cbPGNGradYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNGradYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                comboBoxTransferAmoozyarLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                PrimaryStudentTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbPGNConfirmYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNConfirmYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                ArchiveComboBox_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                DescriptiveTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbPGNPishBinyYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNPishBinyYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                reoqA8bEJM(new object(), EventArgs.Empty);
+	                PrimaryTeacherTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbPGNGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNGhTalarYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                ny(new object(), EventArgs.Empty);
+	                PrimaryCourseTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                cbPGNConfirmGhTalarYear.DataSource = Both.AddEmptyRow(dtAmoozyarpYearsGrad1);
 	                cbPGNConfirmGhTalarYear.SelectedIndex = iAmoozyarpYearGrad1;
-	                cmbbEducationGrade_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                NumericTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // This combo is bound straight to ExamGroups without AddEmptyRow, so index 0
 	                // is a real group and not a blank choice.
@@ -256,7 +256,7 @@ namespace DanaToAmoozyar2
 	                DataTable dtgDanaYearsGrad3 = LinqDana.DanaGManager.GetTimesFor__semester(true);
 	                cbDHPYearTalar.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
 	                cbDHPYearTalar.SelectedIndex = cbDHPYearTalar.Items.Count - 1;
-	                cbLevels_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                TeacherYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // For p_6 this combo is filled with Dana year rows and not with course types,
 	                // and its selection is taken from the end of the list.
@@ -271,14 +271,14 @@ namespace DanaToAmoozyar2
 
 	                cbGNConfirmGrdDan.DataSource = Both.AddEmptyRow(dtgDanaYearsGrad3);
 	                cbGNConfirmGrdDan.SelectedIndex = cbGNConfirmGrdDan.Items.Count - 1;
-	                comboBoxEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                GuidanceScoreSourceYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 
 	                DataTable dtgAmoozyarYearsGrad3 = LinqDana.AmoozyarManager.GetTblYears(true);
 	                int igAmoozyarYearGrad3 = LinqDana.AmoozyarManager.GetCurrentYearIndex(dtgAmoozyarYearsGrad3) + 1;
 	                cbDAmoozerPishBinyTalaar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                cbDAmoozerPishBinyTalaar.SelectedIndex = igAmoozyarYearGrad3;
-	                cbGrade_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                TeacherAmoozyarYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 	                cbGNSalAmoozyar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                cbGNSalAmoozyar.SelectedIndex = igAmoozyarYearGrad3;
 	                GuidanceTargetYearCombo_SelectedIndexChanged(new object(), EventArgs.Empty);
@@ -289,7 +289,7 @@ namespace DanaToAmoozyar2
 
 	                dcbDAmoozerConfirmGrdGhTalar.DataSource = Both.AddEmptyRow(dtgAmoozyarYearsGrad3);
 	                dcbDAmoozerConfirmGrdGhTalar.SelectedIndex = igAmoozyarYearGrad3;
-	                comboBoxAmoozyarEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                GuidanceScoreTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 	                dgvDAmozerGhTkol.DataSource = LinqDana.AmoozyarManager.ExamGroupsYear(Convert.ToInt32(cbDAmoozerPishBinyTalaar.SelectedValue), false);
 	                updGhAmoozyar.AutoGenerateColumns = false;
 	                break;
@@ -320,7 +320,7 @@ namespace DanaToAmoozyar2
 
 	                cbGNConfirmGrdDan.DataSource = Both.AddEmptyRow(dtDanaYears);
 	                cbGNConfirmGrdDan.SelectedIndex = iDanaYears;
-	                comboBoxEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                GuidanceScoreSourceYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                // Unconfirmed records are read with 0 and an empty string, so this grid is
 	                // filled before any year is chosen.
@@ -351,7 +351,7 @@ namespace DanaToAmoozyar2
 
 	                dcbDAmoozerConfirmGrdGhTalar.DataSource = Both.AddEmptyRow(dtAmoozyarYears);
 	                dcbDAmoozerConfirmGrdGhTalar.SelectedIndex = iAmoozyarYears;
-	                comboBoxAmoozyarEduLevel_SelectedIndexChanged(new object(), EventArgs.Empty);
+	                GuidanceScoreTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
 	                dgvDAmozerGhTkol.DataSource = Amoozyar2.ReadExamGroupsDabestanByCourse();
 
@@ -379,14 +379,14 @@ namespace DanaToAmoozyar2
 	            (c as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
 	    }
 
-	    private void dataGridView5_EnabledChanged(object c, EventArgs e)
+	    private void PrimaryStudentGrid_EnabledChanged(object c, EventArgs e)
 	    {
 	        // The exam-select grid follows this grid's enabled state, so it is usable only when
 	        // this grid is.
 	        dgbPPExamSelect.Enabled = (c as DataGridView).Enabled;
 	    }
 
-	    private void btnDAGhTalarConfirm_EnabledChanged(object c, EventArgs e)
+	    private void HighSchoolStudentGrids_EnabledChanged(object c, EventArgs e)
 	    {
 	        // The confirm button is enabled only when both grids are enabled, meaning both
 	        // selection chains have been completed.
@@ -400,7 +400,7 @@ namespace DanaToAmoozyar2
 	        }
 	    }
 
-	    private void btnDAmoozerGhalak_EnabledChanged(object c, EventArgs e)
+	    private void PrimaryCourseGrids_EnabledChanged(object c, EventArgs e)
 	    {
 	        if (dgvGhTalarDabestanReadMotaghayyer.Enabled && dgvDateReadAmozGTk.Enabled)
 	        {
@@ -412,7 +412,7 @@ namespace DanaToAmoozyar2
 	        }
 	    }
 
-	    private void btnGHTalarConfirm_EnabledChanged(object c, EventArgs e)
+	    private void GuidanceLessonGrids_EnabledChanged(object c, EventArgs e)
 	    {
 	        if (updGhAmoozyar.Enabled && dgvDAmozerGhKol.Enabled)
 	        {
@@ -424,32 +424,32 @@ namespace DanaToAmoozyar2
 	        }
 	    }
 
-	    private void checkBox48_CheckChanged(object c, EventArgs e)
+	    private void PrimaryTeachersUncheckAll_CheckedChanged(object c, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDabesanReadmotagha, false);
 	    }
 
-	    private void checkBox47_CheckedChanged(object c, EventArgs e)
+	    private void PrimaryTeachersCheckAll_CheckedChanged(object c, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDabesanReadmotagha, true);
 	    }
 
-	    private void checkBox46_CheckedChanged(object c, EventArgs e)
+	    private void HighSchoolStudentsUncheckAll_CheckedChanged(object c, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvReadDanaGoza, false);
 	    }
 
-	    private void checkBox45_CheckChanged(object c, EventArgs e)
+	    private void HighSchoolStudentsCheckAll_CheckedChanged(object c, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvReadDanaGoza, true);
 	    }
 
-	    private void checkBox44_CheckChanged(object c, EventArgs e)
+	    private void PrimaryStudentsUncheckAll_CheckedChanged(object c, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDaneshamooz, false);
 	    }
 
-	    private void checkBox43_CheckChanged(object c, EventArgs e)
+	    private void PrimaryStudentsCheckAll_CheckedChanged(object c, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDaneshamooz, true);
 	    }
