@@ -280,7 +280,7 @@ namespace DanaToAmoozyar2.Tests
                 Field<ComboBox>(picker, name).DataSource = Both.AddEmptyRow(groups);
 
             picker.ShowMe(9, 1, form);
-            Field<CheckBox>(picker, "chkCourse").Checked = true;
+            Field<CheckBox>(picker, "chkUseExam").Checked = true;
             Field<ComboBox>(picker, "cmbExam").SelectedIndex = 2;
             Field<Button>(picker, "btnOK").PerformClick();
 

@@ -105,7 +105,7 @@ namespace DanaToAmoozyar2
             return res;
         }
 
-        internal static object GradeTypeInAmooz2(long carRefNo, long levelRegID)
+        internal static object CoursesTypesInAmooz2(long carRefNo, long levelRegID)
         {
             AmoozyarDbDataContext objAmoozyarDbDataContext = Generals.DbGeneral.dbAmoozyar;
             // Single throws if levelRegID matches no row or more than one. The level-reg serial is

@@ -8,9 +8,10 @@ namespace DanaToAmoozyar2
 {
     /// <summary>
     /// The score send of the grades that write through the stored procedures of BothDB: the same
-    /// job as the form's S_100Send (TransferManager) and S2_100Send (TransferManagerGuide), with
-    /// the Both counters. The grid is laid out as theirs: the check box in cell 0, the student's
-    /// number in cell 2, and one score column for each selected group from cell 5 on.
+    /// job as the form's TransferHighSchoolCourseScores (TransferManager) and
+    /// TransferGuidanceCourseScores (TransferManagerGuide), with the Both counters. The grid is laid
+    /// out as theirs: the check box in cell 0, the student's number in cell 2, and one score column
+    /// for each selected group from cell 5 on.
     /// </summary>
     public static partial class Both
     {
@@ -23,8 +24,8 @@ namespace DanaToAmoozyar2
             int c = 4;
             for (int i = 0; i < lisExamGroup.Count; i++)
             {
-                // As in S_100Send: the second group is out of 40 outside Dana2 and Dana3 and for
-                // courses other than 219 and 112, and its scores are halved.
+                // As in TransferHighSchoolCourseScores: the second group is out of 40 outside Dana2
+                // and Dana3 and for courses other than 219 and 112, and its scores are halved.
                 double maxdef = 20;
                 bool IS5 = false;
                 if (i == 1 && Global.WhichGrade != Global.DanaAppGrades.Dana2 && Global.WhichGrade != Global.DanaAppGrades.Dana3 && courseCode != 219 && courseCode != 112)
@@ -36,7 +37,7 @@ namespace DanaToAmoozyar2
                     continue;
                 if (lisExamGroup[i] == 0)
                 {
-                    // The titles of S_100Send for the grades other than Dana3.
+                    // The titles of TransferHighSchoolCourseScores for the grades other than Dana3.
                     string title = "";
                     switch (i)
                     {

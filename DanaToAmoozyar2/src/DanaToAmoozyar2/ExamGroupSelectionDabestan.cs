@@ -13,7 +13,7 @@ namespace DanaToAmoozyar2
     public class ExamGroupSelectionDabestan : Form
     {
         private IContainer components;
-        private Panel panel;
+        private Panel pnlGroups;
         private CheckBox cbxOtherGroupm;
         private CheckBox cbxOtherGroupr;
         private CheckBox cbxOtherGroupp;
@@ -51,7 +51,7 @@ namespace DanaToAmoozyar2
             Show();
             // Lists are rebuilt only for a new exam id or when MustRebind is set; otherwise the
             // earlier picks stay.
-            if (!CheckIfNewExam(examid) || MustRebind)
+            if (!IsLoadedFor(examid) || MustRebind)
             {
                 _examGroupTable = Amoozyar2.GetExamGroups(examid);
                 cbxOtherGroupm.Checked = false;
@@ -85,22 +85,22 @@ namespace DanaToAmoozyar2
             _selectedExamGroups[2] = Convert.ToInt64(cbxSecondGroupM.SelectedValue);
         }
 
-        internal bool CheckIfNewExam(long examid)
+        internal bool IsLoadedFor(long examid)
         {
             return _examIdBuffer == examid;
         }
 
-        private void cbxOtherGroupp_CheckedChanged(object sender, EventArgs e)
+        private void OtherGroupR_CheckedChanged(object sender, EventArgs e)
         {
             cbxSecondGroupM.Enabled = cbxOtherGroupr.Checked;
         }
 
-        private void cbxOtherGroupm_CheckedChanged(object sender, EventArgs e)
+        private void OtherGroupP_CheckedChanged(object sender, EventArgs e)
         {
             cbxSecondGroupP.Enabled = cbxOtherGroupp.Checked;
         }
 
-        private void cbxOtherGroupr_CheckedChanged(object sender, EventArgs e)
+        private void OtherGroupM_CheckedChanged(object sender, EventArgs e)
         {
             cbxSecondGroupR.Enabled = cbxOtherGroupm.Checked;
         }
@@ -230,7 +230,7 @@ namespace DanaToAmoozyar2
 
         private void InitializeComponent()
         {
-            this.panel = new System.Windows.Forms.Panel();
+            this.pnlGroups = new System.Windows.Forms.Panel();
             this.cbxSecondGroupM = new System.Windows.Forms.ComboBox();
             this.cbxSecondGroupP = new System.Windows.Forms.ComboBox();
             this.cbxSecondGroupR = new System.Windows.Forms.ComboBox();
@@ -238,21 +238,21 @@ namespace DanaToAmoozyar2
             this.cbxOtherGroupr = new System.Windows.Forms.CheckBox();
             this.cbxOtherGroupp = new System.Windows.Forms.CheckBox();
             this.btnOk = new System.Windows.Forms.Button();
-            this.panel.SuspendLayout();
+            this.pnlGroups.SuspendLayout();
             this.SuspendLayout();
             // 
-            // panel
+            // pnlGroups
             // 
-            this.panel.Controls.Add(this.cbxSecondGroupM);
-            this.panel.Controls.Add(this.cbxSecondGroupP);
-            this.panel.Controls.Add(this.cbxSecondGroupR);
-            this.panel.Controls.Add(this.cbxOtherGroupm);
-            this.panel.Controls.Add(this.cbxOtherGroupr);
-            this.panel.Controls.Add(this.cbxOtherGroupp);
-            this.panel.Location = new System.Drawing.Point(5, 5);
-            this.panel.Name = "panel";
-            this.panel.Size = new System.Drawing.Size(349, 132);
-            this.panel.TabIndex = 0;
+            this.pnlGroups.Controls.Add(this.cbxSecondGroupM);
+            this.pnlGroups.Controls.Add(this.cbxSecondGroupP);
+            this.pnlGroups.Controls.Add(this.cbxSecondGroupR);
+            this.pnlGroups.Controls.Add(this.cbxOtherGroupm);
+            this.pnlGroups.Controls.Add(this.cbxOtherGroupr);
+            this.pnlGroups.Controls.Add(this.cbxOtherGroupp);
+            this.pnlGroups.Location = new System.Drawing.Point(5, 5);
+            this.pnlGroups.Name = "panel";
+            this.pnlGroups.Size = new System.Drawing.Size(349, 132);
+            this.pnlGroups.TabIndex = 0;
             // 
             // cbxSecondGroupM
             // 
@@ -326,7 +326,7 @@ namespace DanaToAmoozyar2
             this.cbxOtherGroupm.TabIndex = 4;
             this.cbxOtherGroupm.Text = "گروه آزمایشی بنیه جسمانی";
             this.cbxOtherGroupm.UseVisualStyleBackColor = true;
-            this.cbxOtherGroupm.CheckedChanged += new System.EventHandler(this.cbxOtherGroupr_CheckedChanged);
+            this.cbxOtherGroupm.CheckedChanged += new System.EventHandler(this.OtherGroupM_CheckedChanged);
             // 
             // cbxOtherGroupr
             // 
@@ -338,7 +338,7 @@ namespace DanaToAmoozyar2
             this.cbxOtherGroupr.Text = "گروه آزمایشی بنیه مطالعاتی";
             this.cbxOtherGroupr.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.cbxOtherGroupr.UseVisualStyleBackColor = true;
-            this.cbxOtherGroupr.CheckedChanged += new System.EventHandler(this.cbxOtherGroupp_CheckedChanged);
+            this.cbxOtherGroupr.CheckedChanged += new System.EventHandler(this.OtherGroupR_CheckedChanged);
             // 
             // cbxOtherGroupp
             // 
@@ -350,7 +350,7 @@ namespace DanaToAmoozyar2
             this.cbxOtherGroupp.Text = "گروه آزمایشی بنیه اجتماعی";
             this.cbxOtherGroupp.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.cbxOtherGroupp.UseVisualStyleBackColor = true;
-            this.cbxOtherGroupp.CheckedChanged += new System.EventHandler(this.cbxOtherGroupm_CheckedChanged);
+            this.cbxOtherGroupp.CheckedChanged += new System.EventHandler(this.OtherGroupP_CheckedChanged);
             // 
             // btnOk
             // 
@@ -370,7 +370,7 @@ namespace DanaToAmoozyar2
             this.ClientSize = new System.Drawing.Size(358, 198);
             this.ControlBox = false;
             this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.panel);
+            this.Controls.Add(this.pnlGroups);
             this.Font = new System.Drawing.Font("tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ExamGroupSelection";
             this.Opacity = 0.9D;
@@ -380,8 +380,8 @@ namespace DanaToAmoozyar2
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "انتخاب گروه آزمایشی دوم دانش آموزان";
             this.TopMost = true;
-            this.panel.ResumeLayout(false);
-            this.panel.PerformLayout();
+            this.pnlGroups.ResumeLayout(false);
+            this.pnlGroups.PerformLayout();
             this.ResumeLayout(false);
 
         }

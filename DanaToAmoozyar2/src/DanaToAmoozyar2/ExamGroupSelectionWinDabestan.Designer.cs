@@ -35,29 +35,29 @@ namespace DanaToAmoozyar2
         /// </summary>
         private void InitializeComponent()
         {
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.pnlGroups = new System.Windows.Forms.Panel();
             this.cmbExam = new System.Windows.Forms.ComboBox();
             this.cmbOptional = new System.Windows.Forms.ComboBox();
             this.cmbCourse = new System.Windows.Forms.ComboBox();
-            this.chkExam = new System.Windows.Forms.CheckBox();
-            this.chkCourse = new System.Windows.Forms.CheckBox();
+            this.chkUseCourse = new System.Windows.Forms.CheckBox();
+            this.chkUseExam = new System.Windows.Forms.CheckBox();
             this.chkOptional = new System.Windows.Forms.CheckBox();
             this.btnOK = new System.Windows.Forms.Button();
-            this.panel1.SuspendLayout();
+            this.pnlGroups.SuspendLayout();
             this.SuspendLayout();
             // 
-            // panel1
+            // pnlGroups
             // 
-            this.panel1.Controls.Add(this.cmbExam);
-            this.panel1.Controls.Add(this.cmbOptional);
-            this.panel1.Controls.Add(this.cmbCourse);
-            this.panel1.Controls.Add(this.chkExam);
-            this.panel1.Controls.Add(this.chkCourse);
-            this.panel1.Controls.Add(this.chkOptional);
-            this.panel1.Location = new System.Drawing.Point(5, 5);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(349, 132);
-            this.panel1.TabIndex = 0;
+            this.pnlGroups.Controls.Add(this.cmbExam);
+            this.pnlGroups.Controls.Add(this.cmbOptional);
+            this.pnlGroups.Controls.Add(this.cmbCourse);
+            this.pnlGroups.Controls.Add(this.chkUseCourse);
+            this.pnlGroups.Controls.Add(this.chkUseExam);
+            this.pnlGroups.Controls.Add(this.chkOptional);
+            this.pnlGroups.Location = new System.Drawing.Point(5, 5);
+            this.pnlGroups.Name = "pnlGroups";
+            this.pnlGroups.Size = new System.Drawing.Size(349, 132);
+            this.pnlGroups.TabIndex = 0;
             // 
             // cmbExam
             // 
@@ -77,8 +77,8 @@ namespace DanaToAmoozyar2
             this.cmbExam.TabIndex = 9;
             this.cmbExam.Tag = "2";
             this.cmbExam.ValueMember = "Serial";
-            this.cmbExam.SelectedIndexChanged += new System.EventHandler(this.cmbExam_SelectedIndexChanged);
-            this.cmbExam.EnabledChanged += new System.EventHandler(this.cmbTedadNafar_EnabledChanged);
+            this.cmbExam.SelectedIndexChanged += new System.EventHandler(this.cmbGroup_SelectedIndexChanged);
+            this.cmbExam.EnabledChanged += new System.EventHandler(this.cmbGroup_EnabledChanged);
             // 
             // cmbOptional
             // 
@@ -98,8 +98,8 @@ namespace DanaToAmoozyar2
             this.cmbOptional.TabIndex = 7;
             this.cmbOptional.Tag = "0";
             this.cmbOptional.ValueMember = "Serial";
-            this.cmbOptional.SelectedIndexChanged += new System.EventHandler(this.cmbExam_SelectedIndexChanged);
-            this.cmbOptional.EnabledChanged += new System.EventHandler(this.cmbTedadNafar_EnabledChanged);
+            this.cmbOptional.SelectedIndexChanged += new System.EventHandler(this.cmbGroup_SelectedIndexChanged);
+            this.cmbOptional.EnabledChanged += new System.EventHandler(this.cmbGroup_EnabledChanged);
             // 
             // cmbCourse
             // 
@@ -119,31 +119,31 @@ namespace DanaToAmoozyar2
             this.cmbCourse.TabIndex = 6;
             this.cmbCourse.Tag = "1";
             this.cmbCourse.ValueMember = "Serial";
-            this.cmbCourse.SelectedIndexChanged += new System.EventHandler(this.cmbExam_SelectedIndexChanged);
-            this.cmbCourse.EnabledChanged += new System.EventHandler(this.cmbTedadNafar_EnabledChanged);
+            this.cmbCourse.SelectedIndexChanged += new System.EventHandler(this.cmbGroup_SelectedIndexChanged);
+            this.cmbCourse.EnabledChanged += new System.EventHandler(this.cmbGroup_EnabledChanged);
             // 
             // chkDars
             // 
-            this.chkExam.AutoSize = true;
-            this.chkExam.Location = new System.Drawing.Point(196, 48);
-            this.chkExam.Name = "chkDars";
-            this.chkExam.Size = new System.Drawing.Size(141, 17);
-            this.chkExam.TabIndex = 4;
-            this.chkExam.Text = "بر اساس [عنوان 1]";
-            this.chkExam.UseVisualStyleBackColor = true;
-            this.chkExam.CheckedChanged += new System.EventHandler(this.chkDars_CheckedChanged);
+            this.chkUseCourse.AutoSize = true;
+            this.chkUseCourse.Location = new System.Drawing.Point(196, 48);
+            this.chkUseCourse.Name = "chkDars";
+            this.chkUseCourse.Size = new System.Drawing.Size(141, 17);
+            this.chkUseCourse.TabIndex = 4;
+            this.chkUseCourse.Text = "بر اساس [عنوان 1]";
+            this.chkUseCourse.UseVisualStyleBackColor = true;
+            this.chkUseCourse.CheckedChanged += new System.EventHandler(this.chkDars_CheckedChanged);
             // 
             // chkKnowledge
             // 
-            this.chkCourse.AutoSize = true;
-            this.chkCourse.Location = new System.Drawing.Point(198, 10);
-            this.chkCourse.Name = "chkKnowledge";
-            this.chkCourse.Size = new System.Drawing.Size(139, 17);
-            this.chkCourse.TabIndex = 3;
-            this.chkCourse.Text = "بر اساس [عنوان 2]";
-            this.chkCourse.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.chkCourse.UseVisualStyleBackColor = true;
-            this.chkCourse.CheckedChanged += new System.EventHandler(this.chkKnowledge_CheckedChanged);
+            this.chkUseExam.AutoSize = true;
+            this.chkUseExam.Location = new System.Drawing.Point(198, 10);
+            this.chkUseExam.Name = "chkKnowledge";
+            this.chkUseExam.Size = new System.Drawing.Size(139, 17);
+            this.chkUseExam.TabIndex = 3;
+            this.chkUseExam.Text = "بر اساس [عنوان 2]";
+            this.chkUseExam.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.chkUseExam.UseVisualStyleBackColor = true;
+            this.chkUseExam.CheckedChanged += new System.EventHandler(this.chkKnowledge_CheckedChanged);
             // 
             // chkEnteraz
             // 
@@ -175,7 +175,7 @@ namespace DanaToAmoozyar2
             this.ClientSize = new System.Drawing.Size(358, 198);
             this.ControlBox = false;
             this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.pnlGroups);
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ExamGroupSelectionWin";
             this.Opacity = 0.9;
@@ -185,17 +185,17 @@ namespace DanaToAmoozyar2
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "فیلتر داوطلبان";
             this.TopMost = true;
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.pnlGroups.ResumeLayout(false);
+            this.pnlGroups.PerformLayout();
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.CheckBox chkExam;
-        private System.Windows.Forms.CheckBox chkCourse;
+        private System.Windows.Forms.Panel pnlGroups;
+        private System.Windows.Forms.CheckBox chkUseCourse;
+        private System.Windows.Forms.CheckBox chkUseExam;
         private System.Windows.Forms.CheckBox chkOptional;
         private System.Windows.Forms.ComboBox cmbExam;
         private System.Windows.Forms.ComboBox cmbOptional;
@@ -217,8 +217,8 @@ namespace DanaToAmoozyar2
             tghSerial = -1;
             for (int i = 0; i < 3; i++)
                 selectedGroups.Add(0);
-            chkCourse.Text = "بر اساس [عنوان 2]";
-            chkExam.Text = "بر اساس [عنوان 1]";
+            chkUseExam.Text = "بر اساس [عنوان 2]";
+            chkUseCourse.Text = "بر اساس [عنوان 1]";
             chkOptional.Text = "بر اساس [عنوان 3]";
         }
 
@@ -247,8 +247,8 @@ namespace DanaToAmoozyar2
                 else
                     groupTable = LinqDana.AmoozyarManager.GetTblDescriptiveExamsGroup(tghSerial, true).ToDataTable();
 
-                chkExam.Checked = false;
-                chkCourse.Checked = false;
+                chkUseCourse.Checked = false;
+                chkUseExam.Checked = false;
                 chkOptional.Checked = false;
                 this.tghSerial = tghSerial;
                 
@@ -301,12 +301,12 @@ namespace DanaToAmoozyar2
 
         private void chkDars_CheckedChanged(object sender, EventArgs e)
         {
-            cmbCourse.Enabled = chkExam.Checked;
+            cmbCourse.Enabled = chkUseCourse.Checked;
         }
 
         private void chkKnowledge_CheckedChanged(object sender, EventArgs e)
         {
-            cmbExam.Enabled = chkCourse.Checked;
+            cmbExam.Enabled = chkUseExam.Checked;
         }
 
         private void chkEnteraz_CheckedChanged(object sender, EventArgs e)
@@ -314,7 +314,7 @@ namespace DanaToAmoozyar2
             cmbOptional.Enabled = chkOptional.Checked;
         }
 
-        private void cmbExam_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboBox changedCombo = sender as ComboBox;
             long oldValue = selectedGroups[Convert.ToInt32(changedCombo.Tag)];
@@ -370,9 +370,9 @@ namespace DanaToAmoozyar2
 
             if (!chkOptional.Checked)
                 list[0] = -1L;
-            if (!chkExam.Checked)
+            if (!chkUseCourse.Checked)
                 list[1] = -1L;
-            if (!chkCourse.Checked)
+            if (!chkUseExam.Checked)
                 list[2] = -1L;
 
             this.Hide();
@@ -381,7 +381,7 @@ namespace DanaToAmoozyar2
             parent.Focus();
         }
 
-        private void cmbTedadNafar_EnabledChanged(object sender, EventArgs e)
+        private void cmbGroup_EnabledChanged(object sender, EventArgs e)
         {
             ComboBox cmb = sender as ComboBox;
             if (!cmb.Enabled && cmb.Items.Count > 0)
@@ -390,7 +390,7 @@ namespace DanaToAmoozyar2
 
         #endregion
 
-        internal string Get(int i)
+        internal string GetGroupTitle(int i)
         {
             switch (i)
             {

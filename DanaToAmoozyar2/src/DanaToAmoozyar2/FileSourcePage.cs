@@ -25,7 +25,7 @@ namespace DanaToAmoozyar2
 			if (ResourceStrings.Check(188))
 			{
 				ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(FileSourcePage));
-				this.label1 = new Label();
+				this.lblPrompt = new Label();
 				this.rdbtnCurrentDat = new RadioButton();
 				this.rdbtnSelectedDat = new RadioButton();
 				this.txtDATPath = new TextBox();
@@ -43,12 +43,12 @@ namespace DanaToAmoozyar2
 				this.lblDesc.Location = new Point(133, 36);
 				this.lblDesc.Size = new Size(420, 18);
 				this.lblDesc.Text = ResourceStrings.GetString(11866);
-				this.label1.Location = new Point(35, 92);
-				this.label1.Name = ResourceStrings.GetString(12010);
-				this.label1.RightToLeft = RightToLeft.Yes;
-				this.label1.Size = new Size(519, 24);
-				this.label1.TabIndex = 6;
-				this.label1.Text = ResourceStrings.GetString(12026);
+				this.lblPrompt.Location = new Point(35, 92);
+				this.lblPrompt.Name = ResourceStrings.GetString(12010);
+				this.lblPrompt.RightToLeft = RightToLeft.Yes;
+				this.lblPrompt.Size = new Size(519, 24);
+				this.lblPrompt.TabIndex = 6;
+				this.lblPrompt.Text = ResourceStrings.GetString(12026);
 				this.rdbtnCurrentDat.Checked = true;
 				this.rdbtnCurrentDat.Location = new Point(316, 126);
 				this.rdbtnCurrentDat.Name = ResourceStrings.GetString(12120);
@@ -106,14 +106,14 @@ namespace DanaToAmoozyar2
 				base.Controls.Add(this.txtDATPath);
 				base.Controls.Add(this.rdbtnSelectedDat);
 				base.Controls.Add(this.rdbtnCurrentDat);
-				base.Controls.Add(this.label1);
+				base.Controls.Add(this.lblPrompt);
 				base.Location = new Point(0, 0);
 				base.Name = ResourceStrings.GetString(12684);
 				base.FormClosed += new FormClosedEventHandler(this.FileSourcePage_FormClosed);
 				base.Controls.SetChildIndex(this.btnCancel, 0);
 				base.Controls.SetChildIndex(this.btnNext, 0);
 				base.Controls.SetChildIndex(this.btnPrevious, 0);
-				base.Controls.SetChildIndex(this.label1, 0);
+				base.Controls.SetChildIndex(this.lblPrompt, 0);
 				base.Controls.SetChildIndex(this.rdbtnCurrentDat, 0);
 				base.Controls.SetChildIndex(this.rdbtnSelectedDat, 0);
 				base.Controls.SetChildIndex(this.txtDATPath, 0);
@@ -259,7 +259,7 @@ namespace DanaToAmoozyar2
 
 		private IContainer components;
 
-		private Label label1;
+		private Label lblPrompt;
 
 		private RadioButton rdbtnCurrentDat;
 

@@ -28,7 +28,7 @@ namespace DanaToAmoozyar2
         private void InitializeComponent()
         {
             this.lblInfo = new System.Windows.Forms.Label();
-            this.splitter1 = new System.Windows.Forms.Splitter();
+            this.splitterLeft = new System.Windows.Forms.Splitter();
             this.pnlSettings = new System.Windows.Forms.Panel();
             this.txtDatabase = new System.Windows.Forms.TextBox();
             this.lblDatabase = new System.Windows.Forms.Label();
@@ -78,13 +78,13 @@ namespace DanaToAmoozyar2
             this.lblInfo.Text = "دستیار نصب آموزیار ۲ برای استفاده از داستان شما نیاز به اجرای دستیار تبدیل اطلاعا" +
                 "ت برای نقل اطلاعات خود به دوره آموزیار دارید";
             // 
-            // splitter1
+            // splitterLeft
             // 
-            this.splitter1.Location = new System.Drawing.Point(0, 0);
-            this.splitter1.Name = "splitter1";
-            this.splitter1.Size = new System.Drawing.Size(3, 430);
-            this.splitter1.TabIndex = 9;
-            this.splitter1.TabStop = false;
+            this.splitterLeft.Location = new System.Drawing.Point(0, 0);
+            this.splitterLeft.Name = "splitterLeft";
+            this.splitterLeft.Size = new System.Drawing.Size(3, 430);
+            this.splitterLeft.TabIndex = 9;
+            this.splitterLeft.TabStop = false;
             // 
             // pnlSettings
             // 
@@ -246,7 +246,7 @@ namespace DanaToAmoozyar2
             this.Controls.Add(this.lblUpgradeNote);
             this.Controls.Add(this.lblImagesNote);
             this.Controls.Add(this.lblDescription);
-            this.Controls.Add(this.splitter1);
+            this.Controls.Add(this.splitterLeft);
             this.Controls.Add(this.lblInfo);
             this.Controls.Add(this.pnlSettingsBorder);
             this.Controls.Add(this.lnkSettings);
@@ -259,7 +259,7 @@ namespace DanaToAmoozyar2
             this.Controls.SetChildIndex(this.lnkSettings, 0);
             this.Controls.SetChildIndex(this.pnlSettingsBorder, 0);
             this.Controls.SetChildIndex(this.lblInfo, 0);
-            this.Controls.SetChildIndex(this.splitter1, 0);
+            this.Controls.SetChildIndex(this.splitterLeft, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
             this.Controls.SetChildIndex(this.btnNext, 0);
             this.Controls.SetChildIndex(this.btnPrevious, 0);
@@ -274,7 +274,7 @@ namespace DanaToAmoozyar2
         }
         #endregion
         private Label lblInfo;
-        private Splitter splitter1;
+        private Splitter splitterLeft;
         private Panel pnlSettings;
         private Label lblServer;
         private Label lblPassword;

@@ -187,7 +187,7 @@ namespace DanaToAmoozyar2
                     (int)Global.WhichGrade == (int)Global.DanaAppGrades.Raahnamaei)
                 {
                     mainPage.Page22.Location = Location;
-                    mainPage.Page22.ShowP12();
+                    mainPage.Page22.ShowPage();
                 }
                 else
                 {

@@ -11,13 +11,13 @@ namespace DanaToAmoozyar2
 
 		private System.ComponentModel.IContainer components;
 
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblPrompt;
 
 		private System.Windows.Forms.TextBox txtPath;
 
 		private System.Windows.Forms.Button btnPath;
 
-		private System.Windows.Forms.OpenFileDialog OpenFileDialog1;
+		private System.Windows.Forms.OpenFileDialog openFileDialog;
 
 		private IFrmP0 fmain;
 
@@ -41,10 +41,10 @@ namespace DanaToAmoozyar2
 		/// </summary>
 		private void InitializeComponent()
 		{
-			label1 = new Label();
+			lblPrompt = new Label();
 			txtPath = new TextBox();
 			btnPath = new Button();
-			OpenFileDialog1 = new OpenFileDialog();
+			openFileDialog = new OpenFileDialog();
 			SuspendLayout();
 			//
 			//btnNext
@@ -65,14 +65,14 @@ namespace DanaToAmoozyar2
 			lblDesc.Size = new Size(420, 18);
 			lblDesc.Text = StringDecryptor.Decrypt(72452);
 			//
-			//label1
+			//lblPrompt
 			//
-			label1.Location = new Point(35, 92);
-			label1.Name = StringDecryptor.Decrypt(72596);
-			label1.RightToLeft = RightToLeft.Yes;
-			label1.Size = new Size(519, 24);
-			label1.TabIndex = 6;
-			label1.Text = StringDecryptor.Decrypt(72612);
+			lblPrompt.Location = new Point(35, 92);
+			lblPrompt.Name = StringDecryptor.Decrypt(72596);
+			lblPrompt.RightToLeft = RightToLeft.Yes;
+			lblPrompt.Size = new Size(519, 24);
+			lblPrompt.TabIndex = 6;
+			lblPrompt.Text = StringDecryptor.Decrypt(72612);
 			//
 			//txtPath
 			//
@@ -93,18 +93,18 @@ namespace DanaToAmoozyar2
 			btnPath.UseVisualStyleBackColor = true;
 			btnPath.Click += btnPath_Click;
 			//
-			//OpenFileDialog1
+			//openFileDialog
 			//
-			OpenFileDialog1.Filter = StringDecryptor.Decrypt(72792);
-			OpenFileDialog1.InitialDirectory = StringDecryptor.Decrypt(72852);
-			OpenFileDialog1.Multiselect = true;
+			openFileDialog.Filter = StringDecryptor.Decrypt(72792);
+			openFileDialog.InitialDirectory = StringDecryptor.Decrypt(72852);
+			openFileDialog.Multiselect = true;
 			//
 			//IFrmP22
 			//
 			ClientSize = new Size(564, 430);
 			Controls.Add(btnPath);
 			Controls.Add(txtPath);
-			Controls.Add(label1);
+			Controls.Add(lblPrompt);
 			Location = new Point(0, 0);
 			Name = StringDecryptor.Decrypt(72864);
 			FormClosed += IFrmP22_FormClosed;
@@ -112,7 +112,7 @@ namespace DanaToAmoozyar2
 			Controls.SetChildIndex(btnCancel, 0);
 			Controls.SetChildIndex(btnNext, 0);
 			Controls.SetChildIndex(btnPrevious, 0);
-			Controls.SetChildIndex(label1, 0);
+			Controls.SetChildIndex(lblPrompt, 0);
 			Controls.SetChildIndex(txtPath, 0);
 			Controls.SetChildIndex(btnPath, 0);
 			ResumeLayout(false);
@@ -131,7 +131,7 @@ namespace DanaToAmoozyar2
 			get { return txtPath.Text; }
 		}
 
-		internal void ShowP12()
+		internal void ShowPage()
 		{
 			Show();
 		}
@@ -167,8 +167,8 @@ namespace DanaToAmoozyar2
 		{
 			// The picker only opens when the grade is not Amoozyar; with Multiselect on, only the
 			// first chosen file is kept.
-			if (Global.WhichGrade != Global.DanaAppGrades.Amoozyar && OpenFileDialog1.ShowDialog() == DialogResult.OK)
-				txtPath.Text = OpenFileDialog1.FileNames[0];
+			if (Global.WhichGrade != Global.DanaAppGrades.Amoozyar && openFileDialog.ShowDialog() == DialogResult.OK)
+				txtPath.Text = openFileDialog.FileNames[0];
 		}
 
 		private void txtPath_TextChanged(Object c, EventArgs e)

@@ -1,8 +1,9 @@
 namespace DanaToAmoozyar2
 {
     /// <summary>
-    /// Which rows a score send takes (the form's S_100Send and S2_100Send): every row of each
-    /// course's score table, or only the rows ticked in its preview grid.
+    /// Which rows a score send takes (the form's TransferHighSchoolCourseScores and
+    /// TransferGuidanceCourseScores): every row of each course's score table, or only the rows
+    /// ticked in its preview grid.
     /// </summary>
     internal static class TransferMode
     {

@@ -35,7 +35,7 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// Loads the courses of the selection unless they are loaded already (the checks then stay),
         /// and shows the picker. The caller has disabled the parent; OK or closing enables it again.
-        /// The score model picks the primary-school list (DanaPManager.po); the other lists do not
+        /// The score model picks the primary-school list (DanaPManager.GetScoredCourses); the other lists do not
         /// use it.
         /// </summary>
         internal void ShowFor(int year, int dore, int grade, int major, frmDanaToAmoozyar2 parent, LinqDana.DanaPManager.ScoreModels scoreModel)
@@ -82,7 +82,7 @@ namespace DanaToAmoozyar2
                     titleName = "Description";
                     break;
                 case Global.DanaAppGrades.Primary:
-                    courses = LinqDana.DanaPManager.po(year, dore, grade, (short)scoreModel);
+                    courses = LinqDana.DanaPManager.GetScoredCourses(year, dore, grade, (short)scoreModel);
                     idName = "CourseCode";
                     titleName = "Title";
                     break;

@@ -168,11 +168,11 @@ namespace DanaToAmoozyar2
                                 {
                                     break;
                                 }
-                                studentId = TransferManagerDabestan.StudentSerialReturn(row.Cells[2].Value.ToString());
+                                studentId = TransferManagerDabestan.InsertStudent(row.Cells[2].Value.ToString());
                             }
                             // The id from the create call is used as is. replaceExisting decides
                             // what happens to a student already placed.
-                            if (!TransferManagerDabestan.StudentSerialReturn(studentId, classId, groupId, replaceExisting))
+                            if (!TransferManagerDabestan.UpdateStudent(studentId, classId, groupId, replaceExisting))
                             {
                                 return false;
                             }
@@ -244,7 +244,7 @@ namespace DanaToAmoozyar2
                             {
                                 // The third argument is always 0 here, so the check is made
                                 // against the class alone and not a particular group.
-                                if (TransferManager.CreateClassRegister(row.Cells[2].Value.ToString(), classId, 0L))
+                                if (TransferManager.StudentRegExists(row.Cells[2].Value.ToString(), classId, 0L))
                                 {
                                     // A "found" row after a "not found" row means the selection is
                                     // mixed. For example, checked rows found, not found, found

@@ -293,7 +293,7 @@ namespace DanaToAmoozyar2
 
 		private void FillAmoozyarCourseTypes(long branchId, long groupId)
 		{
-			this.cbCourseTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesType(branchId, groupId, true) : Amoozyar2.GradeTypeInAmooz2(branchId, groupId));
+			this.cbCourseTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesType(branchId, groupId, true) : Amoozyar2.CoursesTypesInAmooz2(branchId, groupId));
 			this.cbCourseTargetCourseType.Enabled = true;
 		}
 
@@ -443,7 +443,7 @@ namespace DanaToAmoozyar2
 
 		private void FillGuideAmoozyarCourseTypes(long firstId, long secondId)
 		{
-			this.cbLessonTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesType(firstId, secondId, true) : Amoozyar2.GradeTypeInAmooz2(firstId, secondId));
+			this.cbLessonTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesType(firstId, secondId, true) : Amoozyar2.CoursesTypesInAmooz2(firstId, secondId));
 			this.cbLessonTargetCourseType.Enabled = true;
 		}
 
@@ -586,12 +586,12 @@ namespace DanaToAmoozyar2
 						// Both checks must pass before anything is sent: first on the target
 						// group, then on the source year, period, grade and class. The || stops at
 						// the first failing check.
-						if (!frmExamGroupSelectionDabestan.CheckIfNewExam(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
+						if (!frmExamGroupSelectionDabestan.IsLoadedFor(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
 						{
 							return;
 						}
 					}
-					else if (!frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
+					else if (!frmExamGroupSelection.IsLoadedFor(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
 					{
 						return;
 					}

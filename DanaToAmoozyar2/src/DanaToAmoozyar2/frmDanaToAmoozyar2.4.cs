@@ -657,11 +657,11 @@ namespace DanaToAmoozyar2
 
                         // Group ids found by title are written back into the caller's list, as in
                         // TransferHighSchoolCourseScores.
-                        lisExamGroup[i] = LinqDana.TransferManagerGuide.ExamGroupIsDefined(sid, title);
+                        lisExamGroup[i] = LinqDana.TransferManagerGuide.ExamGroupSerial(sid, title);
                     }
 
                     c++;
-                    var gpcode = LinqDana.TransferManagerGuide.ExamIsDefined(sid, courseCode.ToString(),
+                    var gpcode = LinqDana.TransferManagerGuide.ExamSerial(sid, courseCode.ToString(),
                         lisExamGroup[i], maxdef);
 
                     if (gpcode == -1)

@@ -98,7 +98,7 @@ namespace DanaToAmoozyar2
 
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
             {
-                if (frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                if (frmExamGroupSelection.IsLoadedFor(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
                     return;
             }
             else
@@ -127,7 +127,7 @@ namespace DanaToAmoozyar2
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Amoozyar)
             {
                 cbGuidanceScoreSourceClass.Visible = lblGuidanceScoreSourceClass.Visible = true;
-                if (frmExamGroupSelection.CheckIfNewExam(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
+                if (frmExamGroupSelection.IsLoadedFor(Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue)) == false)
                     return;
             }
             else

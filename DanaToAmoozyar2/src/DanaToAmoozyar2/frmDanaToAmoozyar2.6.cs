@@ -271,7 +271,7 @@ namespace DanaToAmoozyar2
 
         void LoadPrimarySourceCourses(int yearCode, int secondCode, int gradeCode, short kind)
         {
-            dgvPrimarySourceCourses.DataSource = LinqDana.DanaPManager.po(yearCode, secondCode, gradeCode, kind);
+            dgvPrimarySourceCourses.DataSource = LinqDana.DanaPManager.GetScoredCourses(yearCode, secondCode, gradeCode, kind);
 
 
 
@@ -803,7 +803,7 @@ namespace DanaToAmoozyar2
 
         void LoadDescriptiveSourceGrades()
         {
-            cbDescriptiveSourceGrade.DataSource = LinqDana.DanaPManager.GetAllExam(Convert.ToInt32(cbPGradFarmN.SelectedValue),
+            cbDescriptiveSourceGrade.DataSource = LinqDana.DanaPManager.GetGradesByScoreModel(Convert.ToInt32(cbPGradFarmN.SelectedValue),
                   Convert.ToInt32(cbDescriptiveSourcePeriod.SelectedValue),
                   LinqDana.DanaPManager.ScoreModels.Desc1);
             cbDescriptiveSourceGrade.Enabled = true;

@@ -242,7 +242,7 @@ namespace DanaToAmoozyar2
                             // above; for other grades the Grade4 check decides.
                             if (Global.WhichGrade == Global.DanaAppGrades.Grade5dabestan)
                             {
-                                s.HeaderText = frmWinExamGroupSelectionDabestan.Get(i);
+                                s.HeaderText = frmWinExamGroupSelectionDabestan.GetGroupTitle(i);
                             }
                             s.Width = 65;
                             CountDG3.Columns.Add(s);
@@ -431,7 +431,7 @@ namespace DanaToAmoozyar2
 
         private void LoadNumericSourceGrades()
         {
-            cbNumericSourceGrade.DataSource = DanaPManager.GetAllExam(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue), Convert.ToInt32(cbNumericSourcePeriod.SelectedValue), DanaPManager.ScoreModels.Scor3);
+            cbNumericSourceGrade.DataSource = DanaPManager.GetGradesByScoreModel(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue), Convert.ToInt32(cbNumericSourcePeriod.SelectedValue), DanaPManager.ScoreModels.Scor3);
             cbNumericSourceGrade.Enabled = true;
             btnTransferNumericScores.Enabled = false;
             lblNumericSourceGrade.Enabled = true;

@@ -199,7 +199,7 @@ namespace DanaToAmoozyar2
                             // For Soumiye the header from the other branch is replaced.
                             if (Global.WhichGrade == Global.DanaAppGrades.Soumiye)
                             {
-                                dgvClmnGroup.HeaderText = frmWinExamGroupSelectionDabestan.Get(gb);
+                                dgvClmnGroup.HeaderText = frmWinExamGroupSelectionDabestan.GetGroupTitle(gb);
                             }
                             dgvClmnGroup.Width = 65;
                             dgv2.Columns.Add(dgvClmnGroup);

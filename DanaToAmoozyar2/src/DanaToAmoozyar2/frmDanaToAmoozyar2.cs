@@ -194,7 +194,7 @@ namespace DanaToAmoozyar2
 	                break;
 
                 case Global.DanaAppGrades.p_5:
-                    DataTable dtpDanaYearsGrad12 = LinqDana.DanaPManager.GetAllDore(true);
+                    DataTable dtpDanaYearsGrad12 = LinqDana.DanaPManager.GetYears(true);
 	                cbPGradDB.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
 	                // Here the last item is taken instead of FindLastYearIndex; with the empty row
 	                // added, a table of 3 years gives 4 items and index 3.

@@ -44,16 +44,16 @@ namespace DanaToAmoozyar2
 			{
 				ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmWizard));
 				this.pnlTop = new Panel();
-				this.panel1 = new Panel();
+				this.pnlHeaderLine = new Panel();
 				this.btnCancel = new Button();
 				this.btnNext = new Button();
 				this.btnPrevious = new Button();
-				this.panel2 = new Panel();
+				this.pnlHeader = new Panel();
 				this.lblDesc = new Label();
 				this.lblTitle = new Label();
-				this.pictureBox1 = new PictureBox();
-				this.panel2.SuspendLayout();
-				((ISupportInitialize)this.pictureBox1).BeginInit();
+				this.picLogo = new PictureBox();
+				this.pnlHeader.SuspendLayout();
+				((ISupportInitialize)this.picLogo).BeginInit();
 				base.SuspendLayout();
 				this.pnlTop.BackColor = Color.DarkGray;
 				this.pnlTop.BorderStyle = BorderStyle.Fixed3D;
@@ -61,12 +61,12 @@ namespace DanaToAmoozyar2
 				this.pnlTop.Name = ResourceStrings.GetString(11314);
 				this.pnlTop.Size = new Size(574, 1);
 				this.pnlTop.TabIndex = 0;
-				this.panel1.BackColor = Color.DarkGray;
-				this.panel1.BorderStyle = BorderStyle.Fixed3D;
-				this.panel1.Location = new Point(0, 78);
-				this.panel1.Name = ResourceStrings.GetString(11348);
-				this.panel1.Size = new Size(574, 1);
-				this.panel1.TabIndex = 0;
+				this.pnlHeaderLine.BackColor = Color.DarkGray;
+				this.pnlHeaderLine.BorderStyle = BorderStyle.Fixed3D;
+				this.pnlHeaderLine.Location = new Point(0, 78);
+				this.pnlHeaderLine.Name = ResourceStrings.GetString(11348);
+				this.pnlHeaderLine.Size = new Size(574, 1);
+				this.pnlHeaderLine.TabIndex = 0;
 				this.btnCancel.BackColor = Color.Transparent;
 				this.btnCancel.Font = new Font(ResourceStrings.GetString(11376), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
 				this.btnCancel.Location = new Point(22, 396);
@@ -90,14 +90,14 @@ namespace DanaToAmoozyar2
 				this.btnPrevious.TabIndex = 2;
 				this.btnPrevious.Text = ResourceStrings.GetString(11486);
 				this.btnPrevious.UseVisualStyleBackColor = false;
-				this.panel2.BackColor = Color.White;
-				this.panel2.Controls.Add(this.pictureBox1);
-				this.panel2.Controls.Add(this.lblDesc);
-				this.panel2.Controls.Add(this.lblTitle);
-				this.panel2.Location = new Point(-1, 1);
-				this.panel2.Name = ResourceStrings.GetString(11504);
-				this.panel2.Size = new Size(572, 76);
-				this.panel2.TabIndex = 5;
+				this.pnlHeader.BackColor = Color.White;
+				this.pnlHeader.Controls.Add(this.picLogo);
+				this.pnlHeader.Controls.Add(this.lblDesc);
+				this.pnlHeader.Controls.Add(this.lblTitle);
+				this.pnlHeader.Location = new Point(-1, 1);
+				this.pnlHeader.Name = ResourceStrings.GetString(11504);
+				this.pnlHeader.Size = new Size(572, 76);
+				this.pnlHeader.TabIndex = 5;
 				this.lblDesc.Font = new Font(ResourceStrings.GetString(11520), 9f, FontStyle.Regular, GraphicsUnit.Point, 178);
 				this.lblDesc.Location = new Point(453, 37);
 				this.lblDesc.Name = ResourceStrings.GetString(11536);
@@ -112,21 +112,21 @@ namespace DanaToAmoozyar2
 				this.lblTitle.Size = new Size(91, 18);
 				this.lblTitle.TabIndex = 0;
 				this.lblTitle.Text = ResourceStrings.GetString(11616);
-				this.pictureBox1.BackgroundImageLayout = ImageLayout.None;
-				this.pictureBox1.Image = Properties.Resources.Logo;
-				this.pictureBox1.ImageLocation = "";
-				this.pictureBox1.InitialImage = null;
-				this.pictureBox1.Location = new Point(3, 0);
-				this.pictureBox1.Name = ResourceStrings.GetString(11638);
-				this.pictureBox1.Size = new Size(125, 76);
-				this.pictureBox1.TabIndex = 2;
-				this.pictureBox1.TabStop = false;
+				this.picLogo.BackgroundImageLayout = ImageLayout.None;
+				this.picLogo.Image = Properties.Resources.Logo;
+				this.picLogo.ImageLocation = "";
+				this.picLogo.InitialImage = null;
+				this.picLogo.Location = new Point(3, 0);
+				this.picLogo.Name = ResourceStrings.GetString(11638);
+				this.picLogo.Size = new Size(125, 76);
+				this.picLogo.TabIndex = 2;
+				this.picLogo.TabStop = false;
 				this.AcceptButton = this.btnNext;
 				this.AutoScaleMode = AutoScaleMode.None;
 				this.BackColor = SystemColors.Control;
 				base.ClientSize = new Size(563, 430);
-				base.Controls.Add(this.panel2);
-				base.Controls.Add(this.panel1);
+				base.Controls.Add(this.pnlHeader);
+				base.Controls.Add(this.pnlHeaderLine);
 				base.Controls.Add(this.btnPrevious);
 				base.Controls.Add(this.btnNext);
 				base.Controls.Add(this.btnCancel);
@@ -140,8 +140,8 @@ namespace DanaToAmoozyar2
 				base.StartPosition = FormStartPosition.CenterScreen;
 				this.Text = ResourceStrings.GetString(11720);
 				base.FormClosed += new FormClosedEventHandler(this.frmWizard_FormClosed);
-				this.panel2.ResumeLayout(false);
-				((ISupportInitialize)this.pictureBox1).EndInit();
+				this.pnlHeader.ResumeLayout(false);
+				((ISupportInitialize)this.picLogo).EndInit();
 				base.ResumeLayout(false);
 			}
 		}
@@ -150,9 +150,9 @@ namespace DanaToAmoozyar2
 
 		private Panel pnlTop;
 
-		private Panel panel1;
+		private Panel pnlHeaderLine;
 
-		private Panel panel2;
+		private Panel pnlHeader;
 
 		protected Button btnCancel;
 
@@ -164,6 +164,6 @@ namespace DanaToAmoozyar2
 
 		protected Label lblDesc;
 
-		private PictureBox pictureBox1;
+		private PictureBox picLogo;
 	}
 }

@@ -23,7 +23,7 @@ namespace LinqDana
         }
     
 
-        internal static object GetAllExam(int yearId, int doreId, ScoreModels scoreModel)
+        internal static object GetGradesByScoreModel(int yearId, int doreId, ScoreModels scoreModel)
         {
             var myDbDana = Generals.DbGeneral.dbPDana;
 
@@ -52,7 +52,7 @@ namespace LinqDana
             return query.Distinct().ToList();
         }
 
-        internal static DataTable GetAllDore(bool allExams)
+        internal static DataTable GetYears(bool allExams)
         {
             var myDBDana = Generals.DbGeneral.dbPDana;
             var times=(from t in myDBDana.Times
@@ -175,7 +175,7 @@ namespace LinqDana
         /// The courses scored in the year and period (-1 for every period) among the students of
         /// the grade (0 for every grade) whose class follows the score model: CourseCode and Title.
         /// </summary>
-        internal static object po(int yearId, int doreId, int gradeId, short scoreModel)
+        internal static object GetScoredCourses(int yearId, int doreId, int gradeId, short scoreModel)
         {
             var myDbDana = Generals.DbGeneral.dbPDana;
             var courses = (from ts in myDbDana.TopicScores
@@ -195,7 +195,7 @@ namespace LinqDana
         /// This returns every matching score row and does no averaging. The result is empty when
         /// nothing matches.
         /// </summary>
-        internal static List<TopicScore> GetAvgOfHist(int yearId, int doreId, int courseCode, long stdCode,int examModel)
+        internal static List<TopicScore> GetStudentTopicScores(int yearId, int doreId, int courseCode, long stdCode,int examModel)
         {
            return (from mhs in Generals.DbGeneral.dbPDana.TopicScores
                    where mhs.TimeYear == yearId 

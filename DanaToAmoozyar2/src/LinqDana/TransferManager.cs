@@ -197,7 +197,7 @@ namespace LinqDana
         /// With classId 0, any class in the level matches. Otherwise the registration must be in
         /// that exact class.
         /// </summary>
-        internal static bool CreateClassRegister(string studentCode, long levelId, long classId)
+        internal static bool StudentRegExists(string studentCode, long levelId, long classId)
         {
             AmoozyarDbDataContext dbAmo = Generals.DbGeneral.dbAmoozyar;
 

@@ -29,7 +29,7 @@ namespace LinqDana
         /// </summary>
         /// <param name="nationalCode">کدملی دانش آموز مورد جستجو</param>
         /// <returns>سریال دانش آموز ثبت شده در صورت یافتن و صفر در صورت عدم یافتن</returns>
-        internal static long StudentSerialReturn(string nationalCode)
+        internal static long InsertStudent(string nationalCode)
         {
             {
                 // Returns 0 when no student with this national code exists in the source.
@@ -67,7 +67,7 @@ namespace LinqDana
         /// <param name="classID">سریال کلاس دانش آموز</param>
         /// <param name="updateStdInfo">بروز رسانی اطلاعات دانش آموز</param>
         /// <returns></returns>
-        internal static bool StudentSerialReturn(long studentID, long levelID, long classID, bool updateStdInfo)
+        internal static bool UpdateStudent(long studentID, long levelID, long classID, bool updateStdInfo)
         {
             AmoozyarDbDataContext dbAmoozyarLcl = Generals.DbGeneral.dbAmoozyar;
             tblStudentsInfo upStd = (from i in dbAmoozyarLcl.tblStudentsInfos
@@ -1155,7 +1155,7 @@ namespace LinqDana
             }
 
             var topicsResults = DanaPManager
-                .GetAvgOfHist(danaYear, danaPeriod, Convert.ToInt32(courseCode),
+                .GetStudentTopicScores(danaYear, danaPeriod, Convert.ToInt32(courseCode),
                     Convert.ToInt64(tempStdRegInfo.tblStudentsInfo.StdNo), danaLevelCode);
 
 

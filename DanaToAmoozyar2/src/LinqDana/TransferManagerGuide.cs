@@ -233,12 +233,12 @@ namespace LinqDana
             newStudent = new tblStudentsInfo();
             filltblStudentInfo(ref newStudent, localStud);
             dbAmoozyar.tblStudentsInfos.InsertOnSubmit(newStudent.Serialize());
-            // The student is saved first so that upStd.Serial is set. insertNewStdInfo looks up
+            // The student is saved first so that upStd.Serial is set. FillStudentFatherMotherFromDana looks up
             // the parent rows by that serial.
             dbAmoozyar.SubmitChanges();
             // This only updates parent rows that already exist. It never creates father or mother
             // rows.
-            insertNewStdInfo(newStudent, localStud, dbAmoozyar);
+            FillStudentFatherMotherFromDana(newStudent, localStud, dbAmoozyar);
 
             return newStudent.Serial;
         }
@@ -268,7 +268,7 @@ namespace LinqDana
                 filltblStudentInfo(ref upStd, localStd);
                 upStd.Serialize();
                 Generals.DbGeneral.dbAmoozyar.SubmitChanges();
-                insertNewStdInfo(upStd, localStd, Generals.DbGeneral.dbAmoozyar);
+                FillStudentFatherMotherFromDana(upStd, localStd, Generals.DbGeneral.dbAmoozyar);
             }
 
             //ابتدا بررسی می شود که آیا هنرجو در این دوره ثبت نام شده است
@@ -389,7 +389,7 @@ namespace LinqDana
         /// <param name="upStd">هنرجو آمونس</param>
         /// <param name="local">هنرجو دانا</param>
         /// <param name="amoozyarDb">دیتابیس آمونس</param>
-        static void insertNewStdInfo(tblStudentsInfo upStd, Student local, AmoozyarDbDataContext amoozyarDb)
+        static void FillStudentFatherMotherFromDana(tblStudentsInfo upStd, Student local, AmoozyarDbDataContext amoozyarDb)
         {
             #region محاسبه مشخصات پدر
             var dbFatherinfo =
@@ -673,7 +673,7 @@ namespace LinqDana
         /// <param name="levelID">ترم</param>
         /// <param name="sName">عنوان گروه امتحان</param>
         /// <returns></returns>
-        internal static long ExamGroupIsDefined(long levelID, string sName)
+        internal static long ExamGroupSerial(long levelID, string sName)
         {
             tblExamsGroup tempExamGroup;
             var eg = Generals.DbGeneral.dbAmoozyar.tblExamsGroups.
@@ -695,7 +695,7 @@ namespace LinqDana
         /// <param name="examGrouprID">شماره گروه امتحان</param>
         /// <param name="max">حداکثر نمره ممکن امتحان</param>
         /// <returns></returns>
-        internal static long ExamIsDefined(long levelID, string courseCode, long examGrouprID, double max)
+        internal static long ExamSerial(long levelID, string courseCode, long examGrouprID, double max)
         {
             tblExam value;
             var localSerCoursReg = Generals.DbGeneral.dbAmoozyar.tblCoursesRegs.

@@ -14,13 +14,13 @@ namespace ProgressService
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		private System.Windows.Forms.ProgressBar ProgressBar1;
+		private System.Windows.Forms.ProgressBar prgProgress;
 
 		private System.Windows.Forms.Label lblStatus;
 
 		private System.Windows.Forms.Button btnCancelation;
 
-		private System.Windows.Forms.Button btnUseless;
+		private System.Windows.Forms.Button btnHide;
 		private CancelHandler CanceledEvent;
 
 		public delegate void CancelHandler(object sender, EventArgs e);
@@ -54,20 +54,20 @@ namespace ProgressService
 		/// </summary>
 		private void InitializeComponent()
 		{
-			ProgressBar1 = new ProgressBar();
+			prgProgress = new ProgressBar();
 			lblStatus = new Label();
-			btnUseless = new Button();
+			btnHide = new Button();
 			btnCancelation = new Button();
 			SuspendLayout();
 			//
-			//ProgressBar1
+			//prgProgress
 			//
-			ProgressBar1.Location = new Point(3, 4);
-			ProgressBar1.Name = StringDecryptor.Decrypt(72882);
-			ProgressBar1.RightToLeftLayout = true;
-			ProgressBar1.Size = new Size(299, 18);
-			ProgressBar1.Step = 1;
-			ProgressBar1.TabIndex = 0;
+			prgProgress.Location = new Point(3, 4);
+			prgProgress.Name = StringDecryptor.Decrypt(72882);
+			prgProgress.RightToLeftLayout = true;
+			prgProgress.Size = new Size(299, 18);
+			prgProgress.Step = 1;
+			prgProgress.TabIndex = 0;
 			//
 			//lblStatus
 			//
@@ -78,17 +78,17 @@ namespace ProgressService
 			lblStatus.TabIndex = 1;
 			lblStatus.Text = StringDecryptor.Decrypt(72932);
 			//
-			//btnUseless
+			//btnHide
 			//
-			btnUseless.DialogResult = DialogResult.Cancel;
-			btnUseless.Location = new Point(159, 48);
-			btnUseless.Name = StringDecryptor.Decrypt(72954);
-			btnUseless.Size = new Size(69, 22);
-			btnUseless.TabIndex = 2;
-			btnUseless.Text = StringDecryptor.Decrypt(72984);
-			btnUseless.UseVisualStyleBackColor = true;
-			btnUseless.Visible = false;
-			btnUseless.Click += btnUseless_Click;
+			btnHide.DialogResult = DialogResult.Cancel;
+			btnHide.Location = new Point(159, 48);
+			btnHide.Name = StringDecryptor.Decrypt(72954);
+			btnHide.Size = new Size(69, 22);
+			btnHide.TabIndex = 2;
+			btnHide.Text = StringDecryptor.Decrypt(72984);
+			btnHide.UseVisualStyleBackColor = true;
+			btnHide.Visible = false;
+			btnHide.Click += btnHide_Click;
 			//
 			//btnCancelation
 			//
@@ -107,13 +107,13 @@ namespace ProgressService
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
 			BackColor = SystemColors.InactiveCaptionText;
-			CancelButton = btnUseless;
+			CancelButton = btnHide;
 			ClientSize = new Size(305, 73);
 			ControlBox = false;
 			Controls.Add(btnCancelation);
-			Controls.Add(btnUseless);
+			Controls.Add(btnHide);
 			Controls.Add(lblStatus);
-			Controls.Add(ProgressBar1);
+			Controls.Add(prgProgress);
 			Font = new Font(StringDecryptor.Decrypt(73044), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
 			FormBorderStyle = FormBorderStyle.FixedToolWindow;
 			MaximizeBox = false;
@@ -159,25 +159,25 @@ namespace ProgressService
 		}
 
 		public int Value {
-			get { return ProgressBar1.Value; }
+			get { return prgProgress.Value; }
 			// The ProgressBar rejects values outside Minimum to Maximum, so set Maximum first.
-			set { ProgressBar1.Value = value; }
+			set { prgProgress.Value = value; }
 		}
 
 		public double Step {
-			get { return ProgressBar1.Step; }
+			get { return prgProgress.Step; }
 			// The fractional part is dropped: 2.7 becomes a step of 2.
-			set { ProgressBar1.Step = (int)value; }
+			set { prgProgress.Step = (int)value; }
 		}
 
 		public int Maximum {
-			get { return ProgressBar1.Maximum; }
-			set { ProgressBar1.Maximum = value; }
+			get { return prgProgress.Maximum; }
+			set { prgProgress.Maximum = value; }
 		}
 
 		public void PerformStep()
 		{
-			ProgressBar1.PerformStep();
+			prgProgress.PerformStep();
 		}
 
 		/// <summary>
@@ -187,10 +187,10 @@ namespace ProgressService
 		private void frmProgressBar_VisibleChanged(object c, EventArgs e)
 		{
 			lblStatus.Text = string.Empty;
-			ProgressBar1.Value = 0;
+			prgProgress.Value = 0;
 		}
 
-		private void btnUseless_Click(object c, EventArgs e)
+		private void btnHide_Click(object c, EventArgs e)
 		{
 			this.Hide();
 		}
