@@ -17,7 +17,7 @@ namespace DanaToAmoozyar2
 
         /// <summary>
         /// The form's pages, which Load keeps by grade, and the controls of the first part that no
-        /// other part holds under another name. Each job of the parts .2 to .9 stands on one of
+        /// other part holds under another name. Each job of the other parts stands on one of
         /// these pages: the high-school students (tabGGTalar), courses (tabGhGo), teachers (tabGP)
         /// and scores (tabGhGoTalar); the guidance students (tabPValP), lessons (tabPPP) and score
         /// report (tabPPPTalar); the primary-school students (tabGH), courses (tabGHTalar),
@@ -121,12 +121,12 @@ namespace DanaToAmoozyar2
             this.tabVariz.Name = "tabVariz";
             this.tabVariz.RightToLeftLayout = true;
             // 
-            // tabPValP: guidance students (.2)
+            // tabPValP: guidance students
             // 
             this.tabPValP.Name = "tabPValP";
             this.tabPValP.Text = "انتقال دانش آموزان راهنمایی";
             // 
-            // tabPPP: guidance lessons (.3); the period labels of its Dana lists
+            // tabPPP: guidance lessons; the period labels of its Dana lists
             // 
             this.tabPPP.Controls.Add(this.dfDoreonFDanaGhTlr);
             this.tabPPP.Controls.Add(this.dfDoreonFDana);
@@ -153,12 +153,12 @@ namespace DanaToAmoozyar2
             this.chGhUnCheckAmoozyar.Text = "لغو انتخاب همه";
             this.chGhUnCheckAmoozyar.CheckedChanged += new System.EventHandler(this.chGhUnCheckAmoozyar_CheckChanged);
             // 
-            // tabPPPTalar: score report (.5)
+            // tabPPPTalar: score report
             // 
             this.tabPPPTalar.Name = "tabPPPTalar";
             this.tabPPPTalar.Text = "گزارش نمرات";
             // 
-            // tabGH: primary-school students into a class (.5, .6); below them the first part's
+            // tabGH: primary-school students into a class; below them the first part's
             // student grid and exam-group list, which no part holds
             // 
             this.tabGH.Controls.Add(this.chkPrimaryStudentsCheckAll);
@@ -197,7 +197,7 @@ namespace DanaToAmoozyar2
             this.dgvPDaneshamoozSel.HeaderText = "انتخاب";
             this.dgvPDaneshamoozSel.Name = "dgvPDaneshamoozSel";
             // 
-            // tabGHTalar: primary-school courses (.6); below them the first part's pair of grids
+            // tabGHTalar: primary-school courses; below them the first part's pair of grids
             // and confirm button, which no part holds
             // 
             this.tabGHTalar.Controls.Add(this.chGhAllDab);
@@ -243,7 +243,7 @@ namespace DanaToAmoozyar2
             this.btnDAmozerGhalak.Size = new System.Drawing.Size(120, 25);
             this.btnDAmozerGhalak.Text = "تأیید";
             // 
-            // tabGHDabestan: primary-school teachers (.6); below them the first part's grid, which
+            // tabGHDabestan: primary-school teachers; below them the first part's grid, which
             // no part holds
             // 
             this.tabGHDabestan.Controls.Add(this.chkPrimaryTeachersCheckAll);
@@ -269,7 +269,7 @@ namespace DanaToAmoozyar2
             this.dgvPDabesanReadmotaghaSel.HeaderText = "انتخاب";
             this.dgvPDabesanReadmotaghaSel.Name = "dgvPDabesanReadmotaghaSel";
             // 
-            // tabGHDabestanTalar: descriptive scores (.6, .7); below them the first part's tabs,
+            // tabGHDabestanTalar: descriptive scores; below them the first part's tabs,
             // which no part holds
             // 
             this.tabGHDabestanTalar.Controls.Add(this.chGhALLPres);
@@ -301,7 +301,7 @@ namespace DanaToAmoozyar2
             this.dgvPressureSel.HeaderText = "انتخاب";
             this.dgvPressureSel.Name = "dgvPressureSel";
             // 
-            // tabGG: numeric scores (.7, .8); below them the first part's tabs, which no part holds
+            // tabGG: numeric scores; below them the first part's tabs, which no part holds
             // 
             this.tabGG.Controls.Add(this.chGhAllPresDab);
             this.tabGG.Controls.Add(this.chGhUnCheckPresDab);
@@ -332,7 +332,7 @@ namespace DanaToAmoozyar2
             this.dgvPressureDabestanSel.HeaderText = "انتخاب";
             this.dgvPressureDabestanSel.Name = "dgvPressureDabestanSel";
             // 
-            // tabGGTalar: high-school students (.2) and the first part's marks of their grid
+            // tabGGTalar: high-school students and the first part's marks of their grid
             // 
             this.tabGGTalar.Controls.Add(this.lblDarDarasMzAlk);
             this.tabGGTalar.Controls.Add(this.chkHighSchoolStudentsCheckAll);
@@ -354,7 +354,7 @@ namespace DanaToAmoozyar2
             this.chkHighSchoolStudentsUncheckAll.Text = "لغو انتخاب همه";
             this.chkHighSchoolStudentsUncheckAll.CheckedChanged += new System.EventHandler(this.HighSchoolStudentsUncheckAll_CheckedChanged);
             // 
-            // tabGhGo: high-school courses (.3) and the course types that Load binds
+            // tabGhGo: high-school courses and the course types that Load binds
             // 
             this.tabGhGo.Controls.Add(this.cbCoursesType);
             this.tabGhGo.Name = "tabGhGo";
@@ -364,7 +364,7 @@ namespace DanaToAmoozyar2
             this.cbCoursesType.Name = "cbCoursesType";
             this.cbCoursesType.Size = new System.Drawing.Size(130, 21);
             // 
-            // tabGP: teachers (.3, .9) and the exam groups of the Amoozyar year that
+            // tabGP: teachers and the exam groups of the Amoozyar year that
             // FillComboBoxes binds
             // 
             this.tabGP.Controls.Add(this.dgvDAmozerGhTkol);
@@ -376,7 +376,7 @@ namespace DanaToAmoozyar2
             this.dgvDAmozerGhTkol.ReadOnly = true;
             this.dgvDAmozerGhTkol.Size = new System.Drawing.Size(720, 190);
             // 
-            // tabGhGoTalar: high-school scores (.3, .4)
+            // tabGhGoTalar: high-school scores
             // 
             this.tabGhGoTalar.Name = "tabGhGoTalar";
             this.tabGhGoTalar.Text = "انتقال نمرات";
@@ -424,7 +424,7 @@ namespace DanaToAmoozyar2
             this.transferWorker = new System.ComponentModel.BackgroundWorker();
             this.transferWorker.WorkerReportsProgress = true;
             this.transferWorker.WorkerSupportsCancellation = true;
-            // The parts .2 to .10 of the form put their controls on these pages.
+            // The other parts of the form put their controls on these pages.
             InitializeStudentTransfers();
             InitializeCourseAndTeacherTransfers();
             InitializeHighSchoolScores();
@@ -496,7 +496,7 @@ namespace DanaToAmoozyar2
         private System.Windows.Forms.ComboBox cbGNSalAmoozyar;
         private System.Windows.Forms.ComboBox cbDAmoozerGhTalarYear;
         private System.Windows.Forms.ComboBox dcbDAmoozerConfirmGrdGhTalar;
-        // The high-school class list (.2's source chain) and the confirm gates over the parts' grids.
+        // The high-school class list (the student transfers' source chain) and the confirm gates over the parts' grids.
         private System.Windows.Forms.ComboBox cbDanaCourseType;
         private System.Windows.Forms.ComboBox cbDanaCourse;
         private System.Windows.Forms.ComboBox cbDanaXamGrooh;

@@ -208,7 +208,7 @@ namespace LinqDana
 
         /// <summary>
         /// The topic scores of a course for the students of a grade (0 for every grade), under the
-        /// names that the descriptive scores' grid (part .7) binds: the student's national code
+        /// names that the descriptive scores' grid binds: the student's national code
         /// (the cell the send matches a student on), father's name and family name, then for each
         /// exam group (ExamModel 1 to 3) its code and the student's average topic score.
         /// </summary>
@@ -220,7 +220,7 @@ namespace LinqDana
 
         /// <summary>
         /// The same table for the students whose class follows the score model, under the names
-        /// that the numeric scores' grid (part .8) binds.
+        /// that the numeric scores' grid binds.
         /// </summary>
         internal static DataTable ResultsByScoreModel(int yearId, int doreId, int gradeId, int courseCode, ScoreModels scoreModel)
         {

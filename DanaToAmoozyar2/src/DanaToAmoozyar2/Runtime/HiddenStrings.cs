@@ -27,7 +27,7 @@ internal static class StringDecryptor
     }
 }
 
-/// <summary>The texts pool of the language manager (the part .5 calls it).</summary>
+/// <summary>The texts pool of the language manager (the main form's guidance score report calls it).</summary>
 internal sealed class LangManager
 {
     internal static readonly LangManager Current = new LangManager();
@@ -58,7 +58,7 @@ namespace DanaToAmoozyar2.DynamicCodes
 
 namespace elmjOMQltWx0WnwBbX
 {
-    /// <summary>The main form's string pool and numbered checks (the parts .2 and .6 call them).</summary>
+    /// <summary>The main form's string pool and numbered checks (the student and primary-school transfers call them).</summary>
     internal static class ni0xwvuTjQJbCjTCOl
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -78,7 +78,7 @@ namespace elmjOMQltWx0WnwBbX
 
 namespace LP1.EFClasses
 {
-    /// <summary>The numbered checks that the part .4 of the main form calls.</summary>
+    /// <summary>The numbered checks that the main form's high-school scores call.</summary>
     internal static class dcCommon
     {
         /// <summary>A numbered runtime check; true lets the method around it do its job.</summary>

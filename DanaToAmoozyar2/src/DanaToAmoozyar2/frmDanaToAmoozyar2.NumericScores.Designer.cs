@@ -3,7 +3,7 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The numeric scores' target side (.8): the Amoozyar year, grade and level, the exam-group
+        /// The numeric scores' target side: the Amoozyar year, grade and level, the exam-group
         /// picker, the source and target tabs per course and the transfer; and the shared worker's
         /// DoWork.
         /// </summary>

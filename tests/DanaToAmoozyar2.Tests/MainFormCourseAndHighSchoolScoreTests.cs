@@ -16,10 +16,10 @@ using static DanaToAmoozyar2.Tests.WizardTests;
 namespace DanaToAmoozyar2.Tests
 {
     /// <summary>
-    /// The course, lesson and teacher transfers of frmDanaToAmoozyar2.3.cs and the score preview
-    /// and send of frmDanaToAmoozyar2.4.cs.
+    /// The course, lesson and teacher transfers of the main form and the preview and send of its
+    /// high-school scores.
     /// </summary>
-    public class MainFormPart34Tests
+    public class MainFormCourseAndHighSchoolScoreTests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Amoozyar_2;User ID=sa;Password=1;Connect Timeout=3";
 

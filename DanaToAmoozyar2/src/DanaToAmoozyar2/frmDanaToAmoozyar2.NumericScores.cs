@@ -465,8 +465,8 @@ namespace DanaToAmoozyar2
             // Each key runs one transfer mode. The result string tells the completion handler
             // which mode finished. Cancellation is checked only before the Desc modes start, not
             // during them. The modes that the buttons post: "Desc" (BtnTransfer_Click), "EnterGroup"
-            // (.7, the layout of "DescSch"), "D3"/"D1" (.4's SendData). Each result names the
-            // report of the counters its mode fills.
+            // (DescriptiveTransferButton_Click, the layout of "DescSch"), "D3"/"D1" (SendData). Each
+            // result names the report of the counters its mode fills.
             switch (args[0].ToString())
             {
                 case "Desc":

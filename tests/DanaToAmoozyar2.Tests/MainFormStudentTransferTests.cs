@@ -13,8 +13,8 @@ using static DanaToAmoozyar2.Tests.WizardTests;
 
 namespace DanaToAmoozyar2.Tests
 {
-    /// <summary>The high-school and guidance student transfers of frmDanaToAmoozyar2.2.cs.</summary>
-    public class MainFormPart2Tests
+    /// <summary>The high-school and guidance student transfers of the main form.</summary>
+    public class MainFormStudentTransferTests
     {
         /// <summary>A grid laid out as the student grids: check box, row number, student number.</summary>
         private static DataGridView StudentGrid(params bool[] checks)

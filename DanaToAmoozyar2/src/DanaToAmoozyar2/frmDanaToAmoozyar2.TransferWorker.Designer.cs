@@ -3,8 +3,8 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The shared worker's progress and completion (.9), and the lists of the teacher
-        /// transfer, whose controls .3 puts on its teachers' page.
+        /// The shared worker's progress and completion, and the lists of the teacher transfer, whose
+        /// controls the course and teacher transfers put on its teachers' page.
         /// </summary>
         partial void InitializeTransferWorker()
         {

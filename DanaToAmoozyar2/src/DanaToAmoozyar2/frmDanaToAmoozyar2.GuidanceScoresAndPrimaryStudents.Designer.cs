@@ -3,8 +3,8 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The controls of frmDanaToAmoozyar2.5.cs: the score report of the three-level sources and
-        /// the primary-school student transfer, on the pages of the first part that Load keeps for them.
+        /// The score report of the three-level sources and the primary-school student transfer, on
+        /// the pages of the first part that Load keeps for them.
         /// </summary>
         partial void InitializeGuidanceScoresAndPrimaryStudents()
         {
@@ -180,7 +180,7 @@ namespace DanaToAmoozyar2
             this.btnSichingSend.UseVisualStyleBackColor = true;
             this.btnSichingSend.Click += new System.EventHandler(this.btnSichingSend_Click);
             // 
-            // tabGH: the primary-school students into a class (their target side is .6's)
+            // tabGH: the primary-school students into a class (their target side is the primary transfers')
             // 
             this.tabGH.Controls.Add(this.cbPGradDB);
             this.tabGH.Controls.Add(this.cbPrimaryStudentSourceGrade);
@@ -321,7 +321,7 @@ namespace DanaToAmoozyar2
             // 
             // dgvPrimaryTargetStudents
             // 
-            // The students the chosen class holds (.6 binds them with its columns).
+            // The students the chosen class holds (the primary transfers bind them with their columns).
             this.dgvPrimaryTargetStudents.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dgvPrimaryTargetStudentsFName, this.dgvPrimaryTargetStudentsLName, this.dgvPrimaryTargetStudentsNationalNo });
             this.dgvPrimaryTargetStudents.AllowUserToAddRows = false;
             this.dgvPrimaryTargetStudents.Enabled = false;

@@ -3,9 +3,9 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The controls of frmDanaToAmoozyar2.7.cs: the Amoozyar side, the tabs per course and the
-        /// transfer of the descriptive scores (on the page that InitializePrimaryTransfers fills), and the Dana
-        /// side of the numeric scores, whose Amoozyar side InitializeNumericScores puts on the same page.
+        /// The Amoozyar side, the tabs per course and the transfer of the descriptive scores (on the
+        /// page that InitializePrimaryTransfers fills), and the Dana side of the numeric scores, whose
+        /// Amoozyar side InitializeNumericScores puts on the same page.
         /// </summary>
         partial void InitializeDescriptiveScores()
         {

@@ -16,10 +16,10 @@ using static DanaToAmoozyar2.Tests.WizardTests;
 namespace DanaToAmoozyar2.Tests
 {
     /// <summary>
-    /// The numeric scores of frmDanaToAmoozyar2.8.cs, the shared worker and its reports and the
-    /// teacher lists of frmDanaToAmoozyar2.9.cs.
+    /// The numeric scores of the main form, the shared worker and its reports and the teacher
+    /// lists.
     /// </summary>
-    public class MainFormPart89Tests
+    public class MainFormNumericScoreAndWorkerTests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Amoozyar_2;User ID=sa;Password=1;Connect Timeout=3";
         private const string Report = "گزارش نتیجه انتقال";

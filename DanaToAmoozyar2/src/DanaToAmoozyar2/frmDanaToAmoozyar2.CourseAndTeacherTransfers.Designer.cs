@@ -3,8 +3,8 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The controls of frmDanaToAmoozyar2.3.cs: the course, guidance-lesson and teacher
-        /// transfers, and the source side of the score transfer.
+        /// The controls of the course, guidance-lesson and teacher transfers, and the source side of
+        /// the score transfer.
         /// </summary>
         partial void InitializeCourseAndTeacherTransfers()
         {
@@ -55,7 +55,7 @@ namespace DanaToAmoozyar2
             ((System.ComponentModel.ISupportInitialize)(this.dgvSourceTeachers)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTargetTeachers)).BeginInit();
             // Courses: Dana source (year, period, grade, major) into an Amoozyar year, grade, level and
-            // course type. The select-all box of the course grid is part .2's (LoadDanaCourses fills
+            // course type. The select-all box of the course grid is the student transfers' (LoadDanaCourses fills
             // the grid and runs it).
             this.tabGhGo.Controls.Add(this.cbDHSalt);
             this.tabGhGo.Controls.Add(this.cbCourseSourcePeriod);
@@ -227,7 +227,7 @@ namespace DanaToAmoozyar2
             this.btnGhTalarConfirm.Size = new System.Drawing.Size(120, 25);
             this.btnGhTalarConfirm.Text = "انتقال";
             this.btnGhTalarConfirm.Click += new System.EventHandler(this.TransferGuideLessons_Click);
-            // Teachers: Dana year and period (part .9 fills the period and teacher lists and the staff
+            // Teachers: Dana year and period (the transfer worker's part fills the period and teacher lists and the staff
             // of the Amoozyar year) into the Amoozyar staff of the year.
             this.tabGP.Controls.Add(this.cbDHPYearTalar);
             this.tabGP.Controls.Add(this.cbTeacherSourcePeriod);
@@ -269,7 +269,7 @@ namespace DanaToAmoozyar2
             this.btnTransferTeachers.Text = "انتقال";
             this.btnTransferTeachers.Click += new System.EventHandler(this.TransferTeachers_Click);
             // Scores: Dana source (year, period, grade, major, then the course picker) and the Amoozyar
-            // year; part .4 adds the grade, the level, the exam-group picker and the preview.
+            // year; the high-school scores add the grade, the level, the exam-group picker and the preview.
             this.tabGhGoTalar.Controls.Add(this.cbDHsSaltGradesExar);
             this.tabGhGoTalar.Controls.Add(this.cbScoreSourcePeriod);
             this.tabGhGoTalar.Controls.Add(this.cbScoreSourceGrade);

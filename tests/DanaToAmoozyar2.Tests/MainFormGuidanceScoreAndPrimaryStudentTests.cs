@@ -12,8 +12,8 @@ using static DanaToAmoozyar2.Tests.MainFormTests;
 
 namespace DanaToAmoozyar2.Tests
 {
-    /// <summary>The score report of the three-level sources and the primary-school student transfer (part .5).</summary>
-    public class MainFormPart5Tests
+    /// <summary>The score report of the three-level sources and the primary-school student transfer.</summary>
+    public class MainFormGuidanceScoreAndPrimaryStudentTests
     {
         private static DataTable List(string valueName, params long[] values)
         {

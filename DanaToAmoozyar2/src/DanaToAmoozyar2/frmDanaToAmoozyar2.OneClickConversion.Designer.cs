@@ -3,8 +3,8 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The one-click conversion (.10): its button under the pages, whose lists and grids it
-        /// drives (the student (.2), course and score (.3, .4) and score report (.5) pages).
+        /// The one-click conversion: its button under the pages, whose lists and grids it drives (the
+        /// student, course, score and score report pages).
         /// </summary>
         partial void InitializeOneClickConversion()
         {

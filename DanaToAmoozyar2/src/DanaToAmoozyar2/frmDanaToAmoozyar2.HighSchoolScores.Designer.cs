@@ -3,8 +3,8 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The controls of frmDanaToAmoozyar2.4.cs, on the scores page with part .3's lists: the target side,
-        /// the score preview and the send.
+        /// The high-school scores, on the scores page with the course transfers' lists: the target
+        /// side, the score preview and the send.
         /// </summary>
         partial void InitializeHighSchoolScores()
         {

@@ -12,8 +12,8 @@ using static DanaToAmoozyar2.Tests.WizardTests;
 
 namespace DanaToAmoozyar2.Tests
 {
-    /// <summary>The one-click conversion of frmDanaToAmoozyar2.10.cs.</summary>
-    public class MainFormPart10Tests
+    /// <summary>The one-click conversion of the main form.</summary>
+    public class MainFormOneClickConversionTests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Dana_11240;User ID=sa;Password=1;Connect Timeout=3";
 

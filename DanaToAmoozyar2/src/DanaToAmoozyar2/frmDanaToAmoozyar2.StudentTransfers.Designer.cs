@@ -2,7 +2,7 @@ namespace DanaToAmoozyar2
 {
     partial class frmDanaToAmoozyar2
     {
-        /// <summary>The controls of frmDanaToAmoozyar2.2.cs: the high-school and guidance student transfers.</summary>
+        /// <summary>The high-school and guidance student transfers.</summary>
         partial void InitializeStudentTransfers()
         {
             this.cbDHsSaltGrades = new ListComboBox();

@@ -3,9 +3,9 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The controls of frmDanaToAmoozyar2.6.cs (primary school): students into an Amoozyar
-        /// class, courses and teachers into an Amoozyar level, and the Dana side of the
-        /// descriptive scores (the page that InitializeDescriptiveScores completes).
+        /// The primary-school transfers: students into an Amoozyar class, courses and teachers into
+        /// an Amoozyar level, and the Dana side of the descriptive scores (the page that
+        /// InitializeDescriptiveScores completes).
         /// </summary>
         partial void InitializePrimaryTransfers()
         {

@@ -15,10 +15,10 @@ using static DanaToAmoozyar2.Tests.WizardTests;
 namespace DanaToAmoozyar2.Tests
 {
     /// <summary>
-    /// The primary-school transfers of frmDanaToAmoozyar2.6.cs (students into a class, courses,
-    /// teachers) and the descriptive scores of frmDanaToAmoozyar2.6.cs and .7.cs.
+    /// The primary-school transfers of the main form (students into a class, courses, teachers)
+    /// and its descriptive scores.
     /// </summary>
-    public class MainFormPart67Tests
+    public class MainFormPrimaryTransferAndDescriptiveScoreTests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=Dana_1;User ID=sa;Password=1;Connect Timeout=3";
 
