@@ -6,25 +6,23 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace DanaToAmoozyar2
 {
     public partial class frmDanaToAmoozyar2 : Form
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadClassNumbers(int yearId, int gradeId, int fieldId, int termId, int schoolId)
+        private void LoadClassNumbers(int yearId, int periodId, int gradeId, int majorId, int courseId)
         {
-            // DanaConvert3 looks classes up across all school codes; the other setups use the
-            // single schoolId. The two calls also pass different flags (true against false).
+            // DanaConvert3 looks classes up across all school codes; the other setups look them
+            // up for the single courseId. The two calls also pass different flags (true against false).
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                this.cbDanaAram.DataSource = DanaHManager.GetGroups(yearId, gradeId, fieldId, termId, Global.SchoolCodes, true);
+                this.cbDanaAram.DataSource = DanaHManager.GetGroups(yearId, periodId, gradeId, majorId, Global.SchoolCodes, true);
             }
             else
             {
-                this.cbDanaAram.DataSource = Dana.GroupsInDana(yearId, gradeId, fieldId, termId, schoolId, false);
+                this.cbDanaAram.DataSource = Dana.GroupsInDana(yearId, periodId, gradeId, majorId, courseId, false);
             }
             this.cbDanaAram.Enabled = true;
         }
@@ -33,7 +31,6 @@ namespace DanaToAmoozyar2
         /// Index 0 is the placeholder entry. Choosing it disables the student grid instead of
         /// loading it.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClassNumberCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbDanaAram.SelectedIndex > 0)
@@ -48,17 +45,16 @@ namespace DanaToAmoozyar2
             this.dgvReadDanaGoza.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadSourceStudents(int yearId, int gradeId, int fieldId, int termId, int schoolId, double classNumber)
+        private void LoadSourceStudents(int yearId, int periodId, int gradeId, int majorId, int courseId, double classNumber)
         {
             this.dgvReadDanaGoza.Enabled = true;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                this.dgvReadDanaGoza.DataSource = DanaHManager.GetGroupStudents(yearId, gradeId, fieldId, termId, classNumber, Global.SchoolCodes);
+                this.dgvReadDanaGoza.DataSource = DanaHManager.GetGroupStudents(yearId, periodId, gradeId, majorId, classNumber, Global.SchoolCodes);
             }
             else
             {
-                this.dgvReadDanaGoza.DataSource = Dana.StudentsInDana(yearId, gradeId, fieldId, termId, schoolId, Convert.ToInt32(classNumber));
+                this.dgvReadDanaGoza.DataSource = Dana.StudentsInDana(yearId, periodId, gradeId, majorId, courseId, Convert.ToInt32(classNumber));
             }
             // Called directly after rebinding so it runs against the freshly loaded rows.
             this.SourceSelectAll_CheckedChanged(this.chkStudentSourceSelectAll, new EventArgs());
@@ -68,7 +64,6 @@ namespace DanaToAmoozyar2
         /// Runs the checks first, then the transfer, then reloads the target list. The wait cursor
         /// is restored before any dialog so prompts do not show a busy pointer.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TransferButton_Click(object sender, EventArgs e)
         {
             if (!elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(224))
@@ -95,7 +90,7 @@ namespace DanaToAmoozyar2
                     return;
                 }
             }
-            // State 1 (no checked student is in the class yet) asks nothing and keeps
+            // State 1 (no checked student is in the level yet) asks nothing and keeps
             // replaceExisting true. States 0 and 2 mean at least one student is already enrolled,
             // so the user decides.
             switch (targetState)
@@ -137,13 +132,12 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Moves every checked row into the given class and group, using the manager that matches
+        /// Moves every checked row into the given level and group, using the manager that matches
         /// the current grade. It stops at the first failed assignment, so rows before it stay
         /// transferred and rows after it are not attempted. A grade other than the three handled
         /// here transfers nothing and still returns true.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool TransferStudents(DataGridView grid, long classId, long groupId, bool createMissing, bool replaceExisting)
+        private bool TransferStudents(DataGridView grid, long levelId, long groupId, bool createMissing, bool replaceExisting)
         {
             foreach (DataGridViewRow row in grid.Rows)
             {
@@ -172,7 +166,7 @@ namespace DanaToAmoozyar2
                             }
                             // The id from the create call is used as is. replaceExisting decides
                             // what happens to a student already placed.
-                            if (!TransferManagerDabestan.UpdateStudent(studentId, classId, groupId, replaceExisting))
+                            if (!TransferManagerDabestan.UpdateStudent(studentId, levelId, groupId, replaceExisting))
                             {
                                 return false;
                             }
@@ -189,7 +183,7 @@ namespace DanaToAmoozyar2
                                 }
                                 studentId = TransferManager.CreateStudent(row.Cells[2].Value.ToString());
                             }
-                            if (!TransferManager.CreateStudentYearReg(studentId, classId, groupId, replaceExisting))
+                            if (!TransferManager.CreateStudentYearReg(studentId, levelId, groupId, replaceExisting))
                             {
                                 return false;
                             }
@@ -206,7 +200,7 @@ namespace DanaToAmoozyar2
                                 }
                                 studentId = TransferManagerGuide.InsertStudent(row.Cells[2].Value.ToString());
                             }
-                            if (!TransferManagerGuide.UpdateStudent(studentId, classId, groupId, replaceExisting))
+                            if (!TransferManagerGuide.UpdateStudent(studentId, levelId, groupId, replaceExisting))
                             {
                                 return false;
                             }
@@ -218,13 +212,12 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Summarises the checked rows of the grid against the target class: -1 when no row is
-        /// checked, 0 when every checked student is already in the class, 1 when none is, and 2
+        /// Summarises the checked rows of the grid against the target level: -1 when no row is
+        /// checked, 0 when every checked student is already in the level, 1 when none is, and 2
         /// when they are mixed. It returns 2 as soon as a mix is found, so later rows are not
         /// queried.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private short GetTargetMembershipState(DataGridView grid, long classId)
+        private short GetTargetMembershipState(DataGridView grid, long levelId)
         {
             short result = -1;
             Global.DanaAppGrades whichGrade = Global.WhichGrade;
@@ -243,8 +236,8 @@ namespace DanaToAmoozyar2
                             if (Convert.ToBoolean(((DataGridViewCheckBoxCell)row.Cells[0]).Value))
                             {
                                 // The third argument is always 0 here, so the check is made
-                                // against the class alone and not a particular group.
-                                if (TransferManager.StudentRegExists(row.Cells[2].Value.ToString(), classId, 0L))
+                                // against the level alone and not a particular group.
+                                if (TransferManager.StudentRegExists(row.Cells[2].Value.ToString(), levelId, 0L))
                                 {
                                     // A "found" row after a "not found" row means the selection is
                                     // mixed. For example, checked rows found, not found, found
@@ -278,7 +271,7 @@ namespace DanaToAmoozyar2
                         DataGridViewRow guideRow = (DataGridViewRow)guideRows.Current;
                         if (Convert.ToBoolean(((DataGridViewCheckBoxCell)guideRow.Cells[0]).Value))
                         {
-                            if (TransferManagerGuide.IsStdReged(guideRow.Cells[2].Value.ToString(), classId, 0L))
+                            if (TransferManagerGuide.IsStdReged(guideRow.Cells[2].Value.ToString(), levelId, 0L))
                             {
                                 if (result == 1)
                                 {
@@ -307,7 +300,7 @@ namespace DanaToAmoozyar2
                     DataGridViewRow primaryRow = (DataGridViewRow)primaryRows.Current;
                     if (Convert.ToBoolean(((DataGridViewCheckBoxCell)primaryRow.Cells[0]).Value))
                     {
-                        if (TransferManagerDabestan.StudentRegExists(primaryRow.Cells[2].Value.ToString(), classId, 0L))
+                        if (TransferManagerDabestan.StudentRegExists(primaryRow.Cells[2].Value.ToString(), levelId, 0L))
                         {
                             if (result == 1)
                             {
@@ -334,7 +327,6 @@ namespace DanaToAmoozyar2
         /// already has an id in the TransferManager store. A positive id counts as existing; 0 or a
         /// negative id counts as missing.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private short GetSourceExistenceState(DataGridView grid)
         {
             short result = -1;
@@ -369,11 +361,10 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// The target selectors form a cascade: year, grade, class, group. Returning any level to
-        /// index 0 clears every level below it and disables the target grid, so no stale class or
+        /// The target selectors form a cascade: year, grade, level, group. Returning any level to
+        /// index 0 clears every level below it and disables the target grid, so no stale level or
         /// group id can reach a transfer.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TargetYearCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbAmoozSal.SelectedIndex == 0)
@@ -388,10 +379,9 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// A new year invalidates the class and group, so both are reset here as well as refilled
+        /// A new year invalidates the level and group, so both are reset here as well as refilled
         /// below.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetGrades(long yearId)
         {
             this.cbStudentTargetGrade.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId));
@@ -401,7 +391,6 @@ namespace DanaToAmoozyar2
             this.dgvDabestanGhTalarDan.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TargetGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbStudentTargetGrade.SelectedIndex == 0)
@@ -414,7 +403,6 @@ namespace DanaToAmoozyar2
             this.LoadTargetLevels(Convert.ToInt64(this.cbAmoozSal.SelectedValue), Convert.ToInt64(this.cbStudentTargetGrade.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadTargetLevels(long yearId, long gradeId)
         {
             this.cbStudentTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
@@ -423,7 +411,6 @@ namespace DanaToAmoozyar2
             this.dgvDabestanGhTalarDan.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TargetLevelCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbStudentTargetLevel.SelectedIndex == 0)
@@ -435,15 +422,13 @@ namespace DanaToAmoozyar2
             this.LoadTargetGroups(Convert.ToInt64(this.cbStudentTargetLevel.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadTargetGroups(long classId)
+        private void LoadTargetGroups(long levelId)
         {
-            this.cbStudentTargetGroup.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
+            this.cbStudentTargetGroup.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblClasses(levelId, true) : Amoozyar2.ClassesInAmooz2(levelId));
             this.cbStudentTargetGroup.Enabled = true;
             this.dgvDabestanGhTalarDan.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TargetGroupCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbStudentTargetGroup.SelectedIndex == 0)
@@ -456,12 +441,11 @@ namespace DanaToAmoozyar2
 
         /// <summary>
         /// This grid is enabled only after a real group is chosen or after a transfer. Its
-        /// DataSource is always the target class and group currently selected.
+        /// DataSource is always the target level and group currently selected.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadTargetStudents(long classId, long groupId)
+        private void LoadTargetStudents(long levelId, long groupId)
         {
-            this.dgvDabestanGhTalarDan.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblStudentsRegInfoSequence(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
+            this.dgvDabestanGhTalarDan.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? AmoozyarManager.GetTblStudentsRegInfoSequence(levelId, groupId) : Amoozyar2.RegStudentsInAmooz2(levelId, groupId));
             this.dgvDabestanGhTalarDan.Enabled = true;
         }
 
@@ -469,7 +453,6 @@ namespace DanaToAmoozyar2
         /// The guidance cascade mirrors the target one: each level at index 0 resets the levels
         /// below it and disables the student grid.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceYearCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbGNCoursesType.SelectedIndex == 0)
@@ -482,7 +465,6 @@ namespace DanaToAmoozyar2
             this.LoadGuidanceGrades(Convert.ToInt32(this.cbGNCoursesType.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceGrades(int yearId)
         {
             this.cbGuidanceSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
@@ -491,7 +473,6 @@ namespace DanaToAmoozyar2
             this.dgvGuidanceSourceStudents.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbGuidanceSourceGrade.SelectedIndex == 0)
@@ -503,7 +484,6 @@ namespace DanaToAmoozyar2
             this.LoadGuidanceClasses(Convert.ToInt32(this.cbGNCoursesType.SelectedValue), Convert.ToInt32(this.cbGuidanceSourceGrade.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceClasses(int yearId, int gradeId)
         {
             // DanaConvert5 reads from its own manager filtered by school codes; other grades use
@@ -513,7 +493,6 @@ namespace DanaToAmoozyar2
             this.dgvGuidanceSourceStudents.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceClassCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbGuidanceSourceClass.SelectedIndex > 0)
@@ -528,7 +507,6 @@ namespace DanaToAmoozyar2
         /// The grid is enabled before binding, and the follow-up handler runs after binding so it
         /// sees the new rows.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceStudents(int yearId, int gradeId, int classId)
         {
             this.dgvGuidanceSourceStudents.Enabled = true;
@@ -536,7 +514,6 @@ namespace DanaToAmoozyar2
             this.GuidanceSelectAll_CheckedChanged(this.chkGuidanceSourceSelectAll, new EventArgs());
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTransferButton_Click(object sender, EventArgs e)
         {
             // The transfer runs only when this check returns true; otherwise the click does
@@ -591,7 +568,6 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// Same cascade rules as the main target selectors, applied to the guidance target combos.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTargetYearCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbGNSalAmoozyar.SelectedIndex == 0)
@@ -605,7 +581,6 @@ namespace DanaToAmoozyar2
             this.LoadGuidanceTargetGrades(Convert.ToInt64(this.cbGNSalAmoozyar.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceTargetGrades(long yearId)
         {
             // DanaConvert5 uses AmoozyarManager; every other grade uses Amoozyar2. Both methods
@@ -617,7 +592,6 @@ namespace DanaToAmoozyar2
             this.dgvGuidanceTargetStudents.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTargetGradeCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbGuidanceTargetGrade.SelectedIndex == 0)
@@ -630,7 +604,6 @@ namespace DanaToAmoozyar2
             this.LoadGuidanceTargetLevels(Convert.ToInt64(this.cbGNSalAmoozyar.SelectedValue), Convert.ToInt64(this.cbGuidanceTargetGrade.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGuidanceTargetLevels(long yearId, long gradeId)
         {
             this.cbGuidanceTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
@@ -639,7 +612,6 @@ namespace DanaToAmoozyar2
             this.dgvGuidanceTargetStudents.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTargetLevelCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbGuidanceTargetLevel.SelectedIndex == 0)
@@ -651,15 +623,13 @@ namespace DanaToAmoozyar2
             this.LoadGuidanceTargetGroups(Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadGuidanceTargetGroups(long classId)
+        private void LoadGuidanceTargetGroups(long levelId)
         {
-            this.cbGuidanceTargetGroup.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblClasses(classId, true) : Amoozyar2.ClassesInAmooz2(classId));
+            this.cbGuidanceTargetGroup.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblClasses(levelId, true) : Amoozyar2.ClassesInAmooz2(levelId));
             this.cbGuidanceTargetGroup.Enabled = true;
             this.dgvGuidanceTargetStudents.Enabled = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GuidanceTargetGroupCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.cbGuidanceTargetGroup.SelectedIndex == 0)
@@ -670,10 +640,9 @@ namespace DanaToAmoozyar2
             this.LoadGuidanceTargetStudents(Convert.ToInt64(this.cbGuidanceTargetLevel.SelectedValue), Convert.ToInt64(this.cbGuidanceTargetGroup.SelectedValue));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadGuidanceTargetStudents(long classId, long groupId)
+        private void LoadGuidanceTargetStudents(long levelId, long groupId)
         {
-            this.dgvGuidanceTargetStudents.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblStudentsRegInfo(classId, groupId) : Amoozyar2.RegStudentsInAmooz2(classId, groupId));
+            this.dgvGuidanceTargetStudents.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaConvert5) ? AmoozyarManager.GetTblStudentsRegInfo(levelId, groupId) : Amoozyar2.RegStudentsInAmooz2(levelId, groupId));
             this.dgvGuidanceTargetStudents.Enabled = true;
         }
 
@@ -681,7 +650,6 @@ namespace DanaToAmoozyar2
         /// Rejects any text int.TryParse cannot read, including an empty box and values past Int32
         /// range such as "2147483648". The text is then replaced with a fixed value.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FirstNumberBox_Changed(object sender, EventArgs e)
         {
             int number;
@@ -694,7 +662,6 @@ namespace DanaToAmoozyar2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SecondNumberBox_Changed(object sender, EventArgs e)
         {
             int number;
@@ -707,21 +674,19 @@ namespace DanaToAmoozyar2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void IgnoredEventHandler(object sender, EventArgs e)
         {
         }
 
         /// <summary>
-        /// Loads students for every class number found for the year, grade, field and term. If none
+        /// Loads the Dana courses of every class number found for the year, period, grade and major. If none
         /// are found (null or empty), it returns at once and the grid keeps its previous content
         /// and enabled state. The class numbers come from the high-school database, so only the
         /// DanaConvert3 path looks them up; the work database's list takes the major instead.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadDanaCourses(int yearId, int gradeId, int fieldId, int termId)
+        private void LoadDanaCourses(int yearId, int periodId, int gradeId, int majorId)
         {
-            List<double?> classNumbers = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetGroupCodes(yearId, gradeId, fieldId, termId, Global.SchoolCodes) : null;
+            List<double?> classNumbers = (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3) ? DanaHManager.GetGroupCodes(yearId, periodId, gradeId, majorId, Global.SchoolCodes) : null;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3 && (classNumbers == null || classNumbers.Count <= 0))
             {
                 return;
@@ -729,19 +694,18 @@ namespace DanaToAmoozyar2
             this.dgvHighSchoolSourceCourses.Enabled = true;
             if (Global.WhichGrade == Global.DanaAppGrades.DanaConvert3)
             {
-                // This call gets the class-number list instead of termId; the list was already
-                // filtered by term above.
-                this.dgvHighSchoolSourceCourses.DataSource = DanaHManager.GetCourses(yearId, gradeId, fieldId, classNumbers.ToArray(), Global.SchoolCodes, false);
+                // This call gets the class-number list in place of majorId; the list was already
+                // filtered by major above.
+                this.dgvHighSchoolSourceCourses.DataSource = DanaHManager.GetCourses(yearId, periodId, gradeId, classNumbers.ToArray(), Global.SchoolCodes, false);
             }
             else
             {
-                this.dgvHighSchoolSourceCourses.DataSource = Dana.CoursesInDana(yearId, gradeId, fieldId, termId, false);
+                this.dgvHighSchoolSourceCourses.DataSource = Dana.CoursesInDana(yearId, periodId, gradeId, majorId, false);
             }
             // Called after binding so the handler sees the new rows.
             this.CourseSelectAll_CheckedChanged(this.chkCourseSelectAll, new EventArgs());
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SecondIgnoredEventHandler(object sender, EventArgs e)
         {
         }
