@@ -105,21 +105,20 @@ namespace DanaToAmoozyar2
 			Cursor cursor = base.Cursor;
 			base.Cursor = Cursors.WaitCursor;
 			// The transfer state is worked out before the replace question is asked, because the
-			// answer is only needed when some ticked students already exist in the target group.
-			short num = (Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? this.GetTransferState(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue)) : Both.CoursesExistState(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue));
+			// answer is only needed when some ticked courses already exist in the target level.
+			short existState = (Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? this.GetTransferState(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue)) : Both.CoursesExistState(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue));
 			this.Cursor = cursor;
-			bool orginalOrNewFile = true;
-			short b = num;
+			bool updateCourses = true;
 			// -1 means no row was ticked, so nothing is moved. For 0 (all found) and 2 (mixed) the
 			// user is asked whether existing entries are replaced. For 1 (all new) the flag stays
 			// true and no question is asked.
-			switch (b)
+			switch (existState)
 			{
 			case -1:
 				return;
 			case 0:
 			case 2:
-				orginalOrNewFile = (DialogResult.Yes == MessageBox.Show("آیا تنهلان‌ها وارد شوند؟", "تعیین فایل اصل یا جدید", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+				updateCourses = (DialogResult.Yes == MessageBox.Show("آیا تنهلان‌ها وارد شوند؟", "تعیین فایل اصل یا جدید", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
 				break;
 			}
 			cursor = base.Cursor;
@@ -128,14 +127,14 @@ namespace DanaToAmoozyar2
 			{
 				// The bool result is not checked here. The target list is reloaded below in every
 				// case, so it shows whatever was actually moved.
-				this.TransferCheckedRows(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue), orginalOrNewFile);
+				this.TransferCheckedRows(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue), updateCourses);
 			}
 			else
 			{
-				Both.RegisterCourses(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue), orginalOrNewFile);
+				Both.RegisterCourses(this.dgvHighSchoolSourceCourses, Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue), updateCourses);
 			}
-			// The target student list is refreshed from the database, so the grid shows the
-			// students after the transfer and not the earlier selection.
+			// The target course list is refreshed from the database, so the grid shows the
+			// courses after the transfer and not the earlier selection.
 			this.FillAmoozyarCourses(Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue));
 			this.dgvHighSchoolTargetCourses.Enabled = true;
 			this.Cursor = cursor;
@@ -143,11 +142,11 @@ namespace DanaToAmoozyar2
 
 		/// <summary>
 		/// Transfers only the ticked rows, one at a time, and stops at the first failure with
-		/// false. Rows moved before the failure stay moved. The SchoolR path reads the student key
+		/// false. Rows moved before the failure stay moved. The SchoolR path reads the course key
 		/// from the "Code" column and the other path reads it from column index 2, so the grid
 		/// layout has to match the mode.
 		/// </summary>
-		private bool TransferCheckedRows(DataGridView grid, long groupId, long classId, bool orginalOrNewFile)
+		private bool TransferCheckedRows(DataGridView grid, long levelRegId, long courseTypeId, bool updateCourses)
 		{
 			foreach (DataGridViewRow dataGridViewRow in grid.Rows)
 			{
@@ -155,12 +154,12 @@ namespace DanaToAmoozyar2
 				{
 					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 					{
-						if (!TransferManager.CourseUpdate(dataGridViewRow.Cells["Code"].Value.ToString(), groupId, classId, orginalOrNewFile))
+						if (!TransferManager.CourseUpdate(dataGridViewRow.Cells["Code"].Value.ToString(), levelRegId, courseTypeId, updateCourses))
 						{
 							return false;
 						}
 					}
-					else if (!TransferManagerGuide.CourseInsert(dataGridViewRow.Cells[2].Value.ToString(), groupId, classId, orginalOrNewFile))
+					else if (!TransferManagerGuide.CourseInsert(dataGridViewRow.Cells[2].Value.ToString(), levelRegId, courseTypeId, updateCourses))
 					{
 						return false;
 					}
@@ -170,63 +169,62 @@ namespace DanaToAmoozyar2
 		}
 
 		/// <summary>
-		/// Scans the ticked rows and says whether the chosen students already exist in the target
-		/// group: -1 when no row is ticked, 1 when every ticked student is missing there, 0 when
-		/// every ticked student was found, and 2 as soon as the two cases mix. For example, a found
+		/// Scans the ticked rows and says whether the chosen courses already exist in the target
+		/// level: -1 when no row is ticked, 1 when every ticked course is missing there, 0 when
+		/// every ticked course was found, and 2 as soon as the two cases mix. For example, a found
 		/// row and then a missing row give 0 and then 2, and the scan stops early.
 		/// </summary>
-		private short GetTransferState(DataGridView grid, long groupId)
+		private short GetTransferState(DataGridView grid, long levelRegId)
 		{
-			short num = -1;
-			foreach (object obj in grid.Rows)
+			short state = -1;
+			foreach (DataGridViewRow dataGridViewRow in grid.Rows)
 			{
-				DataGridViewRow dataGridViewRow = (DataGridViewRow)obj;
 				if (Convert.ToBoolean((dataGridViewRow.Cells[0] as DataGridViewCheckBoxCell).Value))
 				{
 					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 					{
-						if (!TransferManager.CourseExist(dataGridViewRow.Cells["Code"].Value.ToString(), Generals.DbGeneral.dbAmoozyar.tblLevelsRegs.Single(l => l.Serial == groupId).tblLevelsRef))
+						if (!TransferManager.CourseExist(dataGridViewRow.Cells["Code"].Value.ToString(), Generals.DbGeneral.dbAmoozyar.tblLevelsRegs.Single(l => l.Serial == levelRegId).tblLevelsRef))
 						{
-							// A missing student after one that was found makes the selection
+							// A missing course after one that was found makes the selection
 							// mixed, so the scan can stop here without checking the other rows.
-							if (num == 0)
+							if (state == 0)
 							{
 								return 2;
 							}
-							num = 1;
+							state = 1;
 						}
 						else
 						{
-							// This mirrors the branch above: a found student after a missing one
+							// This mirrors the branch above: a found course after a missing one
 							// also makes the selection mixed.
-							if (num == 1)
+							if (state == 1)
 							{
 								return 2;
 							}
-							num = 0;
+							state = 0;
 						}
 					}
-					else if (!TransferManagerGuide.CourseIsDefined(dataGridViewRow.Cells[2].Value.ToString(), Generals.DbGeneral.dbAmoozyar.tblLevelsRegs.Single(l => l.Serial == groupId).tblLevelsRef))
+					else if (!TransferManagerGuide.CourseIsDefined(dataGridViewRow.Cells[2].Value.ToString(), Generals.DbGeneral.dbAmoozyar.tblLevelsRegs.Single(l => l.Serial == levelRegId).tblLevelsRef))
 					{
-						if (num == 0)
+						if (state == 0)
 						{
 							return 2;
 						}
-						num = 1;
+						state = 1;
 					}
 					else
 					{
-						if (num == 1)
+						if (state == 1)
 						{
 							return 2;
 						}
-						num = 0;
+						state = 0;
 					}
 				}
 			}
 			// This stays -1 only when the loop met no ticked row. Callers read -1 as "nothing to
 			// transfer".
-			return num;
+			return state;
 		}
 
 		private void AmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
@@ -267,11 +265,11 @@ namespace DanaToAmoozyar2
 			}
 		}
 
-		private void FillAmoozyarLevels(long firstId, long secondId)
+		private void FillAmoozyarLevels(long yearId, long gradeId)
 		{
 			// Unlike the branch fill, this leaves the class list as it is. The group handler
 			// clears or refills it afterwards.
-			this.cbCourseTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
+			this.cbCourseTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
 			this.cbCourseTargetLevel.Enabled = true;
 		}
 
@@ -291,9 +289,9 @@ namespace DanaToAmoozyar2
 			}
 		}
 
-		private void FillAmoozyarCourseTypes(long branchId, long groupId)
+		private void FillAmoozyarCourseTypes(long gradeId, long levelRegId)
 		{
-			this.cbCourseTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesType(branchId, groupId, true) : Amoozyar2.CoursesTypesInAmooz2(branchId, groupId));
+			this.cbCourseTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesType(gradeId, levelRegId, true) : Amoozyar2.CoursesTypesInAmooz2(gradeId, levelRegId));
 			this.cbCourseTargetCourseType.Enabled = true;
 		}
 
@@ -302,9 +300,9 @@ namespace DanaToAmoozyar2
 			this.FillAmoozyarCourses(Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue), Convert.ToInt64(this.cbCourseTargetCourseType.SelectedValue));
 		}
 
-		private void FillAmoozyarCourses(long firstId, long secondId)
+		private void FillAmoozyarCourses(long levelRegId, long courseTypeId)
 		{
-			this.dgvHighSchoolTargetCourses.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
+			this.dgvHighSchoolTargetCourses.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblCoursesReg(levelRegId, courseTypeId, false) : Amoozyar2.CourseInLevelInAmooz2(levelRegId, courseTypeId, false));
 			this.dgvHighSchoolTargetCourses.Enabled = true;
 		}
 
@@ -353,20 +351,19 @@ namespace DanaToAmoozyar2
 		{
 			Cursor cursor = base.Cursor;
 			base.Cursor = Cursors.WaitCursor;
-			// This tab takes the local path for DanaG, while the student tab uses SchoolR.
+			// This tab takes the local path for DanaG, while the course tab uses SchoolR.
 			// GetTransferState and TransferCheckedRows still branch on SchoolR inside, so for
 			// DanaG they take their non-SchoolR branch.
-			short num = (Global.WhichGrade == Global.DanaAppGrades.DanaG) ? this.GetTransferState(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue)) : Both.CoursesExistState(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue));
+			short existState = (Global.WhichGrade == Global.DanaAppGrades.DanaG) ? this.GetTransferState(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue)) : Both.CoursesExistState(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue));
 			this.Cursor = cursor;
-			bool orginalOrNewFile = true;
-			short b = num;
-			switch (b)
+			bool updateCourses = true;
+			switch (existState)
 			{
 			case -1:
 				return;
 			case 0:
 			case 2:
-				orginalOrNewFile = (DialogResult.Yes == MessageBox.Show("آیا تنهلان‌ها وارد شوند؟", "تعیین فایل اصل یا جدید", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+				updateCourses = (DialogResult.Yes == MessageBox.Show("آیا تنهلان‌ها وارد شوند؟", "تعیین فایل اصل یا جدید", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
 				break;
 			}
 			cursor = base.Cursor;
@@ -374,14 +371,14 @@ namespace DanaToAmoozyar2
 			this.dgvDAmozerGhKol.Enabled = true;
 			if (Global.WhichGrade == Global.DanaAppGrades.DanaG)
 			{
-				this.TransferCheckedRows(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), orginalOrNewFile);
+				this.TransferCheckedRows(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), updateCourses);
 				// The target grid is reloaded straight after the transfer, so it shows the
-				// students now stored in the chosen group and class.
+				// lessons now stored in the chosen level and course type.
 				this.dgvDAmozerGhKol.DataSource = AmoozyarManager.GetTblCoursesReg(Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), false);
 			}
 			else
 			{
-				Both.RegisterCourses(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), orginalOrNewFile);
+				Both.RegisterCourses(this.updGhAmoozyar, Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), updateCourses);
 				this.dgvDAmozerGhKol.DataSource = Amoozyar2.CourseInLevelInAmooz2(Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue), false);
 			}
 			this.Cursor = cursor;
@@ -423,9 +420,9 @@ namespace DanaToAmoozyar2
 			this.FillGuideAmoozyarLevels(Convert.ToInt64(this.cbDAmoozerGhTalarYear.SelectedValue), Convert.ToInt64(this.cbLessonTargetGrade.SelectedValue));
 		}
 
-		private void FillGuideAmoozyarLevels(long firstId, long secondId)
+		private void FillGuideAmoozyarLevels(long yearId, long gradeId)
 		{
-			this.cbLessonTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblLevelsReg(firstId, secondId, true) : Amoozyar2.LevelsRegInAmooz2(firstId, secondId));
+			this.cbLessonTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
 			this.cbLessonTargetLevel.Enabled = true;
 		}
 
@@ -441,9 +438,9 @@ namespace DanaToAmoozyar2
 			this.FillGuideAmoozyarCourseTypes(Convert.ToInt64(this.cbLessonTargetGrade.SelectedValue), Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue));
 		}
 
-		private void FillGuideAmoozyarCourseTypes(long firstId, long secondId)
+		private void FillGuideAmoozyarCourseTypes(long gradeId, long levelRegId)
 		{
-			this.cbLessonTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesType(firstId, secondId, true) : Amoozyar2.CoursesTypesInAmooz2(firstId, secondId));
+			this.cbLessonTargetCourseType.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesType(gradeId, levelRegId, true) : Amoozyar2.CoursesTypesInAmooz2(gradeId, levelRegId));
 			this.cbLessonTargetCourseType.Enabled = true;
 		}
 
@@ -452,9 +449,9 @@ namespace DanaToAmoozyar2
 			this.FillGuideAmoozyarLessons(Convert.ToInt64(this.cbLessonTargetLevel.SelectedValue), Convert.ToInt64(this.cbLessonTargetCourseType.SelectedValue));
 		}
 
-		private void FillGuideAmoozyarLessons(long firstId, long secondId)
+		private void FillGuideAmoozyarLessons(long levelRegId, long courseTypeId)
 		{
-			this.dgvDAmozerGhKol.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesReg(firstId, secondId, false) : Amoozyar2.CourseInLevelInAmooz2(firstId, secondId, false));
+			this.dgvDAmozerGhKol.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.DanaG) ? AmoozyarManager.GetTblCoursesReg(levelRegId, courseTypeId, false) : Amoozyar2.CourseInLevelInAmooz2(levelRegId, courseTypeId, false));
 			this.dgvDAmozerGhKol.Enabled = true;
 		}
 
@@ -575,7 +572,7 @@ namespace DanaToAmoozyar2
 
 		private void ScorePreview_EnabledChanged(object sender, EventArgs e)
 		{
-			// A visible pnlScorePreview panel blocks the transfer. Every change higher up in the score
+			// A visible pnlScorePreview means the preview is built already. Every change higher up in the score
 			// lists hides it again.
 			if (!this.pnlScorePreview.Visible)
 			{
@@ -583,7 +580,7 @@ namespace DanaToAmoozyar2
 				{
 					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 					{
-						// Both checks must pass before anything is sent: first on the target
+						// Both checks must pass before the preview is built: first on the target
 						// group, then on the source year, period, grade and class. The || stops at
 						// the first failing check.
 						if (!frmExamGroupSelectionDabestan.IsLoadedFor(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
@@ -595,11 +592,9 @@ namespace DanaToAmoozyar2
 					{
 						return;
 					}
-					List<long> selectedExamGroups = this.SelectedExamGroups;
 					// At least one exam group must pass the ok test, and at least one course must
-					// be selected. Otherwise the transfer returns without any message.
-					bool flag = selectedExamGroups.Any(g => g != -1);
-					if (!flag)
+					// be selected. Otherwise the handler returns without any message.
+					if (!this.SelectedExamGroups.Any(g => g != -1))
 					{
 						return;
 					}

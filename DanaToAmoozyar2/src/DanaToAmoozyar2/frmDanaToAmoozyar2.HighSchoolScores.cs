@@ -16,25 +16,25 @@ namespace DanaToAmoozyar2
     public partial class frmDanaToAmoozyar2 : Form
     {
         /// <summary>
-        /// Choosing a grade reloads the majors for that group, then resets the lesson list and
-        /// hides the progress panel so nothing from the previous grade stays on screen.
+        /// Fills the Amoozyar grade list for the chosen year, then resets the level list and
+        /// hides the preview panel so nothing from the previous year stays on screen.
         /// </summary>
-        void FillScoreAmoozyarGrades(long GroupId)
+        void FillScoreAmoozyarGrades(long yearId)
         {
-            // Dana3 loads its majors through LinqDana; every other grade loads them through
+            // Dana3 loads the grades through LinqDana; every other grade loads them through
             // Amoozyar2.
             if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
-                cbScoreTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(GroupId, true);
+                cbScoreTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(yearId, true);
             else
-                cbScoreTargetGrade.DataSource = Amoozyar2.GradesRegInAmooz2(GroupId);
+                cbScoreTargetGrade.DataSource = Amoozyar2.GradesRegInAmooz2(yearId);
             cbScoreTargetGrade.Enabled = true;
             SetComboBox(cbScoreTargetLevel, true);
             pnlScorePreview.Visible = false;
         }
 
         /// <summary>
-        /// Index 0 is the placeholder entry, so choosing it resets the lesson list instead of
-        /// loading lessons.
+        /// Index 0 is the placeholder entry, so choosing it resets the level list instead of
+        /// loading levels.
         /// </summary>
         void ScoreAmoozyarGrade_SelectionChangeCommitted(object sender, EventArgs e)
         {
@@ -48,12 +48,12 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Fills the lesson combo for the chosen grade and major and hides the progress panel,
+        /// Fills the level list for the chosen year and grade and hides the preview panel,
         /// since any earlier results no longer match the selection.
         /// </summary>
-        private void FillScoreAmoozyarLevels(long GradeId, long MajorId)
+        private void FillScoreAmoozyarLevels(long yearId, long gradeId)
         {
-            cbScoreTargetLevel.DataSource = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? LinqDana.AmoozyarManager.GetTblLevelsReg(GradeId, MajorId, true) : Amoozyar2.LevelsRegInAmooz2(GradeId, MajorId);
+            cbScoreTargetLevel.DataSource = Global.WhichGrade == Global.DanaAppGrades.Dana3 ? LinqDana.AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId);
             cbScoreTargetLevel.Enabled = true;
             pnlScorePreview.Visible = false;
         }
@@ -74,7 +74,7 @@ namespace DanaToAmoozyar2
             pnlScorePreview.Visible = false;
             Enabled = false;
 
-            // The lesson id comes from the lesson combo's selected value, so a lesson must be
+            // The level id comes from the level list's selected value, so a level must be
             // selected before this runs.
             if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
                 frmExamGroupSelectionDabestan.Initialize(Convert.ToInt64(cbScoreTargetLevel.SelectedValue), this);
@@ -83,7 +83,7 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Despite its name, this handler expects a ComboBox sender; index 0 counts as no selection
+        /// The sender is the level list (a ComboBox); index 0 counts as no selection
         /// and disables the button.
         /// </summary>
         void ScoreAmoozyarLevel_SelectedIndexChanged(object sender, EventArgs e)
@@ -115,7 +115,7 @@ namespace DanaToAmoozyar2
                 pnlScorePreview.Visible = true;
                 foreach (var c in SelectedCourse)
                 {
-                    var lis = Dana.ResultsInDana(Convert.ToInt32(cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(cbScoreSourceGrade.SelectedValue), Convert.ToInt32(cbScoreSourceMajor.SelectedValue), c, SelectedExamGroups);
+                    var sourceScores = Dana.ResultsInDana(Convert.ToInt32(cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(cbScoreSourceGrade.SelectedValue), Convert.ToInt32(cbScoreSourceMajor.SelectedValue), c, SelectedExamGroups);
                     DataGridViewTextBoxColumn colStudentNo = new DataGridViewTextBoxColumn
                     {
                         DataPropertyName = "std_TvTag",
@@ -289,19 +289,19 @@ namespace DanaToAmoozyar2
                     // Row numbers are drawn in the paint handler, because the row-number column
                     // has no bound property.
                     dgvData.RowPostPaint += updGhAmoozyar_RowPostPaint;
-                    dgvData.DataSource = lis;
-                    // The tab title comes from vCEuQKDVwd for course c.
-                    var tp = new TabPage(frmSelectCourse.GetCourseName(c));
-                    tp.Controls.Add(dgvData);
-                    tp.Location = new System.Drawing.Point(4, 23);
-                    tp.Padding = new Padding(3);
-                    tp.Size = new System.Drawing.Size(467, 338);
-                    tp.TabIndex = 0;
-                    tp.UseVisualStyleBackColor = true;
-                    tabScoreSourceCourses.TabPages.Add(tp);
+                    dgvData.DataSource = sourceScores;
+                    // The tab title is the course picker's name for course c.
+                    var sourceTab = new TabPage(frmSelectCourse.GetCourseName(c));
+                    sourceTab.Controls.Add(dgvData);
+                    sourceTab.Location = new System.Drawing.Point(4, 23);
+                    sourceTab.Padding = new Padding(3);
+                    sourceTab.Size = new System.Drawing.Size(467, 338);
+                    sourceTab.TabIndex = 0;
+                    sourceTab.UseVisualStyleBackColor = true;
+                    tabScoreSourceCourses.TabPages.Add(sourceTab);
 
                     string title = "";
-                    // FillGvDesign fills title through ref. If title is still empty, there is no
+                    // CourseResultsInAmooz2 fills title through ref. If title is still empty, there is no
                     // design for this course and no second tab is created.
                     DataTable dt = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(cbScoreTargetLevel.SelectedValue), c, SelectedExamGroups, ref title);
                     if (!(title == ""))
@@ -364,14 +364,14 @@ namespace DanaToAmoozyar2
                         dgvDataSource.DataSource = dt;
                         // The title returned through ref is passed through Deserialize before it
                         // is used as the tab caption.
-                        var tp1 = new TabPage(title.Deserialize());
-                        tp1.Controls.Add(dgvDataSource);
-                        tp1.Location = new System.Drawing.Point(4, 23);
-                        tp1.Padding = new Padding(3);
-                        tp1.Size = new System.Drawing.Size(467, 338);
-                        tp1.TabIndex = 0;
-                        tp1.UseVisualStyleBackColor = true;
-                        tabScoreTargetCourses.TabPages.Add(tp1);
+                        var targetTab = new TabPage(title.Deserialize());
+                        targetTab.Controls.Add(dgvDataSource);
+                        targetTab.Location = new System.Drawing.Point(4, 23);
+                        targetTab.Padding = new Padding(3);
+                        targetTab.Size = new System.Drawing.Size(467, 338);
+                        targetTab.TabIndex = 0;
+                        targetTab.UseVisualStyleBackColor = true;
+                        tabScoreTargetCourses.TabPages.Add(targetTab);
                     }
 
                 }
@@ -394,14 +394,14 @@ namespace DanaToAmoozyar2
 
         /// <summary>
         /// Starts the upload on the background worker. The confirmation answer does not cancel
-        /// anything; it is passed along as the flag We and the send starts either way.
+        /// anything; it is passed along as the flag confirmed and the send starts either way.
         /// </summary>
         private void SendData(object sender, EventArgs e)
         {
             if (LP1.EFClasses.dcCommon.ValidDate(256))
             {
                 Cursor CUR = Cursor;
-                bool We = (DialogResult.Yes == MessageBox.Show("در صورت تایید اطلاعات ارسال خواهد شد و ارسال مجدد آنها نیازمند تماس با شماره نگهبان زیر می باشد.\r\n این عملیات به چند دقیقه زمان نیاز دارد.", "شروع ارسال اطلاعات", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
+                bool confirmed = (DialogResult.Yes == MessageBox.Show("در صورت تایید اطلاعات ارسال خواهد شد و ارسال مجدد آنها نیازمند تماس با شماره نگهبان زیر می باشد.\r\n این عملیات به چند دقیقه زمان نیاز دارد.", "شروع ارسال اطلاعات", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading));
                 Cursor = Cursors.WaitCursor;
                 if (Global.WhichGrade == Global.DanaAppGrades.Dana3)
                 {
@@ -412,9 +412,9 @@ namespace DanaToAmoozyar2
 
                     frmProgressBar.Show();
                     // The worker reads this list by position: grade tag, courses, title source,
-                    // exam groups, lesson id, tab control and send flag. Keep the order identical
+                    // exam groups, level id, tab control and send flag. Keep the order identical
                     // in both branches and in the worker.
-                    var obj = new List<object>
+                    var workerArgs = new List<object>
                         {
                             "D3",
                             SelectedCourse,
@@ -422,17 +422,17 @@ namespace DanaToAmoozyar2
                             SelectedExamGroups,
                             Convert.ToInt64(cbScoreTargetLevel.SelectedValue),
                             tabScoreSourceCourses,
-                            We
+                            confirmed
                         };
                     // A BackgroundWorker throws if RunWorkerAsync is called while it is still
                     // busy.
-                    transferWorker.RunWorkerAsync(obj);
+                    transferWorker.RunWorkerAsync(workerArgs);
                 }
                 else
                 {
                     Both.PrepareTransfer();
                     frmProgressBar.Show();
-                    var obj = new List<object>
+                    var workerArgs = new List<object>
                         {
                             "D1",
                             SelectedCourse,
@@ -440,9 +440,9 @@ namespace DanaToAmoozyar2
                             SelectedExamGroups,
                             Convert.ToInt64(cbScoreTargetLevel.SelectedValue),
                             tabScoreSourceCourses,
-                            We
+                            confirmed
                         };
-                    transferWorker.RunWorkerAsync(obj);
+                    transferWorker.RunWorkerAsync(workerArgs);
                 }
                 // The cursor is restored right away because the work continues asynchronously.
                 Cursor = CUR;
@@ -454,7 +454,7 @@ namespace DanaToAmoozyar2
         /// per selected group, so it points at that group's score column in the grid. For example,
         /// with groups [-1, 7, 0], i=1 reads cell 5 and i=2 reads cell 6.
         /// </summary>
-        private void TransferHighSchoolCourseScores(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
+        private void TransferHighSchoolCourseScores(int courseCode, List<long> lisExamGroup, long levelRegId, DataGridView dgv, bool SendIt)
         {
             if (!LP1.EFClasses.dcCommon.ValidDate(260))
             {
@@ -468,13 +468,13 @@ namespace DanaToAmoozyar2
                 // Scores are checked against a maximum of 20. For the second group (i == 1) it is
                 // 40, but only outside Dana2 and Dana3 and for courses other than 219 and 112;
                 // that same case also sets IS5.
-                double maxdef = 20;
+                double maxScore = 20;
                 bool IS5 = false;
 
                 if (i == 1)
                     if (Global.WhichGrade != Global.DanaAppGrades.Dana2 && Global.WhichGrade != Global.DanaAppGrades.Dana3 && courseCode != 219 && courseCode != 112)
                     {
-                        maxdef = 40;
+                        maxScore = 40;
                         IS5 = true;
                     }
 
@@ -534,20 +534,20 @@ namespace DanaToAmoozyar2
                                 break;
                         }
 
-                        // The title chosen above must match what CheckExamGroup expects for this
+                        // The title chosen above must match what GetNewExamGroup looks up for this
                         // grade and position.
-                        lisExamGroup[i] = LinqDana.TransferManager.GetNewExamGroup(sid, title);
+                        lisExamGroup[i] = LinqDana.TransferManager.GetNewExamGroup(levelRegId, title);
                     }
 
                     // c must only advance for groups that are not -1 so that it stays in step with
                     // the columns added in the grid.
                     c++;
-                    var gpcode = LinqDana.TransferManager.GetNewExam(sid, courseCode.ToString(),
-                        lisExamGroup[i], maxdef);
+                    var examId = LinqDana.TransferManager.GetNewExam(levelRegId, courseCode.ToString(),
+                        lisExamGroup[i], maxScore);
 
-                    // A result of -1 from Compare_Exam stops the remaining groups for this course
+                    // A result of -1 from GetNewExam stops the remaining groups for this course
                     // as well.
-                    if (gpcode == -1)
+                    if (examId == -1)
                         return;
                     if (TransferMode.SendAllRows())
                     {
@@ -560,7 +560,7 @@ namespace DanaToAmoozyar2
                             if (!((double)row[c - 2] == 0))
                                 if (!((double)row[c - 2] == 99))
                                 {
-                                    LinqDana.TransferManager.SaveGrade(sid, gpcode,
+                                    LinqDana.TransferManager.SaveGrade(levelRegId, examId,
                                        row[0].ToString(),
                                        (double)row[c - 2], SendIt, IS5);
                                 }
@@ -580,15 +580,15 @@ namespace DanaToAmoozyar2
                                     Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 0)
                                     if (Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 99)
                                     {
-                                        var existNo =
-                                               LinqDana.TransferManager.SaveGrade(sid, gpcode,
+                                        var saveResult =
+                                               LinqDana.TransferManager.SaveGrade(levelRegId, examId,
                                                    ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
                                                    Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
-                                        // Insert_Student returns -1 when the record already
+                                        // SaveGrade returns -1 when the record already
                                         // exists, 1 when inserted and 2 when updated. Any other
                                         // value marks a student as not found but leaves the
                                         // counters unchanged.
-                                        switch (existNo)
+                                        switch (saveResult)
                                         {
                                             case -1:
                                                 LinqDana.TransferManager.Exist++;
@@ -615,7 +615,7 @@ namespace DanaToAmoozyar2
         /// Same flow as TransferHighSchoolCourseScores, but through TransferManagerGuide with fixed titles. Here the
         /// maximum is always 20 and IS5 is always false.
         /// </summary>
-        private void TransferGuidanceCourseScores(int courseCode, List<long> lisExamGroup, long sid, DataGridView dgv, bool SendIt)
+        private void TransferGuidanceCourseScores(int courseCode, List<long> lisExamGroup, long levelRegId, DataGridView dgv, bool SendIt)
         {
             if (!LP1.EFClasses.dcCommon.ValidDate(264))
             {
@@ -627,7 +627,7 @@ namespace DanaToAmoozyar2
             for (int i = 0; i < lisExamGroup.Count; i++)
             {
 
-                double maxdef = 20;
+                double maxScore = 20;
                 bool IS5 = false;
 
 
@@ -657,14 +657,14 @@ namespace DanaToAmoozyar2
 
                         // Group ids found by title are written back into the caller's list, as in
                         // TransferHighSchoolCourseScores.
-                        lisExamGroup[i] = LinqDana.TransferManagerGuide.ExamGroupSerial(sid, title);
+                        lisExamGroup[i] = LinqDana.TransferManagerGuide.ExamGroupSerial(levelRegId, title);
                     }
 
                     c++;
-                    var gpcode = LinqDana.TransferManagerGuide.ExamSerial(sid, courseCode.ToString(),
-                        lisExamGroup[i], maxdef);
+                    var examId = LinqDana.TransferManagerGuide.ExamSerial(levelRegId, courseCode.ToString(),
+                        lisExamGroup[i], maxScore);
 
-                    if (gpcode == -1)
+                    if (examId == -1)
                         return;
                     if (TransferMode.SendAllRows())
                     {
@@ -675,7 +675,7 @@ namespace DanaToAmoozyar2
                                 {
                                     // In send-all mode the result updates no counters, as in
                                     // TransferHighSchoolCourseScores.
-                                    LinqDana.TransferManagerGuide.TransferStdResult(sid, gpcode,
+                                    LinqDana.TransferManagerGuide.TransferStdResult(levelRegId, examId,
                                        row[0].ToString(),
                                        (double)row[c - 2], SendIt, IS5);
                                 }
@@ -693,13 +693,13 @@ namespace DanaToAmoozyar2
                                     Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 0)
                                     if (Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value) != 99)
                                     {
-                                        var existNo =
-                                               LinqDana.TransferManagerGuide.TransferStdResult(sid, gpcode,
+                                        var saveResult =
+                                               LinqDana.TransferManagerGuide.TransferStdResult(levelRegId, examId,
                                                    ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
                                                    Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
                                         // Same return-code mapping as TransferHighSchoolCourseScores, applied to the
                                         // TransferManagerGuide counters.
-                                        switch (existNo)
+                                        switch (saveResult)
                                         {
                                             case -1:
                                                 LinqDana.TransferManagerGuide.Exist++;
@@ -723,7 +723,7 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// btnSendScores is usable only while the progress panel is visible.
+        /// btnSendScores is usable only while the preview panel is visible.
         /// </summary>
         private void ScorePreviewPanel_VisibleChanged(object sender, EventArgs e)
         {
