@@ -26,10 +26,10 @@ namespace DanaToAmoozyar2
             LoadGuidanceScoreSourceGrades(Convert.ToInt32(cbGNConfirmGrdDan.SelectedValue));
         }
         /// <summary>
-        /// The eduLevelId argument is not used; the year list comes from Dana.dtGrades whatever
-        /// level is picked. The caller only gets here when the selected index is not 0.
+        /// The yearId argument is not used; the grade list comes from Dana.dtGrades whatever
+        /// year is picked. The caller only gets here when the selected index is not 0.
         /// </summary>
-        void LoadGuidanceScoreSourceGrades(int eduLevelId) //combobox index !=0
+        void LoadGuidanceScoreSourceGrades(int yearId) //combobox index !=0
         {
             cbGuidanceScoreSourceGrade.DataSource = Both.AddEmptyRow(Dana.dtGrades);
             cbGuidanceScoreSourceGrade.Enabled = true;
@@ -66,12 +66,12 @@ namespace DanaToAmoozyar2
                 frmSelectCourse.ShowFor(0, 0, 0, 0, this, LinqDana.DanaPManager.ScoreModels.Scor3);
             }
         }
-        void LoadGuidanceScoreSourceClasses(int eduLevelId, int eduYearId)
+        void LoadGuidanceScoreSourceClasses(int yearId, int gradeId)
         {
             // In Migration mode the grade list is replaced by one "all" item with value 0, and
             // that 0 is what LoadCourseScores later gets as the grade id.
             if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
-                cbGuidanceScoreSourceClass.DataSource = Dana.ClassInAmooz(eduLevelId, eduYearId, true);
+                cbGuidanceScoreSourceClass.DataSource = Dana.ClassInAmooz(yearId, gradeId, true);
             else
             {
                 cbGuidanceScoreSourceClass.Items.Clear();
@@ -164,9 +164,9 @@ namespace DanaToAmoozyar2
             LoadAmoozyarGradeGroups(Convert.ToInt64(dcbDAmoozerConfirmGrdGhTalar.SelectedValue));
         }
 
-        void LoadAmoozyarGradeGroups(long eduLevelId) //combobox index !=0
+        void LoadAmoozyarGradeGroups(long yearId) //combobox index !=0
         {
-            comboBoxAmoozyarGradeGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblGradesReg(eduLevelId, true) : Amoozyar2.GradesRegInAmooz2(eduLevelId);
+            comboBoxAmoozyarGradeGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblGradesReg(yearId, true) : Amoozyar2.GradesRegInAmooz2(yearId);
             comboBoxAmoozyarGradeGroup.Enabled = true;
             SetComboBox(comboBoxAmoozyarGroup, true);
 
@@ -184,9 +184,9 @@ namespace DanaToAmoozyar2
             LoadAmoozyarGroups(Convert.ToInt64(dcbDAmoozerConfirmGrdGhTalar.SelectedValue), Convert.ToInt64(comboBoxAmoozyarGradeGroup.SelectedValue));
         }
 
-        void LoadAmoozyarGroups(long eduLevelId, long gradeGroupId)
+        void LoadAmoozyarGroups(long yearId, long gradeGroupId)
         {
-            comboBoxAmoozyarGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblLevelsReg(eduLevelId, gradeGroupId, true) : Amoozyar2.LevelsRegInAmooz2(eduLevelId, gradeGroupId);
+            comboBoxAmoozyarGroup.DataSource = PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration ? LinqDana.AmoozyarManager.GetTblLevelsReg(yearId, gradeGroupId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeGroupId);
 
             comboBoxAmoozyarGroup.Enabled = true;
             panelResult.Visible = false;
@@ -232,7 +232,7 @@ namespace DanaToAmoozyar2
         }
         /// <summary>
         /// Rebuilds both tab controls from scratch, one tab per selected course on the left and one
-        /// per class on the right, so each call drops every earlier grid, its rows and its check
+        /// per course found in Amoozyar on the right, so each call drops every earlier grid, its rows and its check
         /// marks before anything new is added.
         /// </summary>
         void BuildGuidanceScoreTabs()
@@ -430,16 +430,16 @@ namespace DanaToAmoozyar2
                 danaPage.UseVisualStyleBackColor = true;
                 tabGuidanceScoreSourceCourses.TabPages.Add(danaPage);
 
-                string className = string.Empty;
+                string courseTitle = string.Empty;
 
                 DataTable amoozyarTable = Amoozyar2.CourseResultsInAmooz2(
                     Convert.ToInt64(comboBoxAmoozyarGroup.SelectedValue),
-                    courseId, SelectedExamGroups, ref className);
+                    courseId, SelectedExamGroups, ref courseTitle);
 
-                // The class tab is skipped when CourseResultsInAmooz2 finds no course and leaves
+                // The Amoozyar tab is skipped when CourseResultsInAmooz2 finds no course and leaves
                 // the title empty, so tabGuidanceScoreTargetCourses can hold fewer pages than tabGuidanceScoreSourceCourses and its
                 // page indexes need not match course indexes.
-                if (className != string.Empty)
+                if (courseTitle != string.Empty)
                 {
                     DataGridViewTextBoxColumn amoozyarColumnName = new DataGridViewTextBoxColumn
                     {
@@ -515,7 +515,7 @@ namespace DanaToAmoozyar2
                     AmoozyarDataGridView.DataSource = amoozyarTable;
 
                     #endregion
-                    TabPage amoozyarPage = new TabPage(className);
+                    TabPage amoozyarPage = new TabPage(courseTitle);
                     amoozyarPage.Controls.Add(AmoozyarDataGridView);
                     amoozyarPage.Location = new Point(4, 23);
                     amoozyarPage.Padding = new Padding(3);
@@ -537,7 +537,6 @@ namespace DanaToAmoozyar2
         void btnSichingSend_Click(object sender, EventArgs e)
         {
             // The wait cursor set here is not put back in this method.
-            System.Windows.Forms.Cursor oldCursor = this.Cursor;
             Cursor = Cursors.WaitCursor;
             // The answer is only recorded and passed to the worker as its last argument; the
             // transfer still starts when the user picks No, so the worker decides what No means.
@@ -619,11 +618,11 @@ namespace DanaToAmoozyar2
             }
             LoadPrimaryStudentSourceClasses(Convert.ToInt32(cbPGradDB.SelectedValue), Convert.ToInt32(cbPrimaryStudentSourceGrade.SelectedValue));
         }
-        void LoadPrimaryStudentSourceClasses(int eduLevelId, int eduYearId)
+        void LoadPrimaryStudentSourceClasses(int yearId, int gradeId)
         {
             // The grade list is limited to the configured school codes. Each new list resets the
             // classes grid to disabled until a real grade is picked.
-            cbPrimaryStudentSourceClass.DataSource = LinqDana.DanaPManager.GetClassInGradeInYear(eduLevelId, eduYearId, PajooheshConvert.Global.SchoolCodes, true, false);
+            cbPrimaryStudentSourceClass.DataSource = LinqDana.DanaPManager.GetClassInGradeInYear(yearId, gradeId, PajooheshConvert.Global.SchoolCodes, true, false);
             cbPrimaryStudentSourceClass.Enabled = true;
             dgvPrimarySourceStudents.Enabled = false;
         }
@@ -645,10 +644,10 @@ namespace DanaToAmoozyar2
         /// The grid is turned on before binding, and every class is ticked by default right after
         /// the new rows are bound.
         /// </summary>
-        void LoadPrimarySourceStudents(int eduLevelId, int eduYearId, int payeId)
+        void LoadPrimarySourceStudents(int yearId, int gradeId, int classId)
         {
             dgvPrimarySourceStudents.Enabled = true;
-            dgvPrimarySourceStudents.DataSource = LinqDana.DanaPManager.GetStdsInYear(eduLevelId, eduYearId, payeId,
+            dgvPrimarySourceStudents.DataSource = LinqDana.DanaPManager.GetStdsInYear(yearId, gradeId, classId,
                 PajooheshConvert.Global.SchoolCodes);
             PrimarySourceStudentsCheckAll_Click(btnPrimarySourceStudentsCheckAll, new EventArgs());
         }

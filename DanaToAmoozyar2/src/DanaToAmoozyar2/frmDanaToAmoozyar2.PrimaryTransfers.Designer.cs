@@ -3,7 +3,7 @@ namespace DanaToAmoozyar2
     partial class frmDanaToAmoozyar2
     {
         /// <summary>
-        /// The primary-school transfers: students into an Amoozyar class, courses and teachers into
+        /// The primary-school transfers: courses and teachers into
         /// an Amoozyar level, and the Dana side of the descriptive scores (the page that
         /// InitializeDescriptiveScores completes).
         /// </summary>

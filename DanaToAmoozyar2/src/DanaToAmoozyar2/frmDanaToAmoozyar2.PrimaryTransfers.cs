@@ -22,9 +22,9 @@ namespace DanaToAmoozyar2
         /// The combos form a chain, and each level refills only the next one. Every level further
         /// down is passed to SetComboBox, and the grid is disabled until the last level is chosen.
         /// </summary>
-        void LoadPrimaryStudentTargetGrades(long parentId)
+        void LoadPrimaryStudentTargetGrades(long yearId)
         {
-            cbPrimaryStudentTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
+            cbPrimaryStudentTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(yearId, true);
             cbPrimaryStudentTargetGrade.Enabled = true;
 
 
@@ -51,9 +51,9 @@ namespace DanaToAmoozyar2
         }
 
 
-        void LoadPrimaryStudentTargetLevels(long parentId, long groupId)
+        void LoadPrimaryStudentTargetLevels(long yearId, long gradeId)
         {
-            cbPrimaryStudentTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
+            cbPrimaryStudentTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true);
             cbPrimaryStudentTargetLevel.Enabled = true;
 
 
@@ -75,9 +75,9 @@ namespace DanaToAmoozyar2
         }
 
 
-        void LoadPrimaryStudentTargetClasses(long selectedId)
+        void LoadPrimaryStudentTargetClasses(long levelId)
         {
-            cbPrimaryStudentTargetClass.DataSource = LinqDana.AmoozyarManager.GetTblClasses(selectedId, true);
+            cbPrimaryStudentTargetClass.DataSource = LinqDana.AmoozyarManager.GetTblClasses(levelId, true);
             cbPrimaryStudentTargetClass.Enabled = true;
 
 
@@ -98,12 +98,12 @@ namespace DanaToAmoozyar2
         }
 
 
-        void LoadPrimaryTargetStudents(long firstId, long secondId)
+        void LoadPrimaryTargetStudents(long levelId, long classId)
         {
             // AutoGenerateColumns is turned off before the source is set, so the grid keeps its
             // designer columns. The conversion code reads cells by column name and by column 0.
             dgvPrimaryTargetStudents.AutoGenerateColumns = false;
-            dgvPrimaryTargetStudents.DataSource = LinqDana.AmoozyarManager.GetTblStudentsRegInfo(firstId, secondId);
+            dgvPrimaryTargetStudents.DataSource = LinqDana.AmoozyarManager.GetTblStudentsRegInfo(levelId, classId);
 
 
             dgvPrimaryTargetStudents.Enabled = true;
@@ -118,13 +118,13 @@ namespace DanaToAmoozyar2
 
             // The previous cursor is saved and put back once the scan is done, because the prompt
             // that may follow should not show a wait cursor.
-            Cursor cTmp = this.Cursor;
+            Cursor oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
             // The selection is scanned before anything is written. The result decides whether the
             // user is asked about forceCheck.
             short result = GetTargetMembershipState(dgvPrimarySourceStudents, Convert.ToInt64(cbPrimaryStudentTargetLevel.SelectedValue));
-            this.Cursor = cTmp;
+            this.Cursor = oldCursor;
 
             bool forceCheck = true;
             // -1 means nothing to do, so the method returns without converting. 0 and 2 ask the
@@ -154,7 +154,7 @@ namespace DanaToAmoozyar2
             }
 
 
-            cTmp = this.Cursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
             if (!TransferStudents(dgvPrimarySourceStudents,
@@ -168,7 +168,7 @@ namespace DanaToAmoozyar2
 
             dgvPrimaryTargetStudents.Enabled = true;
 
-            this.Cursor = cTmp;
+            this.Cursor = oldCursor;
         }
 
         #endregion
@@ -231,7 +231,7 @@ namespace DanaToAmoozyar2
 
 
         /// <summary>
-        /// The kind list is filled here, and its current value is read straight afterwards for the
+        /// The score-model list is filled here, and its current value is read straight afterwards for the
         /// grid query, so the order of these steps matters.
         /// </summary>
         void PrimaryCourseSourceGrade_SelectedIndexChanged(object sender, EventArgs e)
@@ -247,7 +247,7 @@ namespace DanaToAmoozyar2
 
             dgvPrimarySourceCourses.Enabled = true;
 
-            // Convert.ToInt16 throws if the kind list's value does not fit in a short.
+            // Convert.ToInt16 throws if the score-model list's value does not fit in a short.
             LoadPrimarySourceCourses(Convert.ToInt32(cbPGNGheleHTalarFarm.SelectedValue),
                        Convert.ToInt32(cbPrimaryCourseSourcePeriod.SelectedValue),
                        Convert.ToInt32(cbPrimaryCourseSourceGrade.SelectedValue),
@@ -269,9 +269,9 @@ namespace DanaToAmoozyar2
                        Convert.ToInt16(cbPrimaryCourseScoreModel.SelectedValue));
         }
 
-        void LoadPrimarySourceCourses(int yearCode, int secondCode, int gradeCode, short kind)
+        void LoadPrimarySourceCourses(int yearCode, int periodCode, int gradeCode, short scoreModel)
         {
-            dgvPrimarySourceCourses.DataSource = LinqDana.DanaPManager.GetScoredCourses(yearCode, secondCode, gradeCode, kind);
+            dgvPrimarySourceCourses.DataSource = LinqDana.DanaPManager.GetScoredCourses(yearCode, periodCode, gradeCode, scoreModel);
 
 
 
@@ -329,9 +329,9 @@ namespace DanaToAmoozyar2
         }
 
 
-        void LoadPrimaryCourseTargetGrades(long parentId)
+        void LoadPrimaryCourseTargetGrades(long yearId)
         {
-            cbPrimaryCourseTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
+            cbPrimaryCourseTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(yearId, true);
             cbPrimaryCourseTargetGrade.Enabled = true;
 
 
@@ -354,9 +354,9 @@ namespace DanaToAmoozyar2
 
 
 
-        void LoadPrimaryCourseTargetLevels(long parentId, long groupId)
+        void LoadPrimaryCourseTargetLevels(long yearId, long gradeId)
         {
-            cbPrimaryCourseTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
+            cbPrimaryCourseTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true);
             cbPrimaryCourseTargetLevel.Enabled = true;
         }
 
@@ -369,14 +369,14 @@ namespace DanaToAmoozyar2
             LoadPrimaryTargetCourses(Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue));
         }
 
-        void LoadPrimaryTargetCourses(long selectedId)
+        void LoadPrimaryTargetCourses(long levelId)
         {
-            if (selectedId > 0)
+            if (levelId > 0)
             {
                 dgvPrimaryTargetCourses.Enabled = true;
                 // Passes 0 and false, the same values the session conversion passes to RegisterCheckedCourses,
                 // which also uses 0.
-                dgvPrimaryTargetCourses.DataSource = LinqDana.AmoozyarManager.GetTblCoursesReg2(selectedId, 0, false);
+                dgvPrimaryTargetCourses.DataSource = LinqDana.AmoozyarManager.GetTblCoursesReg2(levelId, 0, false);
             }
             else
                 dgvPrimaryTargetCourses.Enabled = false;
@@ -386,10 +386,10 @@ namespace DanaToAmoozyar2
         {
             if (elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(288))
             {
-                Cursor cTmp = this.Cursor;
+                Cursor oldCursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
                 short result = GetCourseRegistrationState(dgvPrimarySourceCourses, Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue));
-                this.Cursor = cTmp;
+                this.Cursor = oldCursor;
 
                 bool forceCheck = true;
 
@@ -421,14 +421,14 @@ namespace DanaToAmoozyar2
 
 
 
-                cTmp = this.Cursor;
+                oldCursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
-                // The last argument is true for every cbPrimaryCourseScoreModel value except 3.
-                bool Checked = RegisterCheckedCourses(dgvPrimarySourceCourses, Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue), 0, forceCheck,
+                // The last argument is true for every score model except Scor3.
+                bool coursesRegistered = RegisterCheckedCourses(dgvPrimarySourceCourses, Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue), 0, forceCheck,
                                                          Convert.ToInt32(cbPGNGheleHTalarFarm.SelectedValue),
                                                          Convert.ToInt32(cbPrimaryCourseSourcePeriod.SelectedValue),
-                                                         (Convert.ToInt16(cbPrimaryCourseScoreModel.SelectedValue) != 3));
-                if (!Checked)
+                                                         (Convert.ToInt16(cbPrimaryCourseScoreModel.SelectedValue) != (short)LinqDana.DanaPManager.ScoreModels.Scor3));
+                if (!coursesRegistered)
                     MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده" + Environment.NewLine + "این مشکل احتمالا به دلیل نبود یا تغییر نام درس است", "خطا در تبدیل",
                         MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 
@@ -436,7 +436,7 @@ namespace DanaToAmoozyar2
                 // Reloads the target list so it shows what the conversion just wrote.
                 LoadPrimaryTargetCourses(Convert.ToInt64(cbPrimaryCourseTargetLevel.SelectedValue));
                 dgvPrimaryTargetCourses.Enabled = true;
-                this.Cursor = cTmp;
+                this.Cursor = oldCursor;
             }
 
         }
@@ -447,54 +447,54 @@ namespace DanaToAmoozyar2
         /// rejects. Rows converted before that row are not rolled back here, so a false result can
         /// follow a partial conversion.
         /// </summary>
-        bool RegisterCheckedCourses(DataGridView grid, long targetId, int offset, bool forceCheck, int yearCode,
-                            int secondCode, bool flag)
+        bool RegisterCheckedCourses(DataGridView grid, long levelId, int offset, bool forceCheck, int yearCode,
+                            int periodCode, bool importTopics)
         {
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
-                    if (!LinqDana.TransferManagerDabestan.RegisterCourse(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61158)].Value.ToString(), targetId, forceCheck,
-                                                                        yearCode, secondCode, flag))
+                    if (!LinqDana.TransferManagerDabestan.RegisterCourse(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61158)].Value.ToString(), levelId, forceCheck,
+                                                                        yearCode, periodCode, importTopics))
                         return false;
             }
             return true;
         }
 
         /// <summary>
-        /// Scans the ticked rows and sums up what CourseRegExists reports for them against targetId. -1
+        /// Scans the ticked rows and sums up what CourseRegExists reports for them against levelId. -1
         /// means no row is ticked, 0 means every ticked row returned true, 1 means every ticked row
         /// returned false, and 2 means the answers were mixed. The scan returns 2 as soon as a row
         /// disagrees with the rows before it, so later rows are not queried after that. For
         /// example, ticked rows answering true, true, false give 2 on the third row. Unticked rows
         /// never change the result.
         /// </summary>
-        short GetCourseRegistrationState(DataGridView grid, long targetId)
+        short GetCourseRegistrationState(DataGridView grid, long levelId)
         {
-            short nRet = -1;
+            short state = -1;
 
             foreach (DataGridViewRow row in grid.Rows)
             {
 
 
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
-                    if (!LinqDana.TransferManagerDabestan.CourseRegExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61184)].Value.ToString(), targetId))
+                    if (!LinqDana.TransferManagerDabestan.CourseRegExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61184)].Value.ToString(), levelId))
                     {
                         // A row answering false after an earlier true makes the ticked set mixed,
                         // so the scan can stop here.
-                        if (nRet == 0)
+                        if (state == 0)
                             return 2;
-                        nRet = 1;
+                        state = 1;
                     }
                     else
                     {
                         // A row answering true after an earlier false is the mirror case, so it
                         // also returns 2 at once.
-                        if (nRet == 1)
+                        if (state == 1)
                             return 2;
-                        nRet = 0;
+                        state = 0;
                     }
             }
-            return nRet;
+            return state;
         }
 
         #endregion
@@ -544,7 +544,7 @@ namespace DanaToAmoozyar2
         void LoadPrimarySourceTeachers(int yearCode, int gradeCode)
         {
             dgvPrimarySourceTeachers.Enabled = true;
-            // The report-card grid is also filtered by the global SchoolCodes, not only by the
+            // The teacher grid is also filtered by the global SchoolCodes, not only by the
             // year and grade chosen here.
             dgvPrimarySourceTeachers.DataSource = LinqDana.DanaPManager.GetClassTeachersInGrade(yearCode, gradeCode, PajooheshConvert.Global.SchoolCodes);
 
@@ -564,7 +564,7 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Same gating as PrimaryCourseTransferState_Changed, applied to the report-card grid and its target list.
+        /// Same gating as PrimaryCourseTransferState_Changed, applied to the teacher grid and its target list.
         /// </summary>
         void PrimaryTeacherTransferState_Changed(object sender, EventArgs e)
         {
@@ -593,9 +593,9 @@ namespace DanaToAmoozyar2
         }
 
 
-        void LoadPrimaryTeacherTargetGrades(long parentId)
+        void LoadPrimaryTeacherTargetGrades(long yearId)
         {
-            cbPrimaryTeacherTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(parentId, true);
+            cbPrimaryTeacherTargetGrade.DataSource = LinqDana.AmoozyarManager.GetTblGradesReg(yearId, true);
             cbPrimaryTeacherTargetGrade.Enabled = true;
 
 
@@ -617,9 +617,9 @@ namespace DanaToAmoozyar2
         }
 
 
-        void LoadPrimaryTeacherTargetLevels(long parentId, long groupId)
+        void LoadPrimaryTeacherTargetLevels(long yearId, long gradeId)
         {
-            cbPrimaryTeacherTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(parentId, groupId, true);
+            cbPrimaryTeacherTargetLevel.DataSource = LinqDana.AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true);
             cbPrimaryTeacherTargetLevel.Enabled = true;
 
             dgvPrimaryTargetTeachers.Enabled = false;
@@ -633,11 +633,11 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// An id of zero or less disables the target list instead of querying it.
         /// </summary>
-        void LoadPrimaryTargetTeachers(long selectedId)
+        void LoadPrimaryTargetTeachers(long levelId)
         {
-            if (selectedId > 0)
+            if (levelId > 0)
             {
-                dgvPrimaryTargetTeachers.DataSource = LinqDana.AmoozyarManager.GetTblDecriptiveTeachers(selectedId);
+                dgvPrimaryTargetTeachers.DataSource = LinqDana.AmoozyarManager.GetTblDecriptiveTeachers(levelId);
                 dgvPrimaryTargetTeachers.Enabled = true;
             }
             else
@@ -648,10 +648,10 @@ namespace DanaToAmoozyar2
         {
             if (!elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.CmBAiLhoG(292)) return;
 
-            Cursor cTmp = this.Cursor;
+            Cursor oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
             short result = GetClassExistenceState(dgvPrimarySourceTeachers, Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue));
-            this.Cursor = cTmp;
+            this.Cursor = oldCursor;
 
             bool forceCheck = true;
             // The first prompt decides forceCheck, based on the per-target scan of the ticked
@@ -668,13 +668,13 @@ namespace DanaToAmoozyar2
                     break;
             }
 
-            // The second scan does not depend on the target. Its prompt sets cardFlag, which is
+            // The second scan does not depend on the target. Its prompt sets updateTeachers, which is
             // passed to RegisterTeacher.
-            short cardsResult = GetTeacherExistenceState(dgvPrimarySourceTeachers);
-            this.Cursor = cTmp;
+            short teacherState = GetTeacherExistenceState(dgvPrimarySourceTeachers);
+            this.Cursor = oldCursor;
 
-            bool cardFlag = true;
-            switch (cardsResult)
+            bool updateTeachers = true;
+            switch (teacherState)
             {
                 // If nothing is ticked, this returns before anything is written, even though the
                 // first prompt may already have been answered.
@@ -682,24 +682,24 @@ namespace DanaToAmoozyar2
                     return;
                 case 0:
                 case 2:
-                    cardFlag = DialogResult.Yes == MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61414),
+                    updateTeachers = DialogResult.Yes == MessageBox.Show(elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61414),
                         elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61572), MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
                     break;
             }
 
 
-            cTmp = this.Cursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
-            // Runs only after both prompts, so cardFlag and forceCheck are settled for the whole
+            // Runs only after both prompts, so updateTeachers and forceCheck are settled for the whole
             // batch.
-            if (!RegisterCheckedTeachers(dgvPrimarySourceTeachers, Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue), cardFlag, forceCheck))
+            if (!RegisterCheckedTeachers(dgvPrimarySourceTeachers, Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue), updateTeachers, forceCheck))
                 MessageBox.Show("مشکلی در ثبت اطلاعات رخ داده", "خطا در تبدیل",
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
 
             LoadPrimaryTargetTeachers(Convert.ToInt64(cbPrimaryTeacherTargetLevel.SelectedValue));
             dgvPrimaryTargetTeachers.Enabled = true;
-            this.Cursor = cTmp;
+            this.Cursor = oldCursor;
         }
 
 
@@ -708,20 +708,20 @@ namespace DanaToAmoozyar2
         /// the two calls would leave RegisterClass with no id to use. The loop stops at the first failure, and
         /// rows converted before it stay converted.
         /// </summary>
-        bool RegisterCheckedTeachers(DataGridView grid, long targetId, bool cardFlag, bool forceCheck)
+        bool RegisterCheckedTeachers(DataGridView grid, long levelId, bool updateTeachers, bool forceCheck)
         {
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
                 {
-                    long newId = LinqDana.TransferManagerDabestan.RegisterTeacher(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61608)].Value.ToString(), targetId, cardFlag);
+                    long teacherRegId = LinqDana.TransferManagerDabestan.RegisterTeacher(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61608)].Value.ToString(), levelId, updateTeachers);
                     // Zero or a negative id counts as failure, and RegisterClass is not called for that row.
-                    if (newId <= 0)
+                    if (teacherRegId <= 0)
                         return false;
 
                     if (!LinqDana.TransferManagerDabestan.RegisterClass(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61634)].Value.ToString(),
                                                              row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61656)].Value.ToString(),
-                                                             newId, targetId, forceCheck))
+                                                             teacherRegId, levelId, forceCheck))
                         return false;
                 }
             }
@@ -734,52 +734,52 @@ namespace DanaToAmoozyar2
         /// </summary>
         short GetTeacherExistenceState(DataGridView grid)
         {
-            short nRet = -1;
+            short state = -1;
 
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
                     if (!LinqDana.TransferManagerDabestan.TeacherExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61678)].Value.ToString()))
                     {
-                        if (nRet == 0)
+                        if (state == 0)
                             return 2;
-                        nRet = 1;
+                        state = 1;
                     }
                     else
                     {
-                        if (nRet == 1)
+                        if (state == 1)
                             return 2;
-                        nRet = 0;
+                        state = 0;
                     }
             }
-            return nRet;
+            return state;
         }
 
         /// <summary>
         /// Uses the same four results as GetCourseRegistrationState, with ClassExists as the per-row check against
-        /// targetId.
+        /// levelId.
         /// </summary>
-        short GetClassExistenceState(DataGridView grid, long targetId)
+        short GetClassExistenceState(DataGridView grid, long levelId)
         {
-            short nRet = -1;
+            short state = -1;
 
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (Convert.ToBoolean((row.Cells[0] as DataGridViewCheckBoxCell).Value))
-                    if (!LinqDana.TransferManagerDabestan.ClassExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61704)].Value.ToString(), targetId))
+                    if (!LinqDana.TransferManagerDabestan.ClassExists(row.Cells[elmjOMQltWx0WnwBbX.ni0xwvuTjQJbCjTCOl.KRpVGi7yP(61704)].Value.ToString(), levelId))
                     {
-                        if (nRet == 0)
+                        if (state == 0)
                             return 2;
-                        nRet = 1;
+                        state = 1;
                     }
                     else
                     {
-                        if (nRet == 1)
+                        if (state == 1)
                             return 2;
-                        nRet = 0;
+                        state = 0;
                     }
             }
-            return nRet;
+            return state;
         }
 
         #endregion
