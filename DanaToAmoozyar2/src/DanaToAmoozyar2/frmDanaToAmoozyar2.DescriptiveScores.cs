@@ -12,7 +12,7 @@ namespace DanaToAmoozyar2
     public partial class frmDanaToAmoozyar2 : Form
     {
         #region Event Handles
-        #region Archive and subject and exam ID selection index change
+        #region Descriptive scores: level choice and course tabs
 
         private void ExamSelectionChanged(object sender, EventArgs e)
         {
@@ -46,16 +46,16 @@ namespace DanaToAmoozyar2
 
             foreach (var subject in SelectedCourse)
             {
-                #region Desc1
+                #region Source (Dana) tab
 
-                var DT = Dana.ScoresInDana(Convert.ToInt32(cbPGradFarmN.SelectedValue),
+                var sourceScores = Dana.ScoresInDana(Convert.ToInt32(cbPGradFarmN.SelectedValue),
                                  Convert.ToInt32(cbDescriptiveSourcePeriod.SelectedValue),
                                  Convert.ToInt32(cbDescriptiveSourceGrade.SelectedValue),
                                  subject,
                                  SelectedExamGroups,
                                  DanaPManager.ScoreModels.Desc1);
 
-                var IDCol = new DataGridViewTextBoxColumn
+                var gradeCol = new DataGridViewTextBoxColumn
                 {
                     DataPropertyName = "پایه",
                     HeaderText = "پایه",
@@ -63,14 +63,14 @@ namespace DanaToAmoozyar2
                     Resizable = DataGridViewTriState.True,
                     Width = 105
                 };
-                var CCol = new DataGridViewTextBoxColumn
+                var shiftCodeCol = new DataGridViewTextBoxColumn
                 {
                     DataPropertyName = "کد شیفت",
                     HeaderText = "کد شیفت",
                     ReadOnly = true,
                     Width = 80
                 };
-                var KiosksCol = new DataGridViewTextBoxColumn
+                var venueCol = new DataGridViewTextBoxColumn
                 {
                     DataPropertyName = "محل برگزاری",
                     HeaderText = "محل برگزاری",
@@ -80,14 +80,14 @@ namespace DanaToAmoozyar2
                 };
                 // This count column has no DataPropertyName, so its value does not come from the
                 // bound table.
-                var HCCol = new DataGridViewTextBoxColumn
+                var countCol = new DataGridViewTextBoxColumn
                 {
                     HeaderText = "تعداد",
                     DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                     ReadOnly = true,
                     Width = 40
                 };
-                var tc = new DataGridViewCheckBoxColumn
+                var selectCol = new DataGridViewCheckBoxColumn
                 {
                     HeaderText = "",
                     Width = 40,
@@ -101,7 +101,7 @@ namespace DanaToAmoozyar2
                     ColumnHeadersDefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                     ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
                 };
-                CountDG.Columns.AddRange(tc, HCCol, KiosksCol, CCol, IDCol);
+                CountDG.Columns.AddRange(selectCol, countCol, venueCol, shiftCodeCol, gradeCol);
                 // The position of each exam group in the list decides its column pair: index 0, 1
                 // and 2 map to fixed column names, and an entry of -1 means that group is not
                 // selected and adds no columns.
@@ -111,13 +111,13 @@ namespace DanaToAmoozyar2
                     {
                         // The group's own column is hidden and only its attendance column is
                         // shown, so each selected group adds two columns, of which one is visible.
-                        var s = new DataGridViewTextBoxColumn
+                        var groupCol = new DataGridViewTextBoxColumn
                         {
                             ReadOnly = true,
                             DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                             Visible = false
                         };
-                        var w = new DataGridViewTextBoxColumn
+                        var attendanceCol = new DataGridViewTextBoxColumn
                         {
                             ReadOnly = true,
                             DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter }
@@ -127,32 +127,32 @@ namespace DanaToAmoozyar2
                         switch (i)
                         {
                             case 0:
-                                s.DataPropertyName = "نوبت دوم";
-                                s.HeaderText = "نوبت دوم";
-                                s.Width = 65;
-                                w.DataPropertyName = "حضور دوم";
-                                w.HeaderText = "حضور دوم";
-                                w.Width = 65;
+                                groupCol.DataPropertyName = "نوبت دوم";
+                                groupCol.HeaderText = "نوبت دوم";
+                                groupCol.Width = 65;
+                                attendanceCol.DataPropertyName = "حضور دوم";
+                                attendanceCol.HeaderText = "حضور دوم";
+                                attendanceCol.Width = 65;
                                 break;
                             case 1:
-                                s.DataPropertyName = "خلوت";
-                                s.HeaderText = "خلوت";
-                                s.Width = 65;
-                                w.DataPropertyName = "حضور خلوت";
-                                w.HeaderText = "حضور خلوت";
-                                w.Width = 65;
+                                groupCol.DataPropertyName = "خلوت";
+                                groupCol.HeaderText = "خلوت";
+                                groupCol.Width = 65;
+                                attendanceCol.DataPropertyName = "حضور خلوت";
+                                attendanceCol.HeaderText = "حضور خلوت";
+                                attendanceCol.Width = 65;
                                 break;
                             case 2:
-                                s.DataPropertyName = "نوبت جبرانی";
-                                s.HeaderText = "نوبت جبرانی";
-                                s.Width = 65;
-                                w.DataPropertyName = "حضور جبرانی";
-                                w.HeaderText = "حضور جبرانی";
-                                w.Width = 65;
+                                groupCol.DataPropertyName = "نوبت جبرانی";
+                                groupCol.HeaderText = "نوبت جبرانی";
+                                groupCol.Width = 65;
+                                attendanceCol.DataPropertyName = "حضور جبرانی";
+                                attendanceCol.HeaderText = "حضور جبرانی";
+                                attendanceCol.Width = 65;
                                 break;
                         }
-                        CountDG.Columns.Add(s);
-                        CountDG.Columns.Add(w);
+                        CountDG.Columns.Add(groupCol);
+                        CountDG.Columns.Add(attendanceCol);
                     }
                 }
 
@@ -165,9 +165,9 @@ namespace DanaToAmoozyar2
 
                 // The data source is set after all columns are added, so the bound columns take
                 // their data through DataPropertyName.
-                CountDG.DataSource = DT;
+                CountDG.DataSource = sourceScores;
 
-                var tp = new TabPage(frmSelectCourse.GetCourseName(subject))
+                var sourcePage = new TabPage(frmSelectCourse.GetCourseName(subject))
                 {
                     Controls = { CountDG },
                     Location = new Point(4, 23),
@@ -176,24 +176,24 @@ namespace DanaToAmoozyar2
                     TabIndex = 0,
                     UseVisualStyleBackColor = true
                 };
-                tabDescriptiveSourceCourses.TabPages.Add(tp);
+                tabDescriptiveSourceCourses.TabPages.Add(sourcePage);
 
                 #endregion
 
-                #region Desc3
+                #region Target (Amoozyar) tab
 
-                var depDesc = "";
-                var dt3 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue),
+                var targetCourseTitle = "";
+                var targetScores = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue),
                                               subject,
                                               SelectedExamGroups,
                                               DanaPManager.ScoreModels.Desc1,
-                                              ref depDesc);
+                                              ref targetCourseTitle);
 
                 // The four-underscore description means no second table for this course; in that
                 // case no tab is added to the second tab control for it.
-                if (depDesc != "____")
+                if (targetCourseTitle != "____")
                 {
-                    var IDCol3 = new DataGridViewTextBoxColumn
+                    var targetGradeCol = new DataGridViewTextBoxColumn
                     {
                         DataPropertyName = "پایه",
                         HeaderText = "پایه",
@@ -201,7 +201,7 @@ namespace DanaToAmoozyar2
                         Resizable = DataGridViewTriState.True,
                         Width = 105
                     };
-                    var CCol3 = new DataGridViewTextBoxColumn
+                    var targetShiftCodeCol = new DataGridViewTextBoxColumn
                     {
                         DataPropertyName = "کد شیفت",
                         HeaderText = "کد شیفت",
@@ -215,7 +215,7 @@ namespace DanaToAmoozyar2
                         ReadOnly = true,
                         Width = 40
                     };
-                    var CountDG3 = new DataGridView
+                    var targetGrid = new DataGridView
                     {
                         BackgroundColor = SystemColors.GrayText,
                         AllowUserToAddRows = false,
@@ -224,14 +224,14 @@ namespace DanaToAmoozyar2
                         ColumnHeadersDefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                         ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
                     };
-                    CountDG3.Columns.AddRange(TedaadCol, CCol3, IDCol3);
+                    targetGrid.Columns.AddRange(TedaadCol, targetShiftCodeCol, targetGradeCol);
                     for (int i = 0; i < SelectedExamGroups.Count; i++)
                     {
                         // This grid also skips groups whose value is 0, not only -1, so it can
                         // have fewer columns than the first grid for the same selection.
                         if (SelectedExamGroups[i] != -1 && SelectedExamGroups[i] != 0)
                         {
-                            var s = new DataGridViewTextBoxColumn
+                            var groupCol = new DataGridViewTextBoxColumn
                             {
                                 ReadOnly = true,
                                 DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
@@ -242,32 +242,32 @@ namespace DanaToAmoozyar2
                             // above; for other grades the Grade4 check decides.
                             if (Global.WhichGrade == Global.DanaAppGrades.Grade5dabestan)
                             {
-                                s.HeaderText = frmWinExamGroupSelectionDabestan.GetGroupTitle(i);
+                                groupCol.HeaderText = frmWinExamGroupSelectionDabestan.GetGroupTitle(i);
                             }
-                            s.Width = 65;
-                            CountDG3.Columns.Add(s);
+                            groupCol.Width = 65;
+                            targetGrid.Columns.Add(groupCol);
                         }
                     }
 
-                    CountDG3.Location = new Point(6, 6);
-                    CountDG3.RowTemplate.Height = 23;
-                    CountDG3.Size = new Size(455, 326);
-                    CountDG3.TabIndex = 0;
-                    CountDG3.RowHeadersVisible = false;
-                    CountDG3.RowPostPaint += dgvDateRead_RowPostPaint;
+                    targetGrid.Location = new Point(6, 6);
+                    targetGrid.RowTemplate.Height = 23;
+                    targetGrid.Size = new Size(455, 326);
+                    targetGrid.TabIndex = 0;
+                    targetGrid.RowHeadersVisible = false;
+                    targetGrid.RowPostPaint += dgvDateRead_RowPostPaint;
 
-                    CountDG3.DataSource = dt3;
+                    targetGrid.DataSource = targetScores;
 
-                    var tp3 = new TabPage(depDesc)
+                    var targetPage = new TabPage(targetCourseTitle)
                     {
-                        Controls = { CountDG3 },
+                        Controls = { targetGrid },
                         Location = new Point(4, 23),
                         Padding = new Padding(3),
                         Size = new Size(467, 338),
                         TabIndex = 0,
                         UseVisualStyleBackColor = true
                     };
-                    tabDescriptiveTargetCourses.TabPages.Add(tp3);
+                    tabDescriptiveTargetCourses.TabPages.Add(targetPage);
                 }
 
                 #endregion
@@ -298,7 +298,7 @@ namespace DanaToAmoozyar2
         }
         #endregion
 
-        #region ZardBord
+        #region Descriptive transfer
         private void DescriptiveTransferButton_Click(object sender, EventArgs e)
         {
             savedCursor = Cursor;
@@ -318,11 +318,11 @@ namespace DanaToAmoozyar2
             frmProgressBar.Show();
             // The worker reads its arguments by position from this list, so the order of items
             // must match what the worker expects, with the mode string "EnterGroup" first.
-            var bw = new List<object> { "EnterGroup", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue), tabDescriptiveSourceCourses, Answer };
+            var workerArgs = new List<object> { "EnterGroup", SelectedCourse, frmSelectCourse, SelectedExamGroups, Convert.ToInt64(cbDescriptiveTargetLevel.SelectedValue), tabDescriptiveSourceCourses, Answer };
 
             // RunWorkerAsync throws if the worker is still busy, so a second click during a
             // transfer fails here.
-            transferWorker.RunWorkerAsync(bw);
+            transferWorker.RunWorkerAsync(workerArgs);
         }
         #endregion
 
@@ -341,24 +341,23 @@ namespace DanaToAmoozyar2
         private void DescriptiveTargetYear_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Index 0 is the placeholder entry; picking it resets and disables the dependent
-            // period and exam lists instead of loading data.
+            // grade and level lists instead of loading data.
             if (cbPGNConfirmYear.SelectedIndex == 0)
             {
                 SetComboBox(cbDescriptiveTargetGrade, true);
                 SetComboBox(cbDescriptiveTargetLevel, true);
 
                 btnTransferDescriptiveScores.Enabled = false;
-                btnTransferDescriptiveScores.Enabled = false;
                 return;
             }
-            // Picking a new archive reloads the periods, which clears the exam list and disables
+            // Picking a new year reloads the grades, which clears the level list and disables
             // the transfer button.
             LoadDescriptiveTargetGrades(Convert.ToInt64(cbPGNConfirmYear.SelectedValue));
         }
 
-        private void LoadDescriptiveTargetGrades(long ArchiveID)
+        private void LoadDescriptiveTargetGrades(long yearId)
         {
-            cbDescriptiveTargetGrade.DataSource = AmoozyarManager.GetTblGradesReg(ArchiveID, true);
+            cbDescriptiveTargetGrade.DataSource = AmoozyarManager.GetTblGradesReg(yearId, true);
             cbDescriptiveTargetGrade.Enabled = true;
             SetComboBox(cbDescriptiveTargetLevel, true);
             btnTransferDescriptiveScores.Enabled = false;
@@ -372,17 +371,17 @@ namespace DanaToAmoozyar2
                 btnTransferDescriptiveScores.Enabled = false;
                 return;
             }
-            // Exams depend on both the archive and the period, so both selected values are passed.
+            // Levels depend on both the year and the grade, so both selected values are passed.
             LoadDescriptiveTargetLevels(Convert.ToInt64(cbPGNConfirmYear.SelectedValue), Convert.ToInt64(cbDescriptiveTargetGrade.SelectedValue));
         }
 
-        private void LoadDescriptiveTargetLevels(long ArchiveID, long TimesID)
+        private void LoadDescriptiveTargetLevels(long yearId, long gradeId)
         {
-            cbDescriptiveTargetLevel.DataSource = AmoozyarManager.GetTblLevelsReg(ArchiveID, TimesID, true); ;
+            cbDescriptiveTargetLevel.DataSource = AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true);
             cbDescriptiveTargetLevel.Enabled = true;
             btnTransferDescriptiveScores.Enabled = false;
         }
-        #region Exmine Selection
+        #region Exam group selection
 
         private void DescriptiveTargetLevel_EnabledChanged(object sender, EventArgs e)
         {
@@ -400,7 +399,7 @@ namespace DanaToAmoozyar2
 
         private void DescriptiveTargetLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Groups can be picked only after a real exam is chosen, since index 0 is the
+            // Groups can be picked only after a real level is chosen, since index 0 is the
             // placeholder.
             btnDescriptiveExamGroups.Enabled = (sender as ComboBox).SelectedIndex > 0;
             btnTransferDescriptiveScores.Enabled = false;

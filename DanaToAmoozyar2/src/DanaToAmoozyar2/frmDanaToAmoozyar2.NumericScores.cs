@@ -23,9 +23,9 @@ namespace DanaToAmoozyar2
             tabNumericSourceCourses.TabPages.Clear();
             tabNumericTargetCourses.TabPages.Clear();
             btnTransferNumericScores.Enabled = true;
-            foreach (int ideh in SelectedCourse)
+            foreach (int courseId in SelectedCourse)
             {
-                DataTable dt3 = Dana.ScoresInDana(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue), Convert.ToInt32(cbNumericSourcePeriod.SelectedValue), Convert.ToInt32(cbNumericSourceGrade.SelectedValue), ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3);
+                DataTable sourceScores = Dana.ScoresInDana(Convert.ToInt32(cbPGNDabestanGheleYearFarm.SelectedValue), Convert.ToInt32(cbNumericSourcePeriod.SelectedValue), Convert.ToInt32(cbNumericSourceGrade.SelectedValue), courseId, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3);
                 DataGridViewTextBoxColumn dgvClmnLName = new DataGridViewTextBoxColumn
                 {
                     DataPropertyName = "Family",
@@ -84,7 +84,7 @@ namespace DanaToAmoozyar2
                             DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter },
                             Visible = false
                         };
-                        DataGridViewTextBoxColumn dgvClmnExamdgvClmnND = new DataGridViewTextBoxColumn
+                        DataGridViewTextBoxColumn dgvClmnND = new DataGridViewTextBoxColumn
                         {
                             ReadOnly = true,
                             DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleCenter }
@@ -95,29 +95,29 @@ namespace DanaToAmoozyar2
                                 dgvClmnCode.DataPropertyName = "Codegk1";
                                 dgvClmnCode.HeaderText = "کد محک";
                                 dgvClmnCode.Width = 65;
-                                dgvClmnExamdgvClmnND.DataPropertyName = "ND";
-                                dgvClmnExamdgvClmnND.HeaderText = "نمره مبنای محک";
-                                dgvClmnExamdgvClmnND.Width = 65;
+                                dgvClmnND.DataPropertyName = "ND";
+                                dgvClmnND.HeaderText = "نمره مبنای محک";
+                                dgvClmnND.Width = 65;
                                 break;
                             case 1:
                                 dgvClmnCode.DataPropertyName = "Codegk2";
                                 dgvClmnCode.HeaderText = "کد گروه 2";
                                 dgvClmnCode.Width = 65;
-                                dgvClmnExamdgvClmnND.DataPropertyName = "ND2";
-                                dgvClmnExamdgvClmnND.HeaderText = "نمره مبنا گروه 2";
-                                dgvClmnExamdgvClmnND.Width = 65;
+                                dgvClmnND.DataPropertyName = "ND2";
+                                dgvClmnND.HeaderText = "نمره مبنا گروه 2";
+                                dgvClmnND.Width = 65;
                                 break;
                             case 2:
                                 dgvClmnCode.DataPropertyName = "Codegk3";
                                 dgvClmnCode.HeaderText = "کد گروه 3";
                                 dgvClmnCode.Width = 65;
-                                dgvClmnExamdgvClmnND.DataPropertyName = "ND3";
-                                dgvClmnExamdgvClmnND.HeaderText = "نمره مبنا گروه 3";
-                                dgvClmnExamdgvClmnND.Width = 65;
+                                dgvClmnND.DataPropertyName = "ND3";
+                                dgvClmnND.HeaderText = "نمره مبنا گروه 3";
+                                dgvClmnND.Width = 65;
                                 break;
                         }
                         dgv.Columns.Add(dgvClmnCode);
-                        dgv.Columns.Add(dgvClmnExamdgvClmnND);
+                        dgv.Columns.Add(dgvClmnND);
                     }
                 }
                 
@@ -126,12 +126,12 @@ namespace DanaToAmoozyar2
                 dgv.Size = new Size(455, 326);
                 dgv.TabIndex = 0;
                 dgv.RowHeadersVisible = false;
-                dgv.RowPostPaint += new DataGridViewRowPostPaintEventHandler(updGhAmoozyar_RowPostPaint);
+                dgv.RowPostPaint += updGhAmoozyar_RowPostPaint;
                 // The DataSource is set after all columns exist, so the bound columns pick up
                 // their DataPropertyName fields.
-                dgv.DataSource = dt3;
+                dgv.DataSource = sourceScores;
 
-                var tabPage = new TabPage(frmSelectCourse.GetCourseName(ideh));
+                var tabPage = new TabPage(frmSelectCourse.GetCourseName(courseId));
                 tabPage.Controls.Add(dgv);
                 tabPage.Location = new Point(4, 23);
                 tabPage.Padding = new Padding(3);
@@ -140,14 +140,14 @@ namespace DanaToAmoozyar2
                 tabPage.UseVisualStyleBackColor = true;
                 tabNumericSourceCourses.TabPages.Add(tabPage);
 
-                //**************************** Data2 *********************
-                string dataSrc = "";
+                // The target (Amoozyar) tab of the course.
+                string targetCourseTitle = "";
                 DataTable dtAmoozyar2 = Amoozyar2.CourseResultsInAmooz2(Convert.ToInt64(cbNumericTargetLevel.SelectedValue),
-                    ideh, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3, ref dataSrc);
-                // A target tab is added only when the lookup returns a non-empty source name. The
+                    courseId, SelectedExamGroups, LinqDana.DanaPManager.ScoreModels.Scor3, ref targetCourseTitle);
+                // A target tab is added only when the lookup returns a non-empty course title. The
                 // target tab control can therefore have fewer pages than the source, and its page
                 // index does not always match the course index.
-                if (dataSrc != "")
+                if (targetCourseTitle != "")
                 {
                     DataGridViewTextBoxColumn dgvColsT2NCode = new DataGridViewTextBoxColumn
                     {
@@ -210,10 +210,10 @@ namespace DanaToAmoozyar2
                     dgv2.Size = new Size(455, 326);
                     dgv2.TabIndex = 0;
                     dgv2.RowHeadersVisible = false;
-                    dgv2.RowPostPaint += new DataGridViewRowPostPaintEventHandler(dgvDateRead_RowPostPaint);
+                    dgv2.RowPostPaint += dgvDateRead_RowPostPaint;
                     dgv2.DataSource = dtAmoozyar2;
 
-                    var tabPage2 = new TabPage(dataSrc);
+                    var tabPage2 = new TabPage(targetCourseTitle);
                     tabPage2.Controls.Add(dgv2);
                     tabPage2.Location = new Point(4, 23);
                     tabPage2.Padding = new Padding(3);
@@ -253,8 +253,8 @@ namespace DanaToAmoozyar2
             // cursor.
             bool downloadImage = DialogResult.Yes == MessageBox.Show(@"آیا تصاویر به همراه داده های نمره منتقل شوند؟", "انتقال تصاویر", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             this.Cursor = Cursors.WaitCursor;
-            // The not-found table is emptied before the worker starts, so results from an earlier
-            // run do not mix in.
+            // The counters and the not-found flag are reset before the worker starts, so results
+            // from an earlier run do not mix in.
             TransferManagerDabestan.ResetCounters();
             frmProgressBar.Show();
             // The order of these arguments is the order that DoWork casts them back by index.
@@ -289,9 +289,9 @@ namespace DanaToAmoozyar2
             }
         }
 
-        private void LoadNumericTargetGrades(long IdEdGrade)
+        private void LoadNumericTargetGrades(long yearId)
         {
-            cbNumericTargetGrade.DataSource = AmoozyarManager.GetTblGradesReg(IdEdGrade, true);
+            cbNumericTargetGrade.DataSource = AmoozyarManager.GetTblGradesReg(yearId, true);
             cbNumericTargetGrade.Enabled = true;
             SetComboBox(cbNumericTargetLevel, true);
             // Changing the grade invalidates any prepared tables and group choices, so both
@@ -313,17 +313,17 @@ namespace DanaToAmoozyar2
             }
         }
 
-        private void LoadNumericTargetLevels(long EdGradeid,long EdFieldid)
+        private void LoadNumericTargetLevels(long yearId, long gradeId)
         {
-            cbNumericTargetLevel.DataSource = AmoozyarManager.GetTblLevelsReg(EdGradeid, EdFieldid, true);
+            cbNumericTargetLevel.DataSource = AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true);
             cbNumericTargetLevel.Enabled = true;
             btnNumericPrepare.Enabled = true;
         }
 
         private void NumericTargetLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // SelectedIndex is -1 when the year list is empty or has no selection. Group selection
-            // stays disabled until a year is chosen.
+            // SelectedIndex is -1 when the level list is empty or has no selection. Group selection
+            // stays disabled until a level is chosen.
             if (cbNumericTargetLevel.SelectedIndex < 0)
             {
                 btnNumericExamGroups.Enabled = false;
@@ -358,7 +358,7 @@ namespace DanaToAmoozyar2
 
         }
 
-        private void TransferPrimaryCourseScores(int IdInparvaresh, string KdInParv, List<long> lisExamGroup, long Idsal, DataGridView dgv, bool DownImage, LinqDana.DanaPManager.ScoreModels Scr)
+        private void TransferPrimaryCourseScores(int courseCode, string courseTitle, List<long> lisExamGroup, long levelId, DataGridView dgv, bool DownImage, LinqDana.DanaPManager.ScoreModels scoreModel)
         {
             // New exam groups created below get a base score of 20.
             double baseNum = 20;
@@ -372,7 +372,7 @@ namespace DanaToAmoozyar2
             for (int l = 0; l < lisExamGroup.Count; l++)
             {
                 bool mohasebeyeTedadRedi = false;
-                long IdGKTransferd = 0;
+                long examId = 0;
                 // -1 marks a group the user deselected. It adds no columns and does not advance k.
                 if (lisExamGroup[l] != -1) //رد انتخاب شده
                 {
@@ -398,24 +398,24 @@ namespace DanaToAmoozyar2
                                 break;
                         }
                         // Only the Scor3 model also creates a base-score record for the course.
-                        // The other model creates the group alone, and IdGKTransferd stays 0 for
+                        // The other model creates the group alone, and examId stays 0 for
                         // it.
-                        if(Scr== LinqDana.DanaPManager.ScoreModels.Scor3)
+                        if(scoreModel== LinqDana.DanaPManager.ScoreModels.Scor3)
                         {
-                            lisExamGroup[l] = TransferManagerDabestan.ExamsGroupSerial(Idsal, GroupName);
-                            IdGKTransferd = TransferManagerDabestan.ExamSerial(Idsal, IdInparvaresh.ToString(), lisExamGroup[l], baseNum);
+                            lisExamGroup[l] = TransferManagerDabestan.ExamsGroupSerial(levelId, GroupName);
+                            examId = TransferManagerDabestan.ExamSerial(levelId, courseCode.ToString(), lisExamGroup[l], baseNum);
                         }
                         else
                         {
-                            lisExamGroup[l] = TransferManagerDabestan.DescriptiveExamGroupSerial(Idsal, GroupName);
+                            lisExamGroup[l] = TransferManagerDabestan.DescriptiveExamGroupSerial(levelId, GroupName);
                         }
                     }
                     // For Scor3, the base-score id for an existing or just-created group is always
                     // reread from the target. This overrides the value returned by the create call
                     // above.
-                    if (lisExamGroup[l]>0 && Scr == LinqDana.DanaPManager.ScoreModels.Scor3)
+                    if (lisExamGroup[l]>0 && scoreModel == LinqDana.DanaPManager.ScoreModels.Scor3)
                     {
-                        IdGKTransferd = AmoozyarManager.GetTblExam(lisExamGroup[l], IdInparvaresh);
+                        examId = AmoozyarManager.GetTblExam(lisExamGroup[l], courseCode);
                     }
                     k++;
                     foreach (DataGridViewRow gvRow in dgv.Rows)
@@ -426,8 +426,8 @@ namespace DanaToAmoozyar2
                         {
                             // Cell 2 is passed as the student identifier. The score is the value
                             // read at the column cursor. mohasebeyeTedadRedi is always false here.
-                            short returnVal = Scr == LinqDana.DanaPManager.ScoreModels.Scor3?
-                                TransferManagerDabestan.RegisterGrade(IdInparvaresh, Idsal, lisExamGroup[l], IdGKTransferd, ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi): TransferManagerDabestan.RegisterDescriptiveGrade(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi);
+                            short returnVal = scoreModel == LinqDana.DanaPManager.ScoreModels.Scor3?
+                                TransferManagerDabestan.RegisterGrade(courseCode, levelId, lisExamGroup[l], examId, ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi): TransferManagerDabestan.RegisterDescriptiveGrade(courseCode.ToString(), levelId, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToDouble(((DataGridViewTextBoxCell)gvRow.Cells[(k * 2) - 4]).Value), DownImage, mohasebeyeTedadRedi);
                             // -1 means the score already exists, 1 means inserted and 2 means
                             // updated. Any other return value marks that at least one student was
                             // not found. The counters are static and accumulate across courses and
@@ -452,7 +452,7 @@ namespace DanaToAmoozyar2
                             }
                             // This runs for every transferred row, whatever the result. l + 1
                             // gives the 1-based group position.
-                            TransferManagerDabestan.ImportTopicScores(IdInparvaresh.ToString(), Idsal, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? cbPGNDabestanGheleYearFarm : cbPGradFarmN).SelectedValue), Convert.ToInt32((Scr == LinqDana.DanaPManager.ScoreModels.Scor3 ? cbNumericSourcePeriod : cbDescriptiveSourcePeriod).SelectedValue), l + 1, DownImage, mohasebeyeTedadRedi);
+                            TransferManagerDabestan.ImportTopicScores(courseCode.ToString(), levelId, lisExamGroup[l], ((DataGridViewTextBoxCell)gvRow.Cells[2]).Value.ToString(), Convert.ToInt32((scoreModel == LinqDana.DanaPManager.ScoreModels.Scor3 ? cbPGNDabestanGheleYearFarm : cbPGradFarmN).SelectedValue), Convert.ToInt32((scoreModel == LinqDana.DanaPManager.ScoreModels.Scor3 ? cbNumericSourcePeriod : cbDescriptiveSourcePeriod).SelectedValue), l + 1, DownImage, mohasebeyeTedadRedi);
                         }
                     }
                 }
@@ -528,7 +528,7 @@ namespace DanaToAmoozyar2
             }
         }
 
-        private void SendCourseScoresThroughBoth(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
+        private void SendCourseScoresThroughBoth(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long levelId, TabControl tabControl, bool downImage)
         {
             // The first report sets the bar's maximum (courses + 1); each course then reports its
             // step, with the tags that TransferWorker_ProgressChanged reads.
@@ -540,11 +540,11 @@ namespace DanaToAmoozyar2
                 transferWorker.ReportProgress(0, progress);
                 // The course at position i uses the grid on tab i of the source tab control, so
                 // tabs and courses must stay in the same order.
-                Both.TransferCourseScores(lCourses[i], courses.GetCourseName(lCourses[i]), lExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
+                Both.TransferCourseScores(lCourses[i], courses.GetCourseName(lCourses[i]), lExamGroups, levelId, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
             }
         }
 
-        private void SendCourseScores(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long idSal, TabControl tabControl, bool downImage)
+        private void SendCourseScores(List<int> lCourses, frmCourses courses, List<long> lExamGroups, long levelId, TabControl tabControl, bool downImage)
         {
             List<object> progress = new List<object> { "Manage_Start", lCourses.Count + 1, "" };
             transferWorker.ReportProgress(0, progress);
@@ -552,7 +552,7 @@ namespace DanaToAmoozyar2
             {
                 progress = new List<object> { "Progress", i + 1, "" + courses.GetCourseName(lCourses[i]) };
                 transferWorker.ReportProgress(0, progress);
-                TransferHighSchoolCourseScores(SelectedCourse[i], SelectedExamGroups, idSal, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
+                TransferHighSchoolCourseScores(SelectedCourse[i], SelectedExamGroups, levelId, (DataGridView)tabControl.TabPages[i].Controls[0], downImage);
             }
         }
     }
