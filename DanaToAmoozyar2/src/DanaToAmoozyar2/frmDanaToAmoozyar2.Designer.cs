@@ -17,7 +17,7 @@ namespace DanaToAmoozyar2
 
         /// <summary>
         /// The form's pages, which Load keeps by grade, and the controls of the first part that no
-        /// other part holds under another name. Each job of the other parts stands on one of
+        /// other part holds. Each job of the other parts stands on one of
         /// these pages: the high-school students (tabGGTalar), courses (tabGhGo), teachers (tabGP)
         /// and scores (tabGhGoTalar); the guidance students (tabPValP), lessons (tabPPP) and score
         /// report (tabPPPTalar); the primary-school students (tabGH), courses (tabGHTalar),

@@ -14,7 +14,7 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// Treats -1 as the failure or "not set" value for an ID.
         /// </summary>
-        static bool ok(long c) { return c != -1; }
+        static bool ok(long id) { return id != -1; }
         #region Transfer Event Methods
 
         void btnConvert_Click(object sender, EventArgs e)

@@ -15,12 +15,12 @@ namespace DanaToAmoozyar2
     public partial class frmDanaToAmoozyar2 : Form
     {
         /// <param name="lCourses">لیست ترم هایی که در فرم انتخاب نوبت ترم چک باکس خورده اند</param>
-        /// <param name="c">فرم نوبت های ترم</param>
+        /// <param name="courseForm">فرم نوبت های ترم</param>
         /// <param name="lExamGroups">لیست گروه های امتحانی که در فرم ترم های امتحانی چک باکس خورده اند</param>
-        /// <param name="e">آیدی واحد مدرسه مقصد</param>
-        /// <param name="h">تب کنترل</param>
-        /// <param name="m">نشان می دهد که آیا باید دانش آموزان گروه های مشابه با نام و نام خانوادگی و تاریخ تولد یکسان بر روی هم انداخته شوند یا خیر</param>
-        private void SendGuidanceCourseScoresThroughBoth(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m)
+        /// <param name="targetLevelId">آیدی واحد مدرسه مقصد</param>
+        /// <param name="courseTabs">تب کنترل</param>
+        /// <param name="userAccepted">نشان می دهد که آیا باید دانش آموزان گروه های مشابه با نام و نام خانوادگی و تاریخ تولد یکسان بر روی هم انداخته شوند یا خیر</param>
+        private void SendGuidanceCourseScoresThroughBoth(List<int> lCourses, frmCourses courseForm, List<long> lExamGroups, long targetLevelId, TabControl courseTabs, bool userAccepted)
         {
             // Payload layout is fixed as [tag, int, text], and the handler unboxes item 1 with
             // (int). The maximum is the course count plus one, so with 3 courses the bar is set to
@@ -31,16 +31,15 @@ namespace DanaToAmoozyar2
             {
                 // The value is i + 1, so the first course shows 1 and the last shows
                 // lCourses.Count.
-                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
+                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + courseForm.GetCourseName(lCourses[i]) };
                 transferWorker.ReportProgress(0, objs);
                 // Tab page i must belong to lCourses[i], and its first control must be a
                 // DataGridView, or the cast throws.
-                DataGridView dgv = (DataGridView)h.TabPages[i].Controls[0];
-                Both.TransferCourseScores(lCourses[i], c.GetCourseName(lCourses[i]), lExamGroups, e, dgv, m);
+                Both.TransferCourseScores(lCourses[i], courseForm.GetCourseName(lCourses[i]), lExamGroups, targetLevelId, (DataGridView)courseTabs.TabPages[i].Controls[0], userAccepted);
             }
         }
 
-        private void SendPrimaryCourseScores(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m, DanaPManager.ScoreModels sm)
+        private void SendPrimaryCourseScores(List<int> lCourses, frmCourses courseForm, List<long> lExamGroups, long targetLevelId, TabControl courseTabs, bool userAccepted, DanaPManager.ScoreModels sm)
         {
             // Same progress layout as SendGuidanceCourseScoresThroughBoth: the maximum is the count plus one and the
             // values run from 1 to the count.
@@ -48,16 +47,15 @@ namespace DanaToAmoozyar2
             transferWorker.ReportProgress(0, objs);
             for (int i = 0; i < lCourses.Count; i++)
             {
-                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
+                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + courseForm.GetCourseName(lCourses[i]) };
                 transferWorker.ReportProgress(0, objs);
                 // Tab order must match the order of lCourses, because the grid is taken by the
                 // same index.
-                DataGridView dgv = (DataGridView)h.TabPages[i].Controls[0];
-                TransferPrimaryCourseScores(lCourses[i], c.GetCourseName(lCourses[i]), lExamGroups, e, dgv, m, sm);
+                TransferPrimaryCourseScores(lCourses[i], courseForm.GetCourseName(lCourses[i]), lExamGroups, targetLevelId, (DataGridView)courseTabs.TabPages[i].Controls[0], userAccepted, sm);
             }
         }
 
-        private void SendGuidanceCourseScores(List<int> lCourses, frmCourses c, List<long> lExamGroups, long e, TabControl h, bool m)
+        private void SendGuidanceCourseScores(List<int> lCourses, frmCourses courseForm, List<long> lExamGroups, long targetLevelId, TabControl courseTabs, bool userAccepted)
         {
             // The maximum is taken from lCourses, but the loop body reads SelectedCourse by the
             // same index. It must have at least lCourses.Count entries.
@@ -65,11 +63,11 @@ namespace DanaToAmoozyar2
             transferWorker.ReportProgress(0, objs);
             for (int i = 0; i < lCourses.Count; i++)
             {
-                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + c.GetCourseName(lCourses[i]) };
+                objs = new List<object>() { "Progress", i + 1, "انتقال نمرات " + courseForm.GetCourseName(lCourses[i]) };
                 transferWorker.ReportProgress(0, objs);
-                // Each call uses the grid on the matching tab of h and the SelectedExamGroups
+                // Each call uses the grid on the matching tab of courseTabs and the SelectedExamGroups
                 // field rather than the parameter.
-                TransferGuidanceCourseScores(SelectedCourse[i], SelectedExamGroups, e, (DataGridView)h.TabPages[i].Controls[0], m);
+                TransferGuidanceCourseScores(SelectedCourse[i], SelectedExamGroups, targetLevelId, (DataGridView)courseTabs.TabPages[i].Controls[0], userAccepted);
             }
         }
 
@@ -170,7 +168,7 @@ namespace DanaToAmoozyar2
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
             ReloadHighSchoolScoreTabs();
-            // Primary grades rebind W4bu0Tnmxd; every other grade rebinds rb1uTxPlAQ.
+            // Primary grades rebind frmExamGroupSelectionDabestan; every other grade rebinds frmExamGroupSelection.
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.دوره_ابتدایی)
                 frmExamGroupSelectionDabestan.MustRebind = true;
             else
@@ -207,7 +205,7 @@ namespace DanaToAmoozyar2
             frmProgressBar.Close();
             savedCursor = Cursor;
             Cursor = Cursors.WaitCursor;
-            // Reloads with ReloadGuidanceScoreTabs and always rebinds rb1uTxPlAQ, whatever the grade.
+            // Reloads with ReloadGuidanceScoreTabs and always rebinds frmExamGroupSelection, whatever the grade.
             ReloadGuidanceScoreTabs();
             frmExamGroupSelection.MustRebind = true;
             Cursor = savedCursor;
@@ -259,7 +257,7 @@ namespace DanaToAmoozyar2
         /// </summary>
         private void ShowGuidanceBothScoreReport()
         {
-            // Report read from the Both counters, followed by an ShowGuidanceScoreReport reload.
+            // Report read from the Both counters, followed by a reload of the guidance score tabs.
             string s = "اطلاعات انتقال یافته:\r\n";
             if (Both.Inserted != 0)
                 s += "درس هایی که به تنظیمات درسی اضافه شدند: " + Both.Inserted + "\r\n";
@@ -277,7 +275,7 @@ namespace DanaToAmoozyar2
             frmProgressBar.Close();
             MessageBox.Show(s, "گزارش نتیجه انتقال", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             ReloadGuidanceScoreTabs();
-            // The آمادگی grade rebinds UlZuFBggWA; every other grade rebinds rb1uTxPlAQ.
+            // The آمادگی grade rebinds frmWinExamGroupSelection; every other grade rebinds frmExamGroupSelection.
             if (Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.آمادگی)
                 frmWinExamGroupSelection.MustRebind = true;
             else
@@ -316,7 +314,7 @@ namespace DanaToAmoozyar2
             Cursor = Cursors.WaitCursor;
             //بازسازی اطلاعات فرمها
             ReloadDescriptiveScoreTabs();
-            // Both ShowDescriptiveScoreReport paths rebind the same control, WZIuieaGrj.
+            // Both primary-school reports rebind the same picker, frmWinExamGroupSelectionDabestan.
             frmWinExamGroupSelectionDabestan.MustRebind = true;
             Cursor = savedCursor;
         }
@@ -362,19 +360,19 @@ namespace DanaToAmoozyar2
         // After a report, the tabs of the send that ran are built again from the same choices,
         // so their target grids show what the target now holds.
 
-        /// <summary>The score tabs of .4 (the "D3" and "D1" sends).</summary>
+        /// <summary>The high-school score tabs (the "D3" and "D1" sends).</summary>
         private void ReloadHighSchoolScoreTabs()
         {
             BuildHighSchoolScoreTabs();
         }
 
-        /// <summary>The score tabs of .5 (its send's two modes).</summary>
+        /// <summary>The guidance score tabs (the "Ok2Scor2" and "Accept" sends).</summary>
         private void ReloadGuidanceScoreTabs()
         {
             BuildGuidanceScoreTabs();
         }
 
-        /// <summary>The descriptive score tabs of .7 ("DescSch", "EnterGroup").</summary>
+        /// <summary>The descriptive score tabs ("DescSch", "EnterGroup").</summary>
         private void ReloadDescriptiveScoreTabs()
         {
             ShowCountTabs();
@@ -390,8 +388,8 @@ namespace DanaToAmoozyar2
 
         private void TeacherYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The first entry is handled separately. The class list is filled through the
-            // two-argument overload, and the student list stays disabled until a class is chosen.
+            // The first entry is handled separately. The period list is filled through
+            // FillTeacherPeriods, and the teacher list stays disabled until a period is chosen.
             if (cbDHPYearTalar.SelectedIndex == 0)
             {
                 SetComboBox(cbTeacherSourcePeriod, true);
@@ -405,7 +403,7 @@ namespace DanaToAmoozyar2
         {
             toolTip.SetToolTip(cbTeacherSourcePeriod, cbTeacherSourcePeriod.Text);
 
-            // Students are loaded from the manager that matches the current grade.
+            // Teachers are loaded from the manager that matches the current grade.
             switch (Global.WhichGrade)
             {
                 case Global.DanaAppGrades.دوره_ابتدایی:
@@ -424,23 +422,23 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Fills the class list for one level and disables the student list, so a stale student
-        /// list cannot stay usable after the level changes.
+        /// Fills the period list for one year and disables the teacher list, so a stale teacher
+        /// list cannot stay usable after the year changes.
         /// </summary>
-        private void FillTeacherPeriods(int levelId)
+        private void FillTeacherPeriods(int yearId)
         {
             switch (Global.WhichGrade)
             {
                 case Global.DanaAppGrades.دوره_ابتدایی:
-                    cbTeacherSourcePeriod.DataSource = DanaHManager.GetDores(levelId, true);
+                    cbTeacherSourcePeriod.DataSource = DanaHManager.GetDores(yearId, true);
                     break;
                 case Global.DanaAppGrades.دوره_متوسطه:
-                    cbTeacherSourcePeriod.DataSource = DanaGManager.GetDoresFor_Semester(levelId, true);
+                    cbTeacherSourcePeriod.DataSource = DanaGManager.GetDoresFor_Semester(yearId, true);
                     break;
                 // Pre-university falls through to the default branch and uses Dana.DoreInDana.
                 case Global.DanaAppGrades.دوره_پیش_دانشگاهی:
                 default:
-                    cbTeacherSourcePeriod.DataSource = Dana.DoreInDana(levelId);
+                    cbTeacherSourcePeriod.DataSource = Dana.DoreInDana(yearId);
                     break;
             }
             cbTeacherSourcePeriod.Enabled = true;
@@ -449,8 +447,8 @@ namespace DanaToAmoozyar2
 
         private void TeacherAmoozyarYear_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Primary and secondary grades get lessons filtered by the selected grade, with false
-            // passed as the second argument. All other grades get every lesson from Amoozyar2.
+            // Primary and secondary grades get staff filtered by the selected year, with false
+            // passed as the second argument. All other grades get every staff member from Amoozyar2.
             dgvTargetTeachers.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.دوره_ابتدایی) || (Global.WhichGrade == Global.DanaAppGrades.دوره_متوسطه))
                 ? AmoozyarManager.GetTblPersonal(Convert.ToInt32(cbDAmoozerPishBinyTalaar.SelectedValue), false) : Amoozyar2.PersonalsInAmooz2();
             dgvTargetTeachers.Enabled = true;

@@ -15,7 +15,7 @@ namespace DanaToAmoozyar2
 		public List<int> SelectedCourse { get; set; }
 		public List<Int64> SelectedExamGroups { get; set; }
 
-		private void frmDanaToAmoozyar2_Load(object c, EventArgs e)
+		private void frmDanaToAmoozyar2_Load(object sender, EventArgs e)
 	    {
             // Bitter.CreateBitter gates the whole load; when it returns false the form stays with
             // every tab in place and no data bound.
@@ -78,7 +78,7 @@ namespace DanaToAmoozyar2
             }
 	    }
 
-	    private void FormClosedFunction(object c,FormClosedEventArgs e)
+	    private void FormClosedFunction(object sender,FormClosedEventArgs e)
 	    {
             // Starts the updater executable from the application's startup folder; the path is
             // fixed, so the updater must sit beside this program or Process.Start throws before
@@ -91,30 +91,30 @@ namespace DanaToAmoozyar2
             Application.Exit();
 	    }
 
-	    private void SetComboBox(ComboBox c, bool e)
+	    private void SetComboBox(ComboBox combo, bool disable)
 	    {
 	        // Resets a combo to its first item (the empty row that Both.AddEmptyRow adds) when it
 	        // has any selection, and leaves it at -1 when nothing is selected, so an empty or
 	        // unbound combo never gets an index that is out of range.
-	        c.SelectedIndex = c.SelectedIndex != -1 ? 0 : -1;
+	        combo.SelectedIndex = combo.SelectedIndex != -1 ? 0 : -1;
 	        // When the flag is true the combo is also disabled, so the user must choose again
 	        // upstream before it can be used.
-	        if (e)
+	        if (disable)
 	        {
-	            c.Enabled = false;
+	            combo.Enabled = false;
 	        }
 	    }
 
-	    internal void dataGridCheckBoxes(DataGridView c, bool e)
+	    internal void dataGridCheckBoxes(DataGridView grid, bool isChecked)
 	    {
 	        // A disabled grid is left untouched, so the check-all and uncheck-all boxes have no
 	        // effect until the grid has been enabled by a completed selection chain.
-	        if(!c.Enabled) return;
+	        if(!grid.Enabled) return;
 	        // Assumes column 0 of every row is a DataGridViewCheckBoxCell; any other cell type
 	        // makes the cast yield null and the assignment throws.
-	        foreach (DataGridViewRow item in c.Rows)
+	        foreach (DataGridViewRow item in grid.Rows)
 	        {
-	            (item.Cells[0] as DataGridViewCheckBoxCell).Value = e;
+	            (item.Cells[0] as DataGridViewCheckBoxCell).Value = isChecked;
 	        }
 	    }
 
@@ -196,7 +196,7 @@ namespace DanaToAmoozyar2
                 case Global.DanaAppGrades.p_5:
                     DataTable dtpDanaYearsGrad12 = LinqDana.DanaPManager.GetYears(true);
 	                cbPGradDB.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
-	                // Here the last item is taken instead of FindLastYearIndex; with the empty row
+	                // Here the last item is taken instead of GetCurrentYearIndex; with the empty row
 	                // added, a table of 3 years gives 4 items and index 3.
 	                cbPGradDB.SelectedIndex = cbPGradDB.Items.Count - 1;
 	                cbPGradFarmN.DataSource = Both.AddEmptyRow(dtpDanaYearsGrad12);
@@ -247,8 +247,8 @@ namespace DanaToAmoozyar2
 	                cbPGNConfirmGhTalarYear.SelectedIndex = iAmoozyarpYearGrad1;
 	                NumericTargetYear_SelectedIndexChanged(new object(), EventArgs.Empty);
 
-	                // This combo is bound straight to ExamGroups without AddEmptyRow, so index 0
-	                // is a real group and not a blank choice.
+	                // This combo is bound straight to GetTblGrades without AddEmptyRow, so index 0
+	                // is the "همه" row that GetTblGrades adds and not a blank choice.
 	                cbPGNXamGroupsYear.DataSource = LinqDana.AmoozyarManager.GetTblGrades(true);
 	                break;
 
@@ -364,29 +364,29 @@ namespace DanaToAmoozyar2
 	    /// shows 5. Writing the cell asks for another paint, so it is written only when it does not
 	    /// already hold the number.
 	    /// </summary>
-	    private void updGhAmoozyar_RowPostPaint(object c, DataGridViewRowPostPaintEventArgs e)
+	    private void updGhAmoozyar_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
 	    {
-	        if (!Equals((c as DataGridView).Rows[e.RowIndex].Cells[1].Value, e.RowIndex + 1))
-	            (c as DataGridView).Rows[e.RowIndex].Cells[1].Value = e.RowIndex + 1;
+	        if (!Equals((sender as DataGridView).Rows[e.RowIndex].Cells[1].Value, e.RowIndex + 1))
+	            (sender as DataGridView).Rows[e.RowIndex].Cells[1].Value = e.RowIndex + 1;
 	    }
 
 	    /// <summary>
 	    /// Same numbering as above, but in column 0.
 	    /// </summary>
-	    private void dgvDateRead_RowPostPaint(object c, DataGridViewRowPostPaintEventArgs e)
+	    private void dgvDateRead_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
 	    {
-	        if (!Equals((c as DataGridView).Rows[e.RowIndex].Cells[0].Value, e.RowIndex + 1))
-	            (c as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
+	        if (!Equals((sender as DataGridView).Rows[e.RowIndex].Cells[0].Value, e.RowIndex + 1))
+	            (sender as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
 	    }
 
-	    private void PrimaryStudentGrid_EnabledChanged(object c, EventArgs e)
+	    private void PrimaryStudentGrid_EnabledChanged(object sender, EventArgs e)
 	    {
 	        // The exam-select grid follows this grid's enabled state, so it is usable only when
 	        // this grid is.
-	        dgbPPExamSelect.Enabled = (c as DataGridView).Enabled;
+	        dgbPPExamSelect.Enabled = (sender as DataGridView).Enabled;
 	    }
 
-	    private void HighSchoolStudentGrids_EnabledChanged(object c, EventArgs e)
+	    private void HighSchoolStudentGrids_EnabledChanged(object sender, EventArgs e)
 	    {
 	        // The confirm button is enabled only when both grids are enabled, meaning both
 	        // selection chains have been completed.
@@ -400,7 +400,7 @@ namespace DanaToAmoozyar2
 	        }
 	    }
 
-	    private void PrimaryCourseGrids_EnabledChanged(object c, EventArgs e)
+	    private void PrimaryCourseGrids_EnabledChanged(object sender, EventArgs e)
 	    {
 	        if (dgvGhTalarDabestanReadMotaghayyer.Enabled && dgvDateReadAmozGTk.Enabled)
 	        {
@@ -412,7 +412,7 @@ namespace DanaToAmoozyar2
 	        }
 	    }
 
-	    private void GuidanceLessonGrids_EnabledChanged(object c, EventArgs e)
+	    private void GuidanceLessonGrids_EnabledChanged(object sender, EventArgs e)
 	    {
 	        if (updGhAmoozyar.Enabled && dgvDAmozerGhKol.Enabled)
 	        {
@@ -424,79 +424,79 @@ namespace DanaToAmoozyar2
 	        }
 	    }
 
-	    private void PrimaryTeachersUncheckAll_CheckedChanged(object c, EventArgs e)
+	    private void PrimaryTeachersUncheckAll_CheckedChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDabesanReadmotagha, false);
 	    }
 
-	    private void PrimaryTeachersCheckAll_CheckedChanged(object c, EventArgs e)
+	    private void PrimaryTeachersCheckAll_CheckedChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDabesanReadmotagha, true);
 	    }
 
-	    private void HighSchoolStudentsUncheckAll_CheckedChanged(object c, EventArgs e)
+	    private void HighSchoolStudentsUncheckAll_CheckedChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvReadDanaGoza, false);
 	    }
 
-	    private void HighSchoolStudentsCheckAll_CheckedChanged(object c, EventArgs e)
+	    private void HighSchoolStudentsCheckAll_CheckedChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvReadDanaGoza, true);
 	    }
 
-	    private void PrimaryStudentsUncheckAll_CheckedChanged(object c, EventArgs e)
+	    private void PrimaryStudentsUncheckAll_CheckedChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDaneshamooz, false);
 	    }
 
-	    private void PrimaryStudentsCheckAll_CheckedChanged(object c, EventArgs e)
+	    private void PrimaryStudentsCheckAll_CheckedChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvPDaneshamooz, true);
 	    }
 
-	    private void chGhALLPres_CheckChanged(object c, EventArgs e)
+	    private void chGhALLPres_CheckChanged(object sender, EventArgs e)
 	    {
 	        // Uses the first control of the selected tab; that control must be a DataGridView, or
 	        // the cast gives null and the call throws.
 	        dataGridCheckBoxes((tabPressure.SelectedTab.Controls[0] as DataGridView), true);
 	    }
 
-	    private void chGhAlNCheckPres_CheckChanged(object c, EventArgs e)
+	    private void chGhAlNCheckPres_CheckChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes((tabPressure.SelectedTab.Controls[0] as DataGridView), false);
 	    }
 
-	    private void chGhUnCheckDab_CheckChanged(object c, EventArgs e)
+	    private void chGhUnCheckDab_CheckChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvGhTalarDabestanReadMotaghayyer, false);
 	    }
 
-	    private void chGhAllDab_CheckChanged(object c, EventArgs e)
+	    private void chGhAllDab_CheckChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(dgvGhTalarDabestanReadMotaghayyer, true);
 	    }
 
-	    private void chGhAllAmoozyar_CheckChanged(object c, EventArgs e)
+	    private void chGhAllAmoozyar_CheckChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(updGhAmoozyar, true);
 	    }
 
-	    private void chGhUnCheckAmoozyar_CheckChanged(object c, EventArgs e)
+	    private void chGhUnCheckAmoozyar_CheckChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes(updGhAmoozyar, false);
 	    }
 
-	    private void chGhAllPresDab_CheckChanged(object c, EventArgs e)
+	    private void chGhAllPresDab_CheckChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes((tabPressureDabestan.SelectedTab.Controls[0] as DataGridView), true);
 	    }
 
-	    private void chGhUnCheckPresDab_CheckChanged(object c, EventArgs e)
+	    private void chGhUnCheckPresDab_CheckChanged(object sender, EventArgs e)
 	    {
 	        dataGridCheckBoxes((tabPressureDabestan.SelectedTab.Controls[0] as DataGridView), false);
 	    }
 
-		private void cbDanaGrd_SelectedValueChanged(object c, EventArgs e)
+		private void cbDanaGrd_SelectedValueChanged(object sender, EventArgs e)
 		{
 			// Index 0 is the empty row: every combo further down the chain is reset and disabled
 			// and the grid is turned off, so no stale choice stays behind.
@@ -517,7 +517,7 @@ namespace DanaToAmoozyar2
 			SetComboBox(cbDanaCourse, true);SetComboBox(cbDanaXamGrooh, true);SetComboBox(cbDanaXam, true);SetComboBox(cbDanaAram, true);dgvReadDanaGoza.Enabled = false;
 		}
 
-		private void cbDanaCourseType_SelectedValueChanged(object c, EventArgs e)
+		private void cbDanaCourseType_SelectedValueChanged(object sender, EventArgs e)
 		{
 	        // When the gate fails, the tooltip and the dependent combos are not updated.
 	        if (!Bitter.CreateBitter(216)) return;
@@ -540,7 +540,7 @@ namespace DanaToAmoozyar2
 	        SetComboBox(cbDanaXamGrooh, true); SetComboBox(cbDanaXam, true); SetComboBox(cbDanaAram, true); dgvReadDanaGoza.Enabled = false;
 	    }
 
-	    private void cbDanaCourse_SelectedValueChanged(object c, EventArgs e)
+	    private void cbDanaCourse_SelectedValueChanged(object sender, EventArgs e)
 		{
 			if(cbDanaCourse.SelectedIndex == 0) { SetComboBox(cbDanaXamGrooh,true);SetComboBox(cbDanaXam,true);SetComboBox(cbDanaAram,true);dgvReadDanaGoza.Enabled = false;return;}
 			FillCbDanaXamGrooh(Convert.ToInt32(cbDHsSaltGrades.SelectedValue), Convert.ToInt32(cbDanaCourseType.SelectedValue),Convert.ToInt32(cbDanaCourse.SelectedValue));
@@ -554,7 +554,7 @@ namespace DanaToAmoozyar2
 			SetComboBox(cbDanaXam ,true);SetComboBox(cbDanaAram,true);dgvReadDanaGoza.Enabled = false;
 		}
 
-		private void cbDanaXamGrooh_SelectedValueChanged(object c, EventArgs e)
+		private void cbDanaXamGrooh_SelectedValueChanged(object sender, EventArgs e)
 		{
 	        if (!Bitter.CreateBitter(220)) return;
 	        if (Global.WhichGrade == Global.DanaAppGrades.p_4)
@@ -584,7 +584,7 @@ namespace DanaToAmoozyar2
 		    cbDanaXam.Enabled = true;dgvReadDanaGoza.Enabled = false;
 		}
 
-		private void cbDanaXam_SelectedValueChanged(object c, EventArgs e)
+		private void cbDanaXam_SelectedValueChanged(object sender, EventArgs e)
 		{
 	        toolTip.SetToolTip(cbDanaXam, cbDanaXam.Text);
 	        // A real exam fills the last combo; the empty row disables it and the grid.
