@@ -110,9 +110,9 @@ namespace DanaToAmoozyar2
             AmoozyarDbDataContext objAmoozyarDbDataContext = Generals.DbGeneral.dbAmoozyar;
             // Single throws if levelRegID matches no row or more than one. The level-reg serial is
             // turned into its level ref before course types are looked up.
-            var levelRegInAmooz = objAmoozyarDbDataContext.tblLevelsRegs.Single(l => l.Serial == levelRegID).tblLevelsRef;
+            var levelRef = objAmoozyarDbDataContext.tblLevelsRegs.Single(l => l.Serial == levelRegID).tblLevelsRef;
 
-            DataTable res = Amoozyar2DB.CoursesTypesInAmooz2(carRefNo, (long)levelRegInAmooz);
+            DataTable res = Amoozyar2DB.CoursesTypesInAmooz2(carRefNo, levelRef);
 
             DataRow row = res.NewRow();
             row["Title"] = "---------";
@@ -127,7 +127,7 @@ namespace DanaToAmoozyar2
             AmoozyarDbDataContext objAmoozyarDbDataContext = Generals.DbGeneral.dbAmoozyar;
             var result = (from cr in objAmoozyarDbDataContext.tblCoursesRegs
                           join c in objAmoozyarDbDataContext.tblCourses on cr.tblCoursesRef equals c.Serial
-                          where cr.tblLevelsRegRef == levelRegID && (courseTypeID == 0 || c.tblCoursesTypeRef == (long?)courseTypeID)
+                          where cr.tblLevelsRegRef == levelRegID && (courseTypeID == 0 || c.tblCoursesTypeRef == courseTypeID)
                           select new { Code = c.Code, Title = c.Title.Deserialize(), Units = c.Units }).ToList();
 
             // The "#" row is a "choose" placeholder for pick lists. Units is written as 0d so the
@@ -142,9 +142,7 @@ namespace DanaToAmoozyar2
         /// </summary>
         internal static object CoursesInAmooz2(long carRefNo,long levelRegID)
         {
-            DataTable res = Amoozyar2DB.CoursesInAmooz2(carRefNo, levelRegID);
-
-            return res;
+            return Amoozyar2DB.CoursesInAmooz2(carRefNo, levelRegID);
         }
 
         /// <summary>
@@ -152,9 +150,7 @@ namespace DanaToAmoozyar2
         /// </summary>
         internal static object PersonalsInAmooz2()
         {
-            DataTable res = Amoozyar2DB.PersonalsInAmooz2();
-
-            return res;
+            return Amoozyar2DB.PersonalsInAmooz2();
         }
 
         /// <summary>
@@ -221,18 +217,18 @@ namespace DanaToAmoozyar2
                 }
                 else
                 {
-                    DataTable temp;
+                    DataTable groupResult;
                     if (Global.WhichGrade == Global.DanaAppGrades.DanaPreview || Global.WhichGrade == Global.DanaAppGrades.ItemResults || Global.WhichGrade == Global.DanaAppGrades.DanaCounselor)
-                        temp = LinqDana.AmoozyarManager.ResultsInAmooz2(carRefNo, lngCourseRef, lisExamGroup[p]);
+                        groupResult = LinqDana.AmoozyarManager.ResultsInAmooz2(carRefNo, lngCourseRef, lisExamGroup[p]);
                     else
-                        temp = Amoozyar2DB.ResultsInAmooz2(carRefNo, lngCourseRef, lisExamGroup[p]);
+                        groupResult = Amoozyar2DB.ResultsInAmooz2(carRefNo, lngCourseRef, lisExamGroup[p]);
                     tblLastResult.Columns.Add(new DataColumn(p.ToString(), Global.WhichGrade == Global.DanaAppGrades.ItemResults ? typeof(string) : typeof(double)));
                     // Rows of the added group are matched to tblLastResult by index, not by key,
                     // so this relies on every group query returning the same students in the same
                     // order; a shorter result table throws IndexOutOfRange here.
                     for (int i = 0; i < tblLastResult.Rows.Count; i++)
-                        if (Convert.IsDBNull(temp.Rows[i][7])) tblLastResult.Rows[i][p.ToString()] = 1002;
-                        else tblLastResult.Rows[i][p.ToString()] = temp.Rows[i][7];
+                        if (Convert.IsDBNull(groupResult.Rows[i][7])) tblLastResult.Rows[i][p.ToString()] = 1002;
+                        else tblLastResult.Rows[i][p.ToString()] = groupResult.Rows[i][7];
                 }
             }
 

@@ -27,11 +27,11 @@ namespace DanaToAmoozyar2
                 // As in TransferHighSchoolCourseScores: the second group is out of 40 outside Dana2
                 // and Dana3 and for courses other than 219 and 112, and its scores are halved.
                 double maxdef = 20;
-                bool IS5 = false;
+                bool halveScores = false;
                 if (i == 1 && Global.WhichGrade != Global.DanaAppGrades.Dana2 && Global.WhichGrade != Global.DanaAppGrades.Dana3 && courseCode != 219 && courseCode != 112)
                 {
                     maxdef = 40;
-                    IS5 = true;
+                    halveScores = true;
                 }
                 if (lisExamGroup[i] == -1)
                     continue;
@@ -71,7 +71,7 @@ namespace DanaToAmoozyar2
                     double score = Convert.ToDouble(row.Cells[c].Value);
                     if (score == 0 || score == 99)
                         continue;
-                    switch (BothDB.ResultRegisterInBoth(levelId, examId, row.Cells[2].Value.ToString(), score, allowUpdate, IS5))
+                    switch (BothDB.ResultRegisterInBoth(levelId, examId, row.Cells[2].Value.ToString(), score, allowUpdate, halveScores))
                     {
                         case -1:
                             Exist++;

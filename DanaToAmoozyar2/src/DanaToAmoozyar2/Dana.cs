@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using DanaToAmoozyar2DAL;
 using PajooheshConvert;
 
@@ -24,7 +23,6 @@ namespace DanaToAmoozyar2
         public static DataTable dtGrades = new DataTable();
         public static DataTable dtCoursesType = new DataTable();
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MakeGrades()
         {
             dtGrades.Columns.Add("ID", Type.GetType("System.Int32"));
@@ -110,7 +108,6 @@ namespace DanaToAmoozyar2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MakeCoursesType()
         {
             dtCoursesType.Columns.Add("ID", Type.GetType("System.Int32"));
@@ -136,7 +133,6 @@ namespace DanaToAmoozyar2
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataTable YearsInDana()
         {
             DataTable Dt = DanaToAmoozyar2DAL.DanaDB.YearsInDana();
@@ -153,7 +149,6 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int CurrentYearIndex(DataTable Dt)
         {
             for (int i = 0; i < Dt.Rows.Count; i++)
@@ -171,7 +166,6 @@ namespace DanaToAmoozyar2
             return 0;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataTable DoreInDana(int yearId)
         {
             DataTable Dt = DanaToAmoozyar2DAL.DanaDB.DoreInDana(yearId);
@@ -182,7 +176,6 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable RegistrationsMajorsInDana(int YearId, int doreId, int magtaeId)
         {
             DataTable Dt = DanaToAmoozyar2DAL.DanaDB.RegistratonsMajorsInDana(YearId, doreId, magtaeId);
@@ -193,14 +186,11 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable RegistrationStudentsInDana(int YearId, int doreId, int magtaeId, int MajId)
         {
-            DataTable Dt = DanaToAmoozyar2DAL.DanaDB.RegitrationStudentsInDana(YearId, doreId, magtaeId, MajId);
-            return Dt;
+            return DanaToAmoozyar2DAL.DanaDB.RegitrationStudentsInDana(YearId, doreId, magtaeId, MajId);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable GradesMajorsInDana(int YearId, int doreId, int magtaeId)
         {
             DataTable Dt = DanaToAmoozyar2DAL.DanaDB.GradesMajorsInDana(YearId, doreId, magtaeId);
@@ -212,7 +202,6 @@ namespace DanaToAmoozyar2
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable CoursesInDana(int YearId, int doreId, int magtaeId, int majId, bool First)
         {
             DataTable Dt = DanaToAmoozyar2DAL.DanaDB.CoursesInDana(YearId, doreId, magtaeId, majId);
@@ -226,7 +215,6 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable GroupsInDana(int YearId, int doreId, int magtaeId, int majId, int courseId, bool First)
         {
             DataTable Dt = DanaToAmoozyar2DAL.DanaDB.GroupsInDana(YearId, doreId, magtaeId, majId, courseId);
@@ -247,28 +235,21 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable StudentsInDana(int YearId, int doreId, int magtaeId, int MajId, int CourseId, int GroupId)
         {
-            DataTable Dt = DanaToAmoozyar2DAL.DanaDB.StudentsInDana(YearId, doreId, magtaeId, MajId, CourseId, GroupId);
-            return Dt;
+            return DanaToAmoozyar2DAL.DanaDB.StudentsInDana(YearId, doreId, magtaeId, MajId, CourseId, GroupId);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable AllCoursesInDana(int YearId, int doreId, int magtaeId)
         {
-            DataTable Dt = DanaToAmoozyar2DAL.DanaDB.CoursesInDana(YearId, doreId, magtaeId);
-            return Dt;
+            return DanaToAmoozyar2DAL.DanaDB.CoursesInDana(YearId, doreId, magtaeId);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable TeachersInDana()
         {
-            DataTable Dt = DanaToAmoozyar2DAL.DanaDB.TeachersInDana();
-            return Dt;
+            return DanaToAmoozyar2DAL.DanaDB.TeachersInDana();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable ResultsInDana(int YearId, int doreId, int magtaeId, int MajId, int CourseId, List<long> lisExamGroup)
         {
             // App4 reads results through LinqDana.DanaHManager filtered by Global.SchoolCodes;
@@ -295,19 +276,18 @@ namespace DanaToAmoozyar2
                         dr[Dt.Columns[i].ColumnName + "_N"] = Convert.ToDouble(dr[i]);
                     else
                         dr[Dt.Columns[i].ColumnName + "_N"] = Convert.ToDouble(dr[i]) / 100;
-            // Drops each raw column and renames its "_N" twin to the raw name; colod offsets for
+            // Drops each raw column and renames its "_N" twin to the raw name; removedShift offsets for
             // the column removed on the previous pass.
-            for (int i = 3, colod = 0; i < ShomehParidan + 5; i++)
+            for (int i = 3, removedShift = 0; i < ShomehParidan + 5; i++)
             {
-                string colName = Dt.Columns[i + colod].ColumnName;
-                Dt.Columns.RemoveAt(i + colod);
-                colod = colod - 1;
+                string colName = Dt.Columns[i + removedShift].ColumnName;
+                Dt.Columns.RemoveAt(i + removedShift);
+                removedShift = removedShift - 1;
                 Dt.Columns[colName + "_N"].ColumnName = colName;
             }
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable ClassInAmooz(int YearId, int MagtaeId, bool Two_Columns)
         {  // Two Columns is true for having two columns Title(ID) and Caption(DisplayName) of Class
             DataTable Dt;
@@ -336,15 +316,12 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable StudentsInAmooz(int YearId, int MagtaeId, int classId)
         {
-            DataTable Dt = Global.WhichGrade == Global.DanaAppGrades.A3_5 ?
+            return Global.WhichGrade == Global.DanaAppGrades.A3_5 ?
                 DanaToAmoozyar2DAL.DanaDB.StudentsInAmoozDabestan(YearId, MagtaeId, classId) : DanaToAmoozyar2DAL.DanaDB.StudentsInAmooz(YearId, MagtaeId, classId);
-            return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable CoursesInAmoz(int YearId, string MagtaeId, bool First)
         {
             DataTable Dt = Global.WhichGrade == Global.DanaAppGrades.A3_5 ?
@@ -359,7 +336,6 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable ResultsInAmoz(int YearId, int MagtaeId, int classId, int LessonId, List<long> lisExamGroup)
         {
             DataTable Dt;
@@ -412,7 +388,6 @@ namespace DanaToAmoozyar2
             return Dt;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static DataTable ScoresInDana(int YearId, int doreId, int MagtaeId, int MajorId, List<long> lisExamGroup, LinqDana.DanaPManager.ScoreModels scoreModel)
         {
             // Scor3 uses its own score-model query; every other model falls back to the plain
@@ -443,15 +418,15 @@ namespace DanaToAmoozyar2
                     dr[Dt.Columns[2 * i - 3].ColumnName + "_N"] = dr[2 * i - 3];
                     dr[Dt.Columns[2 * i - 2].ColumnName + "_N"] = Convert.ToDouble(dr[2 * i - 2]);
                 }
-            // Replaces each pair with its twins under the original names; colod moves back 2
+            // Replaces each pair with its twins under the original names; removedShift moves back 2
             // because two columns are removed per pass.
-            for (int i = 3, colod = 0; i < ShomehParidan + 3; i++)
+            for (int i = 3, removedShift = 0; i < ShomehParidan + 3; i++)
             {
-                string colName = Dt.Columns[2 * i - 3 + colod].ColumnName;
-                string colName_Prc = Dt.Columns[2 * i - 2 + colod].ColumnName;
-                Dt.Columns.RemoveAt(2 * i - 3 + colod);
-                Dt.Columns.RemoveAt(2 * i - 3 + colod);
-                colod = colod - 2;
+                string colName = Dt.Columns[2 * i - 3 + removedShift].ColumnName;
+                string colName_Prc = Dt.Columns[2 * i - 2 + removedShift].ColumnName;
+                Dt.Columns.RemoveAt(2 * i - 3 + removedShift);
+                Dt.Columns.RemoveAt(2 * i - 3 + removedShift);
+                removedShift = removedShift - 2;
                 Dt.Columns[colName + "_N"].ColumnName = colName;
                 Dt.Columns[colName_Prc + "_N"].ColumnName = colName_Prc;
             }

@@ -1,6 +1,6 @@
 namespace DanaToAmoozyar2
 {
-    // The exam-group picker of the other grades: the form that ExamGroupSelectionDabestan was cloned from (its labels are the designer's; only the Dabestan grade relabels them).
+    // The exam-group picker of the other grades: ExamGroupSelectionDabestan with the designer's labels (only the Dabestan grade relabels them).
     public class ExamGroupSelection : ExamGroupSelectionDabestan
     {
     }

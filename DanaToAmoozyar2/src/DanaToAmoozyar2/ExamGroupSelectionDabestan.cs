@@ -61,13 +61,9 @@ namespace DanaToAmoozyar2
 
                 // Each combo box gets its own copy, because ChangeDataTable removes and adds rows
                 // per list.
-                var r = Both.AddEmptyRow(_examGroupTable);
-                var s = Both.AddEmptyRow(_examGroupTable);
-                var q = Both.AddEmptyRow(_examGroupTable);
-
-                cbxSecondGroupM.DataSource = r;
-                cbxSecondGroupR.DataSource = s;
-                cbxSecondGroupP.DataSource = q;
+                cbxSecondGroupM.DataSource = Both.AddEmptyRow(_examGroupTable);
+                cbxSecondGroupR.DataSource = Both.AddEmptyRow(_examGroupTable);
+                cbxSecondGroupP.DataSource = Both.AddEmptyRow(_examGroupTable);
                 SetSelectedIndex();
             }
             MustRebind = false;
@@ -124,12 +120,12 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// lastIndex is a group id, not a row index. An id of 0 means nothing was picked before, so
+        /// An id of 0 in lastGroupId means nothing was picked before, so
         /// nothing is put back.
         /// </summary>
-        private void ChangeDataTable(ComboBox c, long lastIndex, long selectedValue)
+        private void ChangeDataTable(ComboBox combo, long lastGroupId, long selectedValue)
         {
-            var dt = c.DataSource as DataTable;
+            var dt = combo.DataSource as DataTable;
             if (selectedValue != 0)
             {
 
@@ -147,12 +143,12 @@ namespace DanaToAmoozyar2
                 }
                 dt.Rows.RemoveAt(i);
             }
-            if (lastIndex != 0)
+            if (lastGroupId != 0)
             {
                 var k = 0;
                 for (var l = 0; l < _examGroupTable.Rows.Count; l++)
                 {
-                    if (lastIndex == Convert.ToInt64(_examGroupTable.Rows[l]["DanaGroupId"]))
+                    if (lastGroupId == Convert.ToInt64(_examGroupTable.Rows[l]["DanaGroupId"]))
                     {
                         // If no row matches, k stays 0 and the first group is added back.
                         k = l;

@@ -252,12 +252,9 @@ namespace DanaToAmoozyar2
                 chkOptional.Checked = false;
                 this.tghSerial = tghSerial;
                 
-                DataTable table = Both.AddEmptyRow(groupTable);
-                DataTable table2 = Both.AddEmptyRow(groupTable);
-                DataTable table3 = Both.AddEmptyRow(groupTable);
-                cmbExam.DataSource = table;
-                cmbCourse.DataSource = table2;
-                cmbOptional.DataSource = table3;
+                cmbExam.DataSource = Both.AddEmptyRow(groupTable);
+                cmbCourse.DataSource = Both.AddEmptyRow(groupTable);
+                cmbOptional.DataSource = Both.AddEmptyRow(groupTable);
                 SetCombos();
             }
             mustRebind = false;
@@ -330,17 +327,17 @@ namespace DanaToAmoozyar2
 
         private void ResetCombo(ComboBox cmb, long oldValue, long newValue)
         {
-            DataTable ds = cmb.DataSource as DataTable;
+            DataTable table = cmb.DataSource as DataTable;
             if (newValue != 0)
             {
                 int index = 0;
-                for (int i = 0; i < ds.Rows.Count; i++)
-                    if (newValue == (long) ds.Rows[i]["Serial"])
+                for (int i = 0; i < table.Rows.Count; i++)
+                    if (newValue == (long) table.Rows[i]["Serial"])
                     {
                         index = i;
                         break;
                     }
-                ds.Rows.RemoveAt(index);
+                table.Rows.RemoveAt(index);
             }
 
             if (oldValue != 0)
@@ -354,11 +351,11 @@ namespace DanaToAmoozyar2
                         break;
                     }
 
-                DataRow newRow = ds.NewRow();
+                DataRow newRow = table.NewRow();
                 newRow[0] = groupTable.Rows[index][0];
                 newRow[1] = groupTable.Rows[index][1];
                 newRow[2] = groupTable.Rows[index][2];
-                ds.Rows.Add(newRow);
+                table.Rows.Add(newRow);
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using PajooheshConvert;
 
@@ -9,7 +8,6 @@ namespace DanaToAmoozyar2
 {
 	public class FileSourcePage : frmWizard
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
@@ -19,7 +17,6 @@ namespace DanaToAmoozyar2
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			if (ResourceStrings.Check(188))
@@ -125,7 +122,6 @@ namespace DanaToAmoozyar2
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FileSourcePage(IWizardHost fMain)
 		{
 			DanaToAmoozyar2.Runtime.RuntimeInitializer.Initialize();
@@ -140,7 +136,6 @@ namespace DanaToAmoozyar2
 
 		public bool FromFloppy
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.isFromFloppyDisk;
@@ -149,7 +144,6 @@ namespace DanaToAmoozyar2
 
 		public string[] FileNames
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.selectedFileNames;
@@ -158,14 +152,12 @@ namespace DanaToAmoozyar2
 
 		public string DATDirectory
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.DATPath;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void ShowForGrade()
 		{
 			base.Show();
@@ -177,7 +169,6 @@ namespace DanaToAmoozyar2
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnPrevious_Click(object sender, EventArgs e)
 		{
 			base.Hide();
@@ -185,7 +176,6 @@ namespace DanaToAmoozyar2
 			this.ancestor.Page1.Show();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnNext_Click(object sender, EventArgs e)
 		{
 			base.Hide();
@@ -193,13 +183,11 @@ namespace DanaToAmoozyar2
 			this.ancestor.Page25.ShowPage();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FileSourcePage_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			Application.Exit();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void rdbtn_CheckedChanged(object sender, EventArgs e)
 		{
 			this.btnBrowse.Enabled = this.rdbtnSelectedDat.Checked;
@@ -213,7 +201,6 @@ namespace DanaToAmoozyar2
 			this.btnNext.Enabled = true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnPathBrowseBtn_Click(object sender, EventArgs e)
 		{
 			if (!ResourceStrings.Check(192))
@@ -232,14 +219,11 @@ namespace DanaToAmoozyar2
 			this.fbd.Description = ResourceStrings.GetString(13008) + Environment.NewLine + ResourceStrings.GetString(13040) + Environment.NewLine + ResourceStrings.GetString(13050);
 			if (this.fbd.ShowDialog(this) == DialogResult.OK)
 			{
-				TextBox textBox = this.txtDATPath;
-				string text;
-				this.DATPath = (text = this.fbd.SelectedPath);
-				textBox.Text = text;
+				this.DATPath = this.fbd.SelectedPath;
+				this.txtDATPath.Text = this.DATPath;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void txtDATPath_TextChanged(object sender, EventArgs e)
 		{
 			// A typed path stands for the folder or the file that Browse would have chosen.

@@ -154,7 +154,7 @@ namespace DanaToAmoozyar2
             this.mainPage = fMain;
             this.backupGrade = 0;
             //--- تنظیم برای خود مجازی
-            if ((int)Global.WhichGrade == (int)Global.DanaAppGrades.RaahnamaVirtual)
+            if (Global.WhichGrade == Global.DanaAppGrades.RaahnamaVirtual)
             {
                 //این پست در این شهرستان استفاده نمی شود
                 this.cmbSchoolType.Visible = lblNotUsed.Visible = true;
@@ -182,9 +182,9 @@ namespace DanaToAmoozyar2
                 Hide();
                 // These three grades go to Page22; every other grade, including RaahnamaVirtual,
                 // goes to Page2.
-                if ((int)Global.WhichGrade == (int)Global.DanaAppGrades.HighVaSampad ||
-                    (int)Global.WhichGrade == (int)Global.DanaAppGrades.Primary ||
-                    (int)Global.WhichGrade == (int)Global.DanaAppGrades.Raahnamaei)
+                if (Global.WhichGrade == Global.DanaAppGrades.HighVaSampad ||
+                    Global.WhichGrade == Global.DanaAppGrades.Primary ||
+                    Global.WhichGrade == Global.DanaAppGrades.Raahnamaei)
                 {
                     mainPage.Page22.Location = Location;
                     mainPage.Page22.ShowPage();
@@ -235,12 +235,12 @@ namespace DanaToAmoozyar2
                 // Restore is offered only when a database named "Rz" plus the first school code
                 // exists on the server.
                 this.rbRestoreBackup.Enabled = PreJobs.ExistDB("Rz" + PajooheshConvert.Global.SchoolCodes[0].ToString());
-                string str;
+                string lastSentDate;
                 // CreateSubKey under LocalMachine creates the key if it is missing and needs write
                 // access to that hive.
                 RegistryKey regKey = Registry.LocalMachine.CreateSubKey(@"Software\Welvovex", RegistryKeyPermissionCheck.ReadWriteSubTree);
                 this.lblBackupDate.Enabled = rbRestoreBackup.Enabled;
-                str = regKey.GetValue("LastSent_" + PajooheshConvert.Global.SchoolCodes[0].ToString(), "1388/03/01").ToString();
+                lastSentDate = regKey.GetValue("LastSent_" + PajooheshConvert.Global.SchoolCodes[0].ToString(), "1388/03/01").ToString();
 
                 // When no value is stored, "13" is the default backup grade, later cast straight
                 // to DanaAppGrades on restore.
@@ -252,21 +252,20 @@ namespace DanaToAmoozyar2
                 {
                     rbRestoreBackup.Checked = false;
                     rbRestoreBackup.Enabled = false;
-                    str = "1388/03/01";
+                    lastSentDate = "1388/03/01";
                 }
 
                 // The fallback date "1388/03/01" acts as a marker: it is shown as raw text and
                 // never parsed, so it must match the string assigned above exactly.
-                if (str == "1388/03/01")
+                if (lastSentDate == "1388/03/01")
                 {
-                    lblBackupDate.Text = str;
+                    lblBackupDate.Text = lastSentDate;
                     return;
                 }
 
                 // Values other than the marker go through Convert.ToDateTime under the current
                 // culture, so a stored string that does not parse throws here.
-                var persDate = new Behsaman.PersianDate(Convert.ToDateTime(str));
-                lblBackupDate.Text = persDate.ToLongString();
+                lblBackupDate.Text = new Behsaman.PersianDate(Convert.ToDateTime(lastSentDate)).ToLongString();
             }
         }
 

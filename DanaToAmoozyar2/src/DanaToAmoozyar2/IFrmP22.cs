@@ -136,7 +136,7 @@ namespace DanaToAmoozyar2
 			Show();
 		}
 
-		private void btnPervious_Click(object c, EventArgs e)
+		private void btnPervious_Click(object sender, EventArgs e)
 		{
 			this.Hide();
 			fmain.Page1.Location = this.Location;
@@ -147,7 +147,7 @@ namespace DanaToAmoozyar2
 		/// Page3 restores the chosen backup and converts; the file is remembered for the next
 		/// automatic run.
 		/// </summary>
-		private void btnNext_Click(object c, EventArgs e)
+		private void btnNext_Click(object sender, EventArgs e)
 		{
 			this.Hide();
 			RecentFiles.SetLastFileUsed(txtPath.Text);
@@ -158,12 +158,12 @@ namespace DanaToAmoozyar2
 		/// <summary>
 		/// Closing this step ends the whole application, not just the wizard page.
 		/// </summary>
-		private void IFrmP22_FormClosed(object c, FormClosedEventArgs e)
+		private void IFrmP22_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			Application.Exit();
 		}
 
-		private void btnPath_Click(Object c, EventArgs e)
+		private void btnPath_Click(object sender, EventArgs e)
 		{
 			// The picker only opens when the grade is not Amoozyar; with Multiselect on, only the
 			// first chosen file is kept.
@@ -171,13 +171,13 @@ namespace DanaToAmoozyar2
 				txtPath.Text = openFileDialog.FileNames[0];
 		}
 
-		private void txtPath_TextChanged(Object c, EventArgs e)
+		private void txtPath_TextChanged(object sender, EventArgs e)
 		{
 			// Next is enabled while the box holds a path and disabled again when it is emptied.
 			btnNext.Enabled = txtPath.Text != "";
 		}
 
-		private void IFrmP22_Shown(Object c, EventArgs e)
+		private void IFrmP22_Shown(object sender, EventArgs e)
 		{
 			// When no last directory can be set, the user picks a file by hand; otherwise the last
 			// file is reused and the step advances on its own.

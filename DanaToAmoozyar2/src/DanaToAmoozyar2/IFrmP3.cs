@@ -263,23 +263,23 @@ namespace DanaToAmoozyar2
 
         private bool CreateAmoozeshiDB(string conserverName, string dbName, string fileName)
         {
-            Microsoft.SqlServer.Management.Smo.Server reStoreFileList = new Microsoft.SqlServer.Management.Smo.Server();
-            reStoreFileList.ConnectionContext.ConnectionString = @"server=" + conserverName + "; user id=sa; pwd=YOUR_PASSWORD; Trusted_Connection=True;";
-            SqlConnection connStr = new SqlConnection(@"server=" + conserverName + "; user id=sa; pwd=YOUR_PASSWORD; Trusted_Connection=True;" + "database=" + dbName + ";");
+            Microsoft.SqlServer.Management.Smo.Server server = new Microsoft.SqlServer.Management.Smo.Server();
+            server.ConnectionContext.ConnectionString = @"server=" + conserverName + "; user id=sa; pwd=YOUR_PASSWORD; Trusted_Connection=True;";
+            SqlConnection connection = new SqlConnection(@"server=" + conserverName + "; user id=sa; pwd=YOUR_PASSWORD; Trusted_Connection=True;" + "database=" + dbName + ";");
             // The database name is read back from the parsed connection string. It therefore
             // equals dbName as SqlConnection interprets it.
-            string restoreDB = connStr.Database;
+            string restoreDB = connection.Database;
 
             var bkpDevice = new BackupDeviceItem(fileName, DeviceType.File);
-            var rstr = new Restore()
+            var restore = new Restore()
             {
                 NoRecovery = false,
                 Action = RestoreActionType.Database,
                 ReplaceDatabase = true
             };
-            rstr.Devices.Add(bkpDevice);
-            rstr.Database = restoreDB;
-            var dtlstFiles = rstr.ReadFileList(reStoreFileList);
+            restore.Devices.Add(bkpDevice);
+            restore.Database = restoreDB;
+            var dtlstFiles = restore.ReadFileList(server);
             string logicalDataFileName = "";
             string logicalLogFileName = "";
             // The logical names are taken only when the backup lists exactly two files, with data
@@ -290,17 +290,17 @@ namespace DanaToAmoozyar2
                 logicalLogFileName = dtlstFiles.Rows[1]["LogicalName"].ToString();
             }
 
-            rstr.RelocateFiles.Add(new RelocateFile(logicalDataFileName, PreJobs.FindDataBasesPath() + dbName + ".mdf"));
-            rstr.RelocateFiles.Add(new RelocateFile(logicalLogFileName, PreJobs.FindDataBasesPath() + dbName + "_log" + ".ldf"));
+            restore.RelocateFiles.Add(new RelocateFile(logicalDataFileName, PreJobs.FindDataBasesPath() + dbName + ".mdf"));
+            restore.RelocateFiles.Add(new RelocateFile(logicalLogFileName, PreJobs.FindDataBasesPath() + dbName + "_log" + ".ldf"));
 
             // Open sessions on the target database are ended first, because a restore with
             // ReplaceDatabase cannot take over a database that is in use.
-            reStoreFileList.KillAllProcesses(restoreDB);
+            server.KillAllProcesses(restoreDB);
             try
             {
                 // Any restore failure is reported only as false. The caller then stops the page
                 // without writing the registry.
-                rstr.SqlRestore(reStoreFileList);
+                restore.SqlRestore(server);
 
                 return true;
             }

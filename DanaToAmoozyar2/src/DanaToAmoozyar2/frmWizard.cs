@@ -1,33 +1,28 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace DanaToAmoozyar2
 {
 	public class frmWizard : Form
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public frmWizard()
 		{
 			DanaToAmoozyar2.Runtime.RuntimeInitializer.Initialize();
 			this.InitializeComponent();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			Application.Exit();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void frmWizard_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			Application.Exit();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
@@ -37,7 +32,6 @@ namespace DanaToAmoozyar2
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			if (ResourceStrings.Check(184))
