@@ -251,9 +251,7 @@ namespace LinqDana
             var query = myLinq.tblExams.Where(ex => (ex.tblCoursesReg.tblCourse.Code == courseCode.ToString()) &&
                                                     (ex.tblExamsGroupsRef == examGroupId))
                 .Select(ex => ex.Serial);
-            long tmp = query.FirstOrDefault();
-
-            return tmp;
+            return query.FirstOrDefault();
         }
 
         internal static DataTable GetTblCourse(long levelId, string courseCode)

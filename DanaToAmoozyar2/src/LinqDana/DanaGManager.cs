@@ -9,7 +9,7 @@ namespace LinqDana
 {
     public class DanaGManager
     {
-        internal static DataTable GetTimesFor__semester(bool date)
+        internal static DataTable GetTimesFor__semester(bool addAll)
         {
             var dbGDana = Generals.DbGeneral.dbGDana;
 
@@ -19,7 +19,7 @@ namespace LinqDana
             // When requested, a "سال" placeholder row with TimeYear 0 is put first; an anonymous
             // type with the same member names and types in the same order is the same type, so
             // Insert compiles against the projected list.
-            if (date)
+            if (addAll)
                 _times.Insert(0, new {Desc = "سال", TimeYear = 0});
 
 
@@ -49,7 +49,7 @@ namespace LinqDana
             }).OrderBy(std => std.LastName).ThenBy(std => std.FirstName).ToSortableList();
         }
 
-        internal static object GetClassesFor_Semester_Grade(int yearId, int gradeId, bool date)
+        internal static object GetClassesFor_Semester_Grade(int yearId, int gradeId, bool addAll)
         {
             var dbGDana = Generals.DbGeneral.dbGDana;
             var _classes =  (from c in dbGDana.ClassGroups
@@ -58,13 +58,13 @@ namespace LinqDana
                            orderby c.ClassCode
                            select new { Desc = c.ClassName, c.ClassCode }).Select(ms => new { ms.Desc, ClassNo = ms.ClassCode }).ToList();
             // The "همه کلاسها" row uses ClassNo 0 and goes before the ClassCode-ordered classes.
-            if (date)
+            if (addAll)
                 _classes.Insert(0, new { Desc = "همه کلاسها", ClassNo = 0 });
 
             return _classes.ToSortableList();
         }
 
-        internal static object GetLessonsFor_Semester_Grade(int yearId, int gradeId, int[] listCodes, bool date)
+        internal static object GetLessonsFor_Semester_Grade(int yearId, int gradeId, int[] listCodes, bool addAll)
         {
             // SchoolCode is compared as long here, so the int school codes are widened first; an
             // empty array yields no lessons rather than all of them.
@@ -82,7 +82,7 @@ namespace LinqDana
                            {Title = or.c.CourseName, Serial = or.c.CourseCode}).Distinct().OrderBy(or =>or.Serial).ToList();
 
             // The "همه دروس" row with Serial 0 is added after sorting so it always stays first.
-            if (date)
+            if (addAll)
                 results.Insert(0, new
                 {
                     Title = "همه دروس",
@@ -146,15 +146,13 @@ namespace LinqDana
                                sc.Key.LastName
                            }).ToList();
 
-            var teachers = results;
-
-            var items = (from elemant in teachers
+            var items = (from elemant in results
                          select new { elemant.TeacherCode, FirstName = elemant.FirstName.GetStandardFarsiCharcaters(), LastName = elemant.LastName.GetStandardFarsiCharcaters(),  }).OrderBy(e=>e.LastName).ThenBy(e=>e.FirstName).ToList();
 
             return items.ToSortableList();
         }
 
-        internal static object GetDoresFor_Semester(int YearID, bool date)
+        internal static object GetDoresFor_Semester(int YearID, bool addAll)
         {
             var dbGDana = Generals.DbGeneral.dbGDana;
 
@@ -166,7 +164,7 @@ namespace LinqDana
                               s.TimeDore
                           }).ToList();
 
-            if (date)
+            if (addAll)
                 results.Insert(0, new
                 {
                     Description = "همه دوره‌ها",

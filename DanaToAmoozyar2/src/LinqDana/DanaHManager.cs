@@ -13,7 +13,6 @@ namespace LinqDana
 {
     public class DanaHManager
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static DataTable GetYears(bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -30,7 +29,6 @@ namespace LinqDana
             return list.ToDataTable();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetCurrentYearIndex(DataTable years)
         {
             for (int index = 0; index < years.Rows.Count; index++)
@@ -51,7 +49,6 @@ namespace LinqDana
             return years.Rows.Count - 1;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetTeachers(int yearId, int doreId)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -81,7 +78,6 @@ namespace LinqDana
             return result.ToList().ToSortableList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetDores(int yearId, bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -100,7 +96,6 @@ namespace LinqDana
             return dores;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetMajors(int yearId, int doreId, int gradeId, bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -135,7 +130,6 @@ namespace LinqDana
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetCourses(int yearId, int doreId, int gradeId, double?[] groupList, int[] schoolCodes, bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -147,7 +141,7 @@ namespace LinqDana
             var courses = (from c in db.Courses
                            join cg in db.CourseGroups on c.CourseCode equals cg.CourseCode
                            where cg.TimeYear == yearId && cg.TimeDore == doreId && schoolCodeList.Contains(cg.SchoolCode)
-                                 && groupList[0] != 0 && groupList.Contains((double?)cg.GroupCode)
+                                 && groupList[0] != 0 && groupList.Contains(cg.GroupCode)
                            group c by new
                            {
                                c.CourseCode,
@@ -169,7 +163,6 @@ namespace LinqDana
             return courses.ToSortableList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetMajorCourses(int gradeId, int majorId, bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -195,7 +188,6 @@ namespace LinqDana
             return courses.ToSortableList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetGroupCourses(int yearId, int doreId, int gradeId, double?[] groupList, int[] schoolCodes, bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -204,7 +196,7 @@ namespace LinqDana
             var courses = (from c in db.Courses
                            join cg in db.CourseGroups on c.CourseCode equals cg.CourseCode
                            where cg.TimeYear == yearId && cg.TimeDore == doreId && schoolCodeList.Contains(cg.SchoolCode)
-                                 && groupList[0] != 0 && groupList.Contains((double?)cg.GroupCode)
+                                 && groupList[0] != 0 && groupList.Contains(cg.GroupCode)
                            group c by new
                            {
                                c.CourseCode,
@@ -225,7 +217,6 @@ namespace LinqDana
             return courses.ToSortableList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetClassRooms(int yearId, int doreId, int gradeId, int majorId, int[] schoolCodes, bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -243,7 +234,6 @@ namespace LinqDana
             return list;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static List<double?> GetGroupCodes(int yearId, int doreId, int gradeId, int majorId, int[] schoolCodes)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -262,7 +252,6 @@ namespace LinqDana
                     select groupCode).ToList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetGroups(int yearId, int doreId, int gradeId, int majorId, int[] schoolCodes, bool addAll)
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -293,7 +282,6 @@ namespace LinqDana
             return groups.ToList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetStudents(int yearId, int doreId, int gradeId, int majorId, int[] schoolCodes)
         {
             List<int> listCodes = schoolCodes.ToList();
@@ -318,7 +306,6 @@ namespace LinqDana
             return result.ToSortableList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetGroupStudents(int yearId, int doreId, int gradeId, int majorId, double groupId, int[] schoolCodes)
         {
             List<long> listCodes = schoolCodes.Select(code => Convert.ToInt64(code)).ToList();
@@ -342,7 +329,6 @@ namespace LinqDana
             return result.ToSortableList();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static DataTable GetDataTable(object query, HighDanaDbDataContext db)
         {
             if (query == null)
@@ -376,7 +362,6 @@ namespace LinqDana
             return table;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static List<EnumExamModelType> GetExamModelTypes()
         {
             HighDanaDbDataContext db = Generals.DbGeneral.dbHDana;
@@ -390,7 +375,6 @@ namespace LinqDana
         /// the names that the score preview binds: cnkoto (the student's code), Name and std_TvTag
         /// (the national code), then the course's five group scores, 0 where none is given.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static DataTable ResultsInDana(int yearId, int doreId, int gradeId, int majorId, int courseId, int[] schoolCodes)
         {
             List<long> listCodes = schoolCodes.Select(code => Convert.ToInt64(code)).ToList();

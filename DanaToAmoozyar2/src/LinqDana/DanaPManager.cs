@@ -52,7 +52,7 @@ namespace LinqDana
             return query.Distinct().ToList();
         }
 
-        internal static DataTable GetYears(bool allExams)
+        internal static DataTable GetYears(bool addAll)
         {
             var myDBDana = Generals.DbGeneral.dbPDana;
             var times=(from t in myDBDana.Times
@@ -61,13 +61,13 @@ namespace LinqDana
             // The sentinel row has TimeYear 0 and goes first. Its property names and types must
             // match the query's projection exactly, or it becomes a different anonymous type and
             // cannot be inserted.
-            if (allExams)
+            if (addAll)
                 times.Insert(0,new {Desc=Consts.AllDores,TimeYear=0});
 
             return times.ToDataTable();
         }
 
-        internal static object GetDoreInYear(int yearId, bool allExams)
+        internal static object GetDoreInYear(int yearId, bool addAll)
         {
             var myDBDana = Generals.DbGeneral.dbPDana;
             var list = (from t in myDBDana.Times
@@ -80,7 +80,7 @@ namespace LinqDana
 
             // Same sentinel rule: TimeDore 0 at the top, with the same property names and types as
             // the projection.
-            if (allExams)
+            if (addAll)
                 list.Insert(0,new {Description=Consts.AllDores,TimeDore=0 });
 
             return list;
@@ -142,7 +142,7 @@ namespace LinqDana
 
             var query = from cls in classGroups
                         join teacher in teachers
-                        on (long)Convert.ToInt64(cls.TeacherCode) equals teacher.TeacherCode
+                        on Convert.ToInt64(cls.TeacherCode) equals teacher.TeacherCode
                         
                         orderby cls.ClassCode
 

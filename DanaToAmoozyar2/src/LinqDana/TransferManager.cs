@@ -186,11 +186,11 @@ namespace LinqDana
         {
             AmoozyarDbDataContext dbAmo = Generals.DbGeneral.dbAmoozyar;
 
-            tblStudentsInfo newStd = dbAmo.tblStudentsInfos.FirstOrDefault(s => s.StdNo == studentCode);
-            if (newStd == null)
+            tblStudentsInfo student = dbAmo.tblStudentsInfos.FirstOrDefault(s => s.StdNo == studentCode);
+            if (student == null)
                 return 0;
 
-            return newStd.Serial;
+            return student.Serial;
         }
 
         /// <summary>
@@ -201,14 +201,14 @@ namespace LinqDana
         {
             AmoozyarDbDataContext dbAmo = Generals.DbGeneral.dbAmoozyar;
 
-            tblStudentsRegInfo newStdReg = dbAmo.tblStudentsRegInfos.FirstOrDefault
+            tblStudentsRegInfo stdReg = dbAmo.tblStudentsRegInfos.FirstOrDefault
                 (s => s.tblStudentsInfo.StdNo == studentCode
                     &&
                     s.tblLevelsRegRef == levelId
                     &&
                     (classId == 0 || s.tblClassesRef == classId));
 
-            if (newStdReg == null)
+            if (stdReg == null)
             {
                
                 return false;            
@@ -252,22 +252,22 @@ namespace LinqDana
             HighDanaDbDataContext dbHighDana =
                 Generals.DbGeneral.dbHDana;
 
-            DanaToAmoozyar2.DalHigh.Student newStd =
+            DanaToAmoozyar2.DalHigh.Student highStd =
                 dbHighDana.Students.FirstOrDefault(st => st.StudentCode == Convert.ToInt64(studentCode));
 
-            if (newStd == null)
+            if (highStd == null)
                 return 0;
 
             DanaToAmoozyar2.Dal.tblStudentsInfo newStudent = new DanaToAmoozyar2.Dal.tblStudentsInfo();
 
-            FillStudentFromHighDana(ref newStudent, newStd);
+            FillStudentFromHighDana(ref newStudent, highStd);
 
             dbAmoozyar.tblStudentsInfos.InsertOnSubmit(newStudent.Serialize());
             // Submitted before the parents are filled, because that step looks them up by the new
             // Serial.
             dbAmoozyar.SubmitChanges();
 
-            FillStudentFatherMotherFromHighDana(newStudent, newStd, dbAmoozyar);
+            FillStudentFatherMotherFromHighDana(newStudent, highStd, dbAmoozyar);
 
             return newStudent.Serial;
         }
@@ -348,9 +348,9 @@ namespace LinqDana
             }
             else
             {
-                string mo = null;
+                string mobile = null;
                 newStdData.CellPhone =
-                    PhoneNoCheck((highStd.StudentInfos.Mobile ?? 0).ToString(), out mo) ? mo : string.Empty;
+                    PhoneNoCheck((highStd.StudentInfos.Mobile ?? 0).ToString(), out mobile) ? mobile : string.Empty;
 
                 newStdData.EmailAddr = highStd.StudentInfos.EmailAddress;
                 newStdData.IsLeftHand
@@ -428,11 +428,11 @@ namespace LinqDana
                 fatherInfo.FName = highStd.FatherName.Serialize();
                 if (highStd.StudentInfos != null)
                 {
-                    string mo = null;
+                    string mobile = null;
                     // A null mobile becomes "0", which fails the check, so the phone is stored as
                     // empty.
-                    fatherInfo.CellPhone = PhoneNoCheck((highStd.StudentInfos.Mobile ?? 0).ToString(), out mo) ?
-                               mo : string.Empty;
+                    fatherInfo.CellPhone = PhoneNoCheck((highStd.StudentInfos.Mobile ?? 0).ToString(), out mobile) ?
+                               mobile : string.Empty;
                     fatherInfo.Job = highStd.StudentInfos.FatherJob != null ?
                         HighYearInfo.GetJobName(highStd.StudentInfos.FatherJob.Value).Serialize() : String.Empty;
                 }
@@ -492,7 +492,7 @@ namespace LinqDana
         {
             AmoozyarDbDataContext dbAmoozyar =
               Generals.DbGeneral.dbAmoozyar;
-            tblCoursesReg temp;
+            tblCoursesReg lastCourseReg;
             tblLevelsReg levelReg = dbAmoozyar.tblLevelsRegs.Single(ll => ll.Serial == levelId);
             if (CourseExist(courseCode, levelReg.tblLevelsRef))
             {
@@ -504,16 +504,16 @@ namespace LinqDana
 
                 DanaToAmoozyar2.DalHigh.HighDanaDbDataContext highDb =
                     Generals.DbGeneral.dbHDana;
-                DanaToAmoozyar2.DalHigh.Course user = highDb.Courses.FirstOrDefault
+                DanaToAmoozyar2.DalHigh.Course highCourse = highDb.Courses.FirstOrDefault
                         (c => c.CourseCode == Convert.ToInt32(courseCode));
-                if (user == null)
+                if (highCourse == null)
                     return false;
 
                 // A courseType of 0 is stored as null, meaning no type. Units default to 1 when
                 // High-Dana has none.
                 oldCourse.tblCoursesTypeRef = courseType == 0L ? (long?)null : courseType;
-                oldCourse.Title = user.Name.Serialize();
-                oldCourse.Units = user.Units ?? 1;
+                oldCourse.Title = highCourse.Name.Serialize();
+                oldCourse.Units = highCourse.Units ?? 1;
 
                 tblCoursesReg tempReg =
                     dbAmoozyar.tblCoursesRegs.FirstOrDefault
@@ -527,7 +527,7 @@ namespace LinqDana
                     // A new registration goes after the highest DisplayOrder in this level
                     // registration, or gets 1 if there is none. For example, with existing orders
                     // 1 to 4, the new one gets 5.
-                    temp =
+                    lastCourseReg =
                         dbAmoozyar.tblCoursesRegs.OrderByDescending(s => s.DisplayOrder).FirstOrDefault
                         (t => t.tblLevelsRegRef == levelId);
                     tblCoursesReg crg = new tblCoursesReg
@@ -536,7 +536,7 @@ namespace LinqDana
                        LastEditDate = DateTime.Now,
                        tblCoursesRef = oldCourse.Serial,
                        tblLevelsRegRef = levelId,
-                       DisplayOrder = temp == null ? 1 : temp.DisplayOrder + 1
+                       DisplayOrder = lastCourseReg == null ? 1 : lastCourseReg.DisplayOrder + 1
                    };
                     dbAmoozyar.tblCoursesRegs.InsertOnSubmit(crg);
                 }
@@ -544,23 +544,23 @@ namespace LinqDana
                 return true;
             }
             DanaToAmoozyar2.DalHigh.HighDanaDbDataContext dbHighDana = Generals.DbGeneral.dbHDana;
-            DanaToAmoozyar2.DalHigh.Course c1 = dbHighDana.Courses.FirstOrDefault
+            DanaToAmoozyar2.DalHigh.Course highCourseToInsert = dbHighDana.Courses.FirstOrDefault
                     (c => c.CourseCode == Convert.ToInt32(courseCode));
-            if (c1 == null)
+            if (highCourseToInsert == null)
                 return false;
 
             tblCourse newCourse = new tblCourse
             {
                 tblCoursesTypeRef = courseType == 0L ? (long?)null : courseType,
-                Title = c1.Name.Serialize(),
-                Units = c1.Units ?? 1,
+                Title = highCourseToInsert.Name.Serialize(),
+                Units = highCourseToInsert.Units ?? 1,
                 Code = courseCode, tblLevelsRef = levelReg.tblLevelsRef
             };
             dbAmoozyar.tblCourses.InsertOnSubmit(newCourse);
             // The course must be submitted first so newCourse.Serial exists for its registration.
             dbAmoozyar.SubmitChanges();
 
-            temp =
+            lastCourseReg =
                dbAmoozyar.tblCoursesRegs.OrderByDescending(s => s.DisplayOrder).FirstOrDefault
                (t => t.tblLevelsRegRef == levelId);
 
@@ -568,7 +568,7 @@ namespace LinqDana
             {
                 CreationDate = DateTime.Now,
                 LastEditDate = DateTime.Now,
-                DisplayOrder = temp == null ? 1 : temp.DisplayOrder + 1,
+                DisplayOrder = lastCourseReg == null ? 1 : lastCourseReg.DisplayOrder + 1,
                 tblCoursesRef = newCourse.Serial,
                 tblLevelsRegRef = levelId
             };
@@ -626,19 +626,16 @@ namespace LinqDana
             AmoozyarDbDataContext dbAmoozyar =
                 Generals.DbGeneral.dbAmoozyar;
 
-            var temp = dbAmoozyar.tblCoursesRegs.Where
-                (k => k.tblLevelsRegRef == levelId && k.tblCourse.Code == courseCode).ToList();
-
             tblCoursesReg tempCourseReg = dbAmoozyar.tblCoursesRegs.FirstOrDefault
                (k => k.tblLevelsRegRef == levelId && k.tblCourse.Code == courseCode);
             if (tempCourseReg == null)
                 return -1;
 
-            tblExam temp2 = dbAmoozyar.tblExams.FirstOrDefault
+            tblExam existingExam = dbAmoozyar.tblExams.FirstOrDefault
                 (k => k.tblExamsGroupsRef == examGroupId && k.tblCoursesRegRef == tempCourseReg.Serial);
             tblExam exam;
-            if (temp2 != null)
-                return temp2.Serial;
+            if (existingExam != null)
+                return existingExam.Serial;
 
             exam = new tblExam();
             exam.tblCoursesRegRef = tempCourseReg.Serial;

@@ -221,12 +221,12 @@ namespace LinqDana
             if (student.NationalCode != null)
             {
                 //NationalNo
-                var st = student.NationalCode.Value.ToString();
+                var nationalNo = student.NationalCode.Value.ToString();
                 // A national code is ten digits; stored as a number it loses its leading zeros, so
-                // up to two are put back here. Example: 12345678 has length 8, t = 2, and is
+                // up to two are put back here. Example: 12345678 has length 8, missingZeros = 2, and is
                 // stored as "0012345678". A value of seven digits or fewer gets no padding.
-                var t = 10 - st.Length;
-                studentInfoDirect.NationalNo = (t == 2 ? "00" : (t == 1 ? "0" : "")) + st;
+                var missingZeros = 10 - nationalNo.Length;
+                studentInfoDirect.NationalNo = (missingZeros == 2 ? "00" : (missingZeros == 1 ? "0" : "")) + nationalNo;
             }
             else
                 studentInfoDirect.NationalNo = string.Empty;
@@ -257,28 +257,28 @@ namespace LinqDana
         private static void stdExtraProc(tblStudentsInfo upStd, Student student
             , AmoozyarDbDataContext dbAmoozyarLcl)
         {
-            var std = dbAmoozyarLcl.tblStudentsFatherInfos.
+            var fatherInfo = dbAmoozyarLcl.tblStudentsFatherInfos.
                 FirstOrDefault(p => p.tblStudentsInfoRef == upStd.Serial);
-            var old = dbAmoozyarLcl.tblStudentsMotherInfos.
+            var motherInfo = dbAmoozyarLcl.tblStudentsMotherInfos.
                 FirstOrDefault(p => p.tblStudentsInfoRef == upStd.Serial);
 
             // An empty string is used when there is no info row or the mobile is null or zero, so
             // C_Mobile rejects it and the earlier phone is kept.
-            var mobStd = student.StudentInfos == null || (student.StudentInfos.Mobile ?? 0) == 0 ? string.Empty : student.StudentInfos.Mobile.Value.ToString();
+            var studentMobile = student.StudentInfos == null || (student.StudentInfos.Mobile ?? 0) == 0 ? string.Empty : student.StudentInfos.Mobile.Value.ToString();
 
             if (student.StudentInfos == null)
             {
                 // When there is no info row, an existing father row keeps only its name; job and
                 // phone are cleared. An existing mother row gets job and phone cleared.
-                if (std != null)
+                if (fatherInfo != null)
                 {
-                    std.FName = student.FatherName.Serialize();
+                    fatherInfo.FName = student.FatherName.Serialize();
 
-                    std.Job = std.CellPhone = string.Empty;
+                    fatherInfo.Job = fatherInfo.CellPhone = string.Empty;
                 }
 
-                if (old != null)
-                    old.Job = old.CellPhone = string.Empty;
+                if (motherInfo != null)
+                    motherInfo.Job = motherInfo.CellPhone = string.Empty;
             }
             else
             {
@@ -286,29 +286,29 @@ namespace LinqDana
                 /*
                 بدون وابستگی به پدر و مادر هر دو به یک میزان در برنامه ذخیره می‌شود Mobile فیلد توضیحات
                 */
-                if (std != null)
+                if (fatherInfo != null)
                 {
-                    std.FName = student.FatherName.Serialize();
-                    std.Job = student.StudentInfos.FatherJob.HasValue ? student.StudentInfos.FatherJob.Value.JobCodeToTitle().Serialize() : string.Empty;
+                    fatherInfo.FName = student.FatherName.Serialize();
+                    fatherInfo.Job = student.StudentInfos.FatherJob.HasValue ? student.StudentInfos.FatherJob.Value.JobCodeToTitle().Serialize() : string.Empty;
                     // The father's phone is applied first, then the shared student mobile
                     // overwrites it when valid, so the student mobile wins. For the mother the
                     // order is reversed, so her own phone wins. Each call leaves the stored value
                     // unchanged when its number is invalid.
-                    std.CellPhone = C_Mobile(student.StudentInfos.FatherPhone, out result) ?
-                        result : std.CellPhone;
+                    fatherInfo.CellPhone = C_Mobile(student.StudentInfos.FatherPhone, out result) ?
+                        result : fatherInfo.CellPhone;
                     //در صورت داشتن نمبر در قسمت موبایل
-                    std.CellPhone = C_Mobile(mobStd, out result) ?
-                        result : std.CellPhone;
+                    fatherInfo.CellPhone = C_Mobile(studentMobile, out result) ?
+                        result : fatherInfo.CellPhone;
                 }
 
-                if (old != null)
+                if (motherInfo != null)
                 {
-                    old.Job = student.StudentInfos.MotherJob.HasValue ? student.StudentInfos.MotherJob.Value.JobCodeToTitle().Serialize() : string.Empty;
+                    motherInfo.Job = student.StudentInfos.MotherJob.HasValue ? student.StudentInfos.MotherJob.Value.JobCodeToTitle().Serialize() : string.Empty;
                     //در صورت داشتن نمبر در قسمت موبایل
-                    old.CellPhone = C_Mobile(mobStd, out result) ?
-                        result : old.CellPhone;
-                    old.CellPhone = C_Mobile(student.StudentInfos.MotherPhone, out result) ?
-                        result : old.CellPhone;
+                    motherInfo.CellPhone = C_Mobile(studentMobile, out result) ?
+                        result : motherInfo.CellPhone;
+                    motherInfo.CellPhone = C_Mobile(student.StudentInfos.MotherPhone, out result) ?
+                        result : motherInfo.CellPhone;
                 }
             }
 
@@ -319,26 +319,26 @@ namespace LinqDana
         /// <summary>
         /// اعتبار سنجی یک شماره تماس طبق فرمت دل به دل
         /// </summary>
-        /// <param name="no">شماره مورد بررسی</param>
-        /// <param name="last">شماره چاپ شده از رو</param>
+        /// <param name="mobileNo">شماره مورد بررسی</param>
+        /// <param name="formatted">شماره چاپ شده از رو</param>
         /// <returns>در صورت اعتبار داشتن شماره و درسترس بودن ان شماره با فرمت دل به دل
         /// مقدار صحیح و در صورت عدم اعتبار مقدار نادرست برگردانیده می‌شود</returns>
-        private static bool C_Mobile(string no, out string last)
+        private static bool C_Mobile(string mobileNo, out string formatted)
         {
-            last = string.Empty;
-            if (string.IsNullOrEmpty(no))
+            formatted = string.Empty;
+            if (string.IsNullOrEmpty(mobileNo))
                 return false;
             // Accepts an 11-character value starting with "09" as it is, and a 10-character value
             // starting with "9" by putting "0" in front. Example: "9121234567" becomes
-            // "09121234567". Anything else returns false with last set to empty.
-            if (no.Length == 11 && no[0].ToString() == "0" && no[1].ToString() == "9")
+            // "09121234567". Anything else returns false with formatted set to empty.
+            if (mobileNo.Length == 11 && mobileNo[0].ToString() == "0" && mobileNo[1].ToString() == "9")
             {
-                last = no;
+                formatted = mobileNo;
                 return true;
             }
-            else if (no[0].ToString() == "9" && no.Length == 10)
+            else if (mobileNo[0].ToString() == "9" && mobileNo.Length == 10)
             {
-                last = "0" + no;
+                formatted = "0" + mobileNo;
                 return true;
             }
 
@@ -347,13 +347,13 @@ namespace LinqDana
         /// <summary>
         /// DP تبدیل کد سمت پدر و مادر به تعبیر متنی در برنامه پی دانا در برنامه درسترس دبیرستان
         /// </summary>
-        /// <param name="c">عدد شماره سمت</param>
+        /// <param name="jobCode">عدد شماره سمت</param>
         /// <returns>معادل فارسی سمت</returns>
-        internal static string JobCodeToTitle(this int c)
+        internal static string JobCodeToTitle(this int jobCode)
         {
                 // Maps the source job code to its title. Codes not listed here give an empty
                 // string.
-                switch (c)
+                switch (jobCode)
                 {
                     case 1:
                         return "خانه دار";
@@ -458,7 +458,7 @@ namespace LinqDana
 
 
 
-            bool NoSerial = true;
+            bool needsCourseReg = true;
             // An existing course registration for this level is reused. Otherwise the course is
             // found or created per level, and then a registration is added.
             var courseRegCurrent = (from i in dbAmoozyarLcl.tblCoursesRegs
@@ -506,8 +506,8 @@ namespace LinqDana
                                            select i).FirstOrDefault();
                         if (descriptive == null)
                         {
-                            var desCrs = new tblDisciplinesCourse { tblCoursesRef = courseSerial };
-                            dbAmoozyarLcl.tblDisciplinesCourses.InsertOnSubmit(desCrs);
+                            var disciplineCourse = new tblDisciplinesCourse { tblCoursesRef = courseSerial };
+                            dbAmoozyarLcl.tblDisciplinesCourses.InsertOnSubmit(disciplineCourse);
                             dbAmoozyarLcl.SubmitChanges();
                         }
                     }
@@ -518,7 +518,7 @@ namespace LinqDana
             else
             {
                 courseSerial = courseRegCurrent.tblCoursesRef;
-                NoSerial = false;
+                needsCourseReg = false;
             }
 
 
@@ -526,18 +526,18 @@ namespace LinqDana
 
 
 
-            if (NoSerial)
+            if (needsCourseReg)
             {
                 // The new registration gets the next display order across all registrations, not
                 // per level.
-                var trgCrs1 = (from i in dbAmoozyarLcl.tblCoursesRegs
+                var lastCourseReg = (from i in dbAmoozyarLcl.tblCoursesRegs
                                orderby i.DisplayOrder descending
                                select i).FirstOrDefault();
                 var item = new tblCoursesReg
                 {
                     tblCoursesRef = courseSerial,
                     tblLevelsRegRef = levelRegId,
-                    DisplayOrder = (trgCrs1 == null ? 1 : trgCrs1.DisplayOrder + 1)
+                    DisplayOrder = (lastCourseReg == null ? 1 : lastCourseReg.DisplayOrder + 1)
                 };
                 dbAmoozyarLcl.tblCoursesRegs.InsertOnSubmit(item.Serialize());
                 dbAmoozyarLcl.SubmitChanges();
@@ -547,29 +547,29 @@ namespace LinqDana
                 courseRegSerial = courseRegCurrent.Serial;
 
 
-            var trgCrst = new List<CourseTopic>();
+            var courseTopics = new List<CourseTopic>();
             if (importTopics)
             {
-                trgCrst = (from i in dbPDanaLcl.CourseTopics
+                courseTopics = (from i in dbPDanaLcl.CourseTopics
                            where i.CourseCode == Convert.ToInt32(courseCode)
                                  && i.TimeYear == danaYear
                                  && i.TimeDore == danaPeriod
                            select i).ToList();
-                if (trgCrst.Any())
+                if (courseTopics.Any())
                 {
-                    foreach (var item in trgCrst)
+                    foreach (var item in courseTopics)
                     {
                         // Topics are matched by code within this course registration. A missing
                         // topic is appended after the highest display order for the course code
                         // across all levels.
-                        var trgCrs2 = (from i in dbAmoozyarLcl.tblDescriptiveCoursesTopics
+                        var existingTopic = (from i in dbAmoozyarLcl.tblDescriptiveCoursesTopics
                                        where i.Code == item.TopicCode
                                              && i.tblCoursesReg.tblCourse.Code == courseCode
                                              && i.tblCoursersRegRef == courseRegSerial
                                        select i).FirstOrDefault();
-                        if (trgCrs2 == null)
+                        if (existingTopic == null)
                         {
-                            var tpc = (from i in dbAmoozyarLcl.tblDescriptiveCoursesTopics
+                            var lastTopic = (from i in dbAmoozyarLcl.tblDescriptiveCoursesTopics
                                        where i.tblCoursesReg.tblCourse.Code == courseCode
                                        orderby i.DisplayOrder descending
                                        select i).FirstOrDefault();
@@ -577,7 +577,7 @@ namespace LinqDana
                             var topic = new tblDescriptiveCoursesTopic
                             {
                                 Code = item.TopicCode,
-                                DisplayOrder = (tpc == null ? 1 : tpc.DisplayOrder + 1),
+                                DisplayOrder = (lastTopic == null ? 1 : lastTopic.DisplayOrder + 1),
                                 tblCoursersRegRef = courseRegSerial,
                                 Title = item.Description
                             };
@@ -586,7 +586,7 @@ namespace LinqDana
                         }
                         else if (updateCourseText)
                         {
-                            trgCrs2.Title = item.Description.Serialize();
+                            existingTopic.Title = item.Description.Serialize();
                             dbAmoozyarLcl.SubmitChanges();
                         }
                     }
@@ -661,13 +661,13 @@ namespace LinqDana
             if (teacherItem == null)
                 return 0;
 
-            var yearf = (from i in dbAmoozyarLcl.tblLevelsRegs
+            var levelReg = (from i in dbAmoozyarLcl.tblLevelsRegs
                          where i.Serial == levelRegId
                          select i).FirstOrDefault();
-            if (yearf == null)
+            if (levelReg == null)
                 return 0;
 
-            long trgYear = yearf.tblYearsRef;
+            long trgYear = levelReg.tblYearsRef;
 
 
 
@@ -804,22 +804,22 @@ namespace LinqDana
             }
             dbAmoozyarLcl.SubmitChanges();
 
-            var temp = dbAmoozyarLcl.tblDescriptiveTeacherToClasses
+            var teacherToClass = dbAmoozyarLcl.tblDescriptiveTeacherToClasses
                 .FirstOrDefault(p => p.tblClassesRef == cls.Serial &&
                     p.tblPersonalsRegRef == teacherRegId);
-            if (temp == null)
+            if (teacherToClass == null)
             {
-                temp = new tblDescriptiveTeacherToClass
+                teacherToClass = new tblDescriptiveTeacherToClass
                 {
                     tblClassesRef = cls.Serial,
                     tblPersonalsRegRef = teacherRegId
                 };
-                dbAmoozyarLcl.tblDescriptiveTeacherToClasses.InsertOnSubmit(temp);
+                dbAmoozyarLcl.tblDescriptiveTeacherToClasses.InsertOnSubmit(teacherToClass);
                 dbAmoozyarLcl.SubmitChanges();
             }
             // Returns true once the teacher-class link exists, whether it already existed or was
             // created now.
-            return temp.Serial > 0;
+            return teacherToClass.Serial > 0;
         }
         #endregion
 
@@ -870,7 +870,7 @@ namespace LinqDana
             if (temp == null)
             {
                 // A new group is placed after the highest display order within this level.
-                var topicsDes = dbAmoozyarLcl.tblDescriptiveExamGroups
+                var lastGroup = dbAmoozyarLcl.tblDescriptiveExamGroups
                             .Where(p => p.tblLevelsRegRef == levelId)
                             .OrderByDescending(p => p.DisplayOrder).FirstOrDefault();
 
@@ -878,7 +878,7 @@ namespace LinqDana
                 {
                     tblLevelsRegRef = levelId,
                     Title = sName,
-                    DisplayOrder = (topicsDes == null ? 1 : topicsDes.DisplayOrder + 1)
+                    DisplayOrder = (lastGroup == null ? 1 : lastGroup.DisplayOrder + 1)
                 };
 
                 dbAmoozyarLcl.tblDescriptiveExamGroups.InsertOnSubmit(trg.Serialize());
@@ -1058,13 +1058,13 @@ namespace LinqDana
                     examId = ExamSerial(levelId, courseCode.ToString(),
                         examGroupId, 20);
 
-                var newtmp = new tblExamsResult
+                var newResult = new tblExamsResult
                 {
                     tblStudentsRegInfoRef = stdRegInfoTmp.Serial,
                     tblExamsRef = examId,
                     Grade = val
                 };
-                dbAmoozyarLcl.tblExamsResults.InsertOnSubmit(newtmp);
+                dbAmoozyarLcl.tblExamsResults.InsertOnSubmit(newResult);
                 dbAmoozyarLcl.SubmitChanges();
 
                 return 1;//added to database
@@ -1105,15 +1105,15 @@ namespace LinqDana
 
             if (result == null)
             {
-                var trgnd = new tblDescriptiveCoursesResult
+                var newResult = new tblDescriptiveCoursesResult
                 {
                     tblStudentsRegInfoRef = tempStdRegInfo.Serial,
                     tblDescriptiveExamGroupsRef = desExamGroupID,
                     Grade = Convert.ToInt16(val),
                     tblCoursesRegRef = courseRegTemp.Serial,
-                    tblDescriptiveCoursesTopicsRef = (long?)null
+                    tblDescriptiveCoursesTopicsRef = null
                 };
-                dbAmoozyarLcl.tblDescriptiveCoursesResults.InsertOnSubmit(trgnd);
+                dbAmoozyarLcl.tblDescriptiveCoursesResults.InsertOnSubmit(newResult);
                 dbAmoozyarLcl.SubmitChanges();
                 return 1;
             }
@@ -1205,7 +1205,7 @@ namespace LinqDana
                     tblStudentsRegInfoRef = tempStdRegInfo.Serial,
                     tblDescriptiveExamGroupsRef = desExamGroupID,
                     Grade = Convert.ToInt16(item.Val),
-                    tblCoursesRegRef = (long?)null,
+                    tblCoursesRegRef = null,
                     tblDescriptiveCoursesTopicsRef = tempCourseTopic.Serial
                 };
                 dbAmoozyarLcl.tblDescriptiveCoursesResults.InsertOnSubmit(topicres);

@@ -226,19 +226,19 @@ namespace LinqDana
             dbGDana = Generals.DbGeneral.dbGDana;
             // The national code string is parsed with Convert.ToInt64, so a string that is not
             // numeric throws here instead of returning 0.
-            var localStud = dbGDana.Students.FirstOrDefault(t => t.NationalCode == Convert.ToInt64(nationalCode));
-            if (localStud == null)
+            var danaStudent = dbGDana.Students.FirstOrDefault(t => t.NationalCode == Convert.ToInt64(nationalCode));
+            if (danaStudent == null)
                 return 0;
 
             newStudent = new tblStudentsInfo();
-            filltblStudentInfo(ref newStudent, localStud);
+            filltblStudentInfo(ref newStudent, danaStudent);
             dbAmoozyar.tblStudentsInfos.InsertOnSubmit(newStudent.Serialize());
             // The student is saved first so that upStd.Serial is set. FillStudentFatherMotherFromDana looks up
             // the parent rows by that serial.
             dbAmoozyar.SubmitChanges();
             // This only updates parent rows that already exist. It never creates father or mother
             // rows.
-            FillStudentFatherMotherFromDana(newStudent, localStud, dbAmoozyar);
+            FillStudentFatherMotherFromDana(newStudent, danaStudent, dbAmoozyar);
 
             return newStudent.Serial;
         }
@@ -258,28 +258,28 @@ namespace LinqDana
             if (upStd == null)
                 return false;
 
-            var localStd =
+            var danaStudent =
                 Generals.DbGeneral.dbGDana.Students.FirstOrDefault(s => s.NationalCode == Convert.ToInt64(upStd.NationalNo));
 
-            if (localStd == null)
+            if (danaStudent == null)
                 return false;
             if (updateStd)
             {
-                filltblStudentInfo(ref upStd, localStd);
+                filltblStudentInfo(ref upStd, danaStudent);
                 upStd.Serialize();
                 Generals.DbGeneral.dbAmoozyar.SubmitChanges();
-                FillStudentFatherMotherFromDana(upStd, localStd, Generals.DbGeneral.dbAmoozyar);
+                FillStudentFatherMotherFromDana(upStd, danaStudent, Generals.DbGeneral.dbAmoozyar);
             }
 
             //ابتدا بررسی می شود که آیا هنرجو در این دوره ثبت نام شده است
             // اگر ثبت نام قبلی انجام شده بود تغییرات جدید اعمال می شوند
             // و اگر هنوز ثبت نام نشده بود ثبت نام جدید در دوره جدید صورت می گیرد
-            var dStSt =
+            var studentReg =
                 Generals.DbGeneral.dbAmoozyar.tblStudentsRegInfos.
                 FirstOrDefault(t => t.tblStudentsInfoRef == studentID && t.tblLevelsRegRef == levelID);
             // A student has at most one registration per level through this path. An existing
             // registration is moved to classID and not duplicated.
-            if (dStSt == null)
+            if (studentReg == null)
             {
                 var newReg = new tblStudentsRegInfo()
                                                  {
@@ -291,9 +291,9 @@ namespace LinqDana
             }
             else
             {
-                dStSt.tblClassesRef = classID;
-                dStSt.tblLevelsRegRef = levelID;
-                dStSt.tblStudentsInfoRef = studentID;
+                studentReg.tblClassesRef = classID;
+                studentReg.tblLevelsRegRef = levelID;
+                studentReg.tblStudentsInfoRef = studentID;
             }
             Generals.DbGeneral.dbAmoozyar.SubmitChanges();
             return true;
@@ -302,12 +302,12 @@ namespace LinqDana
         /// عملیات ارتباط هنرجو در آمونس با دانا
         /// </summary>
         /// <param name="newStudent">هنرجو آمونس</param>
-        /// <param name="local">هنرجو دانا</param>
-        static void filltblStudentInfo(ref tblStudentsInfo newStudent,Student local)
+        /// <param name="danaStudent">هنرجو دانا</param>
+        static void filltblStudentInfo(ref tblStudentsInfo newStudent,Student danaStudent)
         {
             #region ارتباط هنرجو در آمونس با دانا
 
-            if (local.StudentInfo == null)
+            if (danaStudent.StudentInfo == null)
             {
                 newStudent.Address = newStudent.CellPhone = newStudent.EmailAddr =
                                      newStudent.Tel01 = newStudent.PhotoFileName = string.Empty;
@@ -319,34 +319,34 @@ namespace LinqDana
 
                 string tempMobilePhone = null;
                 newStudent.CellPhone = TryFormatMobileNo(
-                    (local.StudentInfo.Mobile ?? 0).ToString(), ref tempMobilePhone)
+                    (danaStudent.StudentInfo.Mobile ?? 0).ToString(), ref tempMobilePhone)
                         ? tempMobilePhone
                         : string.Empty;
 
                 #endregion
 
-                newStudent.Address = local.StudentInfo.Address;
-                newStudent.EmailAddr = local.StudentInfo.EmailAddress;
-                newStudent.IsLeftHand = local.StudentInfo.LeftHand != null &&
-                                        (bool)local.StudentInfo.LeftHand;
+                newStudent.Address = danaStudent.StudentInfo.Address;
+                newStudent.EmailAddr = danaStudent.StudentInfo.EmailAddress;
+                newStudent.IsLeftHand = danaStudent.StudentInfo.LeftHand != null &&
+                                        (bool)danaStudent.StudentInfo.LeftHand;
                 // The home phone is cut to 25 characters, which suggests the target column is that
                 // wide; no home phone is stored as an empty one.
-                newStudent.Tel01 = local.StudentInfo.HomeTelephone == null ? string.Empty : local.StudentInfo.HomeTelephone.Length > 25 ? local.StudentInfo.HomeTelephone.Substring(0, 25) : local.StudentInfo.HomeTelephone;
-                newStudent.IsLeftHand = local.StudentInfo.LeftHand != null &&
-                                        (bool)local.StudentInfo.LeftHand;
+                newStudent.Tel01 = danaStudent.StudentInfo.HomeTelephone == null ? string.Empty : danaStudent.StudentInfo.HomeTelephone.Length > 25 ? danaStudent.StudentInfo.HomeTelephone.Substring(0, 25) : danaStudent.StudentInfo.HomeTelephone;
+                newStudent.IsLeftHand = danaStudent.StudentInfo.LeftHand != null &&
+                                        (bool)danaStudent.StudentInfo.LeftHand;
 
                 #region Write student images in amoozyar
                 newStudent.PhotoFileName = string.Empty;
 
                 // The photo is written to disk as "<StudentCode>.jpg" and overwrites any earlier
                 // file. Only the file name is stored in the row.
-                if (local.StudentInfo.StudentPhoto != null && local.StudentInfo.StudentPhoto.Length != 0)
+                if (danaStudent.StudentInfo.StudentPhoto != null && danaStudent.StudentInfo.StudentPhoto.Length != 0)
                 {
                     System.IO.File.WriteAllBytes(
-                        Generals.DbGeneral.AmooozyarStudentImagesPath + local.StudentCode.ToString(CultureInfo.InvariantCulture) + ".jpg",
-                    local.StudentInfo.StudentPhoto.ToArray());
+                        Generals.DbGeneral.AmooozyarStudentImagesPath + danaStudent.StudentCode.ToString(CultureInfo.InvariantCulture) + ".jpg",
+                    danaStudent.StudentInfo.StudentPhoto.ToArray());
 
-                    newStudent.PhotoFileName = local.StudentCode.ToString(CultureInfo.InvariantCulture) +
+                    newStudent.PhotoFileName = danaStudent.StudentCode.ToString(CultureInfo.InvariantCulture) +
                                                ".jpg";
                 }
                 #endregion
@@ -355,29 +355,29 @@ namespace LinqDana
             #endregion
 
             #region مشخصات هنرجو
-            newStudent.BirthDate = ToMiladiDate(local.BirthDate);
-            newStudent.BirthPlace = local.BirthPlace;
+            newStudent.BirthDate = ToMiladiDate(danaStudent.BirthDate);
+            newStudent.BirthPlace = danaStudent.BirthPlace;
             newStudent.Comments = newStudent.EngFName = newStudent.EngLName = newStudent.ExtraField1 =
                                   newStudent.ExtraField2 = newStudent.ExtraField3 = newStudent.Tel02 =
                                   newStudent.IDCardSerial1 = newStudent.IDCardSerial2 = newStudent.IDCardSerial3 =
                                   newStudent.PersonalFeatures = newStudent.MedicalHistory = string.Empty;
-            newStudent.FName = local.FirstName;
-            newStudent.IDCardNo = local.IDno;
-            newStudent.IDCardPlace = local.IssuePlace;
-            newStudent.LName = local.LastName;
-            if (local.NationalCode != null)
+            newStudent.FName = danaStudent.FirstName;
+            newStudent.IDCardNo = danaStudent.IDno;
+            newStudent.IDCardPlace = danaStudent.IssuePlace;
+            newStudent.LName = danaStudent.LastName;
+            if (danaStudent.NationalCode != null)
             {
-                var nationalNo = local.NationalCode.Value.ToString();
-                var devNo = 10 - nationalNo.Length;
+                var nationalNo = danaStudent.NationalCode.Value.ToString();
+                var missingZeros = 10 - nationalNo.Length;
                 // The national number is stored as a long, so leading zeros are lost. This pads
                 // back to ten characters, but only for one or two missing zeros. For example
                 // 12345678 (8 digits) becomes "0012345678", while a value with seven digits or
                 // fewer is stored unpadded.
-                newStudent.NationalNo = devNo == 2 ? "00" + nationalNo : devNo == 1 ? "0" + nationalNo : nationalNo;
+                newStudent.NationalNo = missingZeros == 2 ? "00" + nationalNo : missingZeros == 1 ? "0" + nationalNo : nationalNo;
             }
             else
                 newStudent.NationalNo = string.Empty;
-            newStudent.StdNo = local.StudentCode.ToString();
+            newStudent.StdNo = danaStudent.StudentCode.ToString();
 
             newStudent.tblNationalitiesRef = 1;
             newStudent.tblReligionsRef = 1;
@@ -387,9 +387,9 @@ namespace LinqDana
         /// عملیات ارتباط مشخصات هنرجو در گذشته با آمونس (خانواده و پدر و مادر)
         /// </summary>
         /// <param name="upStd">هنرجو آمونس</param>
-        /// <param name="local">هنرجو دانا</param>
+        /// <param name="danaStudent">هنرجو دانا</param>
         /// <param name="amoozyarDb">دیتابیس آمونس</param>
-        static void FillStudentFatherMotherFromDana(tblStudentsInfo upStd, Student local, AmoozyarDbDataContext amoozyarDb)
+        static void FillStudentFatherMotherFromDana(tblStudentsInfo upStd, Student danaStudent, AmoozyarDbDataContext amoozyarDb)
         {
             #region محاسبه مشخصات پدر
             var dbFatherinfo =
@@ -405,15 +405,15 @@ namespace LinqDana
 
             // A missing or zero mobile number yields an empty string, and TryFormatMobileNo
             // rejects that, so parents keep their current phones.
-            var cellPhone = local.StudentInfo == null || local.StudentInfo.Mobile == null || local.StudentInfo.Mobile == 0
+            var cellPhone = danaStudent.StudentInfo == null || danaStudent.StudentInfo.Mobile == null || danaStudent.StudentInfo.Mobile == 0
                 ? string.Empty
-                : local.StudentInfo.Mobile.Value.ToString(CultureInfo.InvariantCulture);
+                : danaStudent.StudentInfo.Mobile.Value.ToString(CultureInfo.InvariantCulture);
 
-            if (local.StudentInfo == null)
+            if (danaStudent.StudentInfo == null)
             {
                 if (dbFatherinfo != null)
                 {
-                    dbFatherinfo.FName = local.FatherName.Serialize();
+                    dbFatherinfo.FName = danaStudent.FatherName.Serialize();
                     dbFatherinfo.Job = dbFatherinfo.CellPhone = "";
                 }
                 if (dbMotherInfo != null)
@@ -423,32 +423,32 @@ namespace LinqDana
             }
             else
             {
-                string serializeString = string.Empty;
+                string formattedPhone = string.Empty;
                 if (dbFatherinfo != null)
                 {
-                    dbFatherinfo.FName = local.FatherName.Serialize();
-                    dbFatherinfo.Job = local.StudentInfo.FatherJob != null
-                        ? GetJobTitle(local.StudentInfo.FatherJob.Value).Serialize()
+                    dbFatherinfo.FName = danaStudent.FatherName.Serialize();
+                    dbFatherinfo.Job = danaStudent.StudentInfo.FatherJob != null
+                        ? GetJobTitle(danaStudent.StudentInfo.FatherJob.Value).Serialize()
                         : string.Empty;
                     // The student's own mobile is tried after the father's phone, so when both are
                     // valid the student's number wins. For the mother the order is reversed, so
                     // her own phone wins. The out string is cleared on every call, but it is
                     // assigned only when the call succeeds.
-                    if (TryFormatMobileNo(local.StudentInfo.FatherPhone, ref serializeString))
-                        dbFatherinfo.CellPhone = serializeString;
-                    if (TryFormatMobileNo(cellPhone, ref serializeString))
-                        dbFatherinfo.CellPhone = serializeString;
+                    if (TryFormatMobileNo(danaStudent.StudentInfo.FatherPhone, ref formattedPhone))
+                        dbFatherinfo.CellPhone = formattedPhone;
+                    if (TryFormatMobileNo(cellPhone, ref formattedPhone))
+                        dbFatherinfo.CellPhone = formattedPhone;
                 }
 
                 if (dbMotherInfo != null)
                 {
-                    dbMotherInfo.Job = local.StudentInfo.MotherJob != null
-                        ? GetJobTitle(local.StudentInfo.MotherJob.Value).Serialize()
+                    dbMotherInfo.Job = danaStudent.StudentInfo.MotherJob != null
+                        ? GetJobTitle(danaStudent.StudentInfo.MotherJob.Value).Serialize()
                         : string.Empty;
-                    if (TryFormatMobileNo(cellPhone, ref serializeString))
-                        dbMotherInfo.CellPhone = serializeString;
-                    if (TryFormatMobileNo(local.StudentInfo.MotherPhone, ref serializeString))
-                        dbMotherInfo.CellPhone = serializeString;
+                    if (TryFormatMobileNo(cellPhone, ref formattedPhone))
+                        dbMotherInfo.CellPhone = formattedPhone;
+                    if (TryFormatMobileNo(danaStudent.StudentInfo.MotherPhone, ref formattedPhone))
+                        dbMotherInfo.CellPhone = formattedPhone;
                 }
             }
 
@@ -556,7 +556,7 @@ namespace LinqDana
         //اضافه کردن دوره جدید
         internal static bool CourseInsert(string courseCode, long levelRegId, long coursType, bool updateCourse)
         {
-            tblCourse temp;
+            tblCourse course;
 
             // Single throws if the level registration does not exist. The course is keyed on the
             // level, not on the level registration.
@@ -566,25 +566,25 @@ namespace LinqDana
             if (CourseIsDefined(courseCode, levelId))
             {
                 #region بروز رسانی دوره فعلی
-                temp = Generals.DbGeneral.dbAmoozyar.tblCourses.FirstOrDefault
+                course = Generals.DbGeneral.dbAmoozyar.tblCourses.FirstOrDefault
                        (t => t.tblLevelsRef == levelId && t.Code == courseCode);
-                if (temp == null)
+                if (course == null)
                     return false;
 
                 // The course code must be numeric, because Convert.ToInt32 throws otherwise. When
                 // it is missing from the source, the update path returns false and nothing is
-                // saved, including the changes already made to temp.
-                var newC = Generals.DbGeneral.dbGDana.Courses.
+                // saved, including the changes already made to course.
+                var danaCourse = Generals.DbGeneral.dbGDana.Courses.
                     FirstOrDefault(t => t.CourseCode == Convert.ToInt32(courseCode));
-                if (newC == null)
+                if (danaCourse == null)
                     return false;
                 // A course type of 0 means none and is stored as null.
-                temp.tblCoursesTypeRef = coursType != 0 ? (long?)coursType : null;
-                temp.Title = newC.CourseName.Serialize();
-                temp.Units = 1;
+                course.tblCoursesTypeRef = coursType != 0 ? (long?)coursType : null;
+                course.Title = danaCourse.CourseName.Serialize();
+                course.Units = 1;
 
                 #region بررسی ارتباطی کلاس در آمونس
-                var localRegCouerse = Generals.DbGeneral.dbAmoozyar.tblCoursesRegs.FirstOrDefault(t => t.tblCoursesRef == temp.Serial
+                var localRegCouerse = Generals.DbGeneral.dbAmoozyar.tblCoursesRegs.FirstOrDefault(t => t.tblCoursesRef == course.Serial
                     && t.tblLevelsRegRef == levelRegId);
                 if (localRegCouerse == null)
                 {
@@ -592,7 +592,7 @@ namespace LinqDana
                             t => t.tblLevelsRegRef == levelRegId).OrderByDescending(t => t.DisplayOrder).FirstOrDefault();
                     localRegCouerse = new tblCoursesReg
                                           {
-                                              tblCoursesRef = temp.Serial,
+                                              tblCoursesRef = course.Serial,
                                               tblLevelsRegRef = levelRegId,
                                               CreationDate = DateTime.Now,
                                               LastEditDate = DateTime.Now,
@@ -615,7 +615,7 @@ namespace LinqDana
             if (dbCourse == null)
                 return false;
 
-                temp = new tblCourse()
+                course = new tblCourse()
                            {
                                Code = courseCode,
                                tblCoursesTypeRef = coursType != 0 ? (long?)coursType : null,
@@ -624,7 +624,7 @@ namespace LinqDana
                                Units = 1
                            };
 
-                Generals.DbGeneral.dbAmoozyar.tblCourses.InsertOnSubmit(temp.Serialize());
+                Generals.DbGeneral.dbAmoozyar.tblCourses.InsertOnSubmit(course.Serialize());
                 Generals.DbGeneral.dbAmoozyar.SubmitChanges();
 
                 #region درج در رکورد همه کلاسهای براساس سطح آن
@@ -643,7 +643,7 @@ namespace LinqDana
                     var newReg = new tblCoursesReg
                                      {
                                          DisplayOrder = displayOrder,
-                                         tblCoursesRef = temp.Serial,
+                                         tblCoursesRef = course.Serial,
                                          tblLevelsRegRef = item.Serial
                                      };
                     Generals.DbGeneral.dbAmoozyar.tblCoursesRegs.InsertOnSubmit(newReg);
@@ -697,7 +697,7 @@ namespace LinqDana
         /// <returns></returns>
         internal static long ExamSerial(long levelID, string courseCode, long examGrouprID, double max)
         {
-            tblExam value;
+            tblExam newExam;
             var localSerCoursReg = Generals.DbGeneral.dbAmoozyar.tblCoursesRegs.
                 FirstOrDefault(t => t.tblLevelsRegRef == levelID && t.tblCourse.Code == courseCode);
 
@@ -706,12 +706,12 @@ namespace LinqDana
             if (localSerCoursReg == null)
                 return -1;
 
-            var eValue = Generals.DbGeneral.dbAmoozyar.tblExams.
+            var existingExam = Generals.DbGeneral.dbAmoozyar.tblExams.
                 FirstOrDefault(t => t.tblExamsGroupsRef == examGrouprID && t.tblCoursesRegRef == localSerCoursReg.Serial);
 
-            if (eValue != null)
-                return eValue.Serial;
-            value = new tblExam
+            if (existingExam != null)
+                return existingExam.Serial;
+            newExam = new tblExam
                        {
                            Title = localSerCoursReg.tblCourse.Title,
                            MaxGrade = max,
@@ -722,9 +722,9 @@ namespace LinqDana
                            DocFilename = string.Empty,
                            Duration = 0
                        };
-            Generals.DbGeneral.dbAmoozyar.tblExams.InsertOnSubmit(value.Serialize());
+            Generals.DbGeneral.dbAmoozyar.tblExams.InsertOnSubmit(newExam.Serialize());
             Generals.DbGeneral.dbAmoozyar.SubmitChanges();
-            return value.Serial;
+            return newExam.Serial;
         }
         #region Results
 
@@ -748,8 +748,7 @@ namespace LinqDana
         {
             DanaToAmoozyar2.Dal.AmoozyarDbDataContext dbAmoozyar ;
             tblStudentsRegInfo tempStdRegInfo;
-            tblExamsResult exResult;
-            tblExamsResult temp;
+            tblExamsResult newResult;
 
             dbAmoozyar = Generals.DbGeneral.dbAmoozyar;
             // Grade codes from the source are remapped before any lookup: 0 becomes 1002, 0.01
@@ -774,16 +773,15 @@ namespace LinqDana
             var localResult = dbAmoozyar.tblExamsResults.FirstOrDefault(
                 t => t.tblExamsRef == examId && t.tblStudentsRegInfoRef == tempStdRegInfo.Serial);
 
-            exResult = localResult;
             if (localResult == null)
             {
-                temp = new tblExamsResult
+                newResult = new tblExamsResult
                            {
                                tblStudentsRegInfoRef = tempStdRegInfo.Serial,
                                tblExamsRef = examId,
                                Grade = grade
                            };
-                dbAmoozyar.tblExamsResults.InsertOnSubmit(temp);
+                dbAmoozyar.tblExamsResults.InsertOnSubmit(newResult);
                 dbAmoozyar.SubmitChanges();
 
                 return 1;
@@ -793,13 +791,13 @@ namespace LinqDana
 
             // Exact double equality is used. Keeping an existing grade returns -1, the same value
             // as when updating is not allowed.
-            if (exResult.Grade == grade)  //در صورتی که نمره ها برابر باشند، نمره وارد نمی گردد
+            if (localResult.Grade == grade)  //در صورتی که نمره ها برابر باشند، نمره وارد نمی گردد
                 return -1;
-            exResult.Grade = grade;
+            localResult.Grade = grade;
             // Both change flags are set only when a grade actually changes. New grades leave them
             // at their defaults.
-            exResult.IsChanged = true;
-            exResult.IsChangedForCourseAve = true;
+            localResult.IsChanged = true;
+            localResult.IsChangedForCourseAve = true;
 
             dbAmoozyar.SubmitChanges();
             return 2;
@@ -823,8 +821,7 @@ namespace LinqDana
              double grade, bool updateOld, bool writeAbsenceIfNull)
         {
             tblStudentsRegInfo tempStdRegInfo;
-            tblExamsResult exResult;
-            tblExamsResult temp;
+            tblExamsResult newResult;
 
             var dbAmoozyar = Generals.DbGeneral.dbAmoozyar;
 
@@ -847,16 +844,15 @@ namespace LinqDana
             var localResult = dbAmoozyar.tblExamsResults.FirstOrDefault(
                 t => t.tblExamsRef == examId && t.tblStudentsRegInfoRef == tempStdRegInfo.Serial);
 
-            exResult = localResult;
             if (localResult == null)
             {
-                temp = new tblExamsResult
+                newResult = new tblExamsResult
                 {
                     tblStudentsRegInfoRef = tempStdRegInfo.Serial,
                     tblExamsRef = examId,
                     Grade = grade
                 };
-                dbAmoozyar.tblExamsResults.InsertOnSubmit(temp);
+                dbAmoozyar.tblExamsResults.InsertOnSubmit(newResult);
                 dbAmoozyar.SubmitChanges();
 
                 return 1;
@@ -864,11 +860,11 @@ namespace LinqDana
             if (!updateOld)
                 return -1;
 
-            if (exResult.Grade == grade)  //در صورتی که نمره ها برابر باشند، نمره وارد نمی گردد
+            if (localResult.Grade == grade)  //در صورتی که نمره ها برابر باشند، نمره وارد نمی گردد
                 return -1;
-            exResult.Grade = grade;
-            exResult.IsChanged = true;
-            exResult.IsChangedForCourseAve = true;
+            localResult.Grade = grade;
+            localResult.IsChanged = true;
+            localResult.IsChangedForCourseAve = true;
 
             dbAmoozyar.SubmitChanges();
             return 2;

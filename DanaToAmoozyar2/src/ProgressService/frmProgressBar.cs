@@ -184,13 +184,13 @@ namespace ProgressService
 		/// Each show or hide clears the status text and resets progress to zero, so callers set
 		/// Description and Value after showing.
 		/// </summary>
-		private void frmProgressBar_VisibleChanged(object c, EventArgs e)
+		private void frmProgressBar_VisibleChanged(object sender, EventArgs e)
 		{
 			lblStatus.Text = string.Empty;
 			prgProgress.Value = 0;
 		}
 
-		private void btnHide_Click(object c, EventArgs e)
+		private void btnHide_Click(object sender, EventArgs e)
 		{
 			this.Hide();
 		}
