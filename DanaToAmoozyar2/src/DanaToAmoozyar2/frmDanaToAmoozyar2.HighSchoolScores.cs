@@ -467,15 +467,15 @@ namespace DanaToAmoozyar2
             {
                 // Scores are checked against a maximum of 20. For the second group (i == 1) it is
                 // 40, but only outside Dana2 and Dana3 and for courses other than 219 and 112;
-                // that same case also sets IS5.
+                // that same case also sets outOf40.
                 double maxScore = 20;
-                bool IS5 = false;
+                bool outOf40 = false;
 
                 if (i == 1)
                     if (Global.WhichGrade != Global.DanaAppGrades.Dana2 && Global.WhichGrade != Global.DanaAppGrades.Dana3 && courseCode != 219 && courseCode != 112)
                     {
                         maxScore = 40;
-                        IS5 = true;
+                        outOf40 = true;
                     }
 
                 if (lisExamGroup[i] != -1)
@@ -562,7 +562,7 @@ namespace DanaToAmoozyar2
                                 {
                                     LinqDana.TransferManager.SaveGrade(levelRegId, examId,
                                        row[0].ToString(),
-                                       (double)row[c - 2], SendIt, IS5);
+                                       (double)row[c - 2], SendIt, outOf40);
                                 }
                         }
                     }
@@ -583,7 +583,7 @@ namespace DanaToAmoozyar2
                                         var saveResult =
                                                LinqDana.TransferManager.SaveGrade(levelRegId, examId,
                                                    ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
-                                                   Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
+                                                   Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, outOf40);
                                         // SaveGrade returns -1 when the record already
                                         // exists, 1 when inserted and 2 when updated. Any other
                                         // value marks a student as not found but leaves the
@@ -612,8 +612,8 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Same flow as TransferHighSchoolCourseScores, but through TransferManagerGuide with fixed titles. Here the
-        /// maximum is always 20 and IS5 is always false.
+        /// Same flow as TransferHighSchoolCourseScores, but through TransferManagerGuide with fixed
+        /// titles. Here the maximum is always 20 and outOf40 is always false.
         /// </summary>
         private void TransferGuidanceCourseScores(int courseCode, List<long> lisExamGroup, long levelRegId, DataGridView dgv, bool SendIt)
         {
@@ -628,7 +628,7 @@ namespace DanaToAmoozyar2
             {
 
                 double maxScore = 20;
-                bool IS5 = false;
+                bool outOf40 = false;
 
 
                 if (lisExamGroup[i] != -1)
@@ -677,7 +677,7 @@ namespace DanaToAmoozyar2
                                     // TransferHighSchoolCourseScores.
                                     LinqDana.TransferManagerGuide.TransferStdResult(levelRegId, examId,
                                        row[0].ToString(),
-                                       (double)row[c - 2], SendIt, IS5);
+                                       (double)row[c - 2], SendIt, outOf40);
                                 }
                         }
                     }
@@ -696,7 +696,7 @@ namespace DanaToAmoozyar2
                                         var saveResult =
                                                LinqDana.TransferManagerGuide.TransferStdResult(levelRegId, examId,
                                                    ((DataGridViewTextBoxCell)row.Cells[2]).Value.ToString(),
-                                                   Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, IS5);
+                                                   Convert.ToDouble(((DataGridViewTextBoxCell)row.Cells[c]).Value), SendIt, outOf40);
                                         // Same return-code mapping as TransferHighSchoolCourseScores, applied to the
                                         // TransferManagerGuide counters.
                                         switch (saveResult)
