@@ -66,10 +66,9 @@ namespace DanaToAmoozyar2DAL
             cmd.Parameters.Add("@StdID", SqlDbType.BigInt);
             cmd.Parameters["@StdID"].Value = stdID;
 
-            DataTable tbl = GeneralDAL.ExecuteCommand(cmd);
             // This assumes the student row exists; an empty result throws here rather than
             // returning false.
-            DataRow row = tbl.Rows[0];
+            DataRow row = GeneralDAL.ExecuteCommand(cmd).Rows[0];
 
             PersianDate birthDate;
             try
@@ -279,9 +278,8 @@ namespace DanaToAmoozyar2DAL
             cmd.Parameters.Add("@TeacherID", SqlDbType.Int);
             cmd.Parameters["@TeacherID"].Value = teacherID;
 
-            DataTable tbl = GeneralDAL.ExecuteCommand(cmd);
             // This assumes the teacher row exists; an empty result throws here.
-            DataRow row = tbl.Rows[0];
+            DataRow row = GeneralDAL.ExecuteCommand(cmd).Rows[0];
 
             PersianDate birthDate;
             try
@@ -395,7 +393,7 @@ namespace DanaToAmoozyar2DAL
             return Convert.ToInt64(cmd.Parameters["@ExamID"].Value);
         }
 
-        public static short ResultRegisterInBoth(long levelID, long examID, string stdNo, double grade, bool allowUpdate , bool mustMult)
+        public static short ResultRegisterInBoth(long levelID, long examID, string stdNo, double grade, bool allowUpdate , bool halveGrade)
         {
             var cmd = new SqlCommand("spBResultsInsert")
             {
@@ -403,7 +401,7 @@ namespace DanaToAmoozyar2DAL
             };
 
             //The grades of amoozyer are double the grades of hoome
-            if (mustMult && grade != 0 && grade != 0.01 && grade != 97 && grade != 98)
+            if (halveGrade && grade != 0 && grade != 0.01 && grade != 97 && grade != 98)
                 grade = grade / 2;
 
 

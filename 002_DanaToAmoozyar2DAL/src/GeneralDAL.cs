@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using System.ComponentModel.Design;
 using StringCorrection;
 using DanaToAmoozyar2DAL.Encryption;
 
@@ -115,12 +114,12 @@ namespace DanaToAmoozyar2DAL
 
                 #region Add Columns to Table
 
-                foreach (DataRow myRow in schemaTable.Rows)
+                foreach (DataRow schemaRow in schemaTable.Rows)
                 {
                     DataColumn dtCol = new DataColumn();
-                    dtCol.ColumnName = myRow["ColumnName"].ToString();
+                    dtCol.ColumnName = schemaRow["ColumnName"].ToString();
 
-                    switch ((SqlDbType)myRow["ProviderType"])
+                    switch ((SqlDbType)schemaRow["ProviderType"])
                     {
                         case SqlDbType.BigInt:
                             dtCol.DataType = typeof(System.Int64);
@@ -171,7 +170,7 @@ namespace DanaToAmoozyar2DAL
                             dtCol.DataType = typeof(System.String);
                             break;
                         default:
-                            dtCol.DataType = (Type)myRow["DataType"];
+                            dtCol.DataType = (Type)schemaRow["DataType"];
                             break;
                     }
 
@@ -249,7 +248,7 @@ namespace DanaToAmoozyar2DAL
                 {
                     sqlCmd.Connection = conn;
                     sqlCmd.Transaction = trans;
-                    object oTemp = sqlCmd.ExecuteScalar();
+                    object result = sqlCmd.ExecuteScalar();
 
                     trans.Commit();
 
@@ -257,7 +256,7 @@ namespace DanaToAmoozyar2DAL
 
                     conn.Close();
 
-                    return oTemp;
+                    return result;
                 }
             }
         }
@@ -351,32 +350,32 @@ namespace DanaToAmoozyar2DAL
 
         internal static void LogErr(SqlException exp, SqlCommand sqlCmd)
         {
-            StreamWriter mywrite;
+            StreamWriter logWriter;
             try
             {
                 string logFile = LogPath + "\\DALError.log";
-                mywrite = new StreamWriter(logFile, true, Encoding.UTF8);
+                logWriter = new StreamWriter(logFile, true, Encoding.UTF8);
             }
             catch (Exception)
             {
 
                 return;
             }
-            mywrite.Write(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-            mywrite.Write("> ");
-            mywrite.Write(exp.Message + " on Line: " + exp.LineNumber);
-            mywrite.Write("\tSqlCommand:");
-            mywrite.Write(sqlCmd.CommandText + "\\" + sqlCmd.CommandType);
-            mywrite.Write(":Parameters> ");
+            logWriter.Write(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            logWriter.Write("> ");
+            logWriter.Write(exp.Message + " on Line: " + exp.LineNumber);
+            logWriter.Write("\tSqlCommand:");
+            logWriter.Write(sqlCmd.CommandText + "\\" + sqlCmd.CommandType);
+            logWriter.Write(":Parameters> ");
 
             foreach (SqlParameter sqlPm in sqlCmd.Parameters)
             {
-                mywrite.Write(sqlPm.Direction + "-" + sqlPm.ParameterName + "(" + sqlPm.SqlDbType + " " + sqlPm.Size + ")=" + (sqlPm.Value == null ? "NULL" : sqlPm.Value.ToString()) + "|");
+                logWriter.Write(sqlPm.Direction + "-" + sqlPm.ParameterName + "(" + sqlPm.SqlDbType + " " + sqlPm.Size + ")=" + (sqlPm.Value == null ? "NULL" : sqlPm.Value.ToString()) + "|");
             }
 
-            mywrite.Write(mywrite.NewLine);
-            mywrite.Close();
-            mywrite.Dispose();
+            logWriter.Write(logWriter.NewLine);
+            logWriter.Close();
+            logWriter.Dispose();
         }
 
         public static void UpdateConnectionSTring()

@@ -20,9 +20,7 @@ namespace DanaToAmoozyar2DAL
             sqlCmd.CommandType = CommandType.Text;
             sqlCmd.CommandText = "declare @Path nvarchar(256)  SET @Path = (SELECT SUBSTRING(physical_name, 1, CHARINDEX(N'master.mdf', LOWER(physical_name)) - 1) FROM master.sys.master_files WHERE database_id = 1 AND file_id = 1) select @Path";
 
-            string sPath = GeneralDAL.ExecuteCommand(sqlCmd, ExecutionType.Scalar).ToString();
-
-            return sPath;
+            return GeneralDAL.ExecuteCommand(sqlCmd, ExecutionType.Scalar).ToString();
         }
 
         public static bool CreateDataBase(string startupPath)
@@ -55,11 +53,11 @@ namespace DanaToAmoozyar2DAL
             sqlCmd.CommandText = "declare @Count int set @count = 0 set @count = (select count(name) from master.sys.databases where name = @DatabaseName) select @count";
             sqlCmd.Parameters.Add("@DatabaseName", SqlDbType.NVarChar, 128).Value = sDatabaseName ?? string.Empty;
 
-            bool m_bExist = System.Convert.ToBoolean(GeneralDAL.ExecuteCommand(sqlCmd, ExecutionType.Scalar));
+            bool exists = System.Convert.ToBoolean(GeneralDAL.ExecuteCommand(sqlCmd, ExecutionType.Scalar));
 
             GeneralDAL.UseMasterDB = false;
 
-            return m_bExist;
+            return exists;
         }
 
         public static bool DropDana()

@@ -25,13 +25,13 @@ namespace DanaToAmoozyar2DAL.Encryption
         {
             // Instantiate Encryptor with user supplied initialization vector. 
 
-            Encryptor oT = new Encryptor((DanaToAmoozyar2.Encryption.EncryptionAlgorithm)AlgID, PrivateKey);
-            sText = oT.Encrypt(sText);
+            Encryptor encryptor = new Encryptor((DanaToAmoozyar2.Encryption.EncryptionAlgorithm)AlgID, PrivateKey);
+            sText = encryptor.Encrypt(sText);
 
             // Return Encrypted string in Base64. Also return the initialization vector used to encrypt.
             // Store the initialization vector in the database to decrypt this string in the future
 
-            return System.Convert.ToBase64String(oT.IV);
+            return System.Convert.ToBase64String(encryptor.IV);
         }
 
         /// <summary>
@@ -71,11 +71,11 @@ namespace DanaToAmoozyar2DAL.Encryption
             IV = System.Convert.FromBase64String(sInitializationVector);
 
             // Instantiate Decryptor with user supplied initialization vector. 
-            Decryptor oT = new Decryptor((DanaToAmoozyar2.Encryption.EncryptionAlgorithm)AlgID, IV);
+            Decryptor decryptor = new Decryptor((DanaToAmoozyar2.Encryption.EncryptionAlgorithm)AlgID, IV);
 
             // Return Decrpyted string.
 
-            return oT.Decrypt(sText, PrivateKey);
+            return decryptor.Decrypt(sText, PrivateKey);
         }
     }
 
