@@ -213,14 +213,14 @@ namespace DanaToAmoozyar2
                     dgv2.RowPostPaint += dgvDateRead_RowPostPaint;
                     dgv2.DataSource = dtAmoozyar2;
 
-                    var tabPage2 = new TabPage(targetCourseTitle);
-                    tabPage2.Controls.Add(dgv2);
-                    tabPage2.Location = new Point(4, 23);
-                    tabPage2.Padding = new Padding(3);
-                    tabPage2.Size = new Size(467, 338);
-                    tabPage2.TabIndex = 0;
-                    tabPage2.UseVisualStyleBackColor = true;
-                    tabNumericTargetCourses.TabPages.Add(tabPage2);
+                    var targetPage = new TabPage(targetCourseTitle);
+                    targetPage.Controls.Add(dgv2);
+                    targetPage.Location = new Point(4, 23);
+                    targetPage.Padding = new Padding(3);
+                    targetPage.Size = new Size(467, 338);
+                    targetPage.TabIndex = 0;
+                    targetPage.UseVisualStyleBackColor = true;
+                    tabNumericTargetCourses.TabPages.Add(targetPage);
                 }
             }
             // Setting Checked to true when it is already true raises no CheckedChanged. In that
