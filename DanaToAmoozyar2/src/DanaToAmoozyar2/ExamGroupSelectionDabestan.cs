@@ -246,7 +246,7 @@ namespace DanaToAmoozyar2
             this.pnlGroups.Controls.Add(this.cbxOtherGroupr);
             this.pnlGroups.Controls.Add(this.cbxOtherGroupp);
             this.pnlGroups.Location = new System.Drawing.Point(5, 5);
-            this.pnlGroups.Name = "panel";
+            this.pnlGroups.Name = "pnlGroups";
             this.pnlGroups.Size = new System.Drawing.Size(349, 132);
             this.pnlGroups.TabIndex = 0;
             // 

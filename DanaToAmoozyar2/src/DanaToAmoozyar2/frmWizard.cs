@@ -37,7 +37,7 @@ namespace DanaToAmoozyar2
 			if (ResourceStrings.Check(184))
 			{
 				ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmWizard));
-				this.pnlTop = new Panel();
+				this.pnlFooterLine = new Panel();
 				this.pnlHeaderLine = new Panel();
 				this.btnCancel = new Button();
 				this.btnNext = new Button();
@@ -49,12 +49,12 @@ namespace DanaToAmoozyar2
 				this.pnlHeader.SuspendLayout();
 				((ISupportInitialize)this.picLogo).BeginInit();
 				base.SuspendLayout();
-				this.pnlTop.BackColor = Color.DarkGray;
-				this.pnlTop.BorderStyle = BorderStyle.Fixed3D;
-				this.pnlTop.Location = new Point(-1, 384);
-				this.pnlTop.Name = ResourceStrings.GetString(11314);
-				this.pnlTop.Size = new Size(574, 1);
-				this.pnlTop.TabIndex = 0;
+				this.pnlFooterLine.BackColor = Color.DarkGray;
+				this.pnlFooterLine.BorderStyle = BorderStyle.Fixed3D;
+				this.pnlFooterLine.Location = new Point(-1, 384);
+				this.pnlFooterLine.Name = ResourceStrings.GetString(11314);
+				this.pnlFooterLine.Size = new Size(574, 1);
+				this.pnlFooterLine.TabIndex = 0;
 				this.pnlHeaderLine.BackColor = Color.DarkGray;
 				this.pnlHeaderLine.BorderStyle = BorderStyle.Fixed3D;
 				this.pnlHeaderLine.Location = new Point(0, 78);
@@ -124,7 +124,7 @@ namespace DanaToAmoozyar2
 				base.Controls.Add(this.btnPrevious);
 				base.Controls.Add(this.btnNext);
 				base.Controls.Add(this.btnCancel);
-				base.Controls.Add(this.pnlTop);
+				base.Controls.Add(this.pnlFooterLine);
 				this.Font = new Font(ResourceStrings.GetString(11658), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 178);
 				base.FormBorderStyle = FormBorderStyle.Fixed3D;
 				base.Icon = (Icon)componentResourceManager.GetObject(ResourceStrings.GetString(11674));
@@ -142,7 +142,7 @@ namespace DanaToAmoozyar2
 
 		private IContainer components;
 
-		private Panel pnlTop;
+		private Panel pnlFooterLine;
 
 		private Panel pnlHeaderLine;
 

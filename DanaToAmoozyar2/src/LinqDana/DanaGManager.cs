@@ -9,7 +9,7 @@ namespace LinqDana
 {
     public class DanaGManager
     {
-        internal static DataTable GetTimesFor__semester(bool addAll)
+        internal static DataTable GetTimesFor__semester(bool addPlaceholder)
         {
             var dbGDana = Generals.DbGeneral.dbGDana;
 
@@ -19,7 +19,7 @@ namespace LinqDana
             // When requested, a "سال" placeholder row with TimeYear 0 is put first; an anonymous
             // type with the same member names and types in the same order is the same type, so
             // Insert compiles against the projected list.
-            if (addAll)
+            if (addPlaceholder)
                 _times.Insert(0, new {Desc = "سال", TimeYear = 0});
 
 

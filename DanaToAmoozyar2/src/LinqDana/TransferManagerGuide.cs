@@ -233,8 +233,8 @@ namespace LinqDana
             newStudent = new tblStudentsInfo();
             filltblStudentInfo(ref newStudent, danaStudent);
             dbAmoozyar.tblStudentsInfos.InsertOnSubmit(newStudent.Serialize());
-            // The student is saved first so that upStd.Serial is set. FillStudentFatherMotherFromDana looks up
-            // the parent rows by that serial.
+            // The student is saved first so that newStudent.Serial is set.
+            // FillStudentFatherMotherFromDana looks up the parent rows by that serial.
             dbAmoozyar.SubmitChanges();
             // This only updates parent rows that already exist. It never creates father or mother
             // rows.
