@@ -23,8 +23,8 @@ namespace DanaToAmoozyar2
 				this.cbCourseSourcePeriod.DataSource = Dana.DoreInDana(year);
 			}
 			this.cbCourseSourcePeriod.Enabled = true;
-			// A new period list makes any lower choice stale, so grade and class are cleared, and
-			// the grid stays disabled until a class is picked.
+			// A new period list makes any lower choice stale, so grade and major are cleared, and
+			// the grid stays disabled until a major is picked.
 			this.SetComboBox(this.cbCourseSourceGrade, true);
 			this.SetComboBox(this.cbCourseSourceMajor, true);
 			this.dgvHighSchoolSourceCourses.Enabled = false;
@@ -267,7 +267,7 @@ namespace DanaToAmoozyar2
 
 		private void FillAmoozyarLevels(long yearId, long gradeId)
 		{
-			// Unlike the branch fill, this leaves the class list as it is. The group handler
+			// Unlike the grade fill, this leaves the course-type list as it is. The level handler
 			// clears or refills it afterwards.
 			this.cbCourseTargetLevel.DataSource = ((Global.WhichGrade == Global.DanaAppGrades.SchoolR) ? AmoozyarManager.GetTblLevelsReg(yearId, gradeId, true) : Amoozyar2.LevelsRegInAmooz2(yearId, gradeId));
 			this.cbCourseTargetLevel.Enabled = true;
@@ -282,8 +282,8 @@ namespace DanaToAmoozyar2
 			}
 			else
 			{
-				// The class list is enabled before it is filled, and the fill enables it again as
-				// well.
+				// The course-type list is enabled before it is filled, and the fill enables it again
+				// as well.
 				this.cbCourseTargetCourseType.Enabled = true;
 				this.FillAmoozyarCourseTypes(Convert.ToInt64(this.cbCourseTargetGrade.SelectedValue), Convert.ToInt64(this.cbCourseTargetLevel.SelectedValue));
 			}
@@ -581,7 +581,7 @@ namespace DanaToAmoozyar2
 					if (Global.WhichGrade == Global.DanaAppGrades.SchoolR)
 					{
 						// Both checks must pass before the preview is built: first on the target
-						// group, then on the source year, period, grade and class. The || stops at
+						// level, then on the source year, period, grade and major. The || stops at
 						// the first failing check.
 						if (!frmExamGroupSelectionDabestan.IsLoadedFor(Convert.ToInt64(this.cbScoreTargetLevel.SelectedValue)) || !this.frmSelectCourse.IsLoadedFor(Convert.ToInt32(this.cbDHsSaltGradesExar.SelectedValue), Convert.ToInt32(this.cbScoreSourcePeriod.SelectedValue), Convert.ToInt32(this.cbScoreSourceGrade.SelectedValue), Convert.ToInt32(this.cbScoreSourceMajor.SelectedValue)))
 						{

@@ -53,8 +53,8 @@ namespace DanaToAmoozyar2
             // The form stays disabled after this method returns; it is the Load call's job to
             // enable it again when loading ends, and the form stays locked if that never happens.
             this.Enabled = false;
-            // Migration mode loads only the chosen level and year, while the other modes load
-            // everything and show the grade combo, which Migration replaces with a single "all"
+            // Migration mode loads only the chosen year and grade, while the other modes load
+            // everything and show the class combo, which Migration replaces with a single "all"
             // entry.
             if (PajooheshConvert.Global.WhichGrade == PajooheshConvert.Global.DanaAppGrades.Migration)
             {
@@ -68,8 +68,8 @@ namespace DanaToAmoozyar2
         }
         void LoadGuidanceScoreSourceClasses(int yearId, int gradeId)
         {
-            // In Migration mode the grade list is replaced by one "all" item with value 0, and
-            // that 0 is what LoadCourseScores later gets as the grade id.
+            // In Migration mode the class list is replaced by one "all" item with value 0, and
+            // that 0 is what LoadCourseScores later gets as the class id.
             if (PajooheshConvert.Global.WhichGrade != PajooheshConvert.Global.DanaAppGrades.Migration)
                 cbGuidanceScoreSourceClass.DataSource = Dana.ClassInAmooz(yearId, gradeId, true);
             else
@@ -85,13 +85,13 @@ namespace DanaToAmoozyar2
         void ReportSelection_Changed(object sender, EventArgs e)
         {
             // Once the result panel is visible, selection changes do not rebuild it; only a step
-            // that hides the panel again, such as changing a level, year or group combo, lets the
+            // that hides the panel again, such as changing a year, grade or class combo, lets the
             // next change rebuild the tabs.
             if (panelResult.Visible == true)
                 return;
 
-            // All three controls must be enabled, meaning both sources are loaded and a grade can
-            // be picked, before any check runs. This keeps CheckGroup from being called with a
+            // All three controls must be enabled, meaning both sources are loaded and a class can
+            // be picked, before any check runs. This keeps IsLoadedFor from being called with a
             // SelectedValue that is not set yet.
             if (buttonLoadDana.Enabled == false || buttonLoadAmoozyar.Enabled == false || cbGuidanceScoreSourceClass.Enabled == false)
                 return;
@@ -117,7 +117,7 @@ namespace DanaToAmoozyar2
         /// <summary>
         /// Same gate as ReportSelection_Changed but without the visible-panel check, so an option
         /// change rebuilds the tabs even while results are shown. In Amoozyar mode it also shows
-        /// the grade combo before the group check.
+        /// the class combo before the group check.
         /// </summary>
         void ReportOptions_Changed(object sender, EventArgs e)
         {
@@ -193,7 +193,7 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// The load button follows the group combo's enabled state, so ResetComboBox on this combo
+        /// The load button follows the group combo's enabled state, so SetComboBox on this combo
         /// also turns the button off.
         /// </summary>
         void comboBoxAmoozyarGroup_EnabledChanged(object sender, EventArgs e)
@@ -620,8 +620,8 @@ namespace DanaToAmoozyar2
         }
         void LoadPrimaryStudentSourceClasses(int yearId, int gradeId)
         {
-            // The grade list is limited to the configured school codes. Each new list resets the
-            // classes grid to disabled until a real grade is picked.
+            // The class list is limited to the configured school codes. Each new list resets the
+            // student grid to disabled until a real class is picked.
             cbPrimaryStudentSourceClass.DataSource = LinqDana.DanaPManager.GetClassInGradeInYear(yearId, gradeId, PajooheshConvert.Global.SchoolCodes, true, false);
             cbPrimaryStudentSourceClass.Enabled = true;
             dgvPrimarySourceStudents.Enabled = false;
@@ -641,7 +641,7 @@ namespace DanaToAmoozyar2
             dgvPrimarySourceStudents.Enabled = false;
         }
         /// <summary>
-        /// The grid is turned on before binding, and every class is ticked by default right after
+        /// The grid is turned on before binding, and every student is ticked by default right after
         /// the new rows are bound.
         /// </summary>
         void LoadPrimarySourceStudents(int yearId, int gradeId, int classId)
@@ -663,7 +663,7 @@ namespace DanaToAmoozyar2
         }
 
         /// <summary>
-        /// Transfer needs both an enabled class grid and an enabled group list; every path that
+        /// Transfer needs both an enabled source grid and an enabled target grid; every path that
         /// turns either off should raise this handler so the button follows.
         /// </summary>
         void TransferState_Changed(object sender, EventArgs e)
@@ -678,7 +678,7 @@ namespace DanaToAmoozyar2
 
 
         /// <summary>
-        /// Index 0 clears the whole target chain below the level and turns off the group list,
+        /// Index 0 clears the whole target chain below the year and turns off the target grid,
         /// which also blocks the transfer button.
         /// </summary>
         void PrimaryStudentTargetYear_SelectedIndexChanged(object sender, EventArgs e)

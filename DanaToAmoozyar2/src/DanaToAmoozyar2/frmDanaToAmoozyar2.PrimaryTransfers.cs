@@ -374,8 +374,7 @@ namespace DanaToAmoozyar2
             if (levelId > 0)
             {
                 dgvPrimaryTargetCourses.Enabled = true;
-                // Passes 0 and false, the same values the session conversion passes to RegisterCheckedCourses,
-                // which also uses 0.
+                // Passes 0 and false; the course transfer passes 0 to RegisterCheckedCourses too.
                 dgvPrimaryTargetCourses.DataSource = LinqDana.AmoozyarManager.GetTblCoursesReg2(levelId, 0, false);
             }
             else
@@ -393,7 +392,7 @@ namespace DanaToAmoozyar2
 
                 bool forceCheck = true;
 
-                // Same decision as the exam conversion: -1 returns, 0 and 2 ask, and 1 keeps
+                // Same decision as the student transfer: -1 returns, 0 and 2 ask, and 1 keeps
                 // forceCheck true.
                 switch (result)
                 {
